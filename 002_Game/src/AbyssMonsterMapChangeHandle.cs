@@ -1,0 +1,27 @@
+using Game.Network;
+using Game.Base;
+
+/// <summary>
+/// A map item was taken: removes it and sets its tile to type 0, but only while the map is shown.
+/// </summary>
+internal class AbyssMonsterMapChangeHandle : Game.Network.HandleBase
+{
+    public override string GetCmd()
+    {
+        return ((int)CmdType.AbyssMonsterMapChange).ToString();
+    }
+
+    public override bool Excute(Dispatch dispatch, PacketBase packet)
+    {
+        AbyssMonsterMapChange packetAck = (AbyssMonsterMapChange)packet;
+
+        GUIAbyssMap cGUIAbyssMap = Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIAbyssMap();
+        if (cGUIAbyssMap.IsShow())
+        {
+            cGUIAbyssMap.RemoveItem(packetAck.m_iItemID);
+            cGUIAbyssMap.SetMapTileType(packetAck.m_iMapPos, 0);
+        }
+
+        return true;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using Game.Network;
+using Game.Base;
+using Game.Table;
+
+public class AckGuideSaveSuccessHandle : HandleBase
+{
+    public override string GetCmd()
+    {
+        return "" + (int)Cmd.GUIDE_SAVE_SUCCESS;
+    }
+
+    public override bool Excute(Dispatch dispatch, PacketBase packet)
+    {
+        return true;
+    }
+}

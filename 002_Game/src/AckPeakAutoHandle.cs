@@ -1,0 +1,22 @@
+using UnityEngine;
+using Game.Network;
+using Game.Base;
+
+class AckPeakAutoHandle : HandleBase
+{
+    public override string GetCmd()
+    {
+        return "" + (int)Cmd.PEAK_AUTO_SUPPLE_ACK;
+    }
+
+    public override bool Excute(Game.Network.Dispatch dispatch, PacketBase packet)
+    {
+        AckPeakAuto pkt = (AckPeakAuto)packet;
+
+        GUIPeak gui = GameManager.GetInstance().GetGUIMgr().GetGUIPeak();
+        gui.BAutoSupple = pkt.m_bAutoSupple;  
+        
+
+        return true;
+    }
+} // class AckPeakAutoHandle

@@ -1,0 +1,19 @@
+using UnityEngine;
+using Game.Network;
+using Game.Base;
+
+class AckRankingRewardHandle : HandleBase
+{
+    public override string GetCmd()
+    {
+        return "" + (int)Cmd.ACK_RANKING_REWARD;
+    }
+
+    public override bool  Excute(Dispatch dispatch, PacketBase packet)
+    {
+        AckRankingReward pkt = (AckRankingReward)packet;
+
+        return true;
+    }
+	
+} 

@@ -1,0 +1,24 @@
+using UnityEngine;
+using Game.Network;
+using Game.Base;
+using Game.Table;
+
+public class AckRankingRewardSuccessHandle : HandleBase
+{
+    public override string GetCmd()
+    {
+        return "" + (int)Cmd.ACK_RANKING_REWARD_SUCCESS;
+    }
+
+    public override bool Excute(Dispatch dispatch, PacketBase packet)
+    {
+        GUIRanking gui = GameManager.GetInstance().GetGUIMgr().GetGUIRanking();
+        if (gui.IsShow())
+        {
+            gui.IsCanReward = false;
+            gui.Refresh();
+        }
+
+        return true;
+    }
+}

@@ -1,0 +1,23 @@
+using Game.Network;
+using Sfs2X;
+using Sfs2X.Requests;
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using Game.Base;
+using GameEntity;
+using Game.UISystem;
+
+/// <summary>
+/// Packet for CMD_MONSTER_ACTIVE_STATE, carrying the hunt activity's state and its remaining time.
+/// </summary>
+public class AckRobMonsterGetState : PacketBase
+{
+    public long m_lRobMonsterLeftTime;
+
+    public int m_iRobMonsterState;
+
+    public AckRobMonsterGetState()
+    {
+        m_strPacketCmd = "" + (ushort)NetCmd.CMD_MONSTER_ACTIVE_STATE;
+    }
+}

@@ -1,0 +1,30 @@
+using Game.Network;
+using Sfs2X;
+using Sfs2X.Requests;
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using Game.Base;
+using GameEntity;
+using Game.UISystem;
+using Game.Data;
+
+/// <summary>
+/// Maps activeLeftTime and activeState directly onto the packet. Nothing is converted or
+/// range-checked.
+/// </summary>
+public class AckRobMonsterGetStateFactory : PacketFactory
+{
+    public override string GetPacketCmd()
+    {
+        return "" + (ushort)NetCmd.CMD_MONSTER_ACTIVE_STATE;
+    }
+
+    public override PacketBase Create(SFSObject data)
+    {
+        return new AckRobMonsterGetState()
+        {
+            m_lRobMonsterLeftTime = data.GetLong("activeLeftTime"),
+            m_iRobMonsterState = data.GetInt("activeState")
+        };
+    }
+}

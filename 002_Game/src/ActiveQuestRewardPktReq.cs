@@ -1,0 +1,36 @@
+using Game.Base;
+using Game.Network;
+using Sfs2X.Entities.Data;
+using Sfs2X.Requests;
+using UnityEngine;
+
+
+/// <summary>
+/// Request for an activity's reward, identified by activity id and reward index.
+/// </summary>
+public class ActiveQuestRewardPktReq : PacketBase
+{
+    public int m_iID;
+    public int m_iIndex;
+    public ActiveQuestRewardPktReq()
+    {
+        m_strPacketCmd = "" + (ushort)NetCmd.CMD_ACTIVITY_REWARD_REQ;
+    }
+
+    public override ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("id", m_iID);
+        data.PutInt("index", m_iIndex);
+        return new ExtensionRequest(m_strPacketCmd.ToString(), data);
+
+    }
+
+    /// <summary>
+    /// Log text in Chinese: "get activity reward".
+    /// </summary>
+    public override string ToString()
+    {
+        return "[" + (ushort)NetCmd.CMD_ACTIVITY_REWARD_REQ + "]获取活动奖励: m_iID = " + m_iID + " m_iIndex = " + m_iIndex;
+    }
+}

@@ -1,0 +1,23 @@
+using Game.Network;
+using Sfs2X.Requests;
+
+/// <summary>
+/// Asks for the cities in one area, found by its area id.
+/// </summary>
+public class AreaCityPktReq : PacketBase
+{
+    public int m_iAreaID;
+
+    public AreaCityPktReq()
+    {
+        m_strPacketCmd = "" + 113;
+    }
+
+    public override ExtensionRequest GetRequire()
+    {
+        Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
+
+        sfsObject.PutInt("areaID", m_iAreaID);
+        return new ExtensionRequest(m_strPacketCmd, sfsObject);
+    }
+}

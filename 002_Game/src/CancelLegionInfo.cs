@@ -1,0 +1,31 @@
+using Game.Network;
+
+public class CancelLegionPktAck : PacketBase
+{
+	/// <summary>
+	/// Carries no data; its arrival is the whole message.
+	/// </summary>
+	public CancelLegionPktAck()
+	{
+		// Must equal the factory id, "333".
+		m_strPacketCmd = string.Empty + 333;
+	}
+}
+
+public class CancelLegionPktAckFactory: PacketFactory
+{
+	public CancelLegionPktAckFactory()
+	{
+	}
+	
+	public override string GetPacketCmd ()
+	{
+		return string.Empty + 333;
+	}
+	
+	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)
+	{
+		CancelLegionPktAck pkt = new CancelLegionPktAck();
+		return pkt;
+	}
+}

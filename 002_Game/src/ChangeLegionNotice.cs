@@ -1,0 +1,32 @@
+using Game.Network;
+
+//修改联盟公告
+public class ChangeLegionNoticePktAck : PacketBase
+{
+	public string m_strLefionNotice;
+	public ChangeLegionNoticePktAck()
+	{
+		// The id comes from a named constant, while the factory returns the literal "337".
+		m_strPacketCmd = string.Empty + PACKET_ACK.LEGION_NOTICE;
+	}
+}
+
+public class ChangeLegionNoticePktAckFactory: PacketFactory
+{
+	public ChangeLegionNoticePktAckFactory()
+	{
+	}
+	
+	public override string GetPacketCmd ()
+	{
+		return string.Empty + 337;
+	}
+	
+	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)
+	{
+		ChangeLegionNoticePktAck pkt = new ChangeLegionNoticePktAck();
+		// The new notice text comes from the "notice" key.
+		pkt.m_strLefionNotice = data.GetUtfString("notice");
+		return pkt;
+	}
+}

@@ -1,0 +1,33 @@
+using Game.Network;
+
+//修改盟主
+public class ChangerLegionLeadPktAck : PacketBase
+{
+	public long m_nRoleID;
+	public ChangerLegionLeadPktAck()
+	{
+		// The id comes from a named constant, while the factory returns the literal "330".
+		m_strPacketCmd = string.Empty + PACKET_ACK.LEGION_CHANGE_LEADER;
+	}
+}
+
+public class ChangerLegionLeadPktAckFactory: PacketFactory
+{
+	public ChangerLegionLeadPktAckFactory()
+	{
+	}
+	
+	public override string GetPacketCmd ()
+	{
+		return string.Empty + 330;
+	}
+	
+	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)
+	{
+		ChangerLegionLeadPktAck pkt = new ChangerLegionLeadPktAck();
+		// The new leader's role id.
+		pkt.m_nRoleID = data.GetLong("roleID");
+		return pkt;
+	}
+	
+}

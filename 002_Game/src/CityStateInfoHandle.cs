@@ -1,0 +1,45 @@
+using Game.Network;
+using Game.Base;
+using GameObject;
+using Sfs2X.Entities.Data;
+using Game.Utili;
+using GameBase;
+
+/// <summary>
+/// 城池状态信息回复
+/// </summary>
+public class CityStateInfoHandle : HandleBase
+{
+    /// <summary>
+    /// Updates a city's ruin and status times.
+    /// </summary>
+    public CityStateInfoHandle()
+        : base()
+    {
+    }
+
+    public override string GetCmd()
+    {
+        // Matched to packet "117".
+        string strCmd = string.Empty + 117;
+        return strCmd;
+    }
+
+    public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)
+    {
+        CityStateInfoPktAck ackPkt = (CityStateInfoPktAck)packet;
+        // The city is used without a null check, so an unknown ID throws here.
+        ObjCity city = Singleton<CityManager>.GetInstance().GetCity(ackPkt.m_iCityID);
+        city.IsRuin = ackPkt.m_bRemained;
+        city.Status = ackPkt.m_iCityState;
+        city.StatusTime = ackPkt.m_iLeftTime;
+        city.RuinLeftTime = ackPkt.m_iRuinLeftTime;
+        // 地图
+        GUIAreaMap gui2 = GameManager.GetInstance().GetGUIMgr().GetGUIAreaMap();
+        if (gui2.IsShow())
+        {
+            gui2.Refresh();
+        }
+        return true;
+    }
+}

@@ -1,0 +1,34 @@
+using Game.Network;
+
+class OtherCountryWarAck : PacketBase
+{
+    public int m_iCountryID;
+    public int m_iPvpLevel;
+    public int m_iPvpPoint;
+    public int m_iLeftTime;
+
+    public OtherCountryWarAck()
+    {
+        m_strPacketCmd = "" + (int)Cmd.OTHER_COUNTRY_WAR_INFO;
+    }
+}
+
+public class OtherCountryWarAckFactory : PacketFactory
+{
+    public OtherCountryWarAckFactory() { }
+
+    public override string GetPacketCmd()
+    {
+        return "" + (int)Cmd.OTHER_COUNTRY_WAR_INFO;
+    }
+
+    public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)
+    {
+        OtherCountryWarAck pkt = new OtherCountryWarAck();
+        pkt.m_iCountryID = data.GetInt("countryID");
+        pkt.m_iPvpLevel = data.GetInt("pvpLevel");
+        pkt.m_iPvpPoint = data.GetInt("pvpPoint");
+        pkt.m_iLeftTime = data.GetInt("leftTime");
+        return pkt;
+    }
+} // class OtherCountryWarAckFactory

@@ -1,0 +1,27 @@
+using Game.Network;
+using Sfs2X.Requests;
+/// <summary>
+/// 国家城战开始中排兵布阵请求
+/// </summary>
+public class CountryCityFieldPktReq : PacketBase
+{
+    public int m_cCityID;
+
+    /// <summary>
+    /// Asks for troop placement for a city during a national city battle.
+    /// </summary>
+    public CountryCityFieldPktReq()
+    {
+        m_strPacketCmd = "" + 410;
+    }
+    /// <summary>
+    /// 排兵布阵请求
+    /// </summary>
+    /// <returns></returns>
+    public override ExtensionRequest GetRequire()
+    {
+        Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
+        sfsObject.PutInt("cityID", m_cCityID);
+        return new ExtensionRequest(m_strPacketCmd, sfsObject);
+    }
+}

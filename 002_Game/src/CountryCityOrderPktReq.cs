@@ -1,0 +1,27 @@
+using Game.Network;
+using Sfs2X.Requests;
+/// <summary>
+/// 国家城战开始中战略布兵申请
+/// </summary>
+public class CountryCityOrderPktReq : PacketBase
+{
+    public int m_cCityID;
+
+    public int m_iBattleValue;
+
+    /// <summary>
+    /// The battle value is sent under the key "serverValue".
+    /// </summary>
+    public CountryCityOrderPktReq()
+    {
+        m_strPacketCmd = "" + 409;
+    }
+
+    public override ExtensionRequest GetRequire()
+    {
+        Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
+        sfsObject.PutInt("cityID", m_cCityID);
+        sfsObject.PutInt("serverValue", m_iBattleValue);
+        return new ExtensionRequest(m_strPacketCmd, sfsObject);
+    }
+}

@@ -1,0 +1,22 @@
+public class CountryCityPktAckFactory : Game.Network.PacketFactory
+{
+	public CountryCityPktAckFactory()
+	{
+	}
+
+	public override string GetPacketCmd()
+	{
+		return string.Empty + 386;
+	}
+
+	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)
+	{
+		return new CountryCityPktAck
+		{
+			m_iCityID = data.GetInt("cityID"),
+			m_iCityBuildValue = data.GetInt("minBuildingValue"),
+			m_iFieldNum = data.GetInt("fieldNum"),
+			m_iExpendFieldNum = data.GetInt("expandCount")
+		};
+	}
+}

@@ -1,0 +1,19 @@
+using Game.Network;
+using Sfs2X.Requests;
+
+public class CountryCodItem : PacketBase
+{
+    /// <summary>
+    /// Command 413 carries no parameters.
+    /// </summary>
+    public CountryCodItem()
+    {
+        m_strPacketCmd = "" + 413;
+    }
+
+    public override ExtensionRequest GetRequire()
+    {
+        Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
+        return new ExtensionRequest(m_strPacketCmd, sfsObject);
+    }
+}

@@ -1,0 +1,29 @@
+using Sfs2X.Entities.Data;
+
+/// <summary>
+/// Packet with no payload; its arrival alone is the signal.
+/// </summary>
+internal class CountryDie : Game.Network.PacketBase
+{
+    public CountryDie()
+    {
+        m_strPacketCmd = ((int)CmdType.CountryDie).ToString();
+    }
+}
+public class CountryDieFactory : Game.Network.PacketFactory {
+
+    public override string GetPacketCmd()
+    {
+        return ((int)CmdType.CountryDie).ToString();
+    }
+
+    /// <summary>
+    /// Reads nothing from data, so any fields sent with this command are ignored.
+    /// </summary>
+    public override Game.Network.PacketBase Create(SFSObject data)
+    {
+        CountryDie packet = new CountryDie();
+
+        return packet;
+	}
+}

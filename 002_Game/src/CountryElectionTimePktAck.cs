@@ -1,0 +1,9 @@
+internal class CountryElectionTimePktAck : Game.Network.PacketBase
+{
+	public ulong m_lTime;
+
+	public CountryElectionTimePktAck()
+	{
+		m_strPacketCmd = string.Empty + 381;
+	}
+}

@@ -1,0 +1,19 @@
+public class CountryElectionTimePktAckFactory : Game.Network.PacketFactory
+{
+	public CountryElectionTimePktAckFactory()
+	{
+	}
+
+	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)
+	{
+		return new CountryElectionTimePktAck
+		{
+			m_lTime = (ulong)data.GetLong("leftTime")
+		};
+	}
+
+	public override string GetPacketCmd()
+	{
+		return string.Empty + 381;
+	}
+}

@@ -1,0 +1,13 @@
+public class CountryRewardPktAck : Game.Network.PacketBase
+{
+	public long m_lCountryMoney;
+
+	public bool m_bSalary;
+
+	public bool m_bGod;
+
+	public CountryRewardPktAck()
+	{
+		m_strPacketCmd = string.Empty + 385;
+	}
+}

@@ -1,0 +1,10 @@
+public class DeleteFiefPktAck : Game.Network.PacketBase
+{
+	public int m_iCityID;
+
+	public DeleteFiefPktAck()
+	{
+		// Command "112"; must match the factory's GetPacketCmd.
+		m_strPacketCmd = string.Empty + 112;
+	}
+}

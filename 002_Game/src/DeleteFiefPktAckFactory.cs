@@ -1,0 +1,19 @@
+public class DeleteFiefPktAckFactory : Game.Network.PacketFactory
+{
+	public DeleteFiefPktAckFactory()
+	{
+	}
+
+	public override string GetPacketCmd()
+	{
+		return string.Empty + 112;
+	}
+
+	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)
+	{
+		return new DeleteFiefPktAck
+		{
+			m_iCityID = data.GetInt("cityID")
+		};
+	}
+}

@@ -1,0 +1,35 @@
+using Game.Network;
+
+//删除操作(盟主可以删除成员的任何操作，普通成员只能撤回已经发的操作） 
+
+public class DeleteLeionRequestPktAck : PacketBase
+{
+	/// <summary>
+	/// The role whose request was removed.
+	/// </summary>
+	public long m_nRoleID;
+	public DeleteLeionRequestPktAck()
+	{
+		// Must equal the factory id, "326".
+		m_strPacketCmd = string.Empty + 326;
+	}
+}
+
+public class DeleteLeionRequestPktAckFactory: PacketFactory
+{
+	public DeleteLeionRequestPktAckFactory()
+	{
+	}
+	
+	public override string GetPacketCmd ()
+	{
+		return string.Empty + 326;
+	}
+	
+	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)
+	{
+		DeleteLeionRequestPktAck packet = new DeleteLeionRequestPktAck();
+		packet.m_nRoleID = data.GetLong("roleID");
+		return packet;
+	}
+}

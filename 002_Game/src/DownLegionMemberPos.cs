@@ -1,0 +1,35 @@
+using Sfs2X.Entities.Data;
+using Game.Network;
+
+
+//职位降级 
+public class DownLegionMemberPosPktAck : PacketBase
+{
+	public long m_nRoleID;
+	/// <summary>
+	/// The member's position, from "positionOffice".
+	/// </summary>
+	public int	m_nPositionOffice;
+	public DownLegionMemberPosPktAck()
+	{
+		// The message's own id, "332", matches the factory.
+		m_strPacketCmd = string.Empty + 332;
+	}
+}
+
+public class DownLegionMemberPosPktAckFactory: PacketFactory
+{
+	public DownLegionMemberPosPktAckFactory()
+	{
+	}
+	
+	public override string GetPacketCmd ()
+	{
+		return string.Empty+ 332;
+	}
+	
+	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)
+	{
+		return new UpLegionMemberPosPktAck{m_nRoleID = data.GetLong("roleID"), m_nPositionOffice = data.GetInt ("positionOffice")};
+	}
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// Error ids used as keys into the error message table.
+/// </summary>
+public class ERROR_DEFINE
+{
+    public const int LOGIN_ACCOUNT_ERROR = 1;
+    public const int LOGIN_ACCOUNT_ALREADY_EXIST = 2;
+    public const int SERVER_STOP = 3;
+    public const int LOGIN_ACCOUNT_DEL = 6;
+    public const int LOGIN_NO_LOGIN = 7;
+    /// <summary>
+    /// Id of the generic message that GameError shows for an id missing from the table.
+    /// </summary>
+    public const int UNKNOW_ERROR_MESSAGE = 0x15;
+}

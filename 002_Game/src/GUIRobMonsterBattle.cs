@@ -1,0 +1,45 @@
+using Game.Base;
+using UnityEngine;
+
+/// <summary>
+/// Battle screen for the rob-monster mode. Quit opens its result panel.
+/// </summary>
+public class GUIRobMonsterBattle : GUIBattleExBase
+{
+    private const string GUI_SPRITE_BACKGROUND = "BackGround";
+
+    public GUIRobMonsterBattle(GUIManager guiMgr)
+        : base(guiMgr, guiMgr.GetGUIRobMonsterBattleResult())
+    {
+        m_eLayer = GUILAYER.GUI_PANEL;
+    }
+
+    public override void Show()
+    {
+        // The background and quit listener are applied only when CreateGUI returns true.
+        if (CreateGUI())
+        {
+            UITexture cBackGround = m_cGUIObject.transform.Find(GUI_SPRITE_BACKGROUND).GetComponent<UITexture>();
+            cBackGround.mainTexture =
+				(Resources.Load("GUIBattle/Battle/Back/OtherBattleBack",
+                    typeof(Texture)) as Texture);
+
+            GUIComponentEvent pTole = m_cBtnQuit.AddComponent<GUIComponentEvent>();
+            pTole.AddIntputDelegate(OnQuit);
+
+        }
+
+        base.Show();
+    }
+
+	private void OnQuit(GUI_INPUT_INFO info, object[] arg)
+	{
+		if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)	// 点击进行应答
+		{
+            // The flag is set before the result panel is shown and refreshed.
+            m_bIsEnd = true;
+			m_cGUIMgr.GetGUIRobMonsterBattleResult().Show();
+            m_cGUIMgr.GetGUIRobMonsterBattleResult().Refresh();
+		}
+	}
+}

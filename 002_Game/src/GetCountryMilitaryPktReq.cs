@@ -1,0 +1,20 @@
+using Game.Network;
+using Sfs2X.Requests;
+
+public class GetCountryMilitaryPktReq : PacketBase
+{
+
+    /// <summary>
+    /// Fetches the national military info, with no parameters.
+    /// </summary>
+    public GetCountryMilitaryPktReq()
+    {
+        m_strPacketCmd = "" + 403;
+    }
+
+    public override ExtensionRequest GetRequire()
+    {
+        Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
+        return new ExtensionRequest(m_strPacketCmd, sfsObject);
+    }
+}

@@ -1,0 +1,1069 @@
+using Game.Network;
+using Sfs2X.Entities.Data;
+using Sfs2X.Requests;
+
+
+#region Ranking
+
+/// <summary>
+/// Claims the ranking reward. The request carries no fields, so the server identifies the player
+/// from the session.
+/// </summary>
+public class ReqRankingReward : PacketBase
+{
+    public ReqRankingReward()
+    {
+        m_strPacketCmd = "453";
+    }
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+/// <summary>
+/// Asks for one window of the overall ranking table, for example entries 0 to 19 for a first page.
+/// </summary>
+public class ReqRankingTotalInfo : PacketBase //获取总表信息
+{
+
+    public ReqRankingTotalInfo()
+    {
+        m_strPacketCmd = "450";
+    }
+    /// <summary>
+    /// Both bounds are sent exactly as set, with no check on the client. The server decides whether
+    /// the range is inclusive and what happens when start is greater than end.
+    /// </summary>
+    public int m_iStartIndex;
+    public int m_iEndIndex;
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("startIndex", m_iStartIndex);
+        data.PutInt("endIndex", m_iEndIndex);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+
+}
+public class ReqWarRanking : PacketBase
+{
+    public ReqWarRanking()
+    {
+        m_strPacketCmd = "471";
+    }
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+
+        SFSObject data = new SFSObject();
+
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+
+
+}
+
+
+#endregion
+
+#region Player Info
+
+/// <summary>
+/// Looks up another player by role ID, sent under the key "roleID".
+/// </summary>
+public class ReadOtherPlayerInfoPktReq : PacketBase
+{
+    public long m_nPlayerID;
+    public ReadOtherPlayerInfoPktReq()
+    {
+        m_strPacketCmd = "143";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+
+        data.PutLong("roleID", m_nPlayerID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+/// <summary>
+/// Sets the player's signature. The text goes out as a UTF string without any length check on the
+/// client.
+/// </summary>
+public class SignaturePkrReq : PacketBase      // 修改玩家的签名
+{
+    public SignaturePkrReq()
+    {
+        m_strPacketCmd = "142";
+    }
+    public string m_strText;
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        // Declared as ISFSObject and cast back to SFSObject, because the ExtensionRequest
+        // constructor used here takes the concrete type.
+        ISFSObject data = new SFSObject();
+        data.PutUtfString("signature", m_strText);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), (SFSObject)data);
+        return request;
+    }
+}
+#endregion
+
+#region Search
+class GetLastSearchHeroReq : PacketBase//获取搜到的寻访英雄信息
+{
+    public GetLastSearchHeroReq()
+    {
+        m_strPacketCmd = "245";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+/// <summary>
+/// Assigns a list of armies to a searched hero, identified by its table ID rather than by an
+/// instance ID.
+/// </summary>
+class GiveSearchHeroFight : PacketBase//将部队给寻访的英雄
+{
+    public GiveSearchHeroFight()
+    {
+        m_strPacketCmd = "247";
+    }
+    public int m_iHeroTableID;
+    public long[] m_lstArmyIDs;
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("tableID", m_iHeroTableID);
+        data.PutLongArray("armyID", m_lstArmyIDs);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+class GiveSearchHeroGold : PacketBase//将元宝给寻访
+{
+    public GiveSearchHeroGold()
+    {
+        m_strPacketCmd = "246";
+    }
+    public int m_iHeroTableID;      //value英雄的表格ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("tableID", m_iHeroTableID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+#region outland
+
+public class HireSearchHeroPktReq : PacketBase//提取英雄
+{
+    public HireSearchHeroPktReq()
+    {
+        m_strPacketCmd = "241";
+    }
+    /// <summary>
+    /// A table (template) ID, sent as an int under the key "tableID".
+    /// </summary>
+    public int m_iTableID;      //value英雄的表格ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("tableID", m_iTableID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+/// <summary>
+/// The search type and the appointed hero ID are sent together. The server decides whether the ID
+/// is used for a given type.
+/// </summary>
+public class SearchHeroPktReq : PacketBase  // 外域查找英雄
+{
+    public SearchHeroPktReq()
+    {
+        m_strPacketCmd = "240";
+    }
+    /// <summary>
+    /// This field is a long despite its "m_i" prefix, and it is written with PutLong.
+    /// </summary>
+    public long m_iAppointHeroID;        //value指定查询的ID
+    public int m_iSearchType;        //value查找类型
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("appointHeroID", m_iAppointHeroID);
+        data.PutInt("search", m_iSearchType);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region market
+
+/// <summary>
+/// Completes the point purchase for the map given by m_nMapID, sent under the key "ID".
+/// </summary>
+public class BuyPoint : PacketBase // 购买内政点数
+{
+    public BuyPoint()
+    {
+        m_strPacketCmd = "274";
+    }
+    public long m_nMapID;       // 地图的ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("ID", m_nMapID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+/// <summary>
+/// Market purchase of a single item. No count is sent, unlike ShopBuyReq.
+/// </summary>
+public class ItemReq : PacketBase           // 市场购买物品
+{
+    public ItemReq()
+    {
+        m_strPacketCmd = "322";
+    }
+
+    public int m_nItemID;       // 要购买的物品ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("itemID", m_nItemID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+/// <summary>
+/// Pre-purchase step for domestic-affairs points, command "273". BuyPoint ("274") uses the same
+/// "ID" key and map ID, so the same m_nMapID is expected in both.
+/// </summary>
+public class ReqBuyPoint : PacketBase //预购买内政点
+{
+    public ReqBuyPoint()
+    {
+        m_strPacketCmd = "273";
+    }
+    public long m_nMapID;       // 地图的ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("ID", m_nMapID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+#endregion
+
+#region ShopBuy
+
+/// <summary>
+/// Buys a given number of a shop item. The count goes out as entered, so zero or negative values
+/// reach the server unchanged.
+/// </summary>
+public class ShopBuyReq : PacketBase
+{
+    public ShopBuyReq()
+    {
+        m_strPacketCmd = "321";
+    }
+    public int m_nItemID;       // 商店中物品的ID ,对应商店数据表
+    public int m_nCount;        // 要购买的物品个数
+    /// <summary>
+    /// Sent under the key "res". The shown code does not show what this flag means.
+    /// </summary>
+    public bool m_bRes;
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("itemID", m_nItemID);
+        data.PutInt("count", m_nCount);
+        data.PutBool("res", m_bRes);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+
+public class ShopReq : PacketBase
+{
+    public ShopReq()
+    {
+        m_strPacketCmd = "320";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region SigninGift
+
+
+/// <summary>
+/// Claims the gift for a cumulative sign-in count. The other sign-in requests, "680", "681" and
+/// "683", carry no fields.
+/// </summary>
+class ReqSignGiftGetCountGift : PacketBase //领取累计签到的礼物
+{
+    public ReqSignGiftGetCountGift()
+    {
+        m_strPacketCmd = "682";
+    }
+    public int m_iSignID;    //value签到ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("signID", m_iSignID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+class ReqSignGiftGetLoginGift : PacketBase //每日登录奖励
+{
+    public ReqSignGiftGetLoginGift()
+    {
+        m_strPacketCmd = "681";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+class ReqSignGiftInfo : PacketBase //请求签到礼包
+{
+    public ReqSignGiftInfo()
+    {
+        m_strPacketCmd = "680";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+class ReqSignGiftSign : PacketBase //签到
+{
+    public ReqSignGiftSign()
+    {
+        m_strPacketCmd = "683";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region SneakAttack
+
+class ReqSneakGetAllCountryCityState : PacketBase//请求进入探国城的状态
+{
+    public ReqSneakGetAllCountryCityState()
+    {
+        m_strPacketCmd = "426";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// Sends command "425" with no fields. SneakAttackRevengeReq produces exactly the same request.
+/// </summary>
+class SneakAttackCanRevengeRolesReq : PacketBase//请求可报复玩家
+{
+    public SneakAttackCanRevengeRolesReq()
+    {
+        m_strPacketCmd = "425";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// Scouts the cities of one country, selected by an int ID.
+/// </summary>
+class SneakAttackCityReq : PacketBase//请求探访城池
+{
+    public SneakAttackCityReq()
+    {
+        m_strPacketCmd = "420";
+    }
+    public int m_iCountryID;    //value国家ID
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("countryID", m_iCountryID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// Attacks a player by role ID under "targetRoleID". SneakAttackRoleFieldReq uses the same key
+/// under command "421".
+/// </summary>
+class SneakAttackRevengeAttack : PacketBase//攻打被探访的目标玩家
+{
+    public SneakAttackRevengeAttack()
+    {
+        m_strPacketCmd = "422";
+    }
+    public long m_lTargetRoleID;    //value目标玩家的ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("targetRoleID", m_lTargetRoleID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// This builds the same request as SneakAttackCanRevengeRolesReq: command "425" with an empty
+/// payload. The server receives identical data from either class.
+/// </summary>
+class SneakAttackRevengeReq : PacketBase//请求报复
+{
+    public SneakAttackRevengeReq()
+    {
+        m_strPacketCmd = "425";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// The target is identified by a pvp record ID sent as "pvpInfoID", not by a role ID.
+/// </summary>
+class SneakAttackRevengeRoleLookReq : PacketBase//查看目标玩家的战力
+{
+    public SneakAttackRevengeRoleLookReq()
+    {
+        m_strPacketCmd = "423";
+    }
+    public long m_lPvpID;   //value攻打玩家的ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("pvpInfoID", m_lPvpID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+class SneakAttackRoleFieldReq : PacketBase //请求探访野地玩家
+{
+    public SneakAttackRoleFieldReq()
+    {
+        m_strPacketCmd = "421";
+    }
+    public long m_lTargetRoleID;    //value目标玩家的ID
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("targetRoleID", m_lTargetRoleID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region VIP
+/// <summary>
+/// Claims the VIP gold return. The request carries no fields.
+/// </summary>
+class VIPGetGoldReturn : PacketBase	//处理元宝收益返还
+{
+    public VIPGetGoldReturn()
+    {
+        m_strPacketCmd = "721";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+class VIPRoleCurInfo : PacketBase	//请求VIP充值信息
+{
+    public VIPRoleCurInfo()
+    {
+        m_strPacketCmd = "720";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+#endregion
+
+#region WorldMapPacket
+
+/// <summary>
+/// Requests the area chat list under command "100". The request carries no fields.
+/// </summary>
+public class GetAreaListPktReq : PacketBase//获取区域聊天列表
+{
+    public GetAreaListPktReq()
+    {
+        m_strPacketCmd = "100";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+
+
+
+#region guide
+/// <summary>
+/// Saves guide progress. The ID is stored under the key "guideIndex", so the server treats it as an
+/// index.
+/// </summary>
+public class ReqGuideSave : PacketBase
+{
+    public ReqGuideSave()
+    {
+        m_strPacketCmd = "145";
+    }
+    public int m_iGuideID;
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("guideIndex", m_iGuideID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region HeroGrowItemUse
+
+
+/// <summary>
+/// Uses an item on a hero. The item is given by its unique instance ID, not by its table ID.
+/// </summary>
+class HeroGrowItemUse : PacketBase//提升内力
+{
+    public HeroGrowItemUse()
+    {
+        m_strPacketCmd = "256";
+    }
+    public long m_lItemID;  //value物品对应的唯一ID
+    public long m_lHeroID;  //value英雄对应的ID
+    /// <summary>
+    /// 0 applies the increase-type use and 1 applies all, as noted. Other values are sent
+    /// unchanged.
+    /// </summary>
+    public int m_iType; //value0增加类型 1所有
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("itemID", m_lItemID);
+        data.PutLong("heroID", m_lHeroID);
+        data.PutInt("type", m_iType);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region PayRec
+
+/// <summary>
+/// Requests a payment ID. RechargeVIPPayID sends the same two keys under command "3006", so the
+/// command string alone selects which payment path the server takes.
+/// </summary>
+class RechargePayID : PacketBase //请求支付ID
+{
+    public RechargePayID()
+    {
+        m_strPacketCmd = "3005";
+    }
+    /// <summary>
+    /// Written under the key "payNum".
+    /// </summary>
+    public int m_iPayNum;   //value支付的序列ID
+    public int m_iType; //value支付的序列类型
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("payNum", m_iPayNum);
+        data.PutInt("type", m_iType);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+public class RechargeRate : PacketBase	//充值比率
+{
+    public RechargeRate()
+    {
+        m_strPacketCmd = "3004";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// VIP counterpart of RechargePayID, with the same payload layout but a different command.
+/// </summary>
+class RechargeVIPPayID : PacketBase //请求支付ID
+{
+    public RechargeVIPPayID()
+    {
+        m_strPacketCmd = "3006";
+    }
+    public int m_iPayNum;   //value支付序列号
+    public int m_iType; //value支付类型
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("payNum", m_iPayNum);
+        data.PutInt("type", m_iType);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region Destiny
+
+/// <summary>
+/// Each RobMonster request goes out under its own command ID from 700 to 707. Only the IDs and
+/// field keys link a request to its server handler, so renumbering one needs the same change on the
+/// server.
+/// </summary>
+public class ReqRobMonsterAttackMonster : PacketBase
+{
+    public ReqRobMonsterAttackMonster()
+    {
+        m_strPacketCmd = "703";
+    }
+
+    public int sceneID;
+    public int monsterID;
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        var data = new SFSObject();
+        data.PutInt("sceneID", sceneID);
+        data.PutInt("monsterID", monsterID);
+        // The command is passed straight through. Other classes call ToString on it, which returns
+        // the same string.
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+
+internal class ReqRobMonsterDeployArmy : PacketBase
+{
+    public ReqRobMonsterDeployArmy()
+    {
+        m_strPacketCmd = "702";
+    }
+
+    public int sceneID;
+    /// <summary>
+    /// Sent under the key "armyIDs". GiveSearchHeroFight sends its list under the singular
+    /// "armyID", so the two keys must not be made to match each other.
+    /// </summary>
+    public long[] armyIDs;
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        var data = new SFSObject();
+        data.PutInt("sceneID", sceneID);
+        data.PutLongArray("armyIDs", armyIDs);
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+
+internal class ReqRobMonsterEnterScene : PacketBase
+{
+    public ReqRobMonsterEnterScene()
+    {
+        m_strPacketCmd = "701";
+    }
+
+    /// <summary>
+    /// Sent under the key "sceneID", not "id". The field name and the wire key differ here and in
+    /// ReqRobMonsterLeaveScene.
+    /// </summary>
+    public int id;
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        var data = new SFSObject();
+        data.PutInt("sceneID", id);
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+
+internal class ReqRobMonsterGetScene : PacketBase
+{
+    public ReqRobMonsterGetScene()
+    {
+        m_strPacketCmd = "700";
+    }
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        var data = new SFSObject();
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+
+internal class ReqRobMonsterLeaveScene : PacketBase
+{
+    public ReqRobMonsterLeaveScene()
+    {
+        m_strPacketCmd = "705";
+    }
+
+    public int id;
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        var data = new SFSObject();
+        data.PutInt("sceneID", id);
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+
+public class RobMonsterGetState : PacketBase
+{
+    public RobMonsterGetState()
+    {
+        m_strPacketCmd = "704";
+    }
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        var data = new SFSObject();
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+
+public class RobMonsterRefreshMonster : PacketBase
+{
+    public RobMonsterRefreshMonster()
+    {
+        m_strPacketCmd = "707";
+    }
+
+    public int sceneID;
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        var data = new SFSObject();
+        data.PutInt("sceneID", sceneID);
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+
+#endregion
+
+#region role
+/// <summary>
+/// Runs the global identity values through the request when GetRequire is called, not when the
+/// object is built. Changes to GameGlobal made between construction and sending are therefore
+/// included.
+/// </summary>
+public class GetRolePktReq : PacketBase
+{
+    public GetRolePktReq()
+    {
+        m_strPacketCmd = "140";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        // The user ID and key sit side by side as longs. The server reads them by the names
+        // "userID" and "key", so the order of the Put calls does not matter.
+        data.PutLong("userID", GameGlobal.m_lUserGID);
+        data.PutLong("key", GameGlobal.m_lUserKEY);
+        // "phoneType" takes PHONE and "phoneVersion" takes PHONEMODEL. Keep this pairing when
+        // renaming the globals.
+        data.PutUtfString("phoneType", GameGlobal.PHONE);
+        data.PutUtfString("phoneVersion", GameGlobal.PHONEMODEL);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+/// <summary>
+/// Fetches changes to soldiers. The class comment says it is only used in instanced dungeons.
+/// </summary>
+public class GetRoleSoldierReq : PacketBase         // 获取兵的改变信息，这个只在副本用到了 
+{
+    public GetRoleSoldierReq()
+    {
+        m_strPacketCmd = "144";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region SMSShareInfo
+class ReqSMSShareGetInfo : PacketBase	//获取短信分享信息
+{
+    public ReqSMSShareGetInfo()
+    {
+        m_strPacketCmd = "730";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+/// <summary>
+/// Reports a successful text-message share. The phone number is sent as a UTF string exactly as
+/// given.
+/// </summary>
+class ReqSMSShareSendSuccess : PacketBase	//短信发送成功
+{
+    public ReqSMSShareSendSuccess()
+    {
+        m_strPacketCmd = "731";
+    }
+    public string m_strPhoneNum;	//value电话
+
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutUtfString("phone", m_strPhoneNum);
+        return new ExtensionRequest(m_strPacketCmd, data);
+    }
+}
+#endregion
+
+#region sys
+public class ReqSystemNoticeList : PacketBase	//请求最新公告
+{
+    public ReqSystemNoticeList()
+    {
+        m_strPacketCmd = "500";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion
+
+#region MornInvocation
+
+/// <summary>
+/// The payload is always empty; m_strContent is not written into it.
+/// </summary>
+public class TigerEnterReq : PacketBase
+{
+    public TigerEnterReq()
+    {
+        m_strPacketCmd = "800";
+    }
+    public string m_strContent;
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+public class TigerSelectArmyReq : PacketBase
+{
+    public TigerSelectArmyReq()
+    {
+        m_strPacketCmd = "801";
+    }
+    public int m_iArmyNum;  //value兵个数
+    /// <summary>
+    /// Only 1, 2 and 3 are documented. Any other value is still sent unchanged.
+    /// </summary>
+    public int m_iArmyType; //value兵种类,1骑兵 2弓兵 3步兵；
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+
+        SFSObject data = new SFSObject();
+        data.PutInt("armyNum", m_iArmyNum);
+        data.PutInt("armyType", m_iArmyType);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// Sends two parallel int arrays. Entry i of posList and entry i of numList describe the same troop
+/// group, so both arrays must have the same length and order.
+/// </summary>
+public class TigerStartReq : PacketBase
+{
+    public TigerStartReq()
+    {
+        m_strPacketCmd = "803";
+    }
+    /// <summary>
+    /// Each entry is a troop type from the set used by TigerSelectArmyReq, where 1, 2 and 3 are the
+    /// three types listed there.
+    /// </summary>
+    public int[] m_vecPos;  //value		数	兵种类，对应兵种选择中的部队类型
+    public int[] m_vecNum;  //value		数	兵个数
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutIntArray("posList", m_vecPos);
+        data.PutIntArray("numList", m_vecNum);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+
+#endregion
+
+#region Train
+
+/// <summary>
+/// The training requests "249" to "252" each send only the hero ID under "heroID". Only the command
+/// string tells them apart.
+/// </summary>
+public class TrainBasePktReq : PacketBase
+{
+    public long m_lHeroID;
+    public TrainBasePktReq()
+    {
+        m_strPacketCmd = "250";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("heroID", m_lHeroID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+public class TrainHeroInfoPktReq : PacketBase
+{
+    public long m_lHeroID;
+    public TrainHeroInfoPktReq()
+    {
+        m_strPacketCmd = "249";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("heroID", m_lHeroID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+public class TrainProPktReq : PacketBase
+{
+    public long m_lHeroID;
+    public TrainProPktReq()
+    {
+        m_strPacketCmd = "251";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("heroID", m_lHeroID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+public class TrainStopPktReq : PacketBase
+{
+    public long m_lHeroID;
+    public TrainStopPktReq() { m_strPacketCmd = "252"; }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutLong("heroID", m_lHeroID);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+/// <summary>
+/// Speeds up training without naming a hero, so the server decides which one is affected.
+/// </summary>
+public class TrainSpeedupTufeiPktReq : PacketBase
+{
+    public TrainSpeedupTufeiPktReq()
+    {
+        m_strPacketCmd = "254";
+    }
+    public override Sfs2X.Requests.ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return request;
+    }
+}
+#endregion

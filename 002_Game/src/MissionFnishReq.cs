@@ -1,0 +1,27 @@
+using Sfs2X.Entities.Data;
+using Sfs2X.Requests;
+
+
+#region 发送请求
+
+/// <summary>
+/// Reports mission m_nMissionID as finished. The ID is sent as an int, not a long.
+/// </summary>
+public class MissionFnishReq : Game.Network.PacketBase
+{
+	public int m_nMissionID;
+	
+	public MissionFnishReq()
+	{
+		m_strPacketCmd = string.Empty + 221;
+	}
+	
+	public override ExtensionRequest GetRequire()
+	{
+		SFSObject sfso = new SFSObject();
+		sfso.PutInt("missionID", m_nMissionID);
+		ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return exte;
+	}
+}
+#endregion

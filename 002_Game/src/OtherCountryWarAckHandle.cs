@@ -1,0 +1,32 @@
+using UnityEngine;
+using Game.Network;
+using Game.Base;
+using Game.Utili;
+
+class OtherCountryWarAckHandle : HandleBase
+{
+    public override string GetCmd()
+    {
+        return "" + (int)Cmd.OTHER_COUNTRY_WAR_INFO;
+    }
+
+    public override bool Excute(Dispatch dispatch, PacketBase packet)
+    {
+        Game.Base.Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUILoading().Hiden();
+
+        OtherCountryWarAck pkt = (OtherCountryWarAck)packet;
+
+        GUIMMTMain gui = GameManager.GetInstance().GetGUIMgr().GetGUIMMTMain();
+
+        gui.m_iInvadeTime = (int)(pkt.m_iLeftTime / 1000);
+        gui.m_iInvadeStart = GameGUIUtility.GameRunTime();
+
+        if (gui.CGUISPList.IsShow())
+        {
+            gui.CGUISPList.Refresh();
+        }
+
+        return true;
+    }
+
+} // class OtherCountryWarAckHandle

@@ -1,0 +1,38 @@
+using UnityEngine;
+using Sfs2X.Entities;
+using Sfs2X.Entities.Data;
+using Game.Network;
+
+
+class AckRankingFight : BattlePacketBase
+{
+    //战斗结果
+    public int m_iWinType;
+
+    public AckRankingFight()
+    {
+        m_strPacketCmd = "" + 431;
+    }
+};
+
+
+/// <summary>
+/// Command "431" reads only the result beyond the shared battle data.
+/// </summary>
+public class AckRankingFightFactory : BattlePacketFactory
+{
+    public override string GetPacketCmd()
+    {
+        return "" + 431;
+    }
+
+    public override PacketBase Create(SFSObject data)
+    {
+        AckRankingFight packet = new AckRankingFight();
+        Create(data, packet);
+
+        //获取战斗胜利数据
+        packet.m_iWinType = data.GetInt("winType");
+        return packet;
+    }
+};

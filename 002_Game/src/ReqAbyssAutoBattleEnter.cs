@@ -1,0 +1,27 @@
+using Game.Base;
+using Game.Network;
+using Sfs2X.Entities.Data;
+using Sfs2X.Requests;
+using UnityEngine;
+
+
+/// <summary>
+/// Request to enter auto battle. Like the attack request, it sends the scene ID under configID.
+/// </summary>
+public class ReqAbyssAutoBattleEnter : PacketBase
+{
+    public int m_iSceneID;
+    public ReqAbyssAutoBattleEnter()
+    {
+        m_strPacketCmd = ""+(ushort)NetCmd.CMD_AUTO_BATTLE_ENTER_REQ;
+    }
+
+    public override ExtensionRequest GetRequire()
+    {
+        SFSObject data = new SFSObject();
+        data.PutInt("configID", m_iSceneID);
+        return new ExtensionRequest(m_strPacketCmd.ToString(), data);
+
+    }
+
+}

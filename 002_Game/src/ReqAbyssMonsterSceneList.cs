@@ -1,0 +1,20 @@
+using Game.Network;
+using Sfs2X.Requests;
+
+/// <summary>
+/// Asks for the abyss scene list, so the payload is empty.
+/// </summary>
+public class ReqAbyssMonsterSceneList : PacketBase
+{
+    public ReqAbyssMonsterSceneList()
+    {
+        m_strPacketCmd = "" + 750;
+    }
+
+    public override ExtensionRequest GetRequire()
+    {
+        Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
+
+        return new ExtensionRequest(m_strPacketCmd, sfsObject);
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using Game.Template;
+using Game.Object;
+using Game.Base;
+
+/// <summary>
+/// Scene for rob monster battles. No music is started and its window is not ticked each frame.
+/// </summary>
+public class RobMonsterBattleScene : SceneBase
+{
+    public RobMonsterBattleScene()
+    {
+        m_iSceneID = (int)EnumSceneID.SCENE_ID_ROB_MONSTER_BATTLE;
+    }
+
+    public override void OnEnter()
+    {
+        Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIRobMonsterBattle().Show();
+    }
+
+    public override void OnExit()
+    {
+        // The window goes before the GUI manager is destroyed.
+        Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIRobMonsterBattle().Destory();
+        Singleton<GameManager>.GetInstance().GetGUIMgr().Destory();
+    }
+
+    public override bool Update()
+    {
+        return base.Update();
+    }
+}

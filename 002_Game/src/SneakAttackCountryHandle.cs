@@ -1,0 +1,39 @@
+using UnityEngine;
+using Game.Network;
+using Game.Base;
+
+class SneakAttackCountryHandle : HandleBase
+{
+    public override string GetCmd()
+    {
+        return "" + (int)Cmd.SNEAK_COUNTRY;
+    }
+
+    public override bool Excute(Dispatch dispatch, PacketBase packet)
+    {
+        SneakAttackCountryPktAck pkt = (SneakAttackCountryPktAck)packet;
+        GUISneakAttackField gui = GameManager.GetInstance().GetGUIMgr().GetGUISneakAttackField();
+
+        if (gui.IsShow())
+        {
+            gui.ISneakNum = pkt.m_iSneakNum;
+
+            gui.SetCountryRolsFields(pkt.m_lstAttackFields);
+            gui.ShowTag(2);
+
+            gui.m_cGUISneakAttack.Refresh();
+
+            gui.m_cGUISneakAttack.ISneakNum = pkt.m_iSneakNum;
+
+            gui.RefreshTimeAndNum();
+        }
+
+        GUILoading gui2 = GameManager.GetInstance().GetGUIMgr().GetGUILoading();
+        if (gui2.IsShow())
+        {
+            gui2.Hiden();
+        }
+
+        return true;
+    }
+}
