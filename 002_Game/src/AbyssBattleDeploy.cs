@@ -1,5 +1,4 @@
 using Game.Base;
-using Game.Define.Local;
 using UnityEngine;
 
 /// <summary>

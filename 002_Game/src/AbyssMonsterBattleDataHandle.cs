@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using Game.Network;
-using Game.UI;
 using Game.Base;
 using Game.Utili;
-using Game.UI.AbyssMap;
-using Game.Scene;
 
 class AbyssMonsterBattleDataHandle : BattleHandleBase
 {

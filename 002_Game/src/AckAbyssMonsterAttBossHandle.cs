@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Game.Network;
 using Game.Base;
-using Table;
 
 /// <summary>
 /// 返回进攻boss界面

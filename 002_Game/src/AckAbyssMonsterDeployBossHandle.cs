@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Game.Network;
-using Game.UI;
 using Game.Base;
 using Game.Utili;
-using Game.UI.AbyssMap;
 
 class AckAbyssMonsterDeployBossHandle : BattleHandleBase
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game.Network;
 using Game.Base;
-using Game.Table;
 
 public class AckGuideSaveSuccessHandle : HandleBase
 {

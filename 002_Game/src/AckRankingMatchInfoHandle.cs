@@ -1,8 +1,6 @@
 using UnityEngine;
 using Game.Network;
 using Game.Base;
-using Game.Table;
-using Net_SFS.PacketHandle;
 
 public class AckRankingMatchInfoHandle : HandleBase
 {

@@ -4,11 +4,7 @@ using Sfs2X.Entities.Data;
 
 using Game.Base;
 using Game.Utili;
-using Game.UI;
-using GameBase;
-using GameObject;
 using UnityEngine;
-using ASign;
 
 /// <summary>
 /// Handles the monster raid reply: battle screen, remaining troops, reward and result.

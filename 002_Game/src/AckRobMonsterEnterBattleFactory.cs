@@ -5,8 +5,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
 
 /// <summary>
 /// Builds an AckRobMonsterEnterBattle from the reply to CMD_MONSTER_ENTER_READY, registered under

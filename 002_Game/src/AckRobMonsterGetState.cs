@@ -4,8 +4,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
 
 /// <summary>
 /// Packet for CMD_MONSTER_ACTIVE_STATE, carrying the hunt activity's state and its remaining time.

@@ -4,9 +4,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
-using Game.Data;
 
 /// <summary>
 /// Maps activeLeftTime and activeState directly onto the packet. Nothing is converted or

@@ -4,8 +4,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
 
 /// <summary>
 /// Reads only the monster's ID key. The type is not sent with this reply.

@@ -4,8 +4,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
 
 /// <summary>
 /// Parses the same army layout as the enter-battle reply and must be kept in step with it.

@@ -5,8 +5,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
 
 /// <summary>
 /// Packet for CMD_MONSTER_REFRESH_MONSTER, holding the new monster set and its timers.

@@ -5,8 +5,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
 
 /// <summary>
 /// Builds the monster refresh packet. The monster parsing matches the enter-battle factory.

@@ -4,8 +4,6 @@ using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using Game.Base;
-using GameEntity;
-using Game.UISystem;
 
 /// <summary>
 /// Packet for CMD_MONSTER_SCENE, listing the selectable hunt scenes in server order.

@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 using Game.Network;
 using Game.Base;
-using GameObject;
 using UnityEngine;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
-using Game.UI;
 using Game.Utili;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Game.Battle;
 
 /// <summary>
 /// Shared battle constants; attack and defence values must match across the position, direction and

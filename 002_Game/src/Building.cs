@@ -1,10 +1,6 @@
 using System;
 using Game.Base;
-using Net.Object;
-using Net.Share;
 using CodeTitans.JSon;
-using GameBase.Debug;
-using Game.Data;
 
 /// <summary>
 /// A building inside a player territory; setting ItemID fills in Type and Level from the build

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Game.Template;
-using Game.Object;
 using Game.Base;
 
 /// <summary>

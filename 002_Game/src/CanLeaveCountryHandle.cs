@@ -1,5 +1,4 @@
 using Game.Network;
-using Game.UI;
 using Sfs2X.Entities.Data;
 using Game.Utili;
 using Game.Base;

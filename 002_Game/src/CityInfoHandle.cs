@@ -1,7 +1,6 @@
 using Game.Network;
 using Game.Base;
 using Game.Utili;
-using GameObject;
 
 /// <summary>
 /// 城池信息回复

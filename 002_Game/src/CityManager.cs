@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Game.Base;
-using Game.Data;
 
 /// <summary>
 /// Registry of cities keyed by ID; it holds at most one ObjCity per ID.

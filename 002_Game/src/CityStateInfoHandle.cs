@@ -1,9 +1,7 @@
 using Game.Network;
 using Game.Base;
-using GameObject;
 using Sfs2X.Entities.Data;
 using Game.Utili;
-using GameBase;
 
 /// <summary>
 /// 城池状态信息回复

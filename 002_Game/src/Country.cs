@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using Game.Base;
-using Net.Object;
-using Net.Share;
 using CodeTitans.JSon;
-using GameBase.Debug;
-using Game.Data;
-using MathLib;
 using Game.Utili;
 
 /// <summary>

@@ -18,7 +18,7 @@ internal class CountryBaseHandle : HandleBase
     }
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)
     {
-        Game.Base.GameManager.GetInstance().GetGUIMgr().GetGUILoading().Hiden();
+        GameManager.GetInstance().GetGUIMgr().GetGUILoading().Hiden();
 
         CountryBasePktAck pkt = (CountryBasePktAck)packet;
 
@@ -28,7 +28,7 @@ internal class CountryBaseHandle : HandleBase
         Country.GetInstance().LastEvent = pkt.m_strLastEvent;
         Country.GetInstance().Notice = pkt.m_strNotice;
 
-        Game.Base.GameManager.GetInstance().GetGUIMgr().GetCountry().RefreshCountryBase();
+        GameManager.GetInstance().GetGUIMgr().GetCountry().RefreshCountryBase();
 
         return true;
     }

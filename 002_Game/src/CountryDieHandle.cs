@@ -1,6 +1,5 @@
 using Game.Network;
 using Game.Base;
-using Game.UI;
 
 /// <summary>
 /// Asks the player whether to leave a nation that no longer exists; the request is sent only on a

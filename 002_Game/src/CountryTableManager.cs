@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Game.Base;
 using CodeTitans.JSon;
 using Game.Utili;
-using Protocol;
 
 
 /// <summary>

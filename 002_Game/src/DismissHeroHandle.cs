@@ -1,6 +1,5 @@
 using Game.Network;
 using Game.Base;
-using Game.Table;
 
 public class DismissHeroHandle : HandleBase
 {

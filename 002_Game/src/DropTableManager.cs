@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Game.Base;
 using Game.Utili;
-using Protocol;
 
 /// <summary>
 /// 掉落表配置管理

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Game.Base;
 using Game.Utili;
-using Protocol;
 
 /// <summary>
 /// 错误提示管理器

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Game.Base;
-using Net.Object;
-using Net.Share;
 
 /// <summary>
 /// A player territory holding buildings and monsters, each unique by ID within its list.

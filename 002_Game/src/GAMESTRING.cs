@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using Game.Xml;
 
 public class GAMESTRING
 {

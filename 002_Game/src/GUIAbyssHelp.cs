@@ -1,7 +1,5 @@
-using Network;
 using Game.Base;
 using Game;
-using ProtoBuf;
 using UnityEngine;
 
 /// <summary>

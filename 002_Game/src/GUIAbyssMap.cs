@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Game.Base;
-using Game.GUIEvent;
 using Game.Utili;
 
 using CodeTitans.JSon;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using Game.Object;
 
 /// <summary>
 /// Abyss monster battle screen; its result panel is passed to the base class.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using Game.Object;
 using Game.Utili;
 
 /// <summary>

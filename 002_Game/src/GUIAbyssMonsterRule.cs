@@ -1,5 +1,4 @@
 using UnityEngine;
-using Engine;
 using Game;
 using CodeTitans.JSon;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Game.Utili;
-using Game.Player;
-using Game.Table;
 
 /// <summary>
 /// Base for hero-pick lists: callers fill the four parallel arrays (same length, same index per

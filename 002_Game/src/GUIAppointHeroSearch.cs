@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Game.Utili;
-using Game.Player;
 
 
 /// <summary>

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Network;
-using Network.Package;
 using Game.Base;
 using Game.Utili;
-using Game.Core;
-using Global;
 
 /// <summary>
 /// 区域地图，显示所有城市

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using Game.Base;
-using Game.GUI;
 using Game.Utili;
 using UnityEngine;
 
@@ -518,8 +517,8 @@ public class GUIArmyDeployBase : GUIBase
                         GameGUIUtility.GUISetHeroIconMiddle(armyIcon, heroTable.Icon, haveHead);
                     }
 
-                    armyName.text = Game.Base.Hero.GetHeroQualityColor(heroTable.Quality, armyInfo.heroTraner) + armyInfo.heroName;
-                    armyName.effectColor = (Color)Game.Base.Hero.GetHeroQualityOutLineColor(heroTable.Quality);
+                    armyName.text = Hero.GetHeroQualityColor(heroTable.Quality, armyInfo.heroTraner) + armyInfo.heroName;
+                    armyName.effectColor = (Color)Hero.GetHeroQualityOutLineColor(heroTable.Quality);
 
                     if (soldierTable != null)
                     {
@@ -565,7 +564,7 @@ public class GUIArmyDeployBase : GUIBase
         GameGUIUtility.GUISetHeroIconMiddle(armyIcon, hero.Icon, haveHead);
 
         armyName.text = hero.GetHeroQualityColor() + hero.Name;
-        armyName.effectColor = (Color)Game.Base.Hero.GetHeroQualityOutLineColor(hero.Quality);
+        armyName.effectColor = (Color)Hero.GetHeroQualityOutLineColor(hero.Quality);
 
         armyNum.text = soldierTable.Name + " " + armyInfo.soldierNum;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game.Base;
 using Game.Utili;
-using Game.Logic;
 
 /// <summary>
 /// Detail panel for the army whose id is in GameGlobal.CurrentArmyID; buttons are shown or enabled

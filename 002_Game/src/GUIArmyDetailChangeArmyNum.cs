@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game.Base;
 using Game.Utili;
-using Game.Logic;
 
 /// <summary>
 /// Slider panel that sets an army's soldier count between its current size, the hero's leadership

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Engine;
 using Game;
 using Game.Utili;
 using Game.Base;

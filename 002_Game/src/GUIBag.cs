@@ -561,9 +561,9 @@ public class GUIBag : GUIBase
 			GameObject gameObject = this.m_lstHeroEquips[0].transform.Find("Select").gameObject;
 			component.gameObject.SetActiveRecursively(false);
 			gameObject.SetActiveRecursively(false);
-			UISprite component2 = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
+			UISprite component1 = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
 			GameObject gameObject2 = this.m_lstHeroEquips[1].transform.Find("Select").gameObject;
-			component2.gameObject.SetActiveRecursively(false);
+			component1.gameObject.SetActiveRecursively(false);
 			gameObject2.SetActiveRecursively(false);
 			return;
 		}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Utili;
-using Game.Object;
 using Game.Base;
 
 /// <summary>

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SDK.Lib;
 using Game.Utili;
-using Game.Attribute;
-using Game.ActorBehavior;
-using Game.Object;
 using Game.Base;
 
 public class GUIBattleBase : GUIBase

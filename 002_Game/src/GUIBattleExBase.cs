@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using Game.Base;
-using Game.Proto;
-using Game.Object;
 using Game.Utili;
 
 public class GUIBattleExBase : GUIBase

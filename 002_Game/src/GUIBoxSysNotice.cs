@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.UI;
 using System;
 using Game.Utili;
 

@@ -1,11 +1,10 @@
 using UnityEngine;
 using System;
 using Game.Utili;
-using Role;
+using static Role;
 
 
 using Game.Base;
-using Game.Protocol;
 
 public class GUIBuildChangeAppoint : GUIBase
 {

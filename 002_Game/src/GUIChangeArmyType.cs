@@ -1,7 +1,5 @@
 using UnityEngine;
-using Game.UI;
 using Game.Base;
-using Game.Table;
 
 /// <summary>
 /// Panel for switching the current army to another soldier type; one part per type shows stats,
@@ -96,7 +94,7 @@ public class GUIChangeArmyType : GUIBase
 		GameObject anchor = GameObject.Find(GUI_ANCHOR);
 		
 		//加载窗口
-		m_cGUIObject = Instantiate( Resources.Load(RES_MAIN) ) as GameObject;
+		m_cGUIObject = GameObject.Instantiate( Resources.Load(RES_MAIN) ) as GameObject;
 		SetParent(anchor.transform);
 		
 		//按钮

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Game.UI;
 using Game.Base;
-using Game.Table;
 using Game.Utili;
 
 
@@ -77,7 +75,7 @@ public class GUICityBattleArmyInfo : GUIBase
 		//加载窗口
 		GameObject anchor = GameObject.Find(GUI_ANCHOR);
 		GameObject res = Resources.Load(RES_MAIN) as GameObject;
-		m_cGUIObject = Instantiate(res) as GameObject;
+		m_cGUIObject = GameObject.Instantiate(res) as GameObject;
 		SetParent(anchor.transform);
 	
 		m_cBtnClose = m_cGUIObject.transform.Find(GUI_BTN_CLOSE).gameObject;
@@ -104,7 +102,7 @@ public class GUICityBattleArmyInfo : GUIBase
 		// The counter rises before this check, so only the first nine calls after a clear create
 		// icons; later ones return.
 		if(m_iCurArmyIndex > m_iPagesArmyNum)	return;
-		GameObject gui = Instantiate(m_cResArmyIcon) as GameObject;
+		GameObject gui = GameObject.Instantiate(m_cResArmyIcon) as GameObject;
 		gui.transform.parent = m_cArmyParent.transform;
 		gui.transform.localScale = Vector3.one;	
 		gui.transform.localPosition = m_vectorNextPos;
@@ -200,7 +198,7 @@ public class GUICityBattleArmyInfo : GUIBase
 		//释放所有就部队icon
 		foreach(GameObject gui in m_lstArmys)
 		{
-			Destroy(gui);
+			GameObject.Destroy(gui);
 		}	
 		m_lstArmys.Clear();
 		// Layout restarts at the origin, not at the field's initial (-140,-30).

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameBase;
-using Game.Table;
 using Game.Base;
 using Game.Utili;
 

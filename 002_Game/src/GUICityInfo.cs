@@ -380,7 +380,7 @@ public class GUICityInfo : GUIBase
     {
         if (m_cGUIObject == null)
         {
-            m_cGUIObject = Instantiate(Resources.Load(RESOURCE_PATH)) as GameObject;
+            m_cGUIObject = GameObject.Instantiate(Resources.Load(RESOURCE_PATH)) as GameObject;
 
             GameObject root = GameObject.Find(ROOT_PATH);
             SetParent(root.transform);

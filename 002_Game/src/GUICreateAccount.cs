@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Game.Base;
 using Game.Utili;
-using Game.Game;
 using System.Text.RegularExpressions;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Role;
+using static Role;
 using Game.Base;
 
 /// <summary>

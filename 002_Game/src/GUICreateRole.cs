@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Game.Base;
-using Game.Game;
 using Game.Utili;
 using System.Collections.Generic;
 using CodeTitans.JSon;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Game.Base;
 using Game.Utili;
-using Game.Cmd;
 
 public class GUIFiefMap : GUIBase
 {

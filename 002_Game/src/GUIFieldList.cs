@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GAME;
 using Game.Utili;
 
 /// <summary>
@@ -458,7 +457,7 @@ public class GUIFieldList : GUIBase
         {
             //进建筑
             m_lCurSelectFieldID = (long)obj[0] ;
-			GAME.GameGlobal.CurrentFief = m_lCurSelectFieldID;
+			GameGlobal.CurrentFief = m_lCurSelectFieldID;
             m_cGUIMgr.GetGUILoading().Show();
             Game.Base.Singleton<SendAgent>.GetInstance().ReqFieldInfo(m_lCurSelectFieldID);
             Game.Base.Singleton<GameManager>.GetInstance().GetSceneMgr().ChangeField();

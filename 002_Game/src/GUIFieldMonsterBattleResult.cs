@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using GameCmd;
 
 public class GUIFieldMonsterBattleResult : GUI5v5BattleReslutBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Text.RegularExpressions;
-using GAME;
 
 /// <summary>
 /// Screen where the player types a numeric gift code and sends it to the server.

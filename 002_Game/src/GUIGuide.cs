@@ -93,7 +93,7 @@ public class GUIGuide : GUIBase
             pRes = Resources.Load(RES_MAIN_SMALL) as GameObject;
         }
         
-        m_cGUIObject = Instantiate(pRes) as GameObject;
+        m_cGUIObject = GameObject.Instantiate(pRes) as GameObject;
         GameObject pblack = m_cGUIObject.transform.Find(GUI_OBJ_BLACK).gameObject;
         // GuideShader 1 shows the dimming backdrop; any other value hides it.
         if (m_cCurGuideTable.GuideShader == 1)
@@ -513,7 +513,7 @@ public class GUIGuide : GUIBase
         {
             if (m_mapShowPanelOldParent[o] == null)
             {
-                Destroy(o);
+                GameObject.Destroy(o);
             }
             else
             {
@@ -536,7 +536,7 @@ public class GUIGuide : GUIBase
         {
             if (m_mapGuidePanelOldParent[o] == null)
             {
-                Destroy(o);
+                GameObject.Destroy(o);
             }
             else
             {
@@ -564,7 +564,7 @@ public class GUIGuide : GUIBase
                 continue;
             if (ce.enabled)
             {
-                    Destroy(ce);
+                    GameObject.Destroy(ce);
             }
             else
             {
@@ -765,7 +765,7 @@ public class GUIGuide : GUIBase
         for (int i = 0; i < number; ++i)
         {
             m_lstGuideEffectAnimations[i].Stop();
-            Destroy(m_lstGuideEffectSprites[i].gameObject);
+            GameObject.Destroy(m_lstGuideEffectSprites[i].gameObject);
         }
 
         m_lstGuideEffectAnimations.Clear();

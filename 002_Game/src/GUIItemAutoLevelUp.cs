@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Game.Base;
-using Game.Base.UnityEx;
 using Game.Utili;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Game.Base;
-using Game.Base.UnityEx;
 using Game.Utili;
 
 public class GUIItemCompose : GUIBase

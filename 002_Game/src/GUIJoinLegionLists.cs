@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Role;
+using static Role;
 using Game.Base;
 
 /// <summary>

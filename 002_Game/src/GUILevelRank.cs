@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Nethod.Collections;
 using Game.Base;
 using Game.Utili;
 

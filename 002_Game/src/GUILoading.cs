@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Community;
 
 /// <summary>
 /// Busy spinner layered as GUI_LOADING; it closes itself and shows a timeout message after 300

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Game.Base;
-using Common.ClientConfig;
-using Common.ResPath;
 /// <summary>
 /// Login panel that lists game servers, keeps the last chosen server as the default, toggles sound
 /// and connects to the chosen server.

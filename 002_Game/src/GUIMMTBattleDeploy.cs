@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game.Base;
 
-using Game.Msg;
 
 /// <summary>
 /// Deployment screen for attacking a city or point; it only sends a request when the main screen's

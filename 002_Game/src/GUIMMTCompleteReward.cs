@@ -1,6 +1,4 @@
 using UnityEngine;
-using Game.UI;
-using Game.Data;
 using Game.Utili;
 using System.Collections.Generic;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Game.Data;
-using Game.UI;
 using Game.Utili;
 
 /// <summary>

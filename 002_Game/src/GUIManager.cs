@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ash.PathFind;
 
 /// <summary>
 /// Owns one instance of every game window for the whole session. Each window is created once in

@@ -31,7 +31,7 @@ public class GUIMinChat : GUIBase
         if (m_cGUIObject == null)
         {
             GameObject guiAnchor = GameObject.Find(GUI_ANCHOR);
-            m_cGUIObject = Instantiate(Resources.Load(RES_MAIN)) as GameObject;
+            m_cGUIObject = GameObject.Instantiate(Resources.Load(RES_MAIN)) as GameObject;
             SetParent(guiAnchor.transform);
             SetLocalPos(0, 0);
             GameObject labelText = m_cGUIObject.transform.Find(GUI_MINCHAT_LABEL).gameObject;

@@ -704,16 +704,16 @@ public class GUIMonsterArmyList : GUIBase
                         }
                     }
 
-                    DeployPlayerArmyInfo info = m_mapArmyInfos[m_lSelectArmyID];
-                    Hero hero2 = Role.ROLE.GetHeroProperty().GetHero(info.heroID);
-					SetDePlayerArmy(m_vecPlayerDeployObjs[index], hero2.TableID, hero2.Name, info.soldierNum, info.soldierType, hero2.Sex, hero2.Icon,hero2.Level);
+                    DeployPlayerArmyInfo info2 = m_mapArmyInfos[m_lSelectArmyID];
+                    Hero hero2 = Role.ROLE.GetHeroProperty().GetHero(info2.heroID);
+					SetDePlayerArmy(m_vecPlayerDeployObjs[index], hero2.TableID, hero2.Name, info2.soldierNum, info2.soldierType, hero2.Sex, hero2.Icon,hero2.Level);
                     m_vecPlayerDeployID[index] = m_lSelectArmyID;
                 }
                 else
                 {
-                    DeployPlayerArmyInfo info = m_mapArmyInfos[m_lSelectArmyID];
-                    Hero hero2 = Role.ROLE.GetHeroProperty().GetHero(info.heroID);
-					SetDePlayerArmy(m_vecPlayerDeployObjs[index], hero2.TableID, hero2.Name, info.soldierNum, info.soldierType, hero2.Sex,hero2.Icon,hero2.Level);
+                    DeployPlayerArmyInfo info2 = m_mapArmyInfos[m_lSelectArmyID];
+                    Hero hero2 = Role.ROLE.GetHeroProperty().GetHero(info2.heroID);
+					SetDePlayerArmy(m_vecPlayerDeployObjs[index], hero2.TableID, hero2.Name, info2.soldierNum, info2.soldierType, hero2.Sex,hero2.Icon,hero2.Level);
                     for (int i = 0; i < m_vecPlayerDeployID.Length; i++)
                     {
                         if (m_vecPlayerDeployID[i] == m_lSelectArmyID)

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Game.Base;
 using Game.Utili;
-using Protocol;
-using Role;
+using static Role;
 
 /// <summary>
 /// Menu of monster map types laid out two per row. Each entry is locked while the player level is
@@ -144,7 +143,7 @@ public class GUIMonsterList : GUIBase
             if (ROLE.GetBaseProperty().Level < type.Value)
             {
                 GUI_FINDATION.GET_OBJ_COMPONENT<UILabel>(part, GUI_MONSTER_PART_DES).text = string.Empty;
-                GUI_FINDATION.GET_OBJ_COMPONENT<UILabel>(part, GUI_MONSTER_PART_LIMIT).text = Game.Utili.GAMESTRING.STRING(2500,type.Value);
+                GUI_FINDATION.GET_OBJ_COMPONENT<UILabel>(part, GUI_MONSTER_PART_LIMIT).text = GAMESTRING.STRING(2500,type.Value);
             }
             else
             {
@@ -167,7 +166,7 @@ public class GUIMonsterList : GUIBase
             // The level is checked again on click because the labels only refresh on Show.
             if (ROLE.GetBaseProperty().Level < type.Value)
             {
-                m_cGUIMgr.GetMessage().ShowMessageYes(Game.Utili.GAMESTRING.STRING(3005));
+                m_cGUIMgr.GetMessage().ShowMessageYes(GAMESTRING.STRING(3005));
                 return;
             }
             // The map type is stored on the army list before the request, so the response can use

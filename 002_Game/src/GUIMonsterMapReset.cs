@@ -1,7 +1,5 @@
-using Game.Data;
 using Game.Base;
 using Game.Utili;
-using Game.SqliteDatabase;
 using UnityEngine;
 /**
  * @brief 地图异族重开界面

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Game.Data;
 using Game.Base;
 using Game.Utili;
-using Game.SqliteDatabase;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Game.Data;
 using Game.Utili;
 using Game.Base;
 

@@ -1,5 +1,4 @@
 using System;
-using Game.Data;
 using Game.Base;
 using Game.Utili;
 using UnityEngine;

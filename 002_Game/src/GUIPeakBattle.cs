@@ -1,6 +1,4 @@
 using Game.Base;
-using GameFramework;
-using Network;
 using UnityEngine;
 
 /// <summary>

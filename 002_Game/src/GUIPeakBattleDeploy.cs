@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using Game.Msg;
 
 /// <summary>
 /// Deployment screen for a peak challenge, sending ILevel and ITableID with the chosen armies.

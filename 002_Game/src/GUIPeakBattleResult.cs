@@ -1,6 +1,4 @@
 using Game.Base;
-using GameFramework;
-using Utility;
 using UnityEngine;
 
 /// <summary>

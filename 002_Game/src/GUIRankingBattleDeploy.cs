@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using Game.Msg;
 
 /// <summary>
 /// Deployment screen for a ranking match against LTargetRoleID.

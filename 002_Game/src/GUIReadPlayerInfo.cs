@@ -410,7 +410,7 @@ public class GUIReadPlayerInfo : GUIBase
         // panel back into view.
         if (null == m_cGUIObject)
         {
-            m_cGUIObject = Instantiate(Resources.Load(GUI_RES_PATH)) as GameObject;
+            m_cGUIObject = GameObject.Instantiate(Resources.Load(GUI_RES_PATH)) as GameObject;
 
             GameObject anchor = GameObject.Find(GUI_ANCHOR);
             SetParent(anchor.transform);

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game.Base;
 using Game.Utili;
-using Network;
 using CodeTitans.JSon;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using Game.Msg;
 
 /// <summary>
 /// 抢怪界面

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Game.Define;
 using UnityEngine;
-using Game.Define.Local;
 using Game.Utili;
-using Game.Table;
-using Game.Component;
 using Game.Base;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameBase;
 using Game.Utili;
 using System.Collections.Generic;
 using Game.Base;

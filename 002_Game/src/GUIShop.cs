@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Shop;
 using Game;
 using Game.Utili;
 using Game.Base;
-using Game.GUI;
 
 public class GUIShop : GUIBase
 {

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using CodeTitans.JSon;
 using Game.Base;
-using Game.Logic;
-using Game.Logic.Protocol;
 using Game.Utili;
-using GameBase.GraphEngine;
 using UnityEngine;
 
 /// <summary>

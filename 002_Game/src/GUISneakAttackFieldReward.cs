@@ -1,10 +1,7 @@
 using System;
 using CodeTitans.JSon;
 using Game.Base;
-using Game.Logic;
-using Game.Logic.Protocol;
 using Game.Utili;
-using GameBase.GraphEngine;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game.Base;
 
-using Game.Msg;
 
 /// <summary>
 /// 偷袭出兵界面

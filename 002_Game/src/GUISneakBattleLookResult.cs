@@ -1,5 +1,4 @@
 using Game.Base;
-using Utility;
 using UnityEngine;
 
 /// <summary>

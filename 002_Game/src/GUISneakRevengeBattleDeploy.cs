@@ -92,8 +92,8 @@ public class GUISneakRevengeBattleDeploy : GUIArmyDeployBase
                 Vector3 pos2 = m_lstPlayerDeployParentObjs[i].transform.localPosition;
                 // The old slot object is destroyed and replaced, so anything still holding the
                 // previous reference goes with it.
-                Destroy(m_lstPlayerDeployParentObjs[i]);
-                m_lstPlayerDeployParentObjs[i] = Instantiate(m_cResSneakDeployLock) as GameObject;
+                GameObject.Destroy(m_lstPlayerDeployParentObjs[i]);
+                m_lstPlayerDeployParentObjs[i] = GameObject.Instantiate(m_cResSneakDeployLock) as GameObject;
                 // Parent, scale and position are copied back because the fresh prefab instance
                 // would otherwise sit at the scene root.
                 m_lstPlayerDeployParentObjs[i].transform.parent = Fparent; //父对象不变
@@ -106,8 +106,8 @@ public class GUISneakRevengeBattleDeploy : GUIArmyDeployBase
             {
                 UnityEngine.Transform Fparent = m_lstPlayerDeployParentObjs[i].transform.parent; //格子的父对象
                 Vector3 pos3 = m_lstPlayerDeployParentObjs[i].transform.localPosition;
-                Destroy(m_lstPlayerDeployParentObjs[i]);
-                m_lstPlayerDeployParentObjs[i] = Instantiate(m_cResSneakDeployUnLock) as GameObject;
+                GameObject.Destroy(m_lstPlayerDeployParentObjs[i]);
+                m_lstPlayerDeployParentObjs[i] = GameObject.Instantiate(m_cResSneakDeployUnLock) as GameObject;
 
                 m_lstPlayerDeployParentObjs[i].transform.parent = Fparent; //父对象不变
                 m_lstPlayerDeployParentObjs[i].transform.localScale = Vector3.one;//缩放不变
@@ -266,7 +266,7 @@ public class GUISneakRevengeBattleDeploy : GUIArmyDeployBase
                                 //回收
                                 long lBackArmyID = m_lstPlayerDeployID[iIndex];
                                 GameObject go = m_lstPlayerDeployParentObjs[iIndex].transform.Find("PlayerArmyObj").gameObject;
-                                Destroy(go);
+                                GameObject.Destroy(go);
                                 //部队面板取消变灰
                                 GameObject goContainer = m_mapPlayerArmyContainerObjs[lBackArmyID];
                                 GameObject goSelect = goContainer.transform.Find(ARMY_CONTAIN_IS_SELECT).gameObject;
@@ -316,7 +316,7 @@ public class GUISneakRevengeBattleDeploy : GUIArmyDeployBase
                         else
                         {
                             //目标不明确则销毁
-                            Destroy(m_cDragItem);
+                            GameObject.Destroy(m_cDragItem);
 
 
                         }

@@ -1,9 +1,6 @@
 using System;
 using CodeTitans.JSon;
-using Game.Logic;
-using Game.Logic.Protocol;
 using Game.Utili;
-using GameBase.GraphEngine;
 using UnityEngine;
 
 /// <summary>

@@ -451,10 +451,10 @@ public class GUITask : GUIBase
         }
         else if (m_mapTaskBtns.Values.Count >= 1)
         {
-            int taskID = m_mapTaskBtns.Keys.ToArray()[0];
-            SetTaskBtnSelect(taskID);
-            SetRightTaskContain(taskID);
-            m_iSelectTaskID = taskID;
+            int firstTaskID = m_mapTaskBtns.Keys.ToArray()[0];
+            SetTaskBtnSelect(firstTaskID);
+            SetRightTaskContain(firstTaskID);
+            m_iSelectTaskID = firstTaskID;
         }
         else
         {

@@ -1,5 +1,4 @@
 using Game.Base;
-using Network;
 using UnityEngine;
 
 /// <summary>

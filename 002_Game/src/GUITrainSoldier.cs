@@ -1,10 +1,9 @@
 using System;
 using System.Linq;
-using Role;
+using static Role;
 using Game.Base;
 using UnityEngine;
 using Game.Utili;
-using GameBase.LogicSystem;
 
 public class GUITrainSoldier : GUIBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Base;
-using SDK;
 
 /// <summary>
 /// Top-up dialog. It converts the entered amount to gold at m_fRate, which must be set before

@@ -1,7 +1,4 @@
-using Game.Xml;
 using Game.Base;
-using Game.Logic;
-using Game.Utilities.UT_GameLog;
 
 public class GameError
 {

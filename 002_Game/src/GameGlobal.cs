@@ -1,11 +1,4 @@
 using UnityEngine;
-using HostStructs;
-using Network;
-using LogicDataStructs;
-using Company.GameLogicData.GameData.Field;
-using Company.GameLogicData;
-using GameBase.Debug;
-using GameBase.Math;
 
 public class GameGlobal
 {

@@ -3,9 +3,7 @@ using UnityEngine;
 using System;
 
 using Game.Base;
-using Game.GM;
 
-using HLVector;
 
 public class GameLogicManager
 {

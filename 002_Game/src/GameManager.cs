@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Game.Base;
-using Game.JSon;
 
 public class GameManager : Singleton<GameManager>
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Game.UI;
 using Game.Base;
 using Game.Network;
 using Game.Utili;

@@ -1,6 +1,4 @@
 using Game.Base;
-using Game.Logic;
-using Game.Quality;
 
 /// <summary>
 /// Binds a callback to its argument array so it can run later with the same arguments.

@@ -1,7 +1,5 @@
-using Game.Utilities.UT_GameLog;
 using Game.Network;
 using Game.Base;
-using Game.Sound;
 
 /// <summary>
 /// Queue of deferred calls; Update runs at most one call per frame, so a burst of AddCall spreads

@@ -134,7 +134,7 @@ public class MatchContain : GUIBase
         {
             CountryTable cCountryTable = Singleton<CountryTableManager>.GetInstance().GetCountry(info.CountryID);
 
-            GameObject roleObj = Instantiate(m_cResMatchRole) as GameObject;
+            GameObject roleObj = GameObject.Instantiate(m_cResMatchRole) as GameObject;
 
             RankingNameTable cRankingTables = Singleton<RankingTableManager>.GetInstance().GetRankingName(info.Ranking);
 
@@ -218,7 +218,7 @@ public class MatchContain : GUIBase
         for (int iChild = 0, nCount = m_cMatchRoleParent.transform.childCount; iChild < nCount; iChild++)
         {
             GameObject itemObj = m_cMatchRoleParent.transform.GetChild(iChild).gameObject;
-            Destroy(itemObj);
+            GameObject.Destroy(itemObj);
         }
     }
 
@@ -229,7 +229,7 @@ public class MatchContain : GUIBase
             return;
         }
 
-        m_cGUIObject = Instantiate(Resources.Load(RES_MAIN)) as GameObject;
+        m_cGUIObject = GameObject.Instantiate(Resources.Load(RES_MAIN)) as GameObject;
         // Kept as a template prefab; each row in Refresh is instantiated from it.
         m_cResMatchRole = Resources.Load(RES_MATCH_ROLE) as GameObject;
 

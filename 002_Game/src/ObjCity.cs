@@ -1,14 +1,7 @@
 //城市
 using System;
 using Game.Base;
-using Net.Object;
-using Net.Share;
 using CodeTitans.JSon;
-using GameBase.Debug;
-using Net.Event;
-using Net.NetWork;
-using GameBase.LogicSystem.EventSystem;
-using Game.Data;
 
 /// <summary>
 /// Client-side copy of one map city; static stats come from the city tables, live troop, status and

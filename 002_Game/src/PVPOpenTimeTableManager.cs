@@ -1,9 +1,7 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Collections.Generic;
 using Game.Base;
 using Game.Utili;
-using Game.Game.Map;
 
 /// <summary>
 /// Loads every entry once, when the constructor runs.

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Game.Base;
 
 /// <summary>
 /// 与平台对应的类。跟据版本的配置

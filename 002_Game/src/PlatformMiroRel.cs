@@ -1,9 +1,6 @@
 using UnityEngine;
 
-using GameStruct;
-using Game.UI;
 using Game.Base;
-using GameLoginSession;
 using Game.Utili;
 
 

@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 
 using Game.Base;
-using GameLoginSession;
 using Game.Utili;
 
 public class PlatformWDJ : PlatformBase

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using Game.UI;
 using Game.Base;
 using Game.Network;
-using Game.UI.MMT;
 using Game.Utili;
-using Game.UI.MMT.CityList;
 
 public class Pve_FightAckHandle : BattleHandleBase
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Game.Network;
 using Game.Utili;
 using Game.Base;
-using GameObject;
 using UnityEngine;
 
 /// <summary>

@@ -55,7 +55,7 @@ public class RankingRewardInfo : GUIBase
         // Needs a scene object named Anchor_Center to exist when the popup is first shown.
         GameObject anchor = GameObject.Find(GUI_ANCHOR);
 
-        m_cGUIObject = Instantiate(Resources.Load(RES_MAIN)) as GameObject;
+        m_cGUIObject = GameObject.Instantiate(Resources.Load(RES_MAIN)) as GameObject;
         SetParent(anchor.transform);
 
         UILabel label = m_cGUIObject.transform.Find(GUI_LABEL_INFO).GetComponent<UILabel>();

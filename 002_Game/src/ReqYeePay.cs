@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Network;
-using Game.UI;
 using Sfs2X.Entities.Data;
 /// <summary>
 /// Asks the server to top up the given amount of gold through the online payment service.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Game.Utili;
-using GameStruct;
 
 /// <summary>
 /// 角色管理类

@@ -1,4 +1,3 @@
-using Game.Logic;
 using Game.Base;
 
 /// <summary>

@@ -1,29 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Game.Base;
-using GameBase;
-using GameBase.Network;
-using Game.Chat.Info;
-using Game.Mail.Info;
-using Game.Fief;
-using Game.ArmyGroup.Info;
-using Game.City.Info;
-using Game.Hero.Info;
-using Game.Npc.Info;
 using UnityEngine;
-using Game.FiefCommon;
-using Game.Pack.Info;
-using Game.Build.Info;
-using Game.Role.Info;
-using Game.Legion.Info;
-using Game.CountryManager.General;
-using Game.Quest.Info;
-using Game.Ranking.Info;
-using Game.SignGift.Info;
-using Game.Abyss.Info;
-using Game.MultiModel.Info.Water;
-using Game.TowerForce.Info;
-using Game.PeakArena.Info;
 
 /// <summary>
 /// Turns each player action into a request packet and passes it to the session manager.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Game.Template;
-using Game.Object;
 using Game.Base;
 
 /// <summary>

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Net;
 using System.IO;
 
-using Game.Template;
-using Game.Object;
 using Game.Base;
 
 /// <summary>

@@ -1,0 +1,241 @@
+// Stand-in for the Unity engine: Resources and assets. A view is a text file `path.prefab` (one line
+// per object: its path below the root, "." for the root, then its component type names); a table
+// is `path.txt`. Missing art is a blank placeholder of the asked type.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        private static string s_strRoot;
+        private static readonly Dictionary<string, Object> s_dicLoaded = new Dictionary<string, Object>();
+
+        /// <summary>The resource folder; by default `Resources` beside the program.</summary>
+        public static string RootPath
+        {
+            get { return s_strRoot ?? Path.Combine(AppContext.BaseDirectory, "Resources"); }
+            set
+            {
+                s_strRoot = value;
+                s_dicLoaded.Clear();
+            }
+        }
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (systemTypeInstance == typeof(TextAsset))
+                return LoadText(path);
+            if (typeof(Component).IsAssignableFrom(systemTypeInstance) || systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject))
+            {
+                GameObject view = LoadView(path);
+                if (view == null)
+                {
+                    TextAsset text = systemTypeInstance == typeof(Object) ? LoadText(path) : null;
+                    if (text != null)
+                        return text;
+                    view = Placeholder(path, systemTypeInstance);
+                }
+                if (typeof(Component).IsAssignableFrom(systemTypeInstance))
+                    return view.GetComponent(systemTypeInstance);
+                return view;
+            }
+            // art: a texture, a sound, a font
+            string key = systemTypeInstance.Name + ":" + path;
+            Object art;
+            if (!s_dicLoaded.TryGetValue(key, out art))
+            {
+                art = (Object)Activator.CreateInstance(systemTypeInstance, true);
+                art.name = Path.GetFileName(path);
+                s_dicLoaded[key] = art;
+            }
+            return art;
+        }
+
+        public static void UnloadUnusedAssets()
+        {
+        }
+
+        private static TextAsset LoadText(string path)
+        {
+            string file = Path.Combine(RootPath, path + ".txt");
+            if (!File.Exists(file))
+                return null;
+            TextAsset t = new TextAsset(File.ReadAllText(file));
+            t.name = Path.GetFileName(path);
+            return t;
+        }
+
+        private static GameObject LoadView(string path)
+        {
+            Object cached;
+            if (s_dicLoaded.TryGetValue("view:" + path, out cached))
+                return (GameObject)cached;
+            string file = Path.Combine(RootPath, path + ".prefab");
+            if (!File.Exists(file))
+                return null;
+            GameObject root = new GameObject(Path.GetFileName(path), false);
+            foreach (string raw in File.ReadAllLines(file))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#"))
+                    continue;
+                string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                GameObject go = parts[0] == "." ? root : MakePath(root, parts[0]);
+                for (int i = 1; i < parts.Length; i++)
+                {
+                    if (go.GetComponent(parts[i]) == null && go.AddComponent(parts[i]) == null)
+                        throw new InvalidDataException(file + ": no component type " + parts[i]);
+                }
+            }
+            s_dicLoaded["view:" + path] = root;
+            return root;
+        }
+
+        private static GameObject MakePath(GameObject root, string path)
+        {
+            Transform t = root.transform;
+            foreach (string part in path.Split('/'))
+            {
+                Transform next = t.Find(part);
+                if (next == null)
+                {
+                    GameObject child = new GameObject(part, false);
+                    child.transform.m_cParent = t;
+                    t.m_listChildren.Add(child.transform);
+                    next = child.transform;
+                }
+                t = next;
+            }
+            return t.gameObject;
+        }
+
+        private static GameObject Placeholder(string path, Type type)
+        {
+            string key = "blank:" + type.Name + ":" + path;
+            Object cached;
+            if (s_dicLoaded.TryGetValue(key, out cached))
+                return (GameObject)cached;
+            GameObject blank = new GameObject(Path.GetFileName(path), false);
+            if (typeof(Component).IsAssignableFrom(type) && type != typeof(Transform))
+                blank.AddComponent(type);
+            s_dicLoaded[key] = blank;
+            return blank;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        private readonly string m_strText;
+
+        public TextAsset() : this("")
+        {
+        }
+
+        public TextAsset(string text)
+        {
+            m_strText = text;
+        }
+
+        public string text
+        {
+            get { return m_strText; }
+        }
+
+        public byte[] bytes
+        {
+            get { return System.Text.Encoding.UTF8.GetBytes(m_strText); }
+        }
+    }
+
+    public class Texture : Object
+    {
+        public int width { get; set; }
+        public int height { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D()
+        {
+        }
+
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public class Material : Object
+    {
+        public Texture mainTexture { get; set; }
+    }
+
+    public class Shader : Object
+    {
+    }
+
+    public class Font : Object
+    {
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class AssetBundle : Object
+    {
+        public Object[] LoadAll()
+        {
+            return new Object[0];
+        }
+
+        public Object Load(string name)
+        {
+            return Resources.Load(name);
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+        }
+    }
+
+    /// <summary>No download happens: a request is done at once, with an error and no content.</summary>
+    public class WWW : IDisposable
+    {
+        public WWW(string url)
+        {
+            this.url = url;
+        }
+
+        public string url { get; private set; }
+        public bool isDone { get { return true; } }
+        public float progress { get { return 1f; } }
+        public string error { get { return "no network in the engine stand-in"; } }
+        public string text { get { return ""; } }
+        public byte[] bytes { get { return new byte[0]; } }
+        public AssetBundle assetBundle { get { return null; } }
+
+        public static WWW LoadFromCacheOrDownload(string url, int version)
+        {
+            return new WWW(url);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public static class Caching
+    {
+        public static bool ready { get { return true; } }
+    }
+}
