@@ -79,7 +79,7 @@ class AbyssMonsterBattleDataHandle : BattleHandleBase
 
         // In debug mode on the map scene the handler stops here, leaving the scene unchanged and
         // the result screen unfilled.
-        if (GameGlobal.debugMode && Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == (int)EScene.MAP)
+        if (GameGlobal.debugMode && Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_ABYSS_LIST)
         {
             return true;
         }

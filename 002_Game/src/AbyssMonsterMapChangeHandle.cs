@@ -8,7 +8,7 @@ internal class AbyssMonsterMapChangeHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.AbyssMonsterMapChange).ToString();
+        return ((int)PACKET_ACK.ABYSS_MONSTER_MAP_CHANGE).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

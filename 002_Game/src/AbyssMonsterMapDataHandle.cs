@@ -8,7 +8,7 @@ internal class AbyssMonsterMapDataHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.AbyssMonsterMapData).ToString();
+        return ((int)PACKET_ACK.ABYSS_MONSTER_MAP_DATA).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -8,7 +8,7 @@ internal class AbyssMonsterSceneListHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.AbyssMonsterSceneList).ToString();
+        return ((int)PACKET_ACK.ABYSS_MONSTER_SCENE_LIST).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

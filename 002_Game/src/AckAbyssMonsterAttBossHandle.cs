@@ -13,7 +13,7 @@ internal class AckAbyssMonsterAttBossHandle : Game.Network.HandleBase
     /// </summary>
     public override string GetCmd()
     {
-        return ((int)CmdType.AbyssMonsterAttBoss).ToString();
+        return ((int)PACKET_ACK.ABYSS_MONSTER_ATT_BOSS).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

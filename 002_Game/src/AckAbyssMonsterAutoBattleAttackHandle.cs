@@ -9,7 +9,7 @@ internal class AckAbyssMonsterAutoBattleAttackHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.AbyssMonsterAutoBattleAttack).ToString();
+        return ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_ATTACK).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

@@ -8,7 +8,7 @@ internal class AckAbyssMonsterAutoBattleCancelHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.AbyssMonsterAutoBattleCancel).ToString();
+        return ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_CANCEL).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -15,7 +15,7 @@ using Game.Base;
 
         public override string GetCmd()
         {
-            return "" + (int)CmdID.CMD_ABYSS_MONSTER_AUTO_ATTACK_ENTER;
+            return "" + (int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_ENTER;
         }
 
         public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -17,7 +17,7 @@ internal class AckAbyssMonsterBattleDeployHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_ABYSS_MONSTER_BATTLE_DEPLOY;
+        return "" + (int)PACKET_ACK.ABYSS_MONSTER_BATTLE_DEPLOY;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

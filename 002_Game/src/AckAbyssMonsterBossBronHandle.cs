@@ -15,7 +15,7 @@ using Game.Base;
 
         public override string GetCmd()
         {
-            return "" + (int)CmdID.CMD_ABBYS_MONSTER_BOSS_BRON;
+            return "" + (int)PACKET_ACK.ABYSS_MONSTER_BOSS_BORN;
         }
 
         public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -16,7 +16,7 @@ using Game.Base;
 
         public override string GetCmd()
         {
-            return "" + (int)CmdID.CMD_ABYSS_MONSTER_ENTER_SCENE;
+            return "" + (int)PACKET_ACK.ABYSS_MONSTER_ENTER_SCENE;
         }
 
         public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -15,7 +15,7 @@ using Game.Utili;
 
         public override string GetCmd()
         {
-            return "" + (int)CmdID.CMD_ABYSS_MONSTER_START_AUTO_ATTACK;
+            return "" + (int)PACKET_ACK.ABYSS_MONSTER_START_AUTO_BATTLE;
         }
 
         public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -15,7 +15,7 @@ using Game.Base;
 
         public override string GetCmd()
         {
-            return "" + (int)CmdID.CMD_ABYSS_USE_PASS_ITEM;
+            return "" + (int)PACKET_ACK.ABYSS_MONSTER_USE_PASS_ITEM;
         }
 
         public override bool Excute(Dispatch dispatch, PacketBase packet)

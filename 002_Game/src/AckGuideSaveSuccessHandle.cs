@@ -6,7 +6,7 @@ public class AckGuideSaveSuccessHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.GUIDE_SAVE_SUCCESS;
+        return "" + (int)PACKET_ACK.GUIDE_SAVE_SUCCESS;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

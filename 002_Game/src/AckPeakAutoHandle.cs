@@ -6,7 +6,7 @@ class AckPeakAutoHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.PEAK_AUTO_SUPPLE_ACK;
+        return "" + (int)PACKET_ACK.PEAK_AUTO;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, PacketBase packet)

@@ -7,7 +7,7 @@ class AckPeakChangeHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.PVPEAK_RESULT;
+        return "" + (int)PACKET_ACK.PEAK_CHANGE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

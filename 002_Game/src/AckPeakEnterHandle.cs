@@ -7,7 +7,7 @@ class AckPeakEnterHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ENTER_PEAK_ACK;
+        return "" + (int)PACKET_ACK.PEAK_ENTER;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ class AckPeakInfoHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.PEAK_INFO_ACK;
+        return "" + (int)PACKET_ACK.PEAK_GET_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

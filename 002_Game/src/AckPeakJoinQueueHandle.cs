@@ -6,7 +6,7 @@ class AckPeakJoinQueueHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.PEAK_JOIN_QUEUE_ACK;
+        return "" + (int)PACKET_ACK.PEAK_JOIN_QUEUE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ class AckRankingArmyInfoHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_RANKING_ARMYARRAYINFO;
+        return "" + (int)PACKET_ACK.RANKING_ARMY_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

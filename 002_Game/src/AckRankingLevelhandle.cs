@@ -6,7 +6,7 @@ class AckRankingLevelhandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_RANKING_LEVELINFO;
+        return "" + (int)PACKET_ACK.RANKING_NEW_LEVELRANK;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ public class AckRankingMatchInfoHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_RANKING_MATCHINFO;
+        return "" + (int)PACKET_ACK.RANKING_MATCH_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

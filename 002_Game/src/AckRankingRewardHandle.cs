@@ -6,7 +6,7 @@ class AckRankingRewardHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_RANKING_REWARD;
+        return "" + (int)PACKET_ACK.RANKING_REWARD;
     }
 
     public override bool  Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ public class AckRankingRewardSuccessHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_RANKING_REWARD_SUCCESS;
+        return "" + (int)PACKET_ACK.RANKING_REWARD_SUCCESS;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

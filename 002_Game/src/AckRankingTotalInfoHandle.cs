@@ -6,7 +6,7 @@ public class AckRankingTotalInfoHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_GET_RANKING;
+        return "" + (int)PACKET_ACK.RANKING_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ class AckRankingWarHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_RANKING_WARINFO;
+        return "" + (int)PACKET_ACK.RANKING_NEW_WARLEVEL;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -14,7 +14,7 @@ public class AckRobMonsterEnterBattleFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_MONSTER_ENTER_READY;
+        return "" + (ushort)PACKET_ACK.ROB_MONSTER_ENTER_BATTLE;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -21,6 +21,6 @@ public class AckRobMonsterEnterScene : PacketBase
 
     public AckRobMonsterEnterScene()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_MONSTER_LIST;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROB_MONSTER_ENTER_SCENE;
     }
 }

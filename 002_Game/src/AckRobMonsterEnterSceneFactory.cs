@@ -13,7 +13,7 @@ public class AckRobMonsterEnterSceneFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_MONSTER_LIST;
+        return "" + (ushort)PACKET_ACK.ROB_MONSTER_ENTER_SCENE;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -16,6 +16,6 @@ public class AckRobMonsterGetState : PacketBase
 
     public AckRobMonsterGetState()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_MONSTER_ACTIVE_STATE;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROB_MONSTER_GET_STATE;
     }
 }

@@ -13,7 +13,7 @@ public class AckRobMonsterGetStateFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_MONSTER_ACTIVE_STATE;
+        return "" + (ushort)PACKET_ACK.ROB_MONSTER_GET_STATE;
     }
 
     public override PacketBase Create(SFSObject data)

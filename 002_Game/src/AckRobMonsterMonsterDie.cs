@@ -14,6 +14,6 @@ public class AckRobMonsterMonsterDie : PacketBase
 
     public AckRobMonsterMonsterDie()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_MONSTER_DIE;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROB_MONSTER_MONSTER_DIE;
     }
 }

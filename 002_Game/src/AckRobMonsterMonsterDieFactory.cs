@@ -12,7 +12,7 @@ public class AckRobMonsterMonsterDieFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_MONSTER_DIE;
+        return "" + (ushort)PACKET_ACK.ROB_MONSTER_MONSTER_DIE;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -15,6 +15,6 @@ public class AckRobMonsterRefreshArmy : PacketBase
 
     public AckRobMonsterRefreshArmy()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_MONSTER_REFRESH_ARMY;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROB_MONSTER_REFRESH_ARMY;
     }
 }

@@ -12,7 +12,7 @@ public class AckRobMonsterRefreshArmyFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_MONSTER_REFRESH_ARMY;
+        return "" + (ushort)PACKET_ACK.ROB_MONSTER_REFRESH_ARMY;
     }
 
     public override PacketBase Create(SFSObject data)

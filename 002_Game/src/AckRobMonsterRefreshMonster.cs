@@ -23,6 +23,6 @@ public class AckRobMonsterRefreshMonster : PacketBase
 
     public AckRobMonsterRefreshMonster()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_MONSTER_REFRESH_MONSTER;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROB_MONSTER_REFRESH_MONSTER;
     }
 }

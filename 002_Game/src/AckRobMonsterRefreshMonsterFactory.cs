@@ -13,7 +13,7 @@ public class AckRobMonsterRefreshMonsterFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_MONSTER_REFRESH_MONSTER;
+        return "" + (ushort)PACKET_ACK.ROB_MONSTER_REFRESH_MONSTER;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -14,6 +14,6 @@ public class AckRobMonsterSceneList : PacketBase
 
     public AckRobMonsterSceneList()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_MONSTER_SCENE;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROB_MONSTER_SCENE_LIST;
     }
 }

@@ -12,7 +12,7 @@ public class AckRobMonsterSceneListFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_MONSTER_SCENE;
+        return "" + (ushort)PACKET_ACK.ROB_MONSTER_SCENE_LIST;
     }
 
     public override PacketBase Create(SFSObject data)

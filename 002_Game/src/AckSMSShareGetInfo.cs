@@ -22,6 +22,6 @@ public class AckSMSShareGetInfo : PacketBase
 
     public AckSMSShareGetInfo()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_SMS_SHARE_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.SMS_SHARE_GET_INFO;
     }
 }

@@ -12,7 +12,7 @@ public class AckSMSShareGetInfoFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_SMS_SHARE_ACK;
+        return "" + (ushort)PACKET_ACK.SMS_SHARE_GET_INFO;
     }
 
     public override PacketBase Create(SFSObject data)

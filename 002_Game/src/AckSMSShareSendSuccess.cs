@@ -14,6 +14,6 @@ public class AckSMSShareSendSuccess : PacketBase
 
     public AckSMSShareSendSuccess()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_SMS_SHARE_DONE;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.SMS_SHARE_SEND_SUCCESS;
     }
 }

@@ -12,7 +12,7 @@ public class AckSMSShareSendSuccessFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_SMS_SHARE_DONE;
+        return "" + (ushort)PACKET_ACK.SMS_SHARE_SEND_SUCCESS;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -6,7 +6,7 @@ class AckSneakArmyDeployHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.SNEAK_ARMY_DEPLOY_ACK;
+        return "" + (int)PACKET_ACK.SNEAK_ATTACK_ARMY_DEPLOY;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -18,7 +18,7 @@ public class AckSystemNoticeList : PacketBase
 
     public AckSystemNoticeList()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_GET_NOTICE_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.SYSTEM_NOTICE_LIST;
     }
 
 }

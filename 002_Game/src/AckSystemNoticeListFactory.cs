@@ -12,7 +12,7 @@ public class AckSystemNoticeListFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_GET_NOTICE_ACK;
+        return "" + (ushort)PACKET_ACK.SYSTEM_NOTICE_LIST;
     }
 
     public override PacketBase Create(SFSObject data)

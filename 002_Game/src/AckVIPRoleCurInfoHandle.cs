@@ -6,7 +6,7 @@ class AckVIPRoleCurInfoHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.VIP_ROLE_CUT_INFO;
+        return "" + (int)PACKET_ACK.VIP_ROLE_CUR_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ class AckVersionUpdateHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.ACK_VERSION_UPDATE;
+        return "" + (int)PACKET_ACK.GAME_VERSION_UPDATE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

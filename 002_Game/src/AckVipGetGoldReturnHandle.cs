@@ -6,7 +6,7 @@ class AckVipGetGoldReturnHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.VIP_GET_GOLD_RETURN;
+        return "" + (int)PACKET_ACK.VIP_GET_GOLD_RETURN;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -16,6 +16,6 @@ class AckYeePay : PacketBase
 
     public AckYeePay()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_YEEPAY_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.YEEPAY_RECHARGE;
     }
 }

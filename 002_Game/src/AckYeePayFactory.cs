@@ -13,7 +13,7 @@ public class AckYeePayFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_YEEPAY_ACK;
+        return "" + (ushort)PACKET_ACK.YEEPAY_RECHARGE;
     }
     public override PacketBase Create(SFSObject data)
     {

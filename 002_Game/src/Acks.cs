@@ -63,12 +63,11 @@ public class AckRemoveFieldManagerInBuildingInfoFactory : PacketFactory//移除�
         return "119";
     }
     /// <summary>
-    /// Only "fieldID" is read here, so any other field on the returned packet keeps its default of
-    /// zero.
+    /// Only "fieldID" is read here; it is all the reply carries.
     /// </summary>
     public override PacketBase Create(SFSObject data)
     {
-        AckAppointFieldManagerInBuildInfo newInfo = new AckAppointFieldManagerInBuildInfo();
+        AckRemoveFieldManagerInBuildingInfo newInfo = new AckRemoveFieldManagerInBuildingInfo();
         newInfo.m_lFieldID = data.GetLong("fieldID");
         
 

@@ -12,7 +12,7 @@ public class ActiveQuestListPktReq : PacketBase
 {
     public ActiveQuestListPktReq()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_ACTIVITY_LIST_REQ;
+        m_strPacketCmd = "" + (ushort)PACKET_REQ.REQ_ACTIVE_QUEST_LIST;
     }
 
     public override ExtensionRequest GetRequire() 
@@ -27,6 +27,6 @@ public class ActiveQuestListPktReq : PacketBase
     /// </summary>
     public override string ToString()
     {
-        return "[" + (ushort)NetCmd.CMD_ACTIVITY_LIST_REQ + "]获取活动列表:";
+        return "[" + (ushort)PACKET_REQ.REQ_ACTIVE_QUEST_LIST + "]获取活动列表:";
     }
 }

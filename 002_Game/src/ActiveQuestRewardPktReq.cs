@@ -14,7 +14,7 @@ public class ActiveQuestRewardPktReq : PacketBase
     public int m_iIndex;
     public ActiveQuestRewardPktReq()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_ACTIVITY_REWARD_REQ;
+        m_strPacketCmd = "" + (ushort)PACKET_REQ.REQ_ACTIVE_QUEST_REWARD;
     }
 
     public override ExtensionRequest GetRequire()
@@ -31,6 +31,6 @@ public class ActiveQuestRewardPktReq : PacketBase
     /// </summary>
     public override string ToString()
     {
-        return "[" + (ushort)NetCmd.CMD_ACTIVITY_REWARD_REQ + "]获取活动奖励: m_iID = " + m_iID + " m_iIndex = " + m_iIndex;
+        return "[" + (ushort)PACKET_REQ.REQ_ACTIVE_QUEST_REWARD + "]获取活动奖励: m_iID = " + m_iID + " m_iIndex = " + m_iIndex;
     }
 }

@@ -11,7 +11,7 @@ public class AddBuddyHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.AddBuddy).ToString();
+        return ((int)PACKET_ACK.ADD_BUDDY).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -53,6 +53,7 @@ public struct SneakAttackCountryRoleDat
 
 /// <summary>
 /// Values run 0 to 8 in declaration order; inserting an entry renumbers every later one.
+/// MAX_NOTIFICATION (9) is the count, not a type.
 /// </summary>
 public enum NotiFictionType
 {
@@ -65,6 +66,7 @@ public enum NotiFictionType
     NOTIFICATION_TYPE_SNEAK,					//偷袭
     NOTIFICATION_TYPE_SYSTEM_NOTICE,			//系统公告
     NOTIFICATION_TYPE_SEARCH_HERO,				//招募名将
+    MAX_NOTIFICATION,
 }
 
 public struct RevengeRoleFieldDat

@@ -14,7 +14,7 @@ public class ArmyAutoSuppleReq : PacketBase
     public long[] m_lstArmyIDs;
     public ArmyAutoSuppleReq()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_ARMY_AUTO_SUPPLY_REQ;
+        m_strPacketCmd = "" + (ushort)PACKET_REQ.ARMY_AUTO_SUPPLE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -36,7 +36,7 @@ public class ArmyAutoSuppleReq : PacketBase
         {
             str += id + " ";
         }
-        return "[" + (ushort)NetCmd.CMD_ARMY_AUTO_SUPPLY_REQ + "]自动补兵请求: m_lstArmyIDs = " + str;
+        return "[" + (ushort)PACKET_REQ.ARMY_AUTO_SUPPLE + "]自动补兵请求: m_lstArmyIDs = " + str;
     }
 
 }

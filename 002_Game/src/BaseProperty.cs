@@ -112,7 +112,7 @@ public class BaseProperty : Property
     /// <summary>
     /// 玩家可带最大数目的士兵
     /// </summary>
-    /// <returns>ScriptableTypes.ArmsType</returns>
+    /// <returns>GAME_DEFINE.SOLDIER_TYPE_*</returns>
     public int GetMaxSoldierType()
     {
         // The result is -1 when every soldier count is zero or negative. Strict comparisons mean a
@@ -122,22 +122,22 @@ public class BaseProperty : Property
 
         if (m_iInfantryNum > sMaxNum)
         {
-            sType = (int)ScriptableTypes.ArmsType.Infantry;
+            sType = (int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY;
             sMaxNum = InfantryNum;
         }
         if (m_iArcherNUM > sMaxNum)
         {
-            sType = (int)ScriptableTypes.ArmsType.Archer;
+            sType = (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER;
             sMaxNum = ArcherNUM;
         }
         if (KnightNum > sMaxNum)
         {
-            sType = (int)ScriptableTypes.ArmsType.Knight;
+            sType = (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT;
             sMaxNum = KnightNum;
         }
         if (EquipNum > sMaxNum)
         {
-            sType = (int)ScriptableTypes.ArmsType.Equipment;
+            sType = (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP;
             sMaxNum = EquipNum;
         }
         return sType;
@@ -154,13 +154,13 @@ public class BaseProperty : Property
         // GetMaxSoldierType.
         switch (type)
         {
-            case (int)ScriptableTypes.ArmsType.Infantry:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY:
                 return m_iInfantryNum;
-            case (int)ScriptableTypes.ArmsType.Archer:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER:
                 return m_iArcherNUM;
-            case (int)ScriptableTypes.ArmsType.Knight:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT:
                 return m_iKnightNum;
-            case (int)ScriptableTypes.ArmsType.Equipment:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP:
                 return m_iEquipNum;
             default:
                 return 0;

@@ -142,23 +142,23 @@ public class BattleLogic
             {
                 SkillTable cSkill = SkillTableManager.GetInstance().GetSkill(iSkillID);
                 //国王大招 型技能 技能触发
-                if (cSkill != null && cSkill.TargetType == (int)ESKILLTARGET.BATTLENUM_MULTI
-                    && GameLogicManager.SkillTrigger(iSkillID, (int)ESKILLTYPE.SKILLTYPE_ATT_K, battleArmy.m_iTypeID, battleArmy.m_iINT, battleArmy.m_iSTR, battleArmy.m_iLED, m_cRandom, 0))
+                if (cSkill != null && cSkill.TargetType == (int)GAME_DEFINE.SKILL_TARGET_TYPE_ARMY
+                    && GameLogicManager.SkillTrigger(iSkillID, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_BEGIN, battleArmy.m_iTypeID, battleArmy.m_iINT, battleArmy.m_iSTR, battleArmy.m_iLED, m_cRandom, 0))
                 {
-                    if (cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_BASEHURT)
+                    if (cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_DAMAGE)
                     {
                         float InitDamage = battleArmy.m_fSrcDamage;
                         float EndDamage = GameLogicManager.GetSkillEffect(InitDamage, iSkillID, battleArmy.m_iSTR, battleArmy.m_iINT, battleArmy.m_iLED);
                         battleArmy.m_fDamage = EndDamage;
                         battleArmy.m_fSrcDamage = EndDamage;
                     }
-                    else if (cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_BASEMAGIC)
+                    else if (cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_MAGIC)
                     {
                         float EndMagicRate = GameLogicManager.GetSkillEffect(battleArmy.m_fSrcMagicRate, iSkillID, battleArmy.m_iSTR, battleArmy.m_iINT, battleArmy.m_iLED);
                         battleArmy.m_fMagicRate = EndMagicRate;
                         battleArmy.m_fSrcMagicRate = EndMagicRate;
                     }
-                    else if (cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_BASESPEED)
+                    else if (cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_MOVESPEED)
                     {
                         float EndSpeed = GameLogicManager.GetSkillEffect(battleArmy.m_fSrcSpeed, iSkillID, battleArmy.m_iSTR, battleArmy.m_iINT, battleArmy.m_iLED);
                         battleArmy.m_fSpeed = EndSpeed;
@@ -263,7 +263,7 @@ public class BattleLogic
 			for(int nPendingLoop = 11 ; nPendingLoop >= 0  ; --nPendingLoop)
 			{
 				BattleArmyEx ex = m_vecBattleArmyse[per,nPendingLoop];
-				if(ex != null && ex.m_iCampType == (int)ECampType.ECact_Attack)
+				if(ex != null && ex.m_iCampType == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK)
 				{
 					armyEx[0]= ex;
 					break;
@@ -272,7 +272,7 @@ public class BattleLogic
 			for(int nPendingLoop = 0 ; nPendingLoop < 12; ++nPendingLoop)
 			{
 				BattleArmyEx ex = m_vecBattleArmyse[per,nPendingLoop];
-				if(ex != null && ex.m_iCampType == (int)ECampType.ECact_Defence)
+				if(ex != null && ex.m_iCampType == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE)
 				{
 					armyEx[1] = ex;
 					break;
@@ -297,7 +297,7 @@ public class BattleLogic
 					m_lstBattleRound[per] = 1;
 					// Index 0 is the attack camp and index 1 is the defence camp, matching armyEx,
 					// so XOR with 1 gives the opponent.
-					m_lstFightGroupArmyActive[per] = armyEx[0].m_iINT >= armyEx[1].m_iINT ? (int)ECampType.ECact_Attack : (int)ECampType.ECact_Defence;
+					m_lstFightGroupArmyActive[per] = armyEx[0].m_iINT >= armyEx[1].m_iINT ? (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK : (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE;
 				}
 				// 本次攻击的发起和被攻击的对象（每个回合可能会交替变换）
 				BattleArmyEx battleArmyInfo = armyEx[m_lstFightGroupArmyActive[per]];
@@ -329,7 +329,7 @@ public class BattleLogic
 				}
 				//技能处理点2：在战斗中影响base数据型技能
 				//虽然算法复杂度为n^2... 但是基本上也就这个N才3
-				for(int Idx1 = 0 ;Idx1 <= (int)ECampType.ECact_Defence;Idx1++)
+				for(int Idx1 = 0 ;Idx1 <= (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE;Idx1++)
 				{
 
 					BattleArmyEx AttackArmy = armyEx[Idx1];
@@ -340,9 +340,9 @@ public class BattleLogic
 						if(iSkillID != 0)
 						{
 							SkillTable cSkill = SkillTableManager.GetInstance().GetSkill(iSkillID);
-							if(cSkill.TargetType == (int)ESKILLTARGET.BATTLENUM_ALL && cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_BASEMAGIC)
+							if(cSkill.TargetType == (int)GAME_DEFINE.SKILL_TARGET_TYPE_ENEMY && cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_MAGIC)
 							{
-								bool result = GameLogicManager.SkillTrigger(iSkillID, (int)ESKILLTYPE.SKILLTYPE_ATT_T, AttackArmy.m_iTypeID, AttackArmy.m_iINT, AttackArmy.m_iSTR, AttackArmy.m_iLED, m_cRandom,0);
+								bool result = GameLogicManager.SkillTrigger(iSkillID, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_ROUND_BEGIN, AttackArmy.m_iTypeID, AttackArmy.m_iINT, AttackArmy.m_iSTR, AttackArmy.m_iLED, m_cRandom,0);
 								if(result)
 								{
 									float InitMagicRate = DefenceArmy.m_fSrcMagicRate;
@@ -355,7 +355,7 @@ public class BattleLogic
 					}
 				}
 				//当攻击者在战斗范围内的时候  发起攻击 
-				bool checkRange = (m_lstFightGroupArmyActive[per] == (int)ECampType.ECact_Attack) ? (battleArmyInfo.m_cPos.y >= m_lstFightPos[(int)ECampType.ECact_Attack]) : (battleArmyInfo.m_cPos.y <= m_lstFightPos[(int)ECampType.ECact_Defence]);
+				bool checkRange = (m_lstFightGroupArmyActive[per] == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK) ? (battleArmyInfo.m_cPos.y >= m_lstFightPos[(int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK]) : (battleArmyInfo.m_cPos.y <= m_lstFightPos[(int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE]);
 				// Both conditions are needed: the attacker must be within range of the target and
 				// standing in its own camp's striking zone.
 				if(battleArmyInfo.m_fRange >= fDistance && checkRange)
@@ -369,11 +369,11 @@ public class BattleLogic
 						{
 							SkillTable cSkill = SkillTableManager.GetInstance().GetSkill(iSkillId);
 							// triggeringSkillPre  加成伤害技能
-							if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTPLUS)
+							if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_MAGIC_DAMAGE)
 							{
 								//保证战斗神技只触发一个
 								//技能触发 
-								bool result = GameLogicManager.SkillTrigger(iSkillId,(int)ESKILLTYPE.SKILLTYPE_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT
+								bool result = GameLogicManager.SkillTrigger(iSkillId,(int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT
 								, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom, battleArmyInfo.m_fMagicRate);
 								if(result)
 								{
@@ -384,11 +384,11 @@ public class BattleLogic
 								}
 							}
                             // triggeringSkillPre  HurtLeft技能  对同路兵造成的攻击
-							if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTLEFT)
+							if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_FINAL_DAMAGE)
 							{
 								//保证战斗神技只触发一个
 								//技能触发 
-								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
+								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
 
 								if(result)
 								{
@@ -399,10 +399,10 @@ public class BattleLogic
 								}
 							}
                             // triggeringSkillPre SKILLAFFECT_FREEZE技能  瞬杀掉对手的兵
-							if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_FREEZE)
+							if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_TARGET_HP)
 							{
 								//技能触发 
-								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
+								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
 
 								if(result)
 								{
@@ -419,7 +419,7 @@ public class BattleLogic
 						}
 					}
 					//瞬杀技能的伤害不再计算克制关系
-					if(isAttSkill == 0 || SkillTableManager.GetInstance().GetSkill(isAttSkill).AffectType != (int)ESKILLAFFECT.SKILLAFFECT_FREEZE)
+					if(isAttSkill == 0 || SkillTableManager.GetInstance().GetSkill(isAttSkill).AffectType != (int)GAME_DEFINE.SKILL_AFFECT_TYPE_TARGET_HP)
 					{
 						// 获取士兵克制关系
 						float typeResult = SoldierTableManager.GetInstance().GetSoldierTypeRatio(cSoldierInfo.Type,cTargetSoldierInfo.Type);
@@ -441,11 +441,11 @@ public class BattleLogic
 						{
 							SkillTable cSkill = SkillTableManager.GetInstance().GetSkill(iSkillId);
 							//skillMagicRate
-							if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_SELFHURT)
+							if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_MAGIC_HURT)
 							{
 								float MagicRate = cTargetInfo.m_fMagicRate;
 								//技能触发
-								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_DEFENCE, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,MagicRate);
+								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_HURT, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,MagicRate);
 								if(result)
 								{
 									isDefSkill = iSkillId;
@@ -456,11 +456,11 @@ public class BattleLogic
 									break;
 								}
 							}
-							if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTCOUNTER)
+							if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_HURT)
 							{
 								//保证战斗神技只触发一个
 								//技能触发
-								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_DEFENCE, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
+								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_HURT, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
 								if(result)
 								{
 									isDefSkill = iSkillId;
@@ -469,11 +469,11 @@ public class BattleLogic
 									break;
 								}
 							}
-							if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTNONE)
+							if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_AVOID_DAMAGE)
 							{
 								//保证战斗神技只触发一个
 								//技能触发
-								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_DEFENCE, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
+								bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_HURT, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
 								
 								if(result)
 								{
@@ -546,7 +546,7 @@ public class BattleLogic
 					float maxMovePos = 0;// 走一格算1
 					while(maxMovePos < battleArmyInfo.m_fSpeed)
 					{
-						if (m_lstFightGroupArmyActive[per] == (int)ECampType.ECact_Attack)
+						if (m_lstFightGroupArmyActive[per] == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK)
 						{
 							if (playerGo >= limitPos)
 							{
@@ -586,7 +586,7 @@ public class BattleLogic
 					                        sy, newy);   
 					// 当前位置攻击是否在范围内
 					// triggeringSkillPre
-					checkRange = (m_lstFightGroupArmyActive[per] == (int)ECampType.ECact_Attack) ? (battleArmyInfo.m_cPos.y >= m_lstFightPos[(int)ECampType.ECact_Attack]) : (battleArmyInfo.m_cPos.y <= m_lstFightPos[(int)ECampType.ECact_Defence]);
+					checkRange = (m_lstFightGroupArmyActive[per] == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK) ? (battleArmyInfo.m_cPos.y >= m_lstFightPos[(int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK]) : (battleArmyInfo.m_cPos.y <= m_lstFightPos[(int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE]);
 					fDistance = Mathf.Abs(battleArmyInfo.m_cPos.y - cTargetInfo.m_cPos.y);
 					// 当动方精准攻击到敌人 
 					if(battleArmyInfo.m_fRange >= fDistance && checkRange)
@@ -601,11 +601,11 @@ public class BattleLogic
 							{
 								SkillTable cSkill = SkillTableManager.GetInstance().GetSkill(iSkillId);
 								// triggeringSkillPre
-								if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTPLUS)
+								if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_MAGIC_DAMAGE)
 								{
                                     //保证战斗神技只触发一个
 									//技能触发
-									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom, battleArmyInfo.m_fMagicRate);
+									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom, battleArmyInfo.m_fMagicRate);
 									if(result)
 									{
 										isAttSkill = iSkillId;
@@ -614,11 +614,11 @@ public class BattleLogic
 										break;
 									}
 								}
-								if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTLEFT)
+								if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_FINAL_DAMAGE)
 								{
 									//保证战斗神技只触发一个
 									//技能触发
-									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
+									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
 									if(result)
 									{
 										isAttSkill = iSkillId;
@@ -627,10 +627,10 @@ public class BattleLogic
 										break;
 									}
 								}
-								if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_FREEZE)
+								if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_TARGET_HP)
 								{
 									//技能触发
-									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
+									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_ATTACK, battleArmyInfo.m_iTypeID, battleArmyInfo.m_iINT, battleArmyInfo.m_iSTR, battleArmyInfo.m_iLED, m_cRandom,0);
 
 									if(result)
 									{
@@ -643,7 +643,7 @@ public class BattleLogic
 						}
 						Debug.Log("attDamage = " + attDamage);
 						//瞬杀技能的伤害不再计算克制关系
-						if(isAttSkill == 0 || SkillTableManager.GetInstance().GetSkill(isAttSkill).AffectType != (int)ESKILLAFFECT.SKILLAFFECT_FREEZE)
+						if(isAttSkill == 0 || SkillTableManager.GetInstance().GetSkill(isAttSkill).AffectType != (int)GAME_DEFINE.SKILL_AFFECT_TYPE_TARGET_HP)
 						{
 							// 获取士兵克制关系
 							float typeResult = SoldierTableManager.GetInstance().GetSoldierTypeRatio(cSoldierInfo.Type,cTargetSoldierInfo.Type);
@@ -662,11 +662,11 @@ public class BattleLogic
 							if(iSkillId != 0)
 							{
 								SkillTable cSkill = SkillTableManager.GetInstance().GetSkill(iSkillId);
-								if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_SELFHURT)
+								if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_MAGIC_HURT)
 								{
 									float MagicRate = cTargetInfo.m_fMagicRate;
 									//技能触发
-									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_DEFENCE, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,MagicRate);
+									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_HURT, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,MagicRate);
 									if(result)
 									{
 										isDefSkill = iSkillId;
@@ -675,11 +675,11 @@ public class BattleLogic
 										break;
 									}
 								}
-								if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTCOUNTER)
+								if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_HURT)
 								{
 									//保证战斗神技只触发一个
 									//技能触发
-									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_DEFENCE, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
+									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_HURT, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
 									
 									if(result)
 									{
@@ -689,11 +689,11 @@ public class BattleLogic
 										break;
 									}
 								}
-								if(cSkill.AffectType == (int)ESKILLAFFECT.SKILLAFFECT_HURTNONE)
+								if(cSkill.AffectType == (int)GAME_DEFINE.SKILL_AFFECT_TYPE_AVOID_DAMAGE)
 								{
 									//保证战斗神技只触发一个
 									//技能触发
-									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)ESKILLTYPE.SKILLTYPE_DEFENCE, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
+									bool result = GameLogicManager.SkillTrigger(iSkillId, (int)GAME_DEFINE.SKILL_USETIME_TYPE_WAR_HURT, cTargetInfo.m_iTypeID, cTargetInfo.m_iINT, cTargetInfo.m_iSTR, cTargetInfo.m_iLED, m_cRandom,0);
 									if(result)
 									{
 										isDefSkill = iSkillId;
@@ -743,7 +743,7 @@ public class BattleLogic
 				}
 				//修改下一次战斗的发起者
 				//每次循环交换攻击方
-				m_lstFightGroupArmyActive[per] ^= (int)ECampType.ECact_Defence;
+				m_lstFightGroupArmyActive[per] ^= (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE;
 			}
 			m_lstFightGroupArmyActive[per] = -1 ;
 		
@@ -808,7 +808,7 @@ public class BattleLogic
 							//符合条件 将该行兵换出来压入队列  用最简单的压栈
 							System.Collections.Generic.List<BattleArmyEx> lstFlightArmy = new System.Collections.Generic.List<BattleArmyEx>();
 							//需要功能判断是否都被选中去位移
-							if(iCampType == (int)ECampType.ECact_Attack)
+							if(iCampType == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK)
 							{//进攻方
 								// Attackers are collected from slot 11 downwards, defenders from
 								// slot 0 upwards, so each side is taken front first.
@@ -833,7 +833,7 @@ public class BattleLogic
 								}	
 							}
 							//重排 3-0 0-3 8-11 11-8
-							if(iTryToFind == (int)ECampType.ECact_Attack)
+							if(iTryToFind == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK)
 							{
 								//重排阵营为进攻方
 								for(int idx = 0 ; idx < lstFlightArmy.Count ; idx++)

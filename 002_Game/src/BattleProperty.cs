@@ -123,7 +123,7 @@ public class BattleProperty : Property
                 iter.LCurLeftStateTime = 0;
 
                 #region 根据军队原状态判断应该发的GetArmy协议
-                if (iter.ArmyState != (int)ArmyState.GetBack)
+                if (iter.ArmyState != (int)GAME_DEFINE.ARMY_STATE_FALLBACK)
                 {
                     //行军
                     Singleton<SendAgent>.GetInstance().GetArmy(iter.ID);
@@ -139,8 +139,8 @@ public class BattleProperty : Property
                 #endregion
 
                 //如果是.所有世界的请示军队行军,所有军队源头都在世界中
-                if (iter.ArmyState == (int)ArmyState.CityArmy &&
-                    Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == SceneType.WORLD)
+                if (iter.ArmyState == (int)GAME_DEFINE.ARMY_STATE_MOVE &&
+                    Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_WORLD)
                 {
                     Singleton<SendAgent>.GetInstance().ReqCityInfo(iter.TargetCityID);
                 }

@@ -15,7 +15,7 @@ public class BugSendReq : PacketBase
 
     public BugSendReq()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_BUG_SEND_REQ;
+        m_strPacketCmd = "" + (ushort)PACKET_REQ.SEND_BUG_REQ;
     }
 
     public override ExtensionRequest GetRequire()

@@ -17,7 +17,7 @@ public class AckAppointFieldManagerInBuildInfoHandle : HandleBase
 
     public override string GetCmd()
 	{
-		return "" + (int)CmdID.CMD_APPOINT_FIELD_OFFICER_IN_BUILD_INFO;
+		return "" + (int)PACKET_ACK.APPOINT_FIELD_MANAGER_IN_BUILDING_INFO;
 	}
 
     //委派成功后返回
@@ -53,7 +53,7 @@ public class AckRemoveFieldManagerInBuildingInfoHandle : HandleBase
 
     public override string GetCmd() 
 	{
-        return "" + (int)CmdID.CMD_REMOVE_FIELD_MANAGER_IN_BUILDING_INFO;
+        return "" + (int)PACKET_ACK.REMOVE_FIELD_MANAGER_IN_BUILDING_INFO;
 	}
 
     //去除管理者后 返回
@@ -115,7 +115,7 @@ public class DeleteBuildHandle : HandleBase
 
     public override string GetCmd()
 	{
-        return "" + (int)CmdID.CMD_DEL_BUILD;
+        return "" + (int)PACKET_ACK.BUILDING_REMOVE;
 	}
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -172,7 +172,7 @@ public class DeleteFiefHandle : HandleBase
 
     public override string GetCmd()
 	{
-        return "" + (int)CmdID.CMD_DEL_FIEF;
+        return "" + (int)PACKET_ACK.REMOVE_FIELD;
 	}
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -223,7 +223,7 @@ public class FiefBuildHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_FIEF_BUILD;
+        return "" + (int)PACKET_ACK.BUILDING_INFO;
     }
 
     //开始建造后 返回
@@ -289,7 +289,7 @@ public class FieldInfoHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_FIELD_INFO;
+        return "" + (int)PACKET_ACK.FIELD_INFO;
     }
 
     //请求领地信息后返回
@@ -373,7 +373,7 @@ public class SoldierNumHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_SOLDIER_NUM;
+        return "" + (int)PACKET_ACK.FIELD_SOLDIER;
     }
 
     //刷新领地士兵数量
@@ -408,7 +408,7 @@ public class RoleFieldListHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_ROLE_FIELD_LIST;
+        return "" + (int)PACKET_ACK.ROLE_FIELD_LIST;
     }
 
     //获取角色领地列表后返回
@@ -447,7 +447,7 @@ public class RoleOutputResourcesHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_ROLE_OUTPUT_RESOURCES;
+        return "" + (int)PACKET_ACK.ROLE_OUTPUT_RESOURCES;
     }
 
     //角色领地资源产量 返回
@@ -483,7 +483,7 @@ public class RoleResourcesHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_ROLE_RESOURCES;
+        return "" + (int)PACKET_ACK.ROLE_RESOURCE;
     }
 
     //角色资源返回

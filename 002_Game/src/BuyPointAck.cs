@@ -18,6 +18,6 @@ public class BuyPointAck : PacketBase
 
     public BuyPointAck()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_BUY_POINT_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.BUY_POINT_INFO_ACK;
     }
 }

@@ -12,7 +12,7 @@ public class BuyPointAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_BUY_POINT_ACK;
+        return "" + (ushort)PACKET_ACK.BUY_POINT_INFO_ACK;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -103,7 +103,7 @@ public class CSkillNormalEx : SkillBase {
                     if (atlas != null)
                     {
                         m_cEffectSpell = new TDEffect(m_cParent, atlas);
-                        m_cEffectSpell.PlayAnimation("idle", Game.Base.TDAnimationMode.AM_ONCE, 1.0f);
+                        m_cEffectSpell.PlayAnimation("idle", Game.Base.TDAnimationMode.Once, 1.0f);
                         // z is fixed at 1 for placement. While playing, state 3 copies the source
                         // position including its z.
                         m_cEffectSpell.SetLocalPos(new Vector3(m_cSrcObject.GetLocalPos().x, m_cSrcObject.GetLocalPos().y, 1));
@@ -150,7 +150,7 @@ public class CSkillNormalEx : SkillBase {
                     if (atlas != null)
                     {
                         m_cEffectShoot = new TDEffect(m_cParent, atlas);
-                        m_cEffectShoot.PlayAnimation("idle", Game.Base.TDAnimationMode.AM_ONCE, 1.0f);
+                        m_cEffectShoot.PlayAnimation("idle", Game.Base.TDAnimationMode.Once, 1.0f);
                         // The projectile is placed at the target and follows the target while it
                         // plays.
                         m_cEffectShoot.SetLocalPos(new Vector3(m_cTarObject.GetLocalPos().x, m_cTarObject.GetLocalPos().y, 1));
@@ -195,7 +195,7 @@ public class CSkillNormalEx : SkillBase {
                     if (atlas != null)
                     {
                         m_cEffectHit = new TDEffect(m_cParent, atlas);
-                        m_cEffectHit.PlayAnimation("idle", Game.Base.TDAnimationMode.AM_ONCE, 1.0f);
+                        m_cEffectHit.PlayAnimation("idle", Game.Base.TDAnimationMode.Once, 1.0f);
                         // The null target is only logged; execution continues to the next line
                         // either way.
                         if (m_cTarObject == null)

@@ -7,7 +7,7 @@ public class ChangeLegionNoticePktAck : PacketBase
 	public ChangeLegionNoticePktAck()
 	{
 		// The id comes from a named constant, while the factory returns the literal "337".
-		m_strPacketCmd = string.Empty + PACKET_ACK.LEGION_NOTICE;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_NOTICE;
 	}
 }
 

@@ -7,7 +7,7 @@ public class ChangerLegionLeadPktAck : PacketBase
 	public ChangerLegionLeadPktAck()
 	{
 		// The id comes from a named constant, while the factory returns the literal "330".
-		m_strPacketCmd = string.Empty + PACKET_ACK.LEGION_CHANGE_LEADER;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_CHANGE_LEADER;
 	}
 }
 

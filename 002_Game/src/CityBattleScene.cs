@@ -9,7 +9,7 @@ public class CityBattleScene : SceneBase
 {
     public CityBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_CITY_BATTLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_CITY_BATTLE;
     }
 
     public override void OnEnter()

@@ -7,7 +7,7 @@ class OtherCountryMapAck : PacketBase
 
     public OtherCountryMapAck()
     {
-        m_strPacketCmd = "" + (int)Cmd.OTHER_COUNTRY_MAP_INFO;
+        m_strPacketCmd = "" + (int)PACKET_ACK.COUNTRYWAR_MAP_OTHER_CITIES;
     }
 }
 
@@ -17,7 +17,7 @@ public class OtherCountryMapAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + (int)Cmd.OTHER_COUNTRY_MAP_INFO;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_MAP_OTHER_CITIES;
     }
 
     public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

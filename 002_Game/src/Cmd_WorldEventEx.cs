@@ -9,7 +9,7 @@ class OtherCountryWarAck : PacketBase
 
     public OtherCountryWarAck()
     {
-        m_strPacketCmd = "" + (int)Cmd.OTHER_COUNTRY_WAR_INFO;
+        m_strPacketCmd = "" + (int)PACKET_ACK.COUNTRYWAR_PVP_POINT_ENTER;
     }
 }
 
@@ -19,7 +19,7 @@ public class OtherCountryWarAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + (int)Cmd.OTHER_COUNTRY_WAR_INFO;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_PVP_POINT_ENTER;
     }
 
     public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

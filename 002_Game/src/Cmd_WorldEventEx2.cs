@@ -6,7 +6,7 @@ class Pvp_ConfirmAck : PacketBase
 
     public Pvp_ConfirmAck()
     {
-        m_strPacketCmd = "" + (int)Cmd.PVP_SHOW_BOX;
+        m_strPacketCmd = "" + (int)PACKET_ACK.COUNTRYWAR_PVP_CONFIRM;
     }
 }
 
@@ -16,7 +16,7 @@ public class Pvp_ConfirmAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + (int)Cmd.PVP_SHOW_BOX;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_PVP_CONFIRM;
     }
 
     public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -6,7 +6,7 @@ class SelfCountryMapAck : PacketBase
 
     public SelfCountryMapAck()
     {
-        m_strPacketCmd = "" + (int)Cmd.SELF_COUNTRY_MAP_INFO;
+        m_strPacketCmd = "" + (int)PACKET_ACK.COUNTRYWAR_MAP_OWN_CITIES;
     }
 }
 
@@ -16,7 +16,7 @@ public class SelfCountryMapAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + (int)Cmd.SELF_COUNTRY_MAP_INFO;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_MAP_OWN_CITIES;
     }
 
     public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -9,7 +9,7 @@ internal class CountryCityHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryCity).ToString();
+        return ((int)PACKET_ACK.COUNTRY_CITY).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -7,14 +7,14 @@ internal class CountryDie : Game.Network.PacketBase
 {
     public CountryDie()
     {
-        m_strPacketCmd = ((int)CmdType.CountryDie).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRY_DIEOUT).ToString();
     }
 }
 public class CountryDieFactory : Game.Network.PacketFactory {
 
     public override string GetPacketCmd()
     {
-        return ((int)CmdType.CountryDie).ToString();
+        return ((int)PACKET_ACK.COUNTRY_DIEOUT).ToString();
     }
 
     /// <summary>

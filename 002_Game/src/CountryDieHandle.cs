@@ -9,7 +9,7 @@ internal class CountryDieHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryDie).ToString();
+        return ((int)PACKET_ACK.COUNTRY_DIEOUT).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -8,7 +8,7 @@ internal class CountryElectionHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryElection).ToString();
+        return ((int)PACKET_ACK.COUNTRY_ELECTION).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

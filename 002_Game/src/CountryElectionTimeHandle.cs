@@ -9,7 +9,7 @@ internal class CountryElectionTimeHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryElectionTime).ToString();
+        return ((int)PACKET_ACK.COUNTRY_ELECTION_TIME).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -8,7 +8,7 @@ internal class CountryEventsHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryEvents).ToString();
+        return ((int)PACKET_ACK.COUNTRY_EVENTS).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

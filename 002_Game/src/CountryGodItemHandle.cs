@@ -8,7 +8,7 @@ internal class CountryGodItemHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryGodItem).ToString();
+        return ((int)PACKET_ACK.COUNTRY_GOD_ITEMS).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -8,7 +8,7 @@ internal class CountryMilitaryHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryMilitary).ToString();
+        return ((int)PACKET_ACK.COUNTRY_MILITARY).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -8,7 +8,7 @@ internal class CountryPoliticsHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryPolitics).ToString();
+        return ((int)PACKET_ACK.COUNTRY_POLITICS).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -8,7 +8,7 @@ internal class CountryRewardHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryReward).ToString();
+        return ((int)PACKET_ACK.COUNTRY_REWARD).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

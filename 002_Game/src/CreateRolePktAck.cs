@@ -18,6 +18,6 @@ public class CreateRolePktAck : PacketBase
     
     public CreateRolePktAck()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_CREATE_ROLE_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROLE_CREATE;
     }
 }

@@ -12,7 +12,7 @@ public class CreateRolePktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_CREATE_ROLE_ACK;
+        return "" + (ushort)PACKET_ACK.ROLE_CREATE;
     }
 
     public override PacketBase Create(SFSObject data)

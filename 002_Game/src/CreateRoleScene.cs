@@ -9,7 +9,7 @@ public class CreateRoleScene : SceneBase
 {
     public CreateRoleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_CREATEROLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_CREATE_ROLE;
     }
 
     public override void OnEnter()

@@ -5,7 +5,7 @@ public class DismissHeroHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.DISMISS_HERO;
+        return "" + (int)PACKET_ACK.DISMISS_HERO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

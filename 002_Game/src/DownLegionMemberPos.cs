@@ -30,6 +30,6 @@ public class DownLegionMemberPosPktAckFactory: PacketFactory
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)
 	{
-		return new UpLegionMemberPosPktAck{m_nRoleID = data.GetLong("roleID"), m_nPositionOffice = data.GetInt ("positionOffice")};
+		return new DownLegionMemberPosPktAck{m_nRoleID = data.GetLong("roleID"), m_nPositionOffice = data.GetInt ("positionOffice")};
 	}
 }

@@ -12,4 +12,10 @@ public class ERROR_DEFINE
     /// Id of the generic message that GameError shows for an id missing from the table.
     /// </summary>
     public const int UNKNOW_ERROR_MESSAGE = 0x15;
+    /// <summary>
+    /// Client-side prompts, beside the 4100 to 4117 ones the other panels show by number.
+    /// </summary>
+    public const int SYSTEM_MAIL_TITLE_EMPTY = 4110;
+    public const int BUILD_CONDITION_LEVEL_NOT_ENOUGH = 4111;
+    public const int SKILL_NONE_ACTIVE_SKILL = 4112;
 }

@@ -9,14 +9,14 @@ public class FiefScene : SceneBase
 {
     public FiefScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_FIEF;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_FIELD;
     }
 
     public override void OnEnter()
     {
         // Set before any window opens, so windows that read the current scene already see the
         // fief.
-        GameGlobal.CurrentScene = (int)EnumSceneID.SCENE_ID_FIEF;
+        GameGlobal.CurrentScene = GUI_DEFINE.GAME_SCENE_FIELD;
         Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIMainMenu().Show();
         Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIRoleInfo().Show();
         Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIFiefMap().Show();

@@ -9,7 +9,7 @@ public class FieldMonsterBattleScene : SceneBase
 {
     public FieldMonsterBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_FIELD_MONSTER_BATTLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_FIELD_MONSTER_BATTLE;
     }
 
     public override void OnEnter()

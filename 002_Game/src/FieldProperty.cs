@@ -124,22 +124,22 @@ public class FieldProperty : Property
         // 0.
         if (sBaseProp.WoodNum < sWoodNum)
         {
-            return (int)ResourcesData.ResourcesType.WOOD;
+            return (int)GAME_DEFINE.RESOURCES_WOOD;
         }
 
         if (sBaseProp.IronNum < sIronNum)
         {
-            return (int)ResourcesData.ResourcesType.IRON;
+            return (int)GAME_DEFINE.RESOURCES_IRON;
         }
 
         if (sBaseProp.FoodNum < sFoodNum)
         {
-            return (int)ResourcesData.ResourcesType.FOOD;
+            return (int)GAME_DEFINE.RESOURCES_FOOD;
         }
 
         if (sBaseProp.MoneyNum < sMoneyNum)
         {
-            return (int)ResourcesData.ResourcesType.MONEY;
+            return (int)GAME_DEFINE.RESOURCES_MONEY;
         }
         return 0;
     }
@@ -167,7 +167,7 @@ public class FieldProperty : Property
             List<Building> buildlist = iter.GetAllBuilding();
             foreach (Building curBuilding in buildlist)
             {
-                if (curBuilding.State != (int)BuildingData.StateType.NORMAL)
+                if (curBuilding.State != (int)Building.BUILDING_STATE_NOMAL)
                 {
                     //得到建筑已经过去的时间
                     curBuilding.LCurPassTime = curTime - curBuilding.LStartTime;
@@ -177,7 +177,7 @@ public class FieldProperty : Property
                     {
                         //建筑结束发送请求
                         Singleton<SendAgent>.GetInstance().ReqBuildingFinished(iter.ID, curBuilding.ID);
-                        curBuilding.State = (int)BuildingData.StateType.NORMAL;
+                        curBuilding.State = (int)Building.BUILDING_STATE_NOMAL;
                     }
                 }
             }

@@ -71,7 +71,7 @@ public class GUIAbyssList : GUIBase
     public GUIAbyssList(GUIManager guiMgr)
         : base(guiMgr)
     {
-        m_iID = ((int)GUI_STATE_ID.GUI_ABYSS_LIST);
+        m_iID = (GUI_DEFINE.GAME_GUI_ABYSSSCENE);
     }
 
     public List<AbyssDat> LstSceneDat

@@ -13,7 +13,7 @@ public class GUIAppointHeroSearch : GUIAppointHeroBase
         : base(mgr)
     {
         m_eLayer = GUILAYER.GUI_PANEL;
-        m_iID = (int)GUIWIDGETID.AppointHero_Search;
+        m_iID = GUI_DEFINE.GUI_APPOINT_SEARCH_HERO;
     }
 
     public override void Initialize()

@@ -187,7 +187,7 @@ public class GUIAreaMap : GUIBase
         : base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_BACKGROUND;
-        m_iID = (int)GUIID.WINDOW_AREA_MAP;
+        m_iID = GUI_DEFINE.GUI_AREA_MAP;
     }
 
     /// <summary>
@@ -237,17 +237,17 @@ public class GUIAreaMap : GUIBase
         }
         // Statuses other than these three leave the battle and ready markers as they were set last
         // time.
-        if (city.Status == (int)ECityStatus.CITY_STATUS_FREE)
+        if (city.Status == (int)GAME_DEFINE.CITY_STATE_NOMAL)
         {
             battleGO.SetActiveRecursively(false);
             readyGO.SetActiveRecursively(false);
         }
-        else if (city.Status == (int)ECityStatus.CITY_STATUS_READY)
+        else if (city.Status == (int)GAME_DEFINE.CITY_STATE_READY)
         {
             battleGO.SetActiveRecursively(false);
             readyGO.SetActiveRecursively(true);
         }
-        else if (city.Status == (int)ECityStatus.CITY_STATUS_BATTLE)
+        else if (city.Status == (int)GAME_DEFINE.CITY_STATE_BATTLE)
         {
             readyGO.SetActiveRecursively(false);
             battleGO.SetActiveRecursively(true);
@@ -656,7 +656,7 @@ public class GUIAreaMap : GUIBase
                 continue;
             }
             // A free city that is not ruined has nothing to count down.
-            if (city.Status == (int)ECityStatus.CITY_STATUS_FREE && city.IsRuin == false)
+            if (city.Status == (int)GAME_DEFINE.CITY_STATE_NOMAL && city.IsRuin == false)
             {
                 continue;
             }

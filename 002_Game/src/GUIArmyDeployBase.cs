@@ -225,7 +225,7 @@ public class GUIArmyDeployBase : GUIBase
         // atlas back and forth.
         UISprite uiPlayEffect = NGUITools.AddSprite(this.m_cEffectParent, atlas, atlas.spriteList[0].name);
         m_cAni = new TDAnimation(atlas, uiPlayEffect);
-        m_cAni.Play("idel", TDAnimationMode.PINGPONG);
+        m_cAni.Play("idel", TDAnimationMode.PingPong);
 
         UISprite uiFlag = NGUITools.AddSprite(this.m_cEffectParent,
             (UIAtlas)Resources.Load(RES_ATLAS_ICON_OTHER, typeof(UIAtlas)), "Zhan");

@@ -171,7 +171,7 @@ public class GUIArmyDetail : GUIBase
         SoldierTable soldierTb = (SoldierTable)SoldierTableManager.GetInstance().GetSoldier(army.SoldierType);
         
         // Retreat is offered only while the army is marching to its target.
-        if(army.ArmyState==PLAYER_ARMY_STATE.GO_TO_TARGET)
+        if(army.ArmyState==GAME_DEFINE.ARMY_STATE_MOVE)
         {
             m_cBtnFallBack.SetActiveRecursively(true);
         }
@@ -182,7 +182,7 @@ public class GUIArmyDetail : GUIBase
         
         // Dismissal, change of soldier type and change of soldier count are all allowed only while
         // defending or guarding.
-        bool showDismiss = army.ArmyState==PLAYER_ARMY_STATE.DEFEND||army.ArmyState==PLAYER_ARMY_STATE.GUARD;
+        bool showDismiss = army.ArmyState==GAME_DEFINE.ARMY_STATE_CAMP||army.ArmyState==GAME_DEFINE.ARMY_STATE_PVP;
         if(showDismiss)
         {
             m_cBtnDismissArmy.SetActiveRecursively(true);
@@ -192,7 +192,7 @@ public class GUIArmyDetail : GUIBase
             m_cBtnDismissArmy.SetActiveRecursively(false);
         }
         //行军中才能才能开启高速行军
-        if(army.ArmyState==PLAYER_ARMY_STATE.GO_TO_TARGET)
+        if(army.ArmyState==GAME_DEFINE.ARMY_STATE_MOVE)
         {
             m_cBtnSpeedUp.SetActiveRecursively(true);
             // Gold cost is written here and again every frame in Update, because the price can

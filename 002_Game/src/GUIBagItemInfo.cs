@@ -129,7 +129,7 @@ public class GUIBagItemInfo : GUIBase {
             item_base = Role.ROLE.GetHeroProperty().GetHero(m_lCurTargetHeroID).GetEquipItemByID(m_lCurShowItemID);
         }
 
-        if (item_base.Type == (int)GameDefine_Globe.ItemType.EQUIP) //装备
+        if (item_base.Type == (int)GAME_DEFINE.ITEM_TYPE_EQUIP) //装备
         {
             m_cObjEquip.SetActiveRecursively(true);
             m_cObjOther.SetActiveRecursively(false);
@@ -188,7 +188,7 @@ public class GUIBagItemInfo : GUIBase {
                 GameGUIUtility.SetRedImageButtonEnable(m_cBtnDisCard, true);
             }
         }
-        else if(item_base.Type == (int)GameDefine_Globe.ItemType.MATERIAL) //材料
+        else if(item_base.Type == (int)GAME_DEFINE.ITEM_TYPE_COMPOSE) //材料
         {
             m_cObjEquip.SetActiveRecursively(false);
             m_cObjOther.SetActiveRecursively(true);
@@ -212,13 +212,13 @@ public class GUIBagItemInfo : GUIBase {
             // Types not listed here keep the previous type text.
             switch (item_base.Type)
             {
-                case (int)(GameDefine_Globe.ItemType.BOX):
+                case (int)(GAME_DEFINE.ITEM_TYPE_BUNDLE):
                     m_cLabelType.text = "宝箱";
                     break;
-                case (int)(GameDefine_Globe.ItemType.TASKITEM):
+                case (int)(GAME_DEFINE.ITEM_TYPE_MISSION):
                     m_cLabelType.text = "任务物品";
                     break;
-                case (int)(GameDefine_Globe.ItemType.COMSUMABLES):
+                case (int)(GAME_DEFINE.ITEM_TYPE_USE_ABLE):
                     m_cLabelType.text = "消耗品";
                     break;
             }
@@ -258,7 +258,7 @@ public class GUIBagItemInfo : GUIBase {
      {
          ItemTable item_base = Singleton<ItemTableManager>.GetInstance().GetItem(nItemID);
 
-         if (item_base.Type == (int)GameDefine_Globe.ItemType.EQUIP) //装备
+         if (item_base.Type == (int)GAME_DEFINE.ITEM_TYPE_EQUIP) //装备
          {
              m_cObjEquip.SetActiveRecursively(true);
              m_cObjOther.SetActiveRecursively(false);
@@ -280,7 +280,7 @@ public class GUIBagItemInfo : GUIBase {
                  m_cLableSoldierAdd.text = "部队伤害:";
              }
          }
-         else if (item_base.Type == (int)GameDefine_Globe.ItemType.MATERIAL) //材料
+         else if (item_base.Type == (int)GAME_DEFINE.ITEM_TYPE_COMPOSE) //材料
          {
              m_cObjEquip.SetActiveRecursively(false);
              m_cObjOther.SetActiveRecursively(true);
@@ -305,13 +305,13 @@ public class GUIBagItemInfo : GUIBase {
 
              switch (item_base.Type)
              {
-                 case (int)(GameDefine_Globe.ItemType.BOX):
+                 case (int)(GAME_DEFINE.ITEM_TYPE_BUNDLE):
                      m_cLabelType.text = "宝箱";
                      break;
-                 case (int)(GameDefine_Globe.ItemType.TASKITEM):
+                 case (int)(GAME_DEFINE.ITEM_TYPE_MISSION):
                      m_cLabelType.text = "任务物品";
                      break;
-                 case (int)(GameDefine_Globe.ItemType.COMSUMABLES):
+                 case (int)(GAME_DEFINE.ITEM_TYPE_USE_ABLE):
                      m_cLabelType.text = "消耗品";
                      break;
              }
@@ -493,18 +493,18 @@ public class GUIBagItemInfo : GUIBase {
             ItemTable item_table = Singleton<ItemTableManager>.GetInstance().GetItem(item_obj.TableID);
             switch (item_table.Type)
             {
-                case (int)(GameDefine_Globe.ItemType.BOX):
+                case (int)(GAME_DEFINE.ITEM_TYPE_BUNDLE):
                     m_cGUIMgr.GetGUILoading().Show();
                     Singleton<SendAgent>.GetInstance().ReqItemUse(m_lCurShowItemID, m_lCurTargetHeroID, false);
                     break;
-                case (int)(GameDefine_Globe.ItemType.MATERIAL):
+                case (int)(GAME_DEFINE.ITEM_TYPE_COMPOSE):
                     m_cGUIMgr.GetGUIBag().Hiden();
                     m_cGUIMgr.GetGUIItemLevelUpEnter().Show();
                     break;
                 // Task items have no use action.
-                case (int)(GameDefine_Globe.ItemType.TASKITEM):
+                case (int)(GAME_DEFINE.ITEM_TYPE_MISSION):
                     break;
-                case (int)(GameDefine_Globe.ItemType.COMSUMABLES):
+                case (int)(GAME_DEFINE.ITEM_TYPE_USE_ABLE):
                     m_cGUIMgr.GetGUILoading().Show();
                     Singleton<SendAgent>.GetInstance().ReqItemUse(m_lCurShowItemID, m_lCurTargetHeroID, false);
                     break;

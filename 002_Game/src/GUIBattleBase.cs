@@ -124,7 +124,7 @@ public class GUIBattleBase : GUIBase
         m_cFireEffect = new TDAnimation(fireAtlas, fireSprite);
         // The fire effect loops for as long as the screen exists. Update advances it every frame,
         // even before any replay data arrives.
-        m_cFireEffect.Play("idel", TDAnimationMode.TDAnimationMode_loop);
+        m_cFireEffect.Play("idel", TDAnimationMode.Loop);
         return true;
     }
 

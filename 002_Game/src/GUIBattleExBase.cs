@@ -226,7 +226,7 @@ public class GUIBattleExBase : GUIBase
 				{
 					SoldierTable st = Singleton<SoldierTableManager>.GetInstance().GetSoldier(armyEx.m_iTypeID);
 					float[,] vecPos = Singleton<SoldierTableManager>.GetInstance().GetSoldierPosition( armyEx.m_iTypeID ).Poss;
-					string sIcon = armyEx.m_iCampType == CampType.CAMP_ATT ? st.AttackImg : st.DefenceImg;
+					string sIcon = armyEx.m_iCampType == BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK ? st.AttackImg : st.DefenceImg;
 					UIAtlas atlas = (Resources.Load(  sIcon ) as GameObject).GetComponent<UIAtlas>();
 					TDArmy army = new TDArmy(m_cWarPoint.transform, atlas,vecPos , vecPos.GetLength( 0 ) , 0 );
 					
@@ -291,9 +291,9 @@ public class GUIBattleExBase : GUIBase
 			for( int k = 11 ; k > 0 ; k -- )
 			{
 				BattleArmyEx attArmy = m_cBattleLogic.VecBattleArmyse[i , k ];
-				if( attArmy != null && attArmy.m_iCampType == CampType.CAMP_ATT )
+				if( attArmy != null && attArmy.m_iCampType == BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK )
 				{
-					SetCard( i , CampType.CAMP_ATT , attArmy , false );
+					SetCard( i , BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK , attArmy , false );
 					break;
 				}
 			}
@@ -301,9 +301,9 @@ public class GUIBattleExBase : GUIBase
 			for( int k = 0 ; k < 12 ; k ++ )
 			{
 				BattleArmyEx defArmy = m_cBattleLogic.VecBattleArmyse[i , k ];
-				if( defArmy != null && defArmy.m_iCampType == CampType.CAMP_DEF )
+				if( defArmy != null && defArmy.m_iCampType == BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE )
 				{
-					SetCard( i , CampType.CAMP_DEF , defArmy , false );
+					SetCard( i , BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE , defArmy , false );
 					break;
 				}
 			}
@@ -599,16 +599,16 @@ public class GUIBattleExBase : GUIBase
 		skillObj.SetActiveRecursively( true );
 		back.transform.localPosition = Vector3.zero;
 		back.transform.localRotation = Quaternion.identity;
-		if( battleType == CampType.CAMP_ATT )
+		if( battleType == BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK )
 		{
 			back.transform.Rotate(180,0,180);
 		}
 		// Attack-side cards are mirrored: the back sprite is turned 180 degrees and the pop-up
 		// slides from x -63 to 233 over 0.5 s, while defence cards slide the opposite way.
-		skillIcon.transform.localPosition = battleType == CampType.CAMP_ATT ? new Vector3( 44, 3 , 0 ) : new Vector3( -44, 0 , 0 );
+		skillIcon.transform.localPosition = battleType == BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK ? new Vector3( 44, 3 , 0 ) : new Vector3( -44, 0 , 0 );
 		back.MakePixelPerfect();
 		iTween.Defaults.isLocal = true;
-		if( battleType == CampType.CAMP_ATT )
+		if( battleType == BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK )
 		{
 			skillObj.transform.localPosition = new Vector3( -63 , - 30 , -80 );
 			Hashtable ht = new Hashtable();
@@ -722,8 +722,8 @@ public class GUIBattleExBase : GUIBase
 
 	private void SetCard( int line , BattleArmyEx attEx , BattleArmyEx defEx , bool attClear , bool defClear )
 	{
-		SetCard( line , CampType.CAMP_ATT , attEx , attClear );
-		SetCard( line , CampType.CAMP_DEF , defEx , defClear );
+		SetCard( line , BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK , attEx , attClear );
+		SetCard( line , BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE , defEx , defClear );
 	}
 
 	private void UpdateHurtNum()

@@ -82,7 +82,7 @@ public class GUIBuildAppointPanel : GUIBase
         : base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_PANEL;
-        m_iID = (int)GUIID.GUI_BUILDING_APPOINT_HERO_ID;
+        m_iID = GUI_DEFINE.GUI_CREATE_BUILDING_APPOINT;
     }
 
     public long[] LstHerosID
@@ -559,7 +559,7 @@ public class GUIBuildAppointPanel : GUIBase
 
         if (hero != null)
         {
-            bool isGod = (hero.Quality == (int)HERO_QUALITY.SHENBING) ? true : false;
+            bool isGod = (hero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER) ? true : false;
 
             Game.Utili.GameGUIUtility.GUISetHeroIconBig(pIcon, hero.Icon, isGod);
             pLevel.text = hero.Level.ToString();

@@ -176,7 +176,7 @@ public class GUIBuildInfoPanel : GUIBase
     {
         // The ID registers this panel with the GUI manager and is also what the guide table
         // matches against in CheckGuide.
-        m_iID = (int) GuiFormDefine.GUI_BUILD_INFO;
+        m_iID = GUI_DEFINE.GUI_BUILDINFO_LEVELUP;
         m_eLayer = GUILAYER.GUI_PANEL;
     }
 
@@ -249,9 +249,9 @@ public class GUIBuildInfoPanel : GUIBase
         UISprite icon = m_cGUIObject.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
         icon.spriteName = BuildTableManager.GetInstance().GetBuild(building.ItemID).Img;
         icon.MakePixelPerfect();
-        // The remove button is hidden while the building is in the BUILD_DEEPER_LV state and for
+        // The remove button is hidden while the building is upgrading and for
         // build type 304. Every other case shows it again, because the panel object is reused.
-        if (building.State == (int) BUILD_STATE.BUILD_DEEPER_LV || buildTable.Type == 304)
+        if (building.State == (int) Building.BUILDING_STATE_UPGRADEING || buildTable.Type == 304)
         {
             mBtnGiveUp.SetActiveRecursively(false);
         }
@@ -261,13 +261,13 @@ public class GUIBuildInfoPanel : GUIBase
         }
 
         // Each type chooses its extra section, either the government or the barracks info. Every
-        // type then shows either the next-level cost (when the state is BUILD_NORMAL) or the
+        // type then shows either the next-level cost (when the state is BUILDING_STATE_NOMAL) or the
         // upgrade-in-progress view (for any other state).
         int buildType = BuildTableManager.GetInstance().GetBuild(building.ItemID).Type;
-        if (buildType == (int) (COMMON_BUILDING_TYPE.BUILDING_FAMILYINFO))
+        if (buildType == (int) (Building.BUILDING_TYPE_MAIN))
         {
             AddGovernmentInfo(building);
-            if (building.State == (int) (BUILD_STATE.BUILD_NORMAL))
+            if (building.State == (int) (Building.BUILDING_STATE_NOMAL))
             {
                 AddUpgrade(building);
             }
@@ -276,9 +276,9 @@ public class GUIBuildInfoPanel : GUIBase
                 AddUpgradeing(building);
             }
         }
-        else if (buildType == (int) (COMMON_BUILDING_TYPE.BUILDING_VILLAGE_BASE))
+        else if (buildType == (int) (Building.BUILDING_TYPE_HOUSE))
         {
-            if (building.State == (int) (BUILD_STATE.BUILD_NORMAL))
+            if (building.State == (int) (Building.BUILDING_STATE_NOMAL))
             {
                 AddUpgrade(building);
             }
@@ -287,10 +287,10 @@ public class GUIBuildInfoPanel : GUIBase
                 AddUpgradeing(building);
             }
         }
-        else if (buildType == (int) (COMMON_BUILDING_TYPE.BUILDING_BARRACKS))
+        else if (buildType == (int) (Building.BUILDING_TYPE_BARRACK))
         {
             AddSoldierInfo(building);
-            if (building.State == (int) (BUILD_STATE.BUILD_NORMAL))
+            if (building.State == (int) (Building.BUILDING_STATE_NOMAL))
             {
                 AddUpgrade(building);
             }
@@ -301,7 +301,7 @@ public class GUIBuildInfoPanel : GUIBase
         }
         else
         {
-            if (building.State == (int) (BUILD_STATE.BUILD_NORMAL))
+            if (building.State == (int) (Building.BUILDING_STATE_NOMAL))
             {
                 AddUpgrade(building);
             }
@@ -436,20 +436,20 @@ public class GUIBuildInfoPanel : GUIBase
             else
             {
                 string msg = string.Empty;
-                // checkResult is matched against RESOURCES_TYPE values to name the first resource
+                // checkResult is matched against GAME_DEFINE.RESOURCES_* to name the first resource
                 // that is short. Any other nonzero value falls through to a generic message.
                 switch (checkResult)
                 {
-                    case (int) RESOURCES_TYPE.WOOD:
+                    case (int) GAME_DEFINE.RESOURCES_WOOD:
                         msg = "[c88383]木材[-]不足，升级或建造【[c88383]林场[-]】可以提高[c88383]木材[-]收入数量! ";
                         break;
-                    case (int) RESOURCES_TYPE.IRON:
+                    case (int) GAME_DEFINE.RESOURCES_IRON:
                         msg = "[c88383]铁矿[-]不足，升级或建造【[c88383]矿场[-]】可以提高[c88383]铁矿[-]收入数量! ";
                         break;
-                    case (int) RESOURCES_TYPE.FOOD:
+                    case (int) GAME_DEFINE.RESOURCES_FOOD:
                         msg = "[c88383]粮食[-]不足，升级或建造【[c88383]农田[-]】可以提高[c88383]粮食[-]收入数量!";
                         break;
-                    case (int) RESOURCES_TYPE.MONEY:
+                    case (int) GAME_DEFINE.RESOURCES_MONEY:
                         msg = "[c88383]铜钱[-]不足，升级或建造【[c88383]钱庄[-]】可以提高[c88383]铜钱[-]收入数量!";
                         break;
                     case (int) 0:
@@ -481,7 +481,7 @@ public class GUIBuildInfoPanel : GUIBase
             // four troop handlers share this check and differ only in the SOLDIER_TYPE passed on.
             if (num == capa)
             {
-                ErrorMessage em = ErrorMessageTableManager.GetInstance().GetErrorMessage((int) GameErrorCodeDefine.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
+                ErrorMessageTable em = ErrorMessageTableManager.GetInstance().GetErrorMessage(ERROR_DEFINE.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
                 string msg = em.MessageText;
                 m_cGUIMgr.GetMessage().ShowMessageYes(msg);
             }
@@ -489,7 +489,7 @@ public class GUIBuildInfoPanel : GUIBase
             {
                 GUITrainSoldier trainSoldier = Game.Base.Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUITrainSoldier();
                 trainSoldier.Show();
-                trainSoldier.SetSoldierType(mFieldID, (int) SOLDIER_TYPE.INFANTRY);
+                trainSoldier.SetSoldierType(mFieldID, (int) GAME_DEFINE.SOLDIER_TYPE_INFANTRY);
             }
         }
     }
@@ -503,7 +503,7 @@ public class GUIBuildInfoPanel : GUIBase
             int capa = Role.ROLE.GetBaseProperty().ISoldierCapacity;
             if (num == capa)
             {
-                ErrorMessage em = ErrorMessageTableManager.GetInstance().GetErrorMessage((int) GameErrorCodeDefine.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
+                ErrorMessageTable em = ErrorMessageTableManager.GetInstance().GetErrorMessage(ERROR_DEFINE.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
                 string msg = em.MessageText;
                 m_cGUIMgr.GetMessage().ShowMessageYes(msg);
             }
@@ -511,7 +511,7 @@ public class GUIBuildInfoPanel : GUIBase
             {
                 GUITrainSoldier trainSoldier = Game.Base.Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUITrainSoldier();
                 trainSoldier.Show();
-                trainSoldier.SetSoldierType(mFieldID, (int) SOLDIER_TYPE.ARCHER);
+                trainSoldier.SetSoldierType(mFieldID, (int) GAME_DEFINE.SOLDIER_TYPE_ARCHER);
             }
         }
     }
@@ -525,7 +525,7 @@ public class GUIBuildInfoPanel : GUIBase
             int capa = Role.ROLE.GetBaseProperty().ISoldierCapacity;
             if (num == capa)
             {
-                ErrorMessage em = ErrorMessageTableManager.GetInstance().GetErrorMessage((int) GameErrorCodeDefine.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
+                ErrorMessageTable em = ErrorMessageTableManager.GetInstance().GetErrorMessage(ERROR_DEFINE.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
                 string msg = em.MessageText;
                 m_cGUIMgr.GetMessage().ShowMessageYes(msg);
             }
@@ -533,7 +533,7 @@ public class GUIBuildInfoPanel : GUIBase
             {
                 GUITrainSoldier trainSoldier = Game.Base.Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUITrainSoldier();
                 trainSoldier.Show();
-                trainSoldier.SetSoldierType(mFieldID, (int) SOLDIER_TYPE.KNIGHT);
+                trainSoldier.SetSoldierType(mFieldID, (int) GAME_DEFINE.SOLDIER_TYPE_KNIGHT);
             }
         }
     }
@@ -547,7 +547,7 @@ public class GUIBuildInfoPanel : GUIBase
             int capa = Role.ROLE.GetBaseProperty().ISoldierCapacity;
             if (num == capa)
             {
-                ErrorMessage em = ErrorMessageTableManager.GetInstance().GetErrorMessage((int) GameErrorCodeDefine.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
+                ErrorMessageTable em = ErrorMessageTableManager.GetInstance().GetErrorMessage(ERROR_DEFINE.BUILD_CONDITION_LEVEL_NOT_ENOUGH);
                 string msg = em.MessageText;
                 m_cGUIMgr.GetMessage().ShowMessageYes(msg);
             }
@@ -555,7 +555,7 @@ public class GUIBuildInfoPanel : GUIBase
             {
                 GUITrainSoldier trainSoldier = Game.Base.Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUITrainSoldier();
                 trainSoldier.Show();
-                trainSoldier.SetSoldierType(mFieldID, (int) SOLDIER_TYPE.EQUIP);
+                trainSoldier.SetSoldierType(mFieldID, (int) GAME_DEFINE.SOLDIER_TYPE_EQUIP);
             }
         }
     }
@@ -588,13 +588,13 @@ public class GUIBuildInfoPanel : GUIBase
             Hero hero = Role.ROLE.GetHeroProperty().GetHero(field.ManagerHeroID);
             heroName.text = hero.GetHeroQualityColor() + hero.Name;
             heroName.effectColor = Hero.GetHeroQualityOutLineColor((int)hero.Quality);
-            bool qualityIsPurple = hero.Quality == (int)HERO_QUALITY.PURPLE ? true : false;
+            bool qualityIsPurple = hero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
             GameGUIUtility.GUISetHeroIconMiddle(heroIconse, hero.Icon, qualityIsPurple);
             // Only the hero's first skill is shown. Its name, description and effect rate appear
             // only for a manual-use skill, and any other kind shows the SKILL_NONE_ACTIVE_SKILL
             // message instead.
             SkillTable skillTable = SkillTableManager.GetInstance().GetSkill(hero.Skills[0]);
-            if (skillTable.UseTime == (int) SKILL_USE_TYPE.MANUAL)
+            if (skillTable.UseTime == (int) GAME_DEFINE.SKILL_USETIME_TYPE_APPOINT_HEAD)
             {
                 skillName.text = skillTable.Name;
                 desc.text = skillTable.Dec;
@@ -606,7 +606,7 @@ public class GUIBuildInfoPanel : GUIBase
             {
                 string errMes =
                     Game.Base.Singleton<ErrorMessageTableManager>.GetInstance().GetErrorMessage(
-                        (int) GameErrorCodeDefine.SKILL_NONE_ACTIVE_SKILL).MessageText;
+                        ERROR_DEFINE.SKILL_NONE_ACTIVE_SKILL).MessageText;
                 skillName.text = errMes;
                 desc.text = string.Empty;
                 effect.text = string.Empty;
@@ -740,7 +740,7 @@ public class GUIBuildInfoPanel : GUIBase
             Hero firstHero = hp.GetHero(firstHeroID);
             heroName1.text = firstHero.GetHeroQualityColor() + firstHero.Name;
             heroName1.effectColor = Hero.GetHeroQualityOutLineColor((int)firstHero.Quality );
-            bool firstHeroQualityIsPurple = firstHero.Quality == (int)HERO_QUALITY.PURPLE ? true : false;
+            bool firstHeroQualityIsPurple = firstHero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
             GameGUIUtility.GUISetHeroIconMiddle(heroIcon1, firstHero.Icon, firstHeroQualityIsPurple);
         }
         else
@@ -754,7 +754,7 @@ public class GUIBuildInfoPanel : GUIBase
             Hero secondHero = hp.GetHero(secondHeroID);
             heroName2.text = secondHero.GetHeroQualityColor() + secondHero.Name;
             heroName2.effectColor = Hero.GetHeroQualityOutLineColor((int)secondHero.Quality);
-            bool secondHeroQualityIsPurple = secondHero.Quality == (int)HERO_QUALITY.PURPLE ? true : false;
+            bool secondHeroQualityIsPurple = secondHero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
             GameGUIUtility.GUISetHeroIconMiddle(heroIcon2, secondHero.Icon, secondHeroQualityIsPurple);
         }
         else
@@ -768,7 +768,7 @@ public class GUIBuildInfoPanel : GUIBase
             Hero thirdHero = hp.GetHero(thirdHeroID);
             heroName3.text = thirdHero.GetHeroQualityColor() + thirdHero.Name;
             heroName3.effectColor = Hero.GetHeroQualityOutLineColor((int)thirdHero.Quality);
-            bool thirdHeroQualityIsPurple = thirdHero.Quality == (int)HERO_QUALITY.PURPLE ? true : false;
+            bool thirdHeroQualityIsPurple = thirdHero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
             GameGUIUtility.GUISetHeroIconMiddle(heroIcon3, thirdHero.Icon, thirdHeroQualityIsPurple);
         }
         else

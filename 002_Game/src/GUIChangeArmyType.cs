@@ -63,10 +63,10 @@ public class GUIChangeArmyType : GUIBase
 		
 		Hero hero = Role.ROLE.GetHeroProperty().GetHero(m_lHeroID);
 		
-		SetSoldierPart(m_cBtnInfantry, (int)SoldierSign.SOLDIER_SIGN_INFANTRY, hero);
-		SetSoldierPart(m_cBtnArcher, (int)SoldierSign.SOLDIER_SIGN_ARCHER, hero);
-		SetSoldierPart(m_cBtnKnight, (int)SoldierSign.SOLDIER_SIGN_KNIGHT, hero);
-		SetSoldierPart(m_cBtnEquip, (int)SoldierSign.SOLDIER_SIGN_EQUIPMENT, hero);
+		SetSoldierPart(m_cBtnInfantry, (int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY, hero);
+		SetSoldierPart(m_cBtnArcher, (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER, hero);
+		SetSoldierPart(m_cBtnKnight, (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT, hero);
+		SetSoldierPart(m_cBtnEquip, (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP, hero);
 		
 		
 		// Hiden parks the panel at 10000 on every axis instead of deactivating it, so Show moves
@@ -218,16 +218,16 @@ public class GUIChangeArmyType : GUIBase
 		{
 		// The talent label reads the hero's per-type field directly, while the stat math uses
 		// GetHeroSoldierGenius; the two must agree for label and numbers to match.
-		case (int)SoldierSign.SOLDIER_SIGN_INFANTRY:
+		case (int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY:
 			label_Genius.text = hero.GeniusInfantry + "%";
 			break;
-		case (int)SoldierSign.SOLDIER_SIGN_ARCHER:
+		case (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER:
 			label_Genius.text = hero.GeniusArcher + "%";
 			break;
-		case (int)SoldierSign.SOLDIER_SIGN_KNIGHT:
+		case (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT:
 			label_Genius.text = hero.GeniusKnight + "%";
 			break;
-		case (int)SoldierSign.SOLDIER_SIGN_EQUIPMENT:
+		case (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP:
 			label_Genius.text = hero.GeniusEquip + "%";
 			break;
 		default:
@@ -259,7 +259,7 @@ public class GUIChangeArmyType : GUIBase
 			
 			// Choosing the army's current type changes nothing and goes back to the army detail
 			// panel.
-			if(armyInfo.SoldierType == (int)SoldierSign.SOLDIER_SIGN_INFANTRY)
+			if(armyInfo.SoldierType == (int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY)
 			{
 				//兵种未变化
 				this.Hiden();
@@ -276,8 +276,8 @@ public class GUIChangeArmyType : GUIBase
 				// Show runs before SetSoldierNum and Refresh, so the count panel's widgets exist
 				// before values go in.
 				guiSoldierChange.Show();
-				guiSoldierChange.SetSoldierNum((int)SoldierSign.SOLDIER_SIGN_INFANTRY, 1, hero.Leader,
-						Role.ROLE.GetBaseProperty().GetSoldierNum((int)SoldierSign.SOLDIER_SIGN_INFANTRY), true);
+				guiSoldierChange.SetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY, 1, hero.Leader,
+						Role.ROLE.GetBaseProperty().GetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY), true);
 				guiSoldierChange.Refresh();
 			}
 		}
@@ -289,7 +289,7 @@ public class GUIChangeArmyType : GUIBase
 		{
 			PlayerArmy armyInfo = Role.ROLE.GetBattleProperty().GetArmy(GameGlobal.CurrentArmyID);
 			
-			if(armyInfo.SoldierType == (int)SoldierSign.SOLDIER_SIGN_ARCHER)
+			if(armyInfo.SoldierType == (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER)
 			{
 				//兵种未变化
 				this.Hiden();
@@ -302,8 +302,8 @@ public class GUIChangeArmyType : GUIBase
 				Hero hero = Role.ROLE.GetHeroProperty().GetHero(armyInfo.ArmyHeroID);
 				GUIArmyDetailChangeArmyNum guiSoldierChange = m_cGUIMgr.GetGUIArmyDetailChangeArmyNum();
 				guiSoldierChange.Show();
-				guiSoldierChange.SetSoldierNum((int)SoldierSign.SOLDIER_SIGN_ARCHER, 1, hero.Leader,
-						Role.ROLE.GetBaseProperty().GetSoldierNum((int)SoldierSign.SOLDIER_SIGN_ARCHER), true);
+				guiSoldierChange.SetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_ARCHER, 1, hero.Leader,
+						Role.ROLE.GetBaseProperty().GetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_ARCHER), true);
 				guiSoldierChange.Refresh();
 			}
 		}
@@ -315,7 +315,7 @@ public class GUIChangeArmyType : GUIBase
 		{
 			PlayerArmy armyInfo = Role.ROLE.GetBattleProperty().GetArmy(GameGlobal.CurrentArmyID);
 			
-			if(armyInfo.SoldierType == (int)SoldierSign.SOLDIER_SIGN_KNIGHT)
+			if(armyInfo.SoldierType == (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT)
 			{
 				//兵种未变化
 				this.Hiden();
@@ -328,8 +328,8 @@ public class GUIChangeArmyType : GUIBase
 				Hero hero = Role.ROLE.GetHeroProperty().GetHero(armyInfo.ArmyHeroID);
 				GUIArmyDetailChangeArmyNum guiSoldierChange = m_cGUIMgr.GetGUIArmyDetailChangeArmyNum();
 				guiSoldierChange.Show();
-				guiSoldierChange.SetSoldierNum((int)SoldierSign.SOLDIER_SIGN_KNIGHT, 1, hero.Leader,
-						Role.ROLE.GetBaseProperty().GetSoldierNum((int)SoldierSign.SOLDIER_SIGN_KNIGHT), true);
+				guiSoldierChange.SetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT, 1, hero.Leader,
+						Role.ROLE.GetBaseProperty().GetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT), true);
 				guiSoldierChange.Refresh();
 			}
 		}
@@ -341,7 +341,7 @@ public class GUIChangeArmyType : GUIBase
 		{
 			PlayerArmy armyInfo = Role.ROLE.GetBattleProperty().GetArmy(GameGlobal.CurrentArmyID);
 			
-			if(armyInfo.SoldierType == (int)SoldierSign.SOLDIER_SIGN_EQUIPMENT)
+			if(armyInfo.SoldierType == (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP)
 			{
 				//兵种未变化
 				this.Hiden();
@@ -354,8 +354,8 @@ public class GUIChangeArmyType : GUIBase
 				Hero hero = Role.ROLE.GetHeroProperty().GetHero(armyInfo.ArmyHeroID);
 				GUIArmyDetailChangeArmyNum guiSoldierChange = m_cGUIMgr.GetGUIArmyDetailChangeArmyNum();
 				guiSoldierChange.Show();
-				guiSoldierChange.SetSoldierNum((int)SoldierSign.SOLDIER_SIGN_EQUIPMENT, 1, hero.Leader,
-						Role.ROLE.GetBaseProperty().GetSoldierNum((int)SoldierSign.SOLDIER_SIGN_EQUIPMENT), true);
+				guiSoldierChange.SetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_EQUIP, 1, hero.Leader,
+						Role.ROLE.GetBaseProperty().GetSoldierNum((int)GAME_DEFINE.SOLDIER_TYPE_EQUIP), true);
 				guiSoldierChange.Refresh();
 			}
 		}

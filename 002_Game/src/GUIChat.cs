@@ -256,7 +256,7 @@ public class GUIChat : GUIBase
             string fromCountry = string.Empty;
             fromCountry = "[C88383]" + Singleton<CountryTableManager>.GetInstance().GetCountry(dat.ICountryID).Name + "[-]" +"."; 
                 
-            if (dat.Type == (int)Property.CHAT_TYPE.CHAT_TYPE_PRIVATE)
+            if (dat.Type == (int)GAME_DEFINE.CHAT_TYPE_PRIVATE)
             {
                 // Every chat line starts with a 6-hex colour tag, then "[" plus another colour tag
                 // and a two-character channel name; IsPressRoleName and CurPressChatDat match that
@@ -311,16 +311,16 @@ public class GUIChat : GUIBase
     {
         switch (type)
         {
-            case (int)Property.CHAT_TYPE.CHAT_TYPE_WORLD:
+            case (int)GAME_DEFINE.CHAT_TYPE_WORLD:
                 return "[e3d6af]";
 
-            case (int)Property.CHAT_TYPE.CHAT_TYPE_COUNTRY:
+            case (int)GAME_DEFINE.CHAT_TYPE_COUNTRY:
                 return "[a1b0d2]";
 
-            case (int)Property.CHAT_TYPE.CHAT_TYPE_LEGION:
+            case (int)GAME_DEFINE.CHAT_TYPE_LEGION:
                 return "[c8d29c]";
 
-            case (int)Property.CHAT_TYPE.CHAT_TYPE_PRIVATE:
+            case (int)GAME_DEFINE.CHAT_TYPE_PRIVATE:
                 return "[bda3b5]";
         }
         return string.Empty;
@@ -346,10 +346,10 @@ public class GUIChat : GUIBase
         GameObject btnLegion = m_cGUIObject.transform.Find(GUI_TAG_LEGION).gameObject;
         GameObject btnPrivate = m_cGUIObject.transform.Find(GUI_TAG_PRIVATE).gameObject;
 
-        m_mapTags.Add((int)Property.CHAT_TYPE.CHAT_TYPE_WORLD, btnWorld);
-        m_mapTags.Add((int)Property.CHAT_TYPE.CHAT_TYPE_COUNTRY, btnCountry);
-        m_mapTags.Add((int)Property.CHAT_TYPE.CHAT_TYPE_LEGION, btnLegion);
-        m_mapTags.Add((int)Property.CHAT_TYPE.CHAT_TYPE_PRIVATE, btnPrivate);
+        m_mapTags.Add((int)GAME_DEFINE.CHAT_TYPE_WORLD, btnWorld);
+        m_mapTags.Add((int)GAME_DEFINE.CHAT_TYPE_COUNTRY, btnCountry);
+        m_mapTags.Add((int)GAME_DEFINE.CHAT_TYPE_LEGION, btnLegion);
+        m_mapTags.Add((int)GAME_DEFINE.CHAT_TYPE_PRIVATE, btnPrivate);
 
         // All four channels start enabled, so every message type shows at first.
         SetTagState(0, true);     //世界
@@ -455,15 +455,15 @@ public class GUIChat : GUIBase
             // private target added by PrivateChat.
             int index = m_cPopChatType.items.IndexOf(chatText);
 
-            if (index >= (int)Property.CHAT_TYPE.CHAT_TYPE_PRIVATE)
+            if (index >= (int)GAME_DEFINE.CHAT_TYPE_PRIVATE)
             {
                 // Substring(8) strips the 8-character colour tag, e.g. "[bda3b5]Name" gives
                 // "Name".
-                Singleton<SendAgent>.GetInstance().ReqChat((int)Property.CHAT_TYPE.CHAT_TYPE_PRIVATE, m_cInputText.text, chatText.Substring(8));              //发送密聊消息
+                Singleton<SendAgent>.GetInstance().ReqChat((int)GAME_DEFINE.CHAT_TYPE_PRIVATE, m_cInputText.text, chatText.Substring(8));              //发送密聊消息
                 m_cInputText.text = string.Empty;
             }
-            else if (index == (int)Property.CHAT_TYPE.CHAT_TYPE_COUNTRY ||
-                     index == (int)Property.CHAT_TYPE.CHAT_TYPE_WORLD)
+            else if (index == (int)GAME_DEFINE.CHAT_TYPE_COUNTRY ||
+                     index == (int)GAME_DEFINE.CHAT_TYPE_WORLD)
             {
                 // World and country chat need the configured minimum level; other channels skip
                 // this check.
@@ -688,9 +688,9 @@ public class GUIChat : GUIBase
         // the slot after the private entry is dropped first.
         if (m_cPopChatType.items.Count > 7)
         {
-            m_cPopChatType.items.RemoveAt((int)Property.CHAT_TYPE.CHAT_TYPE_PRIVATE + 1);
+            m_cPopChatType.items.RemoveAt((int)GAME_DEFINE.CHAT_TYPE_PRIVATE + 1);
         }
-        string newprivate = GetTypeColor((int)Property.CHAT_TYPE.CHAT_TYPE_PRIVATE) + roleName;
+        string newprivate = GetTypeColor((int)GAME_DEFINE.CHAT_TYPE_PRIVATE) + roleName;
         m_bIsPrivateChat = true;
         // Adds the target only once even when the same player is chosen again.
         if(!m_cPopChatType.items.Contains(newprivate))

@@ -134,16 +134,16 @@ public class GUICityBattleArmyInfo : GUIBase
 		string strSoldierType = null;
 		switch(dat.m_iSoldierType)
 		{
-			case (int)SoldierSign.SOLDIER_SIGN_INFANTRY:
+			case (int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY:
 				strSoldierType = "步兵";
 			break;
-			case (int)SoldierSign.SOLDIER_SIGN_ARCHER:
+			case (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER:
 				strSoldierType = "弓兵";
 			break;
-			case (int)SoldierSign.SOLDIER_SIGN_KNIGHT:
+			case (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT:
 				strSoldierType = "骑兵";
 			break;
-			case (int)SoldierSign.SOLDIER_SIGN_EQUIPMENT:
+			case (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP:
 				strSoldierType = "器械";
 			break;
 		}

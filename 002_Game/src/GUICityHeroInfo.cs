@@ -253,8 +253,8 @@ public class GUICityHeroInfo : GUIBase
         if (hero == null)
             return;
 
-        // Only QUALITY_SOLE heroes get the special big-icon treatment.
-        bool bSole = hero.Quality == (int)QUALITY.QUALITY_SOLE ? true : false;
+        // Only player-quality (4) heroes get the special big-icon treatment.
+        bool bSole = hero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
 
         //hero icon
         GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, hero.Icon, bSole);

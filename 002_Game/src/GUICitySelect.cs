@@ -293,16 +293,16 @@ public class GUICitySelect : GUIBase {
 
         // Statuses other than READY and BATTLE hide both markers; READY keeps the ready marker as
         // the prefab has it and BATTLE keeps the battle marker.
-        if (iStatus == (int)ObjCity.CITY_STATUS.NORMAL)
+        if (iStatus == (int)GAME_DEFINE.CITY_STATE_NOMAL)
         {
             guiBattle.SetActiveRecursively(false);
             guiReady.SetActiveRecursively(false);
         }
-        else if (iStatus == (int)ObjCity.CITY_STATUS.READY)
+        else if (iStatus == (int)GAME_DEFINE.CITY_STATE_READY)
         {
             guiBattle.SetActiveRecursively(false);
         }
-        else if (iStatus == (int)ObjCity.CITY_STATUS.BATTLE)
+        else if (iStatus == (int)GAME_DEFINE.CITY_STATE_BATTLE)
         {
             guiReady.SetActiveRecursively(false);                
         }

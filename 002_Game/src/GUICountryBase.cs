@@ -125,7 +125,7 @@ public class GUICountryBase : GUIBase
 	/// </summary>
 	void OnSubmit0(string inputString)
 	{
-		Game.Base.Singleton<SendAgent>.GetInstance().CountryAppoint( (int)Country.MANAGER_TYPE.MANAGER_AID, inputString );
+		Game.Base.Singleton<SendAgent>.GetInstance().CountryAppoint( (int)Country.MANAGER_TYPE_0, inputString );
 
 		m_cColManager[0].enabled = false;
 		m_cInputManager[0].text = string.Empty;
@@ -133,7 +133,7 @@ public class GUICountryBase : GUIBase
 
 	void OnSubmit1( string inputString )
 	{
-		Game.Base.Singleton<SendAgent>.GetInstance().CountryAppoint( (int)Country.MANAGER_TYPE.MANAGER_MILITARY,inputString );
+		Game.Base.Singleton<SendAgent>.GetInstance().CountryAppoint( (int)Country.MANAGER_TYPE_1,inputString );
 
 		m_cColManager[1].enabled = false;
 		m_cInputManager[1].text = string.Empty;
@@ -141,7 +141,7 @@ public class GUICountryBase : GUIBase
 
 	void OnSubmit2( string inputString )
 	{
-		Game.Base.Singleton<SendAgent>.GetInstance().CountryAppoint( (int)Country.MANAGER_TYPE.MANAGER_MARRY,inputString );
+		Game.Base.Singleton<SendAgent>.GetInstance().CountryAppoint( (int)Country.MANAGER_TYPE_2,inputString );
 
 		m_cColManager[2].enabled = false;
 		m_cInputManager[2].text = string.Empty;
@@ -215,32 +215,32 @@ public class GUICountryBase : GUIBase
 			m_cKingName.text = Game.Base.Singleton<Country>.GetInstance().ManagerNames[0];
 		}
 
-		if ( Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE.MANAGER_AID].Equals( string.Empty ))
+		if ( Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE_0].Equals( string.Empty ))
 		{
 			m_cInputManager[0].text = "无";
 		}
 		else
 		{
-			m_cInputManager[0].text = Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE.MANAGER_AID];
+			m_cInputManager[0].text = Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE_0];
 		}
 
-		if ( Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE.MANAGER_MILITARY].Equals( string.Empty ))
+		if ( Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE_1].Equals( string.Empty ))
 		{
 			m_cInputManager[1].text = "无";
 		}
 		else
 		{
-			m_cInputManager[1].text = Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE.MANAGER_MILITARY];
+			m_cInputManager[1].text = Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE_1];
 		}
 		
-		if ( Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE.MANAGER_MARRY].Equals( string.Empty ))
+		if ( Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE_2].Equals( string.Empty ))
 		{
 			m_cInputManager[ 2 ].text = "无";
 		}
 		else
 		{
 			m_cInputManager[ 2 ].text = 
-				Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE.MANAGER_MARRY];
+				Game.Base.Singleton<Country>.GetInstance().ManagerNames[ (int)Country.MANAGER_TYPE_2];
 		}
 		
 		m_cNotice.text = GameLogicManager.ReplaceFilterTxt( Game.Base.Singleton<Country>.GetInstance().Notice );

@@ -203,7 +203,7 @@ public class GUICountryCityInfo : GUIBase
 
       
         // 城池状态
-        if (city.Status == (int)CityStatus.CITY_STATUS_NORMAL)
+        if (city.Status == (int)GAME_DEFINE.CITY_STATE_NOMAL)
         {
             m_cChengWaiDiJun.SetActiveRecursively(false);
             m_cGuanZhan.SetActiveRecursively(false);
@@ -212,7 +212,7 @@ public class GUICountryCityInfo : GUIBase
             m_StartStateTime = 0;
             m_StateTime = 0;
         }
-        else if (city.Status == (int)CityStatus.CITY_STATUS_READY)
+        else if (city.Status == (int)GAME_DEFINE.CITY_STATE_READY)
         {
             m_cChengWaiDiJun.SetActiveRecursively(true);
             m_cGuanZhan.SetActiveRecursively(false); 
@@ -224,7 +224,7 @@ public class GUICountryCityInfo : GUIBase
             m_StartStateTime = city.StartStatusTime;
             m_StateTime = city.StatusTime;
         }
-        else if (city.Status == (int)CityStatus.CITY_STATUS_BATTLE)
+        else if (city.Status == (int)GAME_DEFINE.CITY_STATE_BATTLE)
         {
             m_cChengWaiDiJun.SetActiveRecursively(false);
             m_cGuanZhan.SetActiveRecursively(true);
@@ -387,7 +387,7 @@ public class GUICountryCityInfo : GUIBase
         {
             // Watching is only possible while the city is at war. In any other state the click
             // does nothing.
-            if (m_iCityState == (int)CityStatus.CITY_STATUS_BATTLE)
+            if (m_iCityState == (int)GAME_DEFINE.CITY_STATE_BATTLE)
             {
                 //进入城池战斗界面
                 Hiden();

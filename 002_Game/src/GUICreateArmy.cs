@@ -533,7 +533,7 @@ public class GUICreateArmy : GUIBase
 
 		m_cCurTDAnimation = new TDAnimation(m_cResEffectAtlas,m_cSpriteSelectEffect);
 
-		m_cCurTDAnimation.Play("ChooseEffect",TDAnimationMode.LoopPlay, 1f);
+		m_cCurTDAnimation.Play("ChooseEffect",TDAnimationMode.Loop, 1f);
 	}
 
 	//设置武将GUI的选择

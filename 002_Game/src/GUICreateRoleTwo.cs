@@ -126,7 +126,7 @@ public class GUICreateRoleTwo : GUIBase
 
 			
 			m_cEffect			= new TDAnimation(m_cUIEffect.atlas, m_cUIEffect);
-			m_cEffect.Play("idel", TDAnimationMode.LOOP);
+			m_cEffect.Play("idel", TDAnimationMode.Loop);
 			
 			// The fire effect starts far off screen and moves onto a kingdom when one is chosen.
 			m_cUIEffect.transform.localPosition	= Vector3.one * 1048575f;

@@ -135,6 +135,10 @@ public class GUI_DEFINE
     public const int GUI_APPOINT_HERO_MANAGER = 135;
     /** @brief 背包界面*/
     public const int GUI_BAG_INFO = 136;
+    /** @brief 打虎选兵界面．*/
+    public const int GUI_TIGER_SOLDIER = 137;
+    /** @brief 物品提示框．*/
+    public const int GUI_TIP = 138;
 
     // 世界地图GUI．
     public const int GAME_GUI_WORLD_MAP = 200;

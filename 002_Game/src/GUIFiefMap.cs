@@ -97,7 +97,7 @@ public class GUIFiefMap : GUIBase
         : base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_BACKGROUND;
-        m_iID = (int)GUIDef.eID.MAP;
+        m_iID = GUI_DEFINE.GUI_FIELD_MAP;
     }
 
     public long LRobMonsterLeftTime
@@ -196,13 +196,13 @@ public class GUIFiefMap : GUIBase
             }
 
             m_cEffectRobMonsterEnter = new TDEffect(cBtnRobMonster.transform, m_cResAtlasRobMonsterEnter);
-            m_cEffectRobMonsterEnter.PlayAnimation("idel", Game.Base.TDAnimationMode.kLoop, 0.5f);
+            m_cEffectRobMonsterEnter.PlayAnimation("idel", Game.Base.TDAnimationMode.Loop, 0.5f);
             m_cEffectRobMonsterEnter.SetLocalPos(new Vector3(-5.0f, -10.0f, -20.0f));
 
             // This assignment reuses the rob-monster field for the peak effect, so only the peak
             // effect is kept for the per-frame Update calls.
             m_cEffectRobMonsterEnter = new TDEffect(cBtnPeak.transform, m_cResPeakEffect);
-            m_cEffectRobMonsterEnter.PlayAnimation("idel", Game.Base.TDAnimationMode.kLoop, 0.5f);
+            m_cEffectRobMonsterEnter.PlayAnimation("idel", Game.Base.TDAnimationMode.Loop, 0.5f);
             m_cEffectRobMonsterEnter.SetLocalPos(new Vector3(3.6f, -0.34f, -20.0f));
 
             float[,] iPosXY = Game.Base.Singleton<SoldierTableManager>.GetInstance().GetSoldierPosition(2).Poss;
@@ -278,7 +278,7 @@ public class GUIFiefMap : GUIBase
         buildName.text = table.Name;
         // While a building is upgrading, the table row is already at the target level, so the
         // level shown is one lower.
-        if (building.State == (int)BuildingState.BUILDING_UPDATE)
+        if (building.State == (int)Building.BUILDING_STATE_UPGRADEING)
             buildLevel.text = (table.Level - 1).ToString();
         else
             buildLevel.text = table.Level.ToString();
@@ -286,7 +286,7 @@ public class GUIFiefMap : GUIBase
         m_lstBuildsInfo[building.BuildingIndex].SetActiveRecursively(true);
         m_lstBuildsLock[building.BuildingIndex].SetActiveRecursively(false);
         // Any state other than normal shows the timer and hero panel.
-        if (building.State != (int)BuildingState.BUILDING_NORMAL)
+        if (building.State != (int)Building.BUILDING_STATE_NOMAL)
             SetBuildingInfo(building.BuildingIndex);
         else
         {
@@ -356,7 +356,7 @@ public class GUIFiefMap : GUIBase
             }
             else if (building != null)
             {
-                if (building.State == (int)BuildingState.BUILDING_CREATE)
+                if (building.State == (int)Building.BUILDING_STATE_BUILDING)
                 {
                     GUIMessage message = GameManager.GetInstance().GetGUIMgr().GetMessage();
                     message.ShowMessageYes("正在建造中...");
@@ -370,7 +370,7 @@ public class GUIFiefMap : GUIBase
                 BuildTable table = BuildTableManager.GetInstance().GetBuild(building.ItemID);
                 // Opening a military building also requests the role's soldier data from the
                 // server.
-                if (table.Type == (int)BuildingType.MIL)
+                if (table.Type == (int)Building.BUILDING_TYPE_BARRACK)
                 {
                     SendAgent.GetInstance().GetRoleSoldier();
                 }
@@ -389,7 +389,7 @@ public class GUIFiefMap : GUIBase
         {
             // Clicks are ignored unless the activity is open. The level 5 gate only affects the
             // label text.
-            if(m_iRobMonsterState == (int)ActivityState.Open)
+            if(m_iRobMonsterState == (int)GAME_DEFINE.ROB_MONSTER_OPEN)
             {
                 m_cGUIMgr.GetGUILoading().Show();
                 SendAgent.GetInstance().ReqRobMonsterGetScene();
@@ -506,7 +506,7 @@ public class GUIFiefMap : GUIBase
         }
         else
         {
-            string strRobMonsteTimeLable = m_iRobMonsterState == (int)ActivityState.Open ? "活动开启\n" : "距离下次开启活动\n";
+            string strRobMonsteTimeLable = m_iRobMonsterState == (int)GAME_DEFINE.ROB_MONSTER_OPEN ? "活动开启\n" : "距离下次开启活动\n";
             m_cLabelRobMonsterTime.text = strRobMonsteTimeLable + GameGUIUtility.UNIXTimeToTimeString(m_lRobMonsterLeftTime);
         }
     }
@@ -578,7 +578,7 @@ public class GUIFiefMap : GUIBase
                     {
                         if (nowLevel >= needLevel)
                         {
-                            if (nowLevel == needLevel && state != (int)BuildingState.BUILDING_NORMAL)
+                            if (nowLevel == needLevel && state != (int)Building.BUILDING_STATE_NOMAL)
                                 continue;
 
                             m_lstBuildsUnLock[index] = true;
@@ -653,7 +653,7 @@ public class GUIFiefMap : GUIBase
             }
             else
             {
-                string strRobMonsteTimeLable = m_iRobMonsterState == (int)ActivityState.Open ? "活动开启\n" : "距离下次开启活动\n";
+                string strRobMonsteTimeLable = m_iRobMonsterState == (int)GAME_DEFINE.ROB_MONSTER_OPEN ? "活动开启\n" : "距离下次开启活动\n";
                 m_cLabelRobMonsterTime.text = strRobMonsteTimeLable + GameGUIUtility.UNIXTimeToTimeString(lTime);
             }
         }

@@ -253,8 +253,8 @@ public class GUIFieldList : GUIBase
                 heroIcon.enabled = true;
                 heroName.enabled = true;
                 Hero hero = Role.ROLE.GetHeroProperty().GetHero(heroID);
-                // The flag is true only for the GOLD9 quality value.
-                bool isGold8 = (hero.Quality == Hero.HERO_QUALITY_INDEX.GOLD9 ) ? true : false ;
+                // The flag is true only for the player quality value (4).
+                bool isGold8 = (hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER ) ? true : false ;
                 
                 GameGUIUtility.GUISetHeroIconMiddle(heroIcon, hero.Icon, isGold8);
                 heroName.text = hero.GetHeroQualityColor() + hero.Name;

@@ -699,7 +699,7 @@ public class GUIGuide : GUIBase
 
 
         TDAnimation animation = new TDAnimation(m_cAtlasEffect, effectSprite);
-        animation.Play(m_cCurGuideTable.GuideEffect, TDAnimationMode.LoopForever);
+        animation.Play(m_cCurGuideTable.GuideEffect, TDAnimationMode.Loop);
 
         // Only these four effect names get a 20-unit ping-pong motion; other names just play their
         // sprite loop.

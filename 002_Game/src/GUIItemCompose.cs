@@ -529,7 +529,7 @@ public class GUIItemCompose : GUIBase
             m_cComposeEffect = new TDEffect(cObj.transform, m_cResCompose.GetComponent<UIAtlas>());
             // Negative z puts the effect in front of the item icon.
             m_cComposeEffect.SetLocalPos(new Vector3(0f, 0f, -100f));
-            m_cComposeEffect.PlayAnimation("idel", Game.Base.TDAnimationMode.e_Anim1, 1.0f);
+            m_cComposeEffect.PlayAnimation("idel", Game.Base.TDAnimationMode.Once, 1.0f);
         }
     }
 }

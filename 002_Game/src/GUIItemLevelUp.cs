@@ -271,7 +271,7 @@ public class GUIItemLevelUp : GUIBase
         m_cItemLevelUpEffect = new TDEffect(m_cGUIObject.transform,
                                             m_cResItemLevelUpSuccess.GetComponent<UIAtlas>());
         m_cItemLevelUpEffect.SetLocalPos(new UnityEngine.Vector3(22.93559f, 113.017f, -20f));
-        m_cItemLevelUpEffect.PlayAnimation("idle", Game.Base.TDAnimationMode.ANIM_NODELETE, 4.0f);
+        m_cItemLevelUpEffect.PlayAnimation("idle", Game.Base.TDAnimationMode.Once, 4.0f);
     }
     public void OnLevelUpFailed()
     {
@@ -283,7 +283,7 @@ public class GUIItemLevelUp : GUIBase
         m_cItemLevelUpEffect = new TDEffect(m_cGUIObject.transform,
                                             m_cResItemLevelUpFialed.GetComponent<UIAtlas>());
         m_cItemLevelUpEffect.SetLocalPos(new UnityEngine.Vector3(22.93559f, 113.121f, -20f));
-        m_cItemLevelUpEffect.PlayAnimation("idle", Game.Base.TDAnimationMode.ANIM_NODELETE, 4.0f);
+        m_cItemLevelUpEffect.PlayAnimation("idle", Game.Base.TDAnimationMode.Once, 4.0f);
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ public class GUIItemLevelUpEnter : GUIBase
     public GUIItemLevelUpEnter(GUIManager guiManager) : base(guiManager)
     {
         m_eLayer = GUILAYER.GUI_PANEL;
-        m_iID    = (int)GUI_TYPE.GUI_ITEM_LEVEL_UP_ENTER;
+        m_iID    = GUI_DEFINE.GUI_ITEM_LEVEL_UP_ENTER;
     }
 
     public override void Initialize()

@@ -251,8 +251,8 @@ public class GUILegionInfo : GUIBase
             // them only when the player picks a city.
             m_cGUIMgr.GetCitySelect().OnSelectCity = OnSelectCityDelegate;
             m_cGUIMgr.GetCitySelect().LstCantSelectCity = lstCantSelectCity;
-            // Only city types CITY_IN_OUT and CITY_OUT can be chosen as campaign targets.
-            m_cGUIMgr.GetCitySelect().SetCondition(new[] { (int)GAME_DEFINE.CITY_TYPE.CITY_IN_OUT, (int)GAME_DEFINE.CITY_TYPE.CITY_OUT });
+            // Only enemy cities that can be reached can be chosen as campaign targets.
+            m_cGUIMgr.GetCitySelect().SetCondition(new[] { (int)GUICitySelect.CONDITION_IS_CAN_MOVE, (int)GUICitySelect.CONDITION_IS_ENEMY });
         }
     }
 

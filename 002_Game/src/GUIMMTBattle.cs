@@ -15,7 +15,7 @@ public class GUIMMTBattle : GUIBattleExBase
         m_eLayer = GUILAYER.GUI_PANEL1;
         // CheckGuide compares this ID with the guide table's GuideGUIID, so it must match the
         // guide data for this screen.
-        m_iID = (int)GUIID.GUI_MMTBATTLE;
+        m_iID = GUI_DEFINE.GUI_MMT_BATTLE;
     }
 
     public override void Show()

@@ -12,7 +12,7 @@ public class GUIMMTBattleResult : GUI5v5BattleReslutBase
     {
         m_eLayer = GUILAYER.GUI_PANEL2;
         // Matched against GuideGUIID in CheckGuide, so it must agree with the guide data.
-        m_iID = (int)GUIID.GUI_MMTBATTLE_RESULT;
+        m_iID = GUI_DEFINE.GUI_MMT_BATTLE_RESOULT;
     }
 
     public override void Initialize()

@@ -29,6 +29,14 @@ public class GUIMMTMain : GUIBase
     /// 记录1-5个部队Id 用于从伤兵营回来记录位置出征
     /// </summary>
     public long[] m_iMyArmyID;
+    /// <summary>
+    /// Values of m_iSwitchToCity: SwitchToCity (1) makes the next city-scene entry show the city
+    /// list; HandleEnterCityScene then sets it back to 0.
+    /// </summary>
+    public enum ESwitchBetweenCityAndMap
+    {
+        SwitchToCity = 1,
+    }
     public int m_iSwitchToCity;
     /// <summary>
     /// Revenge reply countdown in seconds; any value above zero blocks stronghold battles and is

@@ -330,7 +330,7 @@ public class GUIMail : GUIBase
                     szTitle = szTitle.Substring(0, 5) + "...";
                 }
                 cMailTitle.text = szTitle;
-                if (mailList[i].GetMailState() == (int)Mail.MAIL_STATE.MAIL_STATE_OPEN)
+                if (mailList[i].GetMailState() == (int)GAME_DEFINE.MAIL_STATE_READ)
                 {
                     cMailState.spriteName = MAIL_STATE_OPEN_IMG;
                 }
@@ -413,13 +413,13 @@ public class GUIMail : GUIBase
             }
             if (szTitle.Equals(string.Empty))
             {
-                string szMessage = Singleton<ErrorMessageTableManager>.GetInstance().GetErrorMessage((int)MessageCode.MC_SYSTEM_MAIL_TITLE_EMPTY).MessageText;
+                string szMessage = Singleton<ErrorMessageTableManager>.GetInstance().GetErrorMessage(ERROR_DEFINE.SYSTEM_MAIL_TITLE_EMPTY).MessageText;
                 this.m_cGUIMgr.GetMessage().ShowMessageYes(szMessage);
                 return;
             }
             if (szToName.Equals(string.Empty))
             {
-                string szMessage = Singleton<ErrorMessageTableManager>.GetInstance().GetErrorMessage((int)MessageCode.MC_SYSTEM_MAIL_NAME_EMPTY).MessageText;
+                string szMessage = Singleton<ErrorMessageTableManager>.GetInstance().GetErrorMessage(1412).MessageText;
                 this.m_cGUIMgr.GetMessage().ShowMessageYes(szMessage);
                 return;
             }
@@ -700,7 +700,7 @@ public class GUIRead : GUIBase
         this.m_cTimeLabel.text = m.GetMailTime();
         // Reply, Delete and Add Buddy all act on this ID.
         this.m_lMailID = m.GetMailID();
-        if (m.GetMailType() == (int)Mail.MAIL_TYPE.MAIL_GM_REQ_FRIEND)
+        if (m.GetMailType() == (int)GAME_DEFINE.MAIL_TYPE_SYSTEM_BUDDY)
         {
             this.m_cBtnBuddy.SetActiveRecursively(true);
         }

@@ -140,13 +140,13 @@ public class GUIMainMenu : GUIBase
         GameObject cBtnWorld = m_cGUIObject.transform.Find(GUI_BTN_WORLD).gameObject;
 
         //注册提示相关
-        m_mapNotificationObjs.Add((int)NotiFictionType.Flag_BUILDDING_UPGRADE_INFO, m_cMenu.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
+        m_mapNotificationObjs.Add((int)NotiFictionType.NOTIFICATION_TYPE_MENU, m_cMenu.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
         // Each badge is keyed by its notification type cast to int; RefreshNotification casts the
         // key back, so only types registered here ever get a badge.
-        m_mapNotificationObjs.Add((int)NotiFictionType.Flag_FUNCTION_COLLECTIONS, m_cFunction.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
-        m_mapNotificationObjs.Add((int)NotiFictionType.Flag_FIELD_TOTAL_COLLECTIONS, cBtnField.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
-        m_mapNotificationObjs.Add((int)NotiFictionType.Flag_SNEAK_ATTACK_COLLECTIONS, cBtnSneakAttack.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
-        m_mapNotificationObjs.Add((int)NotiFictionType.Flag_CURR_HERO_RECRUIT_COLLECTIONS, cBtnPerHeroSearch.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
+        m_mapNotificationObjs.Add((int)NotiFictionType.NOTIFICATION_TYPE_FUNCTION, m_cFunction.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
+        m_mapNotificationObjs.Add((int)NotiFictionType.NOTIFICATION_TYPE_FIELD, cBtnField.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
+        m_mapNotificationObjs.Add((int)NotiFictionType.NOTIFICATION_TYPE_SNEAK, cBtnSneakAttack.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
+        m_mapNotificationObjs.Add((int)NotiFictionType.NOTIFICATION_TYPE_SEARCH_HERO, cBtnPerHeroSearch.transform.Find(GUI_OBJ_NOTIFICATION).gameObject);
 
         GUIComponentEvent cGUIEvent = cBtnWorld.AddComponent<GUIComponentEvent>();
         cGUIEvent.AddIntputDelegate(OnWolrd);

@@ -2388,77 +2388,77 @@ public class GUIManager
         GUIBase gui = null;
         switch (guiID)
         {
-            case (int)GuiIDOrder.GUI_AREA:
+            case GUI_DEFINE.GUI_AREA_MAP:
                 gui = m_cGUIAreaMap;
                 break;
-            case (int)GuiIDOrder.GUI_CITY_INFO:
+            case GUI_DEFINE.GUI_CITY_INFO:
                 gui = m_cGUICityInfo;
                 break;
-            case (int)GuiIDOrder.GUI_TASK:
+            case GUI_DEFINE.GUI_MISSION:
                 gui = m_cGUITask;
                 break;
-            case (int)GuiIDOrder.GUI_FIEF_MAP:
+            case GUI_DEFINE.GUI_FIELD_MAP:
                 gui = m_cGUIFiefMap;
                 break;
-            case (int)GuiIDOrder.GUI_CREATE_BUILDING:
+            case GUI_DEFINE.GUI_CREATE_BUILDING:
                 gui = m_cGUICreateBuildPanel;
                 break;
-            case (int)GuiIDOrder.GUI_APPOINT_FUNCTION:
+            case GUI_DEFINE.GUI_CREATE_BUILDING_APPOINT:
                 gui = m_cGUIBuildAppointPanel;
                 break;
-            case (int)GuiIDOrder.GUI_SEARCHHERO:
+            case GUI_DEFINE.GUI_SEARCH_HERO:
                 gui = m_cGUISearcHero;
                 break;
-            case (int)GuiIDOrder.GUI_APPOINT_HEROSEARCH:
+            case GUI_DEFINE.GUI_APPOINT_SEARCH_HERO:
                 gui = m_cGUIAppointHeroSearch;
                 break;
-            case (int)GuiIDOrder.GUI_MAINMENU:
+            case GUI_DEFINE.GUI_MENU_BTN:
                 gui = m_cGUIMainMenu;
                 break;
-            case (int)GuiIDOrder.GUI_MISSION_REMIND:
+            case GUI_DEFINE.GUI_MISSION_REMIND:
                 gui = m_cGUIMissionRemind;
                 break;
-            case (int)GuiIDOrder.GUI_APPOINT_HEROMANAGER_CREATEBUILDING:
+            case GUI_DEFINE.GUI_APPOINT_HERO_CREATE_BUILDING:
                 gui = m_cGUIAppointHeroCreateBuilding;
                 break;
-            case (int)GuiIDOrder.GUI_SNEAK_ATTACK_FIELD:
+            case GUI_DEFINE.GUI_SNEAK_ATTACK_SNEAKATTACK:
                 // The sneak-attack screen id maps to the member window held inside the
                 // sneak-attack field window, not to the field window itself.
                 gui = m_cGUISneakAttackField.m_cGUISneakAttack;
                 break;
-            case (int)GuiIDOrder.GUI_SNEAK_DEFENCED_PLAYER:
+            case GUI_DEFINE.GUI_SNEAK_ATTACK_DEFANCE_DEPLOY:
                 gui = m_cGUISneakDefenceArmyDeploy;
                 break;
-            case (int)GuiIDOrder.GUI_ENCHANTING:
+            case GUI_DEFINE.GUI_ITEM_LEVEL_UP_ENTER:
                 gui = m_cGUIItemLevelUpEnter;
                 break;
-            case (int)GuiIDOrder.GUI_BUILD_INFO_BASE:
+            case GUI_DEFINE.GUI_BUILDINFO_LEVELUP:
                 gui = m_cGUIBuildInfoPanel;
                 break;
-            case (int)GuiIDOrder.GUI_MESSAGE:
+            case GUI_DEFINE.GUI_MESSAGE_YES:
                 gui = m_cGUIMessage;
                 break;
-            case (int)GuiIDOrder.GUI_COMPOSETIP:
+            case GUI_DEFINE.GUI_ITEM_TIPS:
                 gui = m_cGUIComposeTip;
                 break;
-            case (int)GuiIDOrder.GUI_ITEMCOMPOSE:
+            case GUI_DEFINE.GUI_ITEM_COMPLETE:
                 gui = m_cGUIItemCompose;
                 break;
-            case (int)GuiIDOrder.GUI_QIANGHUA:
+            case GUI_DEFINE.GUI_ITEM_LEVELUP:
                 gui = m_cGUIItemLevelUp;
                 break;
-            case (int)GuiIDOrder.GUI_GETOG:
+            case GUI_DEFINE.GUI_ITEM_EXTEND:
                 gui = m_cGUIItemExtend;
                 break;
-            case (int)GuiIDOrder.GUI_ARMY_INFO:
+            case GUI_DEFINE.GUI_ROLE_ARMYS:
                 gui = m_c_RoleArmysInfo;
                 break;
-            case (int)GuiIDOrder.GUI_ARMY_CREATE:
+            case GUI_DEFINE.GUI_CREATE_ARMYS:
                 // This window is not held in a field of this class. It is the member that the
                 // army-info window carries, so it exists only as far as that window created it.
                 gui = m_c_RoleArmysInfo.m_cGUICreateArmy;
                 break;
-            case (int)GuiIDOrder.GUI_ARMY_CHANGENUM:
+            case GUI_DEFINE.GUI_CHANGE_ARMYNUM:
                 // The army-count window is reached through the create-army window. If that window
                 // is null, this id yields null instead of a NullReferenceException, so callers
                 // must check the result.
@@ -2471,48 +2471,48 @@ public class GUIManager
                     gui = m_c_RoleArmysInfo.m_cGUICreateArmy.m_cGUICreateArmyChangeArmyNum;
                 }
                 break;
-            case (int)GuiIDOrder.GUI_TRAIN:
+            case GUI_DEFINE.GUI_TRAIN_SOLDIER:
                 gui = m_cGUITrainSoldier;
                 break;
-            case (int)GuiIDOrder.GUI_MMT_ENTER:
+            case GUI_DEFINE.GUI_PVE_MMT_CITY:
                 // Both MMT list ids resolve through properties of the MMT main window. They return
                 // whatever that window currently holds, which can be a different object each call.
                 gui = m_cMMTMain.CGUICityList;
                 break;
-            case (int)GuiIDOrder.GUI_MMT_ROB:
+            case GUI_DEFINE.GUI_PVE_MMT_SP:
                 gui = m_cMMTMain.CGUISPList;
                 break;
-            case (int)GuiIDOrder.GUI_MMT_INFO:
+            case GUI_DEFINE.GUI_PVE_MMT_MSGINFO:
                 gui = m_cGUIMMTMsgInfo;
                 break;
-            case (int)GuiIDOrder.GUI_MMT_DEPLOY:
+            case GUI_DEFINE.GUI_PVE_MMT_DEPLOY:
                 gui = m_cGUIMMTBattleDeploy;
                 break;
-            case (int)GuiIDOrder.GUI_MMT_BATTLE:
+            case GUI_DEFINE.GUI_MMT_BATTLE:
                 gui = m_cMMTBattle;
                 break;
-            case (int)GuiIDOrder.GUI_MMT_BATTLE_RES:
+            case GUI_DEFINE.GUI_MMT_BATTLE_RESOULT:
                 gui = m_cMMTBatRes;
                 break;
-            case (int)GuiIDOrder.GUI_ACTIVITY_INFO:
+            case GUI_DEFINE.GUI_FUNCTION:
                 gui = m_cGUIFunction;
                 break;
-            case (int)GuiIDOrder.GUI_DAY_SIGN:
+            case GUI_DEFINE.GUI_SIGN:
                 gui = m_cGUIDaySign;
                 break;
-            case (int)GuiIDOrder.GUI_MMT_MAIN:
+            case GUI_DEFINE.GUI_PVE_MMT_MAIN:
                 gui = m_cMMTMain;
                 break;
-            case (int)GuiIDOrder.GUI_ROBBOSS_RANK:
+            case GUI_DEFINE.GAME_GUI_ABYSSSCENE:
                 gui = m_cGUIAbyssList;
                 break;
-            case (int)GuiIDOrder.GUI_ROBBOSS_DEPLOY:
+            case GUI_DEFINE.GUI_ABYSS_ARMY_DEPLOY:
                 gui = m_cGUIAbyssBattleSceneDeploy;
                 break;
-            case (int)GuiIDOrder.GUI_APPOINT_HEROMANAGER_INFO:
+            case GUI_DEFINE.GUI_APPOINT_HERO_MANAGER:
                 gui = m_cGUIAppointHeroFieldManagerInBuildInfo;
                 break;
-            case (int)GuiIDOrder.GUI_BAG:
+            case GUI_DEFINE.GUI_BAG_INFO:
                 gui = m_cGUIBag;
                 break;
             // Any id without a case, including unknown or negative ids, falls through and returns

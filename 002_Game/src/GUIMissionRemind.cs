@@ -54,7 +54,7 @@ public class GUIMissionRemind : GUIBase
             : base(guiMgr)
 	{
 	m_eLayer = GUILAYER.GUI_MENU;
-	m_iID = (int)GUI_TYPE.GUI_MISSION_ICON;
+	m_iID = GUI_DEFINE.GUI_MISSION_REMIND;
 	}
 	
 	#region 属性

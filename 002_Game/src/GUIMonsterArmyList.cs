@@ -577,7 +577,7 @@ public class GUIMonsterArmyList : GUIBase
 			UIAtlas __atlas = UnityEngine.Resources.Load(RES_EFFECT_ATLAS, typeof(UIAtlas)) as UIAtlas;
 			uisprite.atlas = __atlas;
 			m_cAni = new TDAnimation(__atlas, uisprite);
-			m_cAni.Play("idel", TDAnimationMode.LOOP); // 循环播放
+			m_cAni.Play("idel", TDAnimationMode.Loop); // 循环播放
         }
 
         this.SetLocalPos(0, 0);

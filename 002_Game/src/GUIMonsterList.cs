@@ -95,7 +95,7 @@ public class GUIMonsterList : GUIBase
 			m_cResHelp = Resources.Load(GUI_HELP_EFFECT) as GameObject;
             m_cHelpEffect = new TDEffect(cHelpBtn.transform,m_cResHelp.GetComponent<UIAtlas>());
             m_cHelpEffect.SetLocalPos(new Vector3(0,20,-20));
-			m_cHelpEffect.PlayAnimation("idle",TDAnimationMode.LOOP,0.5f);
+			m_cHelpEffect.PlayAnimation("idle",TDAnimationMode.Loop,0.5f);
 			
 	        m_cExitBtn = GUI_FINDATION.GET_GAME_OBJECT(m_cGUIObject, GUI_MONSTER_PART_EXIT_BTN);
 	        m_cMonsterParent = GUI_FINDATION.GET_GAME_OBJECT(m_cGUIObject, GUI_MONSTER_PART_PARENT);

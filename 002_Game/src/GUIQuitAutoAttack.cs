@@ -223,14 +223,14 @@ public class GUIQuitAutoAttack : GUIBase
         {
             m_cResBattle1 = (Resources.Load(GUI_BATTLE1_EFFECT) as GameObject);
             m_cBattle1Effect = new TDEffect(m_cAnimParam.transform, m_cResBattle1.GetComponent<UIAtlas>());
-            m_cBattle1Effect.PlayAnimation("idel", TDAnimationMode.kAnimationMode_Play, 0.5f);
+            m_cBattle1Effect.PlayAnimation("idel", TDAnimationMode.Loop, 0.5f);
             m_cBattle1Effect.SetLocalPos(new Vector3(-5.0f, -10.0f, -20.0f));
         }
         else
         {
             m_cResBattle2 = (Resources.Load(GUI_BATTLE2_EFFECT) as GameObject);
             m_cBattle2Effect = new TDEffect(m_cAnimParam.transform, m_cResBattle2.GetComponent<UIAtlas>());
-            m_cBattle2Effect.PlayAnimation("idel", TDAnimationMode.kAnimationMode_Play, 0.5f);
+            m_cBattle2Effect.PlayAnimation("idel", TDAnimationMode.Loop, 0.5f);
             m_cBattle2Effect.SetLocalPos(new Vector3(-5.0f, -10.0f, -20.0f));
         }
         

@@ -143,7 +143,7 @@ public class GUIReadPlayerInfo : GUIBase
             UILabel label = m_cIDLabel.GetComponent<UILabel>();
             // The account ID line is filled only on the Android_TaiWan platform; elsewhere it is
             // left blank.
-            if (Singleton<PlatformManager>.GetInstance().PLATFORM_TYPE != PlatformType.Android_TaiWan)
+            if (Singleton<PlatformManager>.GetInstance().PLATFORM_TYPE != PlatformManager.PlatformType.Android_TaiWan)
             {
                 label.text = string.Empty;
             }
@@ -252,7 +252,7 @@ public class GUIReadPlayerInfo : GUIBase
 
             m_cIDLabel.SetActiveRecursively(true);
             UILabel label = m_cIDLabel.GetComponent<UILabel>();
-            if (Singleton<PlatformManager>.GetInstance().PLATFORM_TYPE != PlatformType.Android_TaiWan)
+            if (Singleton<PlatformManager>.GetInstance().PLATFORM_TYPE != PlatformManager.PlatformType.Android_TaiWan)
             {
                 label.text = string.Empty;
             }

@@ -129,7 +129,7 @@ public class GUIRechargeSelect : GUIBase
 	{
 		if(info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
 		{
-			m_iRechargeChannel = (int)(MONEY_HTTP.ALIPAY);
+			m_iRechargeChannel = (int)(GAME_DEFINE.RECHARGE_CHANNEL_ALIPAY);
 			
 			Hiden();
 			
@@ -149,7 +149,7 @@ public class GUIRechargeSelect : GUIBase
 		{
 			// The WeChat channel skips the payment form and opens the fixed-amount panel instead;
 			// that panel sends the request itself.
-			m_iRechargeChannel = (int)(MONEY_HTTP.WEIXIN);
+			m_iRechargeChannel = (int)(GAME_DEFINE.RECHARGE_CHANNEL_WIIPAY);
 
             m_cGUIMgr.GetGUIWiipayRechargeNum().Show();
             Hiden();
@@ -160,7 +160,7 @@ public class GUIRechargeSelect : GUIBase
     {
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            m_iRechargeChannel = (int)(MONEY_HTTP.BANKPAY);
+            m_iRechargeChannel = (int)(GAME_DEFINE.RECHARGE_CHANNEL_YINTONG);
 
             Hiden();
 
@@ -176,7 +176,7 @@ public class GUIRechargeSelect : GUIBase
     {
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            m_iRechargeChannel = (int)(MONEY_HTTP.UNINPAY);
+            m_iRechargeChannel = (int)(GAME_DEFINE.RECHARGE_CHANNEL_UNION);
 
             Hiden();
 
@@ -192,7 +192,7 @@ public class GUIRechargeSelect : GUIBase
 	{
 		if(info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
 		{
-			m_iRechargeChannel = (int)(MONEY_HTTP.SHENZHOUFU);
+			m_iRechargeChannel = (int)(GAME_DEFINE.RECHARGE_CHANNEL_SHENZHOU);
 
             // Here the form is shown before its channel is set and this panel hides last; FRate is
             // still set before Refresh.

@@ -238,7 +238,7 @@ public class GUIRobMonsterBattleSelect : GUIBase
 				UIAtlas atlas = (Resources.Load (soldier.DefenceImg) as GameObject).GetComponent<UIAtlas>();
 				TDArmy tdambush = new TDArmy(m_cObjMonsterParent.transform, atlas, array, array.GetLength(0),depth);
 		
-		        tdambush.PlayAnimation("idle", TDAnimationMode.TD_LOOP,1);
+		        tdambush.PlayAnimation("idle", TDAnimationMode.Loop,1);
 				
 				// z follows y at half scale, again keeping lower monsters in front.
 				tdambush.SetLocalPos(new Vector3(instPos.x,instPos.y,instPos.y*0.5f));
@@ -449,7 +449,7 @@ public class GUIRobMonsterBattleSelect : GUIBase
 				UIAtlas atlas = (Resources.Load (soldier.DefenceImg) as GameObject).GetComponent<UIAtlas>();
 				TDArmy tdambush = new TDArmy(m_cObjMonsterParent.transform, atlas, array, array.GetLength(0),depth);
 		
-		        tdambush.PlayAnimation("idle", TDAnimationMode.TD_LOOP,1);
+		        tdambush.PlayAnimation("idle", TDAnimationMode.Loop,1);
 				
 				tdambush.SetLocalPos(new Vector3(instPos.x,instPos.y,instPos.y*0.5f));
 				NGUITools.AddWidgetCollider(tdambush.TDObj);

@@ -153,7 +153,7 @@ public class GUIRoleArmysInfo : GUIBase
 		m_cResHelp = Resources.Load(GUI_HELP_EFFECT) as GameObject;
 		m_cHelpEffect = new TDEffect(m_c_HelpButton.transform, m_cResHelp.GetComponent<UIAtlas>());
 		m_cHelpEffect.SetLocalPos(new Vector3(0f, 20f, -10f));
-		m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.kPingPongOnce, 0.5f);
+		m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.PingPong, 0.5f);
 
 		//显示所有军队按钮
 		m_c_allArmyButton = m_cGUIObject.transform.Find(GUI_ALL_ARMY_BUTTON).gameObject;

@@ -322,7 +322,7 @@ public class GUIRoleInfo : GUIBase {
         // is playing.
         m_cHelpEffect = new TDEffect(helpEff.transform, m_cResHelp.GetComponent<UIAtlas>());
         m_cHelpEffect.SetLocalPos(new Vector3(0, 20, -10));
-        m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.TAM_Loop, 0.5f);
+        m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.Loop, 0.5f);
 
         //购买按钮的回调
         GUIComponentEvent toggleEvent = shop.AddComponent<GUIComponentEvent>();

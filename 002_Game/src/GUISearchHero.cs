@@ -133,7 +133,7 @@ public class GUISearchHero : GUIBase
 		m_cResHelp = Resources.Load(GUI_HELP_EFFECT) as GameObject;
 		m_cHelpEffect = new TDEffect(cBtnHelp.transform, m_cResHelp.GetComponent<UIAtlas>());
 		m_cHelpEffect.SetLocalPos(new Vector3(0.0f, 20.0f, -20.0f));	
-		m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.LOOP, 0.5f);
+		m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.Loop, 0.5f);
 		
 		m_cHeroInfo.SetActiveRecursively(false);
 		m_cLabelRemarks.enabled = true;

@@ -334,7 +334,7 @@ public class GUIShop : GUIBase
                 ItemTable itemInfo = Singleton<ItemTableManager>.GetInstance().GetItem(ID);
                 // Each item category opens its own tip, all placed at the same spot; categories
                 // not listed here show no tip.
-                if(itemInfo.Type == (short)ITEM_CATEGORY.ITEM_CATEGORY_BIND)//1绑定
+                if(itemInfo.Type == (short)GAME_DEFINE.ITEM_TYPE_BUNDLE)//1绑定
                 {
                     GUIBundleTip tip = m_cGUIMgr.GetGUIBoundTip();
                     ItemBase item = new ItemBase(ID);
@@ -343,7 +343,7 @@ public class GUIShop : GUIBase
                     tip.Show();
                     tip.SetLocalPos(GUI_TIP_POSX ,GUI_TIP_POSY);
                 }
-                else if(itemInfo.Type == (short)ITEM_CATEGORY.ITEM_CATEGORY_MATERIAL)//可用2
+                else if(itemInfo.Type == (short)GAME_DEFINE.ITEM_TYPE_USE_ABLE)//可用2
                 {
                     GUIUseAbleTip tip = m_cGUIMgr.GetGUIAbleTip();
                     ItemBase item = new ItemBase(ID);
@@ -352,7 +352,7 @@ public class GUIShop : GUIBase
                     tip.Show();
                     tip.SetLocalPos(GUI_TIP_POSX ,GUI_TIP_POSY);
                 }
-                else if(itemInfo.Type == (short)ITEM_CATEGORY.ITEM_CATEGORY_COMPOSE)
+                else if(itemInfo.Type == (short)GAME_DEFINE.ITEM_TYPE_COMPOSE)
                 {
                     GUIComposeTip tip = m_cGUIMgr.GetGUIComposeTip();
                     ItemBase item = new ItemBase(ID);
@@ -361,7 +361,7 @@ public class GUIShop : GUIBase
                     tip.Show();
                     tip.SetLocalPos(GUI_TIP_POSX ,GUI_TIP_POSY);
                 }
-                else if(itemInfo.Type == (short)ITEM_CATEGORY.ITEM_CATEGORY_EQUIP)//3 装备
+                else if(itemInfo.Type == (short)GAME_DEFINE.ITEM_TYPE_EQUIP)//3 装备
                 {
                     GUIEquipTip tip = m_cGUIMgr.GetGUIEquipTip();
                     ItemBase item = new ItemBase(ID);
@@ -371,7 +371,7 @@ public class GUIShop : GUIBase
                     tip.Show();
                     tip.SetLocalPos(GUI_TIP_POSX ,GUI_TIP_POSY);
                 }
-                else if(itemInfo.Type == (short)ITEM_CATEGORY.ITEM_CATEGORY_SPECIAL)
+                else if(itemInfo.Type == (short)GAME_DEFINE.ITEM_TYPE_SPECIAL)
                 {
                     GUISpecialTip tip = m_cGUIMgr.GetGUISpecialTip();
                     ItemBase item = new ItemBase(ID);

@@ -58,7 +58,7 @@ public class GUISneakAttack : GUIBase
     {
         m_cParent = parent;
         m_cGUIParent = guiPanel;
-        m_iID = ((int)GUIBase.UIModuleDef.UISneakAttack);
+        m_iID = (GUI_DEFINE.GUI_SNEAK_ATTACK_SNEAKATTACK);
     }
 
     public int ISneakNum

@@ -205,7 +205,7 @@ public class GUISneakAttackField : GUIBase
         m_cResHelp = Resources.Load(GUI_HELP_EFFECT) as GameObject;
         m_cHelpEffect = new TDEffect(helpBtn.transform, m_cResHelp.GetComponent<UIAtlas>());
         m_cHelpEffect.SetLocalPos(new Vector3(0, 20.0f, -10.0f));
-        m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.TDAM_Loop, 0.5f);
+        m_cHelpEffect.PlayAnimation("idle", TDAnimationMode.Loop, 0.5f);
         // The child views share m_cParent as their container and get this field as owner.
         m_cGUISneakAttack = new GUISneakAttack(m_cGUIMgr, m_cParent, this);
         m_cGUIRevenge = new GUIRevenge(m_cGUIMgr, m_cParent, this);

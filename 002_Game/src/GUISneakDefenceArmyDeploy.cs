@@ -16,7 +16,7 @@ public class GUISneakDefenceArmyDeploy : GUIArmyDeployBase
     public GUISneakDefenceArmyDeploy(GUIManager guiMgr):
         base(guiMgr)
     {
-        m_iID = (int)GUI_ID.GUI_SNEAK_DEFENCE_DEPLOY;
+        m_iID = GUI_DEFINE.GUI_SNEAK_ATTACK_DEFANCE_DEPLOY;
         m_eLayer = GUILAYER.GUI_PANEL;
     }
     public override void Initialize()

@@ -97,12 +97,12 @@ public class GUISpecialTip : GUITipBase
             if (m_cItem == null)
             {
                 // 出错处理
-                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage((int)SHARE_ERROR_MESSAGE.SERVER_OBJECT_NOT_EXIT);
+                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage(4117);
                 m_cGUIMgr.GetMessage().ShowMessageYes(kTable.MessageText);
             }
             else
             {
-                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage((int)SHARE_MESSAGE.ITEM_DISCARD_REQUEST);
+                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage(4116);
                 m_cGUIMgr.GetMessage().ShowMessageYesNo(kTable.MessageText, ProcessDiscard);
             }
         }

@@ -90,7 +90,7 @@ public class GUITask : GUIBase
     /// </summary>
     private Vector3 m_cVectorTagDis = new Vector3(105, 0, 0);
     /// <summary>
-    /// Indexed by the int value of TaskMainMode, not by position; CreateGUI fills it once, so
+    /// Indexed by the Task.TASK_TYPE_* value, not by position; CreateGUI fills it once, so
     /// calling CreateGUI again would throw on the duplicate keys.
     /// </summary>
     Dictionary<int, GameObject> m_lstTaskTagBtns = new Dictionary<int, GameObject>();
@@ -146,9 +146,9 @@ public class GUITask : GUIBase
         GameGUIUtility.SetTagState(mainBtn, false);
         GameGUIUtility.SetTagState(dayBtn, false);
         GameGUIUtility.SetTagState(activityBtn, false);
-        m_lstTaskTagBtns.Add((int)TaskMainMode.TASK_TYPE_MAIN, mainBtn);
-        m_lstTaskTagBtns.Add((int)TaskMainMode.TASK_TYPE_DAY, dayBtn);
-        m_lstTaskTagBtns.Add((int)TaskMainMode.TASK_TYPE_ACTIVITY, activityBtn);
+        m_lstTaskTagBtns.Add((int)Task.TASK_TYPE_MAIN, mainBtn);
+        m_lstTaskTagBtns.Add((int)Task.TASK_TYPE_DAY, dayBtn);
+        m_lstTaskTagBtns.Add((int)Task.TASK_TYPE_ACTIVITY, activityBtn);
         
         //event
         GUIComponentEvent ev = m_cBtnFinish.AddComponent<GUIComponentEvent>();
@@ -163,8 +163,8 @@ public class GUITask : GUIBase
         ev = activityBtn.AddComponent<GUIComponentEvent>();
         ev.AddIntputDelegate(OnTagActivity);
 
-        GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)TaskMainMode.TASK_TYPE_MAIN], true);
-        m_iCurrentSelectTaskType = (int)TaskMainMode.TASK_TYPE_MAIN;
+        GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)Task.TASK_TYPE_MAIN], true);
+        m_iCurrentSelectTaskType = (int)Task.TASK_TYPE_MAIN;
         //init
 
         SetRightTaskContain(-1);
@@ -278,9 +278,9 @@ public class GUITask : GUIBase
 
         // Only the main tab is shown; the day and activity tabs are always hidden here, whichever
         // tab was clicked.
-        m_lstTaskTagBtns[(int)TaskMainMode.TASK_TYPE_MAIN].SetActiveRecursively(true);
-        m_lstTaskTagBtns[(int)TaskMainMode.TASK_TYPE_DAY].SetActiveRecursively(false);
-        m_lstTaskTagBtns[(int)TaskMainMode.TASK_TYPE_ACTIVITY].SetActiveRecursively(false);
+        m_lstTaskTagBtns[(int)Task.TASK_TYPE_MAIN].SetActiveRecursively(true);
+        m_lstTaskTagBtns[(int)Task.TASK_TYPE_DAY].SetActiveRecursively(false);
+        m_lstTaskTagBtns[(int)Task.TASK_TYPE_ACTIVITY].SetActiveRecursively(false);
 
         ClearAllTaskBtns();
 
@@ -501,10 +501,10 @@ public class GUITask : GUIBase
     {
         switch (id)
         {
-            case (int)CityResourceType.RESOURCE_WOOD: return "木材";
-            case (int)CityResourceType.RESOURCE_IRON: return "铁矿";
-            case (int)CityResourceType.RESOURCE_FOOD: return "粮食";
-            case (int)CityResourceType.RESOURCE_MONEY: return "铜钱";
+            case (int)GAME_DEFINE.RESOURCES_WOOD: return "木材";
+            case (int)GAME_DEFINE.RESOURCES_IRON: return "铁矿";
+            case (int)GAME_DEFINE.RESOURCES_FOOD: return "粮食";
+            case (int)GAME_DEFINE.RESOURCES_MONEY: return "铜钱";
         }
         return string.Empty;
     }
@@ -601,7 +601,7 @@ public class GUITask : GUIBase
     public override void Show()
     {
         CreateGUI();
-        m_iCurrentSelectTaskType = (int)TaskMainMode.TASK_TYPE_MAIN;
+        m_iCurrentSelectTaskType = (int)Task.TASK_TYPE_MAIN;
         m_iSelectTaskID = -1;
         base.Show();
         SetLocalPos(0,0);
@@ -679,8 +679,8 @@ public class GUITask : GUIBase
     {
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)TaskMainMode.TASK_TYPE_MAIN],true);
-            m_iCurrentSelectTaskType = (int)TaskMainMode.TASK_TYPE_MAIN;
+            GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)Task.TASK_TYPE_MAIN],true);
+            m_iCurrentSelectTaskType = (int)Task.TASK_TYPE_MAIN;
             m_iSelectTaskID = -1;
             this.Refresh();
         }
@@ -690,8 +690,8 @@ public class GUITask : GUIBase
     {
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)TaskMainMode.TASK_TYPE_DAY],true);
-            m_iCurrentSelectTaskType = (int)TaskMainMode.TASK_TYPE_DAY;
+            GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)Task.TASK_TYPE_DAY],true);
+            m_iCurrentSelectTaskType = (int)Task.TASK_TYPE_DAY;
             m_iSelectTaskID = -1;
             this.Refresh();
         }
@@ -701,8 +701,8 @@ public class GUITask : GUIBase
     {
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)TaskMainMode.TASK_TYPE_ACTIVITY],true);
-            m_iCurrentSelectTaskType = (int)TaskMainMode.TASK_TYPE_ACTIVITY;
+            GameGUIUtility.SetTagState(m_lstTaskTagBtns[(int)Task.TASK_TYPE_ACTIVITY],true);
+            m_iCurrentSelectTaskType = (int)Task.TASK_TYPE_ACTIVITY;
             m_iSelectTaskID = -1;
             this.Refresh();
         }

@@ -271,7 +271,7 @@ public class GUITiger : GUIBase
 
         m_cTanSuoEffect                                 = new TDEffect(m_cBtnStart.transform, m_cResTanSuo.GetComponent<UIAtlas>());
         m_cTanSuoEffect.SetLocalPos(new Vector3(10.0f, 0.0f, -20.0f));
-        m_cTanSuoEffect.PlayAnimation("idel", Game.Base.TDAnimationMode.AnimationMode_Loop, 0.5f);
+        m_cTanSuoEffect.PlayAnimation("idel", Game.Base.TDAnimationMode.Loop, 0.5f);
 
         SetLocalPos(0, 0);
     }
@@ -566,7 +566,7 @@ public class GUITiger : GUIBase
                         m_iLastShowResTime                = 0;
                         m_cStopEffect[0]                  = new TDEffect(m_cItemList[m_iCurSelect].transform, m_cResStop.GetComponent<UIAtlas>());
                         m_cStopEffect[0].SetLocalPos(new Vector3(45.0f, 50.0f, -20.0f));
-                        m_cStopEffect[0].PlayAnimation("idel", Game.Base.TDAnimationMode.AnimationMode_Loop, 0.5f);
+                        m_cStopEffect[0].PlayAnimation("idel", Game.Base.TDAnimationMode.Loop, 0.5f);
 
                         if (m_iJumpNum <= 0)
                         {
@@ -638,7 +638,7 @@ public class GUITiger : GUIBase
                     {
                         m_cStopEffect[m_iCurJumpSel + 1]        = new TDEffect(m_cItemList[index].transform, m_cResStop.GetComponent<UIAtlas>());
                         m_cStopEffect[m_iCurJumpSel + 1].SetLocalPos(new Vector3(45.0f, 50.0f, -20.0f));
-                        m_cStopEffect[m_iCurJumpSel + 1].PlayAnimation("idel", Game.Base.TDAnimationMode.AnimationMode_Loop, 0.5f);
+                        m_cStopEffect[m_iCurJumpSel + 1].PlayAnimation("idel", Game.Base.TDAnimationMode.Loop, 0.5f);
                     }
 
                     ++m_iCurJumpSel;

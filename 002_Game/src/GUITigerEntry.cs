@@ -60,7 +60,7 @@ public class GUITigerEntry : GUIBase
         base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_PANEL2;
-        m_iID = (int)GUIWindowID.GUI_TIGER_SOLDIER;
+        m_iID = GUI_DEFINE.GUI_TIGER_SOLDIER;
     }
 
     public override void Initialize()
@@ -114,13 +114,13 @@ public class GUITigerEntry : GUIBase
         GUIComponentEvent eventBtnCancel = m_cBtnCancel.AddComponent<GUIComponentEvent>();
         eventBtnCancel.AddIntputDelegate(OnCancel);
         GUIComponentEvent eventInfantry = m_cBtnInfantry.AddComponent<GUIComponentEvent>();
-        eventInfantry.AddIntputDelegate(OnSelect,(int)SOLDIER.TYPE_STEPSOLDIER);
+        eventInfantry.AddIntputDelegate(OnSelect,(int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY);
         GUIComponentEvent eventArcher = m_cBtnArcher.AddComponent<GUIComponentEvent>();
-        eventArcher.AddIntputDelegate(OnSelect, (int)SOLDIER.TYPE_RIFLEMAN);
+        eventArcher.AddIntputDelegate(OnSelect, (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER);
         GUIComponentEvent eventKnight = m_cBtnKnight.AddComponent<GUIComponentEvent>();
-        eventKnight.AddIntputDelegate(OnSelect, (int)SOLDIER.TYPE_CAVALRY);
+        eventKnight.AddIntputDelegate(OnSelect, (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT);
         GUIComponentEvent eventEquip = m_cBtnEquip.AddComponent<GUIComponentEvent>();
-        eventEquip.AddIntputDelegate(OnSelect, (int)SOLDIER.TYPE_OCCUPY);
+        eventEquip.AddIntputDelegate(OnSelect, (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP);
 
         // The slider reports a 0..1 fraction, which OnSliderSoldierNum turns into thousands.
         m_cSliderSoldierNum.onValueChange = OnSliderSoldierNum;
@@ -266,19 +266,19 @@ public class GUITigerEntry : GUIBase
         m_cBtnKnight.transform.Find(GUI_SELECT).gameObject.SetActiveRecursively(false);
         m_cBtnEquip.transform.Find(GUI_SELECT).gameObject.SetActiveRecursively(false);
 
-        if (type == (int)((int)SOLDIER.TYPE_STEPSOLDIER))
+        if (type == (int)((int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY))
         {
             m_cBtnInfantry.transform.Find(GUI_SELECT).gameObject.SetActiveRecursively(true);
         }
-        else if (type == (int)((int)SOLDIER.TYPE_RIFLEMAN))
+        else if (type == (int)((int)GAME_DEFINE.SOLDIER_TYPE_ARCHER))
         {
             m_cBtnArcher.transform.Find(GUI_SELECT).gameObject.SetActiveRecursively(true);
         }
-        else if (type == (int)((int)SOLDIER.TYPE_CAVALRY))
+        else if (type == (int)((int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT))
         {
             m_cBtnKnight.transform.Find(GUI_SELECT).gameObject.SetActiveRecursively(true);
         }
-        else if (type == (int)(int)((int)SOLDIER.TYPE_OCCUPY))
+        else if (type == (int)(int)((int)GAME_DEFINE.SOLDIER_TYPE_EQUIP))
         {
             m_cBtnEquip.transform.Find(GUI_SELECT).gameObject.SetActiveRecursively(true);
         }

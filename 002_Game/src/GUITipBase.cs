@@ -55,7 +55,7 @@ public class GUITipBase : GUIBase
     #endregion
 
     #region 公有函数
-    public GUITipBase(GUIManager guiMgr) : base(guiMgr) { m_iID = (int)GUIWindowType.GUIWND_TIP; }
+    public GUITipBase(GUIManager guiMgr) : base(guiMgr) { m_iID = GUI_DEFINE.GUI_TIP; }
 
     public override void Initialize(){}
     

@@ -165,7 +165,7 @@ public class GUIUseAbleTip : GUITipBase
             if (m_cItem == null)
             {
                 // 出错处理
-                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage((int)SHARE_ERROR_MESSAGE.SERVER_OBJECT_NOT_EXIT);
+                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage(4117);
                 m_cGUIMgr.GetMessage().ShowMessageYes(kTable.MessageText);
             }
             else if (m_cItem.TableID == 55002)
@@ -175,7 +175,7 @@ public class GUIUseAbleTip : GUITipBase
             }
             else
             {
-                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage((int)SHARE_MESSAGE.ITEM_DISCARD_REQUEST);
+                ErrorMessageTable kTable = ErrorMessageTableManager.GetInstance().GetErrorMessage(4116);
                 m_cGUIMgr.GetMessage().ShowMessageYesNo(kTable.MessageText, ProcessDiscard);
             }
         }

@@ -110,7 +110,7 @@ public class GUIWiipayRechargeNum : GUIBase
             // waiting; this panel is not brought back here.
             m_cGUIMgr.GetGUILoading().Show();
             Hiden();
-            Singleton<SendAgent>.GetInstance().RechargePayID(amount, (int)MONEY_HTTP.WEIXIN);
+            Singleton<SendAgent>.GetInstance().RechargePayID(amount, (int)GAME_DEFINE.RECHARGE_CHANNEL_WIIPAY);
         }
     }
 }

@@ -43,7 +43,7 @@ internal class GetCountryState : PacketBase
 
     public GetCountryState()
     {
-        m_strPacketCmd = ((int)CmdType.CountryAttackState).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.SNEAK_ATTACK_COUNTRY_STATE).ToString();
     }
 }
 /// <summary>
@@ -53,7 +53,7 @@ public class GetCountryStateFactory : Game.Network.PacketFactory {
 
     public override string GetPacketCmd()
     {
-        return ((int)CmdType.CountryAttackState).ToString();
+        return ((int)PACKET_ACK.SNEAK_ATTACK_COUNTRY_STATE).ToString();
     }
 
     public override Game.Network.PacketBase Create(SFSObject data)

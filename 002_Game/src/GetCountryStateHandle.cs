@@ -9,7 +9,7 @@ internal class GetCountryStateHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.CountryAttackState).ToString();
+        return ((int)PACKET_ACK.SNEAK_ATTACK_COUNTRY_STATE).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

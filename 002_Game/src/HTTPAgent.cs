@@ -573,7 +573,7 @@ public class ErrorAuthPktHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return ("" + (int)GAME_CMD.PKT_S2C_AUTH_MIN);
+        return ("" + (int)PACKET_ERROR_ACK.ERROR);
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -590,7 +590,7 @@ public class ErrorMsgPktHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return ("" + (int)GAME_CMD.PKT_S2C_ERROR_MSG);
+        return ("" + (int)PACKET_ERROR_ACK.ERRORMSG);
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -608,7 +608,7 @@ public class ErrorPktHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return ("" + (int)GAME_CMD.PKT_S2C_ERROR);
+        return ("" + (int)PACKET_ERROR_ACK.ERROR);
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -635,7 +635,7 @@ public class ActiveQuestListHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return "" + (int)GAME_CMD.PKT_S2C_ACTIVE_QUEST_LIST;
+        return "" + (int)PACKET_ACK.ACK_ACTIVE_QUEST_LIST;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -685,7 +685,7 @@ public class ActiveQuestUpdateHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return "" + (int)GAME_CMD.PKT_S2C_ACTIVE_QUEST_UPDATE;
+        return "" + (int)PACKET_ACK.ACK_ACTIVE_QUEST_UPDATE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -721,7 +721,7 @@ public class GetAreaCityHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return "" + (int)GAME_CMD.PKT_S2C_AREA_INFO;
+        return "" + (int)PACKET_ACK.CITY_LIST;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -787,7 +787,7 @@ public class AckArmyAutoSuppleHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return "" + (int)GAME_CMD.PKT_S2C_ARMY_AUTOSUPPLE;
+        return "" + (int)PACKET_ACK.ARMY_AUTO_SUPPLE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -912,7 +912,7 @@ public class ArmyInfoHandle : HandleBase
 {
     public override String GetCmd()
     {
-        return "" + (int)GAME_CMD.PKT_S2C_ARMY_INFO;
+        return "" + (int)PACKET_ACK.ARMY_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -209,13 +209,13 @@ public class HeroProperty : Property
         Hero hero = GetHero(heroID);
         switch (soldierType)
         {
-            case (int)SOLDIER_TYPE.INFANTRY:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_INFANTRY:
                 return hero.GeniusInfantry;
-            case (int)SOLDIER_TYPE.ARCHER:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_ARCHER:
                 return hero.GeniusArcher;
-            case (int)SOLDIER_TYPE.KNIGHT:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_KNIGHT:
                 return hero.GeniusKnight;
-            case (int)SOLDIER_TYPE.MATERIALS:
+            case (int)GAME_DEFINE.SOLDIER_TYPE_EQUIP:
                 return hero.GeniusEquip;
             // Any soldier type outside the four handled gives 0.
             default:

@@ -16,6 +16,6 @@ public class ItemPriceAck : PacketBase
 
     public ItemPriceAck()
     {
-        m_strPacketCmd = "" + (short)NetCmd.CMD_CHECK_ITEM_PRICE_ACK;
+        m_strPacketCmd = "" + (short)PACKET_ACK.ITEM_PRICE_INFO;
     }
 }

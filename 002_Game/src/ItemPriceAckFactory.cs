@@ -12,7 +12,7 @@ public class ItemPriceAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_CHECK_ITEM_PRICE_ACK;
+        return "" + (ushort)PACKET_ACK.ITEM_PRICE_INFO;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -144,7 +144,7 @@ public class ItemProperty : Property
         List<ItemBase> list = new List<ItemBase>();
         foreach (ItemBase item in m_lstItems)
         {
-            if (item.Type == (int)BAGITEM_TYPE.EQUIP)
+            if (item.Type == (int)GAME_DEFINE.ITEM_TYPE_EQUIP)
             {
                 list.Add(item);
             }
@@ -175,7 +175,7 @@ public class ItemProperty : Property
         List<ItemBase> list = new List<ItemBase>();
         foreach (ItemBase item in m_lstItems)
         {
-            if (item.Type != (int)BAGITEM_TYPE.EQUIP)
+            if (item.Type != (int)GAME_DEFINE.ITEM_TYPE_EQUIP)
             {
                 list.Add(item);
             }

@@ -7,7 +7,7 @@ public class LeaveInvadeListFactory : PacketFactory
     public LeaveInvadeListFactory() {}
     public override string GetPacketCmd()
     {
-        return "" + (int)Cmd.LEAVE_INVADE_LIST;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_INVADE_LEAVE;
     }
     public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)
     {
@@ -20,7 +20,7 @@ class LeaveInvadeListHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.LEAVE_INVADE_LIST;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_INVADE_LEAVE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

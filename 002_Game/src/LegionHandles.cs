@@ -12,7 +12,7 @@ public class AckLegionGetLegionListHandle : HandleBase
 
     public override string GetCmd()
 	{
-		return "" + (int)CmdID.CMD_LEGION_GET_LEGION_LIST;
+		return "" + (int)PACKET_ACK.LEGION_GET_LEGIOIN_JOIN_LIST;
 	}
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -41,7 +41,7 @@ public class AckLegionGetRankingLegionListHandle : HandleBase
 
     public override string GetCmd()
 	{
-		return "" + (int)CmdID.CMD_LEGION_GET_RANKING_LIST;
+		return "" + (int)PACKET_ACK.LEGION_GET_LEGION_RANKING_LIST;
 	}
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -71,7 +71,7 @@ public class CancelLegionHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_CANCEL_LEGION;
+        return "" + (int)PACKET_ACK.LEGION_QUIT;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -94,7 +94,7 @@ public class CancelLegionMobilizeHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_CANCEL_LEGION_MOBILIZE;
+        return "" + (int)PACKET_ACK.LEGION_ARMY_MOBILIZE_CANCEL;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -130,7 +130,7 @@ public class CancelRequestMobilizeHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_CANCEL_MOBILIZE;
+        return "" + (int)PACKET_ACK.LEGION_MOBILIZE_CANCEL;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -156,7 +156,7 @@ public class ChangeLegionNoticeHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_CHANGE_LEGION_NOTICE;
+        return "" + (int)PACKET_ACK.LEGION_NOTICE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)
@@ -185,7 +185,7 @@ public class ChangerLegionLeadPktAckHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + (int)CmdID.CMD_CHANGE_LEGION_LEADER;
+        return "" + (int)PACKET_ACK.LEGION_CHANGE_LEADER;
     }
 
     //转让军团长后服务器广播该消息

@@ -50,7 +50,7 @@ public class GetLegionMembersPktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getLegionMembers).ToString ();
+			return ((int)PACKET_ACK.LEGION_GET_MEMBER).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -87,7 +87,7 @@ public class RequestJionLegionPktAck : PacketBase
 		public bool m_bIsJoin = false;
 		public RequestJionLegionPktAck ()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.requestJionLegion).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.LEGION_REQUEST_JOIN).ToString ();
 		}
 	}
 public class RequestJionLegionPktAckFactory : Game.Network.PacketFactory
@@ -99,7 +99,7 @@ public class RequestJionLegionPktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.requestJionLegion).ToString ();
+			return ((int)PACKET_ACK.LEGION_REQUEST_JOIN).ToString ();
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ public class GetRequestListPktAck : PacketBase
     public List<LegionRole> m_listRequests = new List<LegionRole>();
     public GetRequestListPktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.getRequestList).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.LEGION_GET_REQUEST_LIST).ToString();
     }
 }
 
@@ -135,7 +135,7 @@ public class GetRequestListPktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getRequestList).ToString ();
+			return ((int)PACKET_ACK.LEGION_GET_REQUEST_LIST).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -166,7 +166,7 @@ public class RemoveLegionMemberPktAck : PacketBase
     public long m_nRoleID = 0;
     public RemoveLegionMemberPktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.removeLegionMembers).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.LEGION_DELETE_MEMBER).ToString();
     }
 }
 
@@ -179,7 +179,7 @@ public class RemoveLegionMemberPktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.removeLegionMembers).ToString ();
+			return ((int)PACKET_ACK.LEGION_DELETE_MEMBER).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -199,7 +199,7 @@ public class UpLegionMemberPosPktAck : PacketBase
 		public int m_nPositionOffice = 0;
 		public UpLegionMemberPosPktAck ()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.upLegionMemberPos).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.LEGION_MEMBER_POS_UP).ToString ();
 		}
 	}
 
@@ -212,7 +212,7 @@ public class UpLegionMemberPosPktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.upLegionMemberPos).ToString ();
+			return ((int)PACKET_ACK.LEGION_MEMBER_POS_UP).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -227,7 +227,7 @@ public class LegionNeedCreatePktAck : PacketBase
 {
     public LegionNeedCreatePktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.getAutoLegion).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.LEGION_NEED_CREATE).ToString();
     }
 }
 
@@ -240,7 +240,7 @@ public class LegionNeedCreatePktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getAutoLegion).ToString ();
+			return ((int)PACKET_ACK.LEGION_NEED_CREATE).ToString ();
 		}
 
 		/// <summary>
@@ -271,7 +271,7 @@ public class GetLegionMobilizePktAck : PacketBase
 
 		public GetLegionMobilizePktAck ()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.getLegionMobilize).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.LEGION_MOBILIZE_LIST).ToString ();
 		}
 	}
 
@@ -284,7 +284,7 @@ public class GetLegionMobilizePktFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getLegionMobilize).ToString ();
+			return ((int)PACKET_ACK.LEGION_MOBILIZE_LIST).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -324,7 +324,7 @@ public class JionLegionMobilizePktAck : PacketBase
     public long m_nAtmyID = 0;
     public JionLegionMobilizePktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.jionLegionMobilize).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.LEGION_JOIN_MOBILIZE).ToString();
     }
 }
 
@@ -337,7 +337,7 @@ public class JionLegionMobilizePktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.jionLegionMobilize).ToString ();
+			return ((int)PACKET_ACK.LEGION_JOIN_MOBILIZE).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -356,7 +356,7 @@ public class MobilizeLegionMemberPktAck : PacketBase
 	{
 		public MobilizeLegionMemberPktAck ()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.MobilizeLegionMemberPkt).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.LEGION_MOBILIZE_MEMBER).ToString ();
 		}
 	}
 public class MobilizeLegionMemberPktAckFactory : Game.Network.PacketFactory
@@ -368,7 +368,7 @@ public class MobilizeLegionMemberPktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.MobilizeLegionMemberPkt).ToString ();
+			return ((int)PACKET_ACK.LEGION_MOBILIZE_MEMBER).ToString ();
 		}
 
 		/// <summary>

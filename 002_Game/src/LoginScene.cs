@@ -8,7 +8,7 @@ public class LoginScene : SceneBase
 {
     public LoginScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_LOGIN;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_LOGIN;
     }
 	public override void OnEnter()
 	{

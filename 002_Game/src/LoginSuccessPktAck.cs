@@ -21,7 +21,7 @@ public class LoginSuccessPktAck : PacketBase
     
     public LoginSuccessPktAck()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_LOGIN_SUCCESS_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_LOGIN_ACK.LOGIN_SUCCESS;
     }
 
 

@@ -12,7 +12,7 @@ public class LoginSuccessPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_LOGIN_SUCCESS_ACK;
+        return "" + (ushort)PACKET_LOGIN_ACK.LOGIN_SUCCESS;
     }
 
     public override PacketBase Create(SFSObject data)

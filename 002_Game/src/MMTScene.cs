@@ -8,13 +8,13 @@ public class MMTScene : SceneBase
 {
     public MMTScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_MMT;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_MMT;
     }
 
     public override void OnEnter()
     {
 
-        GameGlobal.CurrentScene = (int)EnumSceneID.SCENE_ID_MMT;
+        GameGlobal.CurrentScene = GUI_DEFINE.GAME_SCENE_MMT;
 
         Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIMMTMain().Show();
 

@@ -30,7 +30,7 @@ public class MailAck : PacketBase
     }
     public MailAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.getMailList).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.MAIL_GET).ToString();
     }
 }
 
@@ -43,7 +43,7 @@ public class MailAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getMailList).ToString ();
+			return ((int)PACKET_ACK.MAIL_GET).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -81,7 +81,7 @@ public class MailDeleteAck : PacketBase
 		public long m_nMailID;
 		public MailDeleteAck ()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.getMailDelete).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.MAIL_DELETE).ToString ();
 		}
 	}
 public class MailDeleteAckFactory : Game.Network.PacketFactory
@@ -93,7 +93,7 @@ public class MailDeleteAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getMailDelete).ToString ();
+			return ((int)PACKET_ACK.MAIL_DELETE).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -113,7 +113,7 @@ public class MailNewAck:PacketBase
     public int m_nUnReadCount;
     public MailNewAck ()
 	{
-		m_strPacketCmd = ((int)PktCmd.SFSCmd.getMailNew).ToString ();
+		m_strPacketCmd = ((int)PACKET_ACK.MAIL_HAVE_NEW).ToString ();
 	}
 }
 
@@ -130,7 +130,7 @@ public class MailSendAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getMailNew).ToString ();
+			return ((int)PACKET_ACK.MAIL_HAVE_NEW).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -153,7 +153,7 @@ class MailReadAck : PacketBase
 
 		public MailReadAck ()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.getMailRead).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.MAIL_READ).ToString ();
 		}
 	}
 
@@ -166,7 +166,7 @@ public class MailReadAckFactory : Game.Network.PacketFactory
 		
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getMailRead).ToString ();
+			return ((int)PACKET_ACK.MAIL_READ).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -194,7 +194,7 @@ class SendMailSuccessPktAck : PacketBase
 {
     public SendMailSuccessPktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.mailSendSuccess).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.MAIL_SEND_SUCCESS).ToString();
     }
 }
 
@@ -207,7 +207,7 @@ public class SendMailSuccessFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.mailSendSuccess).ToString ();
+			return ((int)PACKET_ACK.MAIL_SEND_SUCCESS).ToString ();
 		}
 
 		/// <summary>
@@ -239,7 +239,7 @@ public class MissionListPktAck : PacketBase
 		}
 		public MissionListPktAck()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.getMissionList).ToString();
+			m_strPacketCmd = ((int)PACKET_ACK.MISSION_LIST).ToString();
 		}
 	}
 
@@ -252,7 +252,7 @@ public class MissionPacketAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getMissionList).ToString ();
+			return ((int)PACKET_ACK.MISSION_LIST).ToString ();
 		}
 		
 		public override PacketBase Create(SFSObject data)
@@ -292,7 +292,7 @@ public class MissionUpdateAck : PacketBase
 		};
 		public MissionUpdateAck ()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.getMissionUpdate).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.MISSION_UPDATE).ToString ();
 		}
 	}
 
@@ -305,7 +305,7 @@ public class MissionUpdateAckAckFactory : Game.Network.PacketFactory
 		
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.getMissionUpdate).ToString ();
+			return ((int)PACKET_ACK.MISSION_UPDATE).ToString ();
 		}
 		
 		/// <summary>
@@ -330,7 +330,7 @@ class MissionAddPktAck:PacketBase
 
         public MissionAddPktAck()
 		{
-			m_strPacketCmd = ((int)PktCmd.SFSCmd.missionAdded).ToString();
+			m_strPacketCmd = ((int)PACKET_ACK.MISSION_ADD).ToString();
 		}
 	}
 
@@ -342,7 +342,7 @@ public class MissionAddPktAckFactory : Game.Network.PacketFactory
 		}
 		public override string GetPacketCmd()
 		{
-			return ((int)PktCmd.SFSCmd.missionAdded).ToString();
+			return ((int)PACKET_ACK.MISSION_ADD).ToString();
 		}
 		/// <summary>
 		/// Only the newly added mission's ID is carried.
@@ -359,7 +359,7 @@ public class MissionFnishedAck : PacketBase
     public int m_nMissionID;
     public MissionFnishedAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.missionFinished).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.MISSION_FINISHED).ToString();
     }
 }
 
@@ -371,7 +371,7 @@ public class MissionFnishedAckFactory:Game.Network.PacketFactory
 		}
 		public override string GetPacketCmd()
 		{
-			return ((int)PktCmd.SFSCmd.missionFinished).ToString();
+			return ((int)PACKET_ACK.MISSION_FINISHED).ToString();
 		}
 		public override PacketBase Create(SFSObject data)
 		{
@@ -390,7 +390,7 @@ class MonsterArmyPktAck : PacketBase
     public List<DeployPlayerArmyInfo> m_lstArmy;
     public MonsterArmyPktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.MonsterArmy).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.MONSTER_ARMY_ACK).ToString();
     }
 }
 public class MonsterArmyPktAckFactory : Game.Network.PacketFactory
@@ -401,7 +401,7 @@ public class MonsterArmyPktAckFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.MonsterArmy).ToString();
+        return ((int)PACKET_ACK.MONSTER_ARMY_ACK).ToString();
     }
 
     public override PacketBase Create(SFSObject data)
@@ -440,7 +440,7 @@ class MonsterArmyChangePktAck : PacketBase
     public int[] m_vecArmyNum;
     public MonsterArmyChangePktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.MonsterArmyChange).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.MONSTER_ARMY_CHANGE_ACK).ToString();
     }
 }
 
@@ -453,7 +453,7 @@ public class MonsterArmyChangePktAckFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.MonsterArmyChange).ToString();
+        return ((int)PACKET_ACK.MONSTER_ARMY_CHANGE_ACK).ToString();
     }
 
     public override PacketBase Create(SFSObject data)
@@ -476,7 +476,7 @@ class MonsterAddAllArmyPktAck : PacketBase
     public int[] m_vecArmyNum;
 	public MonsterAddAllArmyPktAck ()
 	{
-		m_strPacketCmd = ((int)PktCmd.SFSCmd.MonsterAddAllArmyAck).ToString ();
+		m_strPacketCmd = ((int)PACKET_ACK.MONSTER_ADD_ALLARMY_ACK).ToString ();
 	}
 }
 
@@ -489,7 +489,7 @@ public class MonsterAddAllArmyPktAckFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.SFSCmd.MonsterAddAllArmyAck).ToString ();
+			return ((int)PACKET_ACK.MONSTER_ADD_ALLARMY_ACK).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -520,7 +520,7 @@ class MonsterEnterPktAck : PacketBase
     public int m_iresetTimes;
     public MonsterEnterPktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.MonsterEnterAck).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.MONSTER_ENTER_ACK).ToString();
     }
 }
 
@@ -533,7 +533,7 @@ public class MonsterEnterPktAckFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.MonsterEnterAck).ToString();
+        return ((int)PACKET_ACK.MONSTER_ENTER_ACK).ToString();
     }
 
     public override PacketBase Create(SFSObject data)
@@ -560,7 +560,7 @@ class MonsterLastTimePktAck : PacketBase
     public int m_iLeftTime;
     public MonsterLastTimePktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.MonsterLastTime).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.MONSTER_LAST_TIME).ToString();
     }
 }
 
@@ -573,7 +573,7 @@ public class MonsterLastTimePktAckFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.MonsterLastTime).ToString();
+        return ((int)PACKET_ACK.MONSTER_LAST_TIME).ToString();
     }
 
     public override PacketBase Create(SFSObject data)
@@ -607,7 +607,7 @@ public class NotificationPktAck : PacketBase
 
     public NotificationPktAck()
     {
-        m_strPacketCmd = ((int)PktCmd.CommandID.NotificationCommandID).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.NOTIFICATION).ToString();
     }
 }
 
@@ -621,7 +621,7 @@ public class NotificationPktAckFactory : Game.Network.PacketFactory
 
         public override string GetPacketCmd()
         {
-            return ((int)PktCmd.CommandID.NotificationCommandID).ToString();
+            return ((int)PACKET_ACK.NOTIFICATION).ToString();
         }
 
         public override PacketBase Create(SFSObject data)
@@ -660,7 +660,7 @@ class AckRechargePayID : PacketBase
 	public int m_iChannel;
 	public AckRechargePayID ()
 	{
-		m_strPacketCmd = ((int)PktCmd.CommandID.rechargePayID).ToString ();
+		m_strPacketCmd = ((int)PACKET_ACK.RECHARGE_PAYID).ToString ();
 	}
 }
 
@@ -674,7 +674,7 @@ public class AckRechargePayIDFactory : PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.CommandID.rechargePayID).ToString ();
+			return ((int)PACKET_ACK.RECHARGE_PAYID).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -700,7 +700,7 @@ public class AckRechargeRate : PacketBase
 
 		public AckRechargeRate ()
 		{
-			m_strPacketCmd = ((int)PktCmd.CommandID.rechargeRate).ToString ();
+			m_strPacketCmd = ((int)PACKET_ACK.RECHARGE_RATE).ToString ();
 		}
 	}
 
@@ -716,7 +716,7 @@ public class AckShopRechargeFactory : Game.Network.PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.CommandID.rechargeRate).ToString ();
+			return ((int)PACKET_ACK.RECHARGE_RATE).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -733,7 +733,7 @@ public class AckRechargeResult : PacketBase
     public bool m_bResult;
 	public AckRechargeResult ()
 	{
-		m_strPacketCmd = ((int)PktCmd.CommandID.rechargeResult).ToString ();
+		m_strPacketCmd = ((int)PACKET_ACK.RECHARGE_RESULT).ToString ();
 	}
 }
 
@@ -746,7 +746,7 @@ public class AckRechargeResultFactory : PacketFactory
 
 		public override string GetPacketCmd ()
 		{
-			return ((int)PktCmd.CommandID.rechargeResult).ToString ();
+			return ((int)PACKET_ACK.RECHARGE_RESULT).ToString ();
 		}
 
 		public override PacketBase Create (SFSObject data)
@@ -774,7 +774,7 @@ class AckRankingArmyInfo : PacketBase
 	public int m_iFightPoint;
 	public AckRankingArmyInfo()
 	{
-		m_strPacketCmd = ((int)PktCmd.SFSCmd.GetRankingArmyInfo).ToString();
+		m_strPacketCmd = ((int)PACKET_ACK.RANKING_ARMY_INFO).ToString();
 	}
 }
 
@@ -787,7 +787,7 @@ public class AckRankingArmyInfoFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.GetRankingArmyInfo).ToString();
+        return ((int)PACKET_ACK.RANKING_ARMY_INFO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -851,7 +851,7 @@ class AckRankingMatchInfo : PacketBase
     public bool m_bIsCanReward;
     public AckRankingMatchInfo()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.GetRankingMatchInfo).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.RANKING_MATCH_INFO).ToString();
     }
 }
 
@@ -864,7 +864,7 @@ public class AckRankingMatchInfoFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.GetRankingMatchInfo).ToString();
+        return ((int)PACKET_ACK.RANKING_MATCH_INFO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -914,7 +914,7 @@ public class AckRankingTotalInfo : PacketBase
     public bool m_bIsEnd;
     public AckRankingTotalInfo()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.GetRankingTotalInfo).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.RANKING_INFO).ToString();
     }
 }
 
@@ -927,7 +927,7 @@ public class AckRankingTotalInfoFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.GetRankingTotalInfo).ToString();
+        return ((int)PACKET_ACK.RANKING_INFO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -970,7 +970,7 @@ class AckRankingReward : PacketBase
 {
     public AckRankingReward()
     {
-        m_strPacketCmd = ((int)PktCmd.SFSCmd.GetRankingReward).ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.RANKING_REWARD).ToString();
     }
 }
 
@@ -983,7 +983,7 @@ public class AckRankingRewardFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return ((int)PktCmd.SFSCmd.GetRankingReward).ToString();
+        return ((int)PACKET_ACK.RANKING_REWARD).ToString();
     }
     /// <summary>
     /// The sample content carries "rewardFailID" and "status", but only the arrival of the message
@@ -1016,7 +1016,7 @@ public class AckRobMonsterEnterBattle : PacketBase
     public List<RobMonster> m_lstMonster;
     public AckRobMonsterEnterBattle()
     {
-        // The command is written as the literal "702" rather than through PktCmd. It must match
+        // The command is written as the literal "702" rather than through PACKET_ACK. It must match
         // the server's enter-battle command.
         m_strPacketCmd = "702";
     }

@@ -12,7 +12,7 @@ public class MobilizeLegionMemberHabdle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.MobilizeLegionMember).ToString();
+        return ((int)PACKET_ACK.LEGION_MOBILIZE_MEMBER).ToString();
     }
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)
     {

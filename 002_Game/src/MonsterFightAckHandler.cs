@@ -35,7 +35,7 @@ class MonsterFightAckHandler : BattleHandleBase
         guiBattle.Show();
 
         GUIMonsterMap guiMap = Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIMonsterMap();
-        if (info.m_iWinType == (int)GUIFieldMonsterBattle.BattleType.Victory)
+        if (info.m_iWinType == (int)BATTLE_DEFINE.CHAMPION_TYPE_ATTACK)
         {
             // The monster disappears from the map only on a victory.
             guiMap.DisappearMonster(info.m_iPos);
@@ -56,7 +56,7 @@ class MonsterFightAckHandler : BattleHandleBase
         GUIFieldMonsterBattleResult guiBattleResult = Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIFieldMonsterBattleResult();
         guiBattleResult.IWinType = info.m_iWinType;
         guiBattleResult.FEnemyRate = info.m_iWinType
-            == (int)GUIFieldMonsterBattle.BattleType.Victory ? 0 : 1;
+            == (int)BATTLE_DEFINE.CHAMPION_TYPE_ATTACK ? 0 : 1;
         MonsterMapTypeTable MonsterType = Singleton<MonsterTableManager>.GetInstance().GetMonsterType(info.m_iMonsterType);
         // m_iResetTimes counts from 1, so 1 selects the first recovery entry; 0 would index out of
         // range.

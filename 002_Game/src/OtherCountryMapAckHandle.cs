@@ -6,7 +6,7 @@ class OtherCountryMapAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.OTHER_COUNTRY_MAP_INFO;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_MAP_OTHER_CITIES;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -7,7 +7,7 @@ class OtherCountryWarAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.OTHER_COUNTRY_WAR_INFO;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_PVP_POINT_ENTER;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ using Game.Utili;
 /// <summary>
 /// Loads every entry once, when the constructor runs.
 /// </summary>
-public class PVPOpenTimeTableManager : Singleton<HeroTableManager>
+public class PVPOpenTimeTableManager : Singleton<PVPOpenTimeTableManager>
 {
     /// <summary>
     /// PVP开放时间列表
@@ -42,7 +42,7 @@ public class PVPOpenTimeTableManager : Singleton<HeroTableManager>
     public void LoadText()
     {
         m_lstLevelMaps.Clear();
-        List<string> lines = CFile.LoadUnityText("GameLevelMapTable");
+        List<string> lines = CFile.LoadUnityText("PVPOpenTimeTable");
         int index = 0;
         // Each pass reads one record. ReadText must advance index, or this loop never ends.
         while (index < lines.Count)

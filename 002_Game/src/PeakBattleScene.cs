@@ -8,7 +8,7 @@ public class PeakBattleScene : SceneBase
 {
     public PeakBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_PEAK_BATTLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_PEAK_BATTLE;
     }
 
     public override void OnEnter()

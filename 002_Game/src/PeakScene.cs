@@ -8,7 +8,7 @@ public class PeakScene : SceneBase
 {
     public PeakScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_PEAK;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_PEAK;
     }
 
     public override void OnEnter()

@@ -16,6 +16,19 @@ class PlatformManager : Singleton<PlatformManager>
 	bool m_bIsLogin = false;
 	
 	#endregion
+
+	/// <summary>
+	/// Channels that have no platform class here. Their ids follow the ones in GAME_DEFINE
+	/// (PLATFORM_TYPE_*) and match none of them, so every channel built here takes the usual path.
+	/// </summary>
+	public class PlatformType
+	{
+		public const int SP_PLATFORM = 11;
+		public const int ZX_PLATFORM = 12;
+		public const int PPS_PLATFORM = 13;
+		public const int MZWH_PLATFORM = 14;
+		public const int Android_TaiWan = 15;
+	}
 	
 	public PlatformManager ()
 	{

@@ -119,7 +119,7 @@ class PlatformMiroRel : PlatformBase
         // The prompt is shown only when no other message is open, to avoid stacking prompts.
         if (!GameManager.GetInstance().GetGUIMgr().GetMessage().IsShow())
         {
-            string outString = GAMESTRING.STRING((int)GameGlobal_String_define.TS_GAME_ALERT_EXIT_SURE);
+            string outString = GAMESTRING.STRING(2501);
             GameManager.GetInstance().GetGUIMgr().GetMessage().ShowMessageYesNo(outString, OnPressMessage);
         }
 

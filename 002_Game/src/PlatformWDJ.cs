@@ -79,7 +79,7 @@ public class PlatformWDJ : PlatformBase
         // not stack prompts.
         if (!GameManager.GetInstance().GetGUIMgr().GetMessage().IsShow())
         {
-            string outString = GAMESTRING.STRING((int)GameGlobal_String_define.TS_GAME_ALERT_EXIT_SURE);
+            string outString = GAMESTRING.STRING(2501);
             GameManager.GetInstance().GetGUIMgr().GetMessage().ShowMessageYesNo(outString, OnPressMessage);
         }
     }

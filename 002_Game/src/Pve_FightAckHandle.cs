@@ -24,7 +24,7 @@ public class Pve_FightAckHandle : BattleHandleBase
         }
         GUIMMTMain guiMMTMain = Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIMMTMain();
         //号召令为满时直接滑动到城市列表
-        if (info.m_iWinType == (int)GUIMMTBattle.EBattleType.Type_Victory && guiMMTMain.CGUISPList.IPoint == (int)GUIMMTCostSP.ESPNum.E5JihuagonleShili)
+        if (info.m_iWinType == (int)BATTLE_DEFINE.CHAMPION_TYPE_ATTACK && guiMMTMain.CGUISPList.IPoint == (int)GUIMMTCostSP.ESPNum.E5JihuagonleShili)
         {
             guiMMTMain.m_iSwitchToCity = (int)GUIMMTMain.ESwitchBetweenCityAndMap.SwitchToCity;
             guiMMTMain.CGUICityList.ICurShowCountryID = Role.ROLE.GetBaseProperty().CountryID;

@@ -6,7 +6,7 @@ class Pvp_ConfirmAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.PVP_SHOW_BOX;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_PVP_CONFIRM;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

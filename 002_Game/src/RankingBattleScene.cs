@@ -9,7 +9,7 @@ public class RankingBattleScene : SceneBase
 {
     public RankingBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_RANKING_BATTLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_RANKING_BATTLE;
     }
 
     public override void OnEnter()

@@ -37,6 +37,6 @@ public class ReadOtherPlayerInfoPktAck : PacketBase
     public int m_nSex;
     public ReadOtherPlayerInfoPktAck()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_READ_OTHERROLE_PROPERTY_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.PLAYERINFO_READ;
     }
 }

@@ -13,7 +13,7 @@ public class ReadOtherPlayerInfoPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_READ_OTHERROLE_PROPERTY_ACK;
+        return "" + (ushort)PACKET_ACK.PLAYERINFO_READ;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -9,7 +9,7 @@ public class RemoveBuddyHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.RemoveBuddy).ToString();
+        return ((int)PACKET_ACK.REMOVE_BUDDY).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -13,7 +13,7 @@ public class ReqAbyssAutoBattleAttack : PacketBase
     public int m_iSceneID;
     public ReqAbyssAutoBattleAttack()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_AUTO_BATTLE_ATTACK_REQ;
+        m_strPacketCmd = "" + (ushort)PACKET_REQ.ABYSS_MONSTER_AUTO_BATTLE_ATTACK;
     }
 
     public override ExtensionRequest GetRequire()

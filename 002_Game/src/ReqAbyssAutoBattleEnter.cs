@@ -13,7 +13,7 @@ public class ReqAbyssAutoBattleEnter : PacketBase
     public int m_iSceneID;
     public ReqAbyssAutoBattleEnter()
     {
-        m_strPacketCmd = ""+(ushort)NetCmd.CMD_AUTO_BATTLE_ENTER_REQ;
+        m_strPacketCmd = ""+(ushort)PACKET_REQ.ABYSS_MONSTER_AUTO_BATTLE_ENTER;
     }
 
     public override ExtensionRequest GetRequire()

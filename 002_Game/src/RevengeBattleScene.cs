@@ -9,7 +9,7 @@ public class RevengeBattleScene : SceneBase
 {
     public RevengeBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_REVENGE_BATTLE;
+        m_iSceneID = GUI_DEFINE.GMAE_SCENE_REVENGE_BATTLE;
     }
 
     public override void OnEnter()

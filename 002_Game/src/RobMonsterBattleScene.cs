@@ -8,7 +8,7 @@ public class RobMonsterBattleScene : SceneBase
 {
     public RobMonsterBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_ROB_MONSTER_BATTLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_ROB_MONSTER_BATTLE;
     }
 
     public override void OnEnter()

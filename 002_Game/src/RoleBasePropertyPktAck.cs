@@ -88,6 +88,6 @@ public class RoleBasePropertyPktAck : PacketBase
 
     public RoleBasePropertyPktAck()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_ROLE_BASE_PROPERTY_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROLE_BASE_PROPERTY;
     }
 }

@@ -13,7 +13,7 @@ public class RoleBasePropertyPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_ROLE_BASE_PROPERTY_ACK;
+        return "" + (ushort)PACKET_ACK.ROLE_BASE_PROPERTY;
     }
 
     public override PacketBase Create(SFSObject data)

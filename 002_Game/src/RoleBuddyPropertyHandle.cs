@@ -9,7 +9,7 @@ public class RoleBuddyPropertyHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.RoleBuddyProperty).ToString();
+        return ((int)PACKET_ACK.ROLE_BUDDY_PROPERTY).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -20,6 +20,6 @@ public class RoleOutputResourcesPktAck : PacketBase
 
     public RoleOutputResourcesPktAck()
     {
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_OUTPUT_RESOURCES_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROLE_OUTPUT_RESOURCES;
     }
 }

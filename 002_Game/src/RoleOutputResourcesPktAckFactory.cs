@@ -23,6 +23,6 @@ public class RoleOutputResourcesPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_OUTPUT_RESOURCES_ACK;
+        return "" + (ushort)PACKET_ACK.ROLE_OUTPUT_RESOURCES;
     }
 }

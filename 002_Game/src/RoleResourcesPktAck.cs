@@ -26,6 +26,6 @@ public class RoleResourcesPktAck : PacketBase
 
     public RoleResourcesPktAck()
     {        
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_RESOURCES_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.ROLE_RESOURCE;
     }    
 }

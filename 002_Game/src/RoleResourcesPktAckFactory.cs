@@ -30,6 +30,6 @@ public class RoleResourcesPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_RESOURCES_ACK;
+        return "" + (ushort)PACKET_ACK.ROLE_RESOURCE;
     }
 }

@@ -424,7 +424,7 @@ public class SceneManager
     {
         // Scenes with an ID up to and including CREATE_ROLE_SCENE are never returned to. The
         // caller gets false and nothing changes.
-        if (m_cLastScene == null || m_cLastScene.ID <= (int)GameDefine_Globe.SCENE_DEFINE.CREATE_ROLE_SCENE)
+        if (m_cLastScene == null || m_cLastScene.ID <= GUI_DEFINE.GAME_SCENE_CREATE_ROLE)
         {
             return false;
         }
@@ -438,13 +438,13 @@ public class SceneManager
         m_icurSceneID = m_cCurrentScene.ID;
 
         //特殊处理一下
-        if (m_cCurrentScene.ID == (int)GameDefine_Globe.SCENE_DEFINE.FIEF_SCENE)
+        if (m_cCurrentScene.ID == GUI_DEFINE.GAME_SCENE_FIELD)
         {
             // Fresh fief or area data is requested before OnEnter, because these scenes show
             // server data that may have changed while away.
             SendAgent.GetInstance().ReqFieldInfo(GameGlobal.CurrentFief);
         }
-        else if (m_cCurrentScene.ID == (int)GameDefine_Globe.SCENE_DEFINE.AREA_SCENE)
+        else if (m_cCurrentScene.ID == GUI_DEFINE.GAME_SCENE_AREA)
         {
             SendAgent.GetInstance().ReqAreaCity(GameGlobal.CurrentArea);
         }

@@ -8,7 +8,7 @@ public class SearchBuddyResultHandle : Game.Network.HandleBase
 {
     public override string GetCmd()
     {
-        return ((int)CmdType.SearchBuddyResult).ToString();
+        return ((int)PACKET_ACK.SEARCH_BUDDY_RESULT).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ class SelfCountryMapAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.SELF_COUNTRY_MAP_INFO;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_MAP_OWN_CITIES;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

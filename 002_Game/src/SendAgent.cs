@@ -257,7 +257,7 @@ public class SendAgent : Singleton<SendAgent>
     }
 
     // 道具使用
-    public void ReqItemUse(long id, long heroID, bool isAll)
+    public void ReqItemUse(long id, long heroID, bool isAll = false)
     {
         ReqItemUse packet = new ReqItemUse();
         packet.m_nID = id;

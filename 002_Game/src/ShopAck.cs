@@ -21,6 +21,6 @@ public class ShopAck : PacketBase
     public ShopAck()
     {
         m_lstItems = new List<ShopItem>();
-        m_strPacketCmd = "" + (ushort)NetCmd.CMD_SHOP_LIST_ACK;
+        m_strPacketCmd = "" + (ushort)PACKET_ACK.SHOP_GET_ALL_ITEM;
     }
 }

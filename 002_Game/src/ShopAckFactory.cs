@@ -12,7 +12,7 @@ public class ShopAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + (ushort)NetCmd.CMD_SHOP_LIST_ACK;
+        return "" + (ushort)PACKET_ACK.SHOP_GET_ALL_ITEM;
     }
 
     public override PacketBase Create(SFSObject data)

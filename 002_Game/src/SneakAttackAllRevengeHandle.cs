@@ -7,7 +7,7 @@ class SneakAttackAllRevengeHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.SNEAK_ALL_REVENGE;
+        return "" + (int)PACKET_ACK.SNEAK_ATTACK_ALL_REVENGES;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

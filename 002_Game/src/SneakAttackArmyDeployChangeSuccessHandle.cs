@@ -6,7 +6,7 @@ public class SneakAttackArmyDeployChangeSuccessHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.SNEAK_ARMY_DEPLOY_CHANGE_SUCCESS;
+        return "" + (int)PACKET_ACK.SNEAK_ATTACK_ARMY_DEPLOY_CHANGE_SUCCESS;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -6,7 +6,7 @@ class SneakAttackCountryHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "" + (int)Cmd.SNEAK_COUNTRY;
+        return "" + (int)PACKET_ACK.SNEAK_ATTACK_COUNTRY;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -9,7 +9,7 @@ public class SneakBattleLookScene : SceneBase
 {
     public SneakBattleLookScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_SNEAK_BATTLELOOK;
+        m_iSceneID = GUI_DEFINE.GMAE_SCENE_SNEAK_BATTLE_LOOK;
     }
 
     public override void OnEnter()

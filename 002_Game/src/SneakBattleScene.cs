@@ -8,7 +8,7 @@ public class SneakBattleScene : SceneBase
 {
     public SneakBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_SNEAK_BATTLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_SNEAK_BATTLE;
     }
 
     public override void OnEnter()

@@ -160,17 +160,17 @@ internal class TagHeroInfo : GUIBase
             // role still owns.
             Hero hero = Role.ROLE.GetHeroProperty().GetHero(m_lCurHeroID);
             //不能解雇主公
-            if (hero.Quality == (short) HERO_QUALITY.HERO_QUALITY_GOD)
+            if (hero.Quality == (short) GAME_DEFINE.HERO_QUALITY_PLAYER)
                 Game.Utili.GameGUIUtility.SetRedImageButtonEnable(m_cBtnDismiss, false);
             else
                 Game.Utili.GameGUIUtility.SetRedImageButtonEnable(m_cBtnDismiss, true);
             //满足一定条件可以转生
-            if (hero.Quality < (short) HERO_QUALITY.HERO_QUALITY_GOLD || hero.Level < 30 || hero.ITransfer > 0)
+            if (hero.Quality < (short) GAME_DEFINE.HERO_QUALITY_LENGEND || hero.Level < 30 || hero.ITransfer > 0)
                 Game.Utili.GameGUIUtility.SetRedImageButtonEnable(m_cBtnZhuanSheng, false);
             else
                 Game.Utili.GameGUIUtility.SetRedImageButtonEnable(m_cBtnZhuanSheng, true);
 
-            Game.Utili.GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, hero.Icon, hero.Quality == (short)HERO_QUALITY.HERO_QUALITY_GOD);
+            Game.Utili.GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, hero.Icon, hero.Quality == (short)GAME_DEFINE.HERO_QUALITY_PLAYER);
             m_cLabelRoleName.text = Role.ROLE.GetBaseProperty().RoleName;
             m_cLabelHeroName.text = hero.GetHeroQualityColor() + hero.Name;
             m_cLabelLevel.text = "" + hero.Level + "";
@@ -339,7 +339,7 @@ internal class TagHeroInfo : GUIBase
             
             Hero hero = Role.ROLE.GetHeroProperty().GetHero(m_lCurHeroID);
             //满足一定条件可以转生
-            if (hero.Quality >= (short)HERO_QUALITY.HERO_QUALITY_GOLD && hero.Level >= 30 && hero.ITransfer <= 0)
+            if (hero.Quality >= (short)GAME_DEFINE.HERO_QUALITY_LENGEND && hero.Level >= 30 && hero.ITransfer <= 0)
             {
                 if(hero.IsArmying)
                 {

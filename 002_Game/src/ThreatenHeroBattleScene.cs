@@ -9,7 +9,7 @@ public class ThreatenHeroBattleScene : SceneBase
 {
     public ThreatenHeroBattleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_THREATEN_HERO_BATTLE;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_THREATEN_HERO_BATTLE;
     }
 
     public override void OnEnter()

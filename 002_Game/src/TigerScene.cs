@@ -9,13 +9,13 @@ public class TigerScene : SceneBase
 {
     public TigerScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_CITY_TIGER;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_TIGER;
     }
 
     public override void OnEnter()
     {
 
-        GameGlobal.CurrentScene = (int)EnumSceneID.SCENE_ID_CITY_TIGER;
+        GameGlobal.CurrentScene = GUI_DEFINE.GAME_SCENE_TIGER;
 
         Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUITigerEnter().Show();
         Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUITiger().Show();

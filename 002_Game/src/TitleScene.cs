@@ -12,7 +12,7 @@ public class TitleScene : SceneBase
 {
     public TitleScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_LOGO;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_TITLE;
     }
 
     public override void OnEnter()

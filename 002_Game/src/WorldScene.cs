@@ -9,14 +9,14 @@ public class WorldScene : SceneBase
 {
     public WorldScene()
     {
-        m_iSceneID = (int)EnumSceneID.SCENE_ID_WORLD;
+        m_iSceneID = GUI_DEFINE.GAME_SCENE_WORLD;
     }
 
     public override void OnEnter()
     {
         // -1 means no fief is selected while on the world map.
         GameGlobal.CurrentFief = -1;
-        GameGlobal.CurrentScene = (int)EnumSceneID.SCENE_ID_WORLD;
+        GameGlobal.CurrentScene = GUI_DEFINE.GAME_SCENE_WORLD;
 
         // The loading window is shown before the area list request, so it is already up while the
         // reply is pending.

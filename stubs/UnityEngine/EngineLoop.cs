@@ -99,6 +99,10 @@ namespace UnityEngine
         private static readonly List<Object> s_listDestroy = new List<Object>();
         private static readonly Queue<Action> s_queuePosted = new Queue<Action>();
         private static readonly Dictionary<string, MethodInfo> s_dicMethods = new Dictionary<string, MethodInfo>();
+        private static bool s_bLoadLevel;
+
+        /// <summary>Builds the start scene's objects again when the game reloads its level.</summary>
+        public static Action SceneBuilder;
 
         /// <summary>Runs an action at the start of the next frame (answers of the Android activity).</summary>
         public static void Post(Action action)
@@ -156,6 +160,27 @@ namespace UnityEngine
             s_listDestroy.Clear();
             foreach (Object o in destroy)
                 o.DestroyNow();
+            if (s_bLoadLevel)
+            {
+                s_bLoadLevel = false;
+                foreach (GameObject root in GameObject.s_listRoots.ToArray())
+                    root.DestroyNow();
+                if (SceneBuilder != null)
+                    SceneBuilder();
+            }
+        }
+
+        internal static void QueueLoadLevel()
+        {
+            s_bLoadLevel = true;
+        }
+
+        /// <summary>The application ends: OnApplicationQuit to every live behaviour, PlayerPrefs saved.</summary>
+        public static void Quit()
+        {
+            foreach (MonoBehaviour mb in s_listLive.ToArray())
+                Invoke(mb, "OnApplicationQuit", null, false);
+            PlayerPrefs.Save();
         }
 
         internal static void QueueDestroy(Object o)

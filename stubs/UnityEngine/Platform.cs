@@ -116,9 +116,11 @@ namespace UnityEngine
             Debug.Log("Application.OpenURL " + url);
         }
 
+        /// <summary>The scene is built again at the end of the frame.</summary>
         public static void LoadLevel(int index)
         {
             loadedLevel = index;
+            EngineLoop.QueueLoadLevel();
         }
 
         public static void LoadLevel(string name)

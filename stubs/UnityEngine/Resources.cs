@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine: Resources and assets. A view is a text file `path.prefab` (one line
-// per object: its path below the root, "." for the root, then its component type names); a table
-// is `path.txt`. Missing art is a blank placeholder of the asked type.
+// per object: its path below the root, "." for the root, then its component type names; a
+// component written `Type(member=path)` has that member set to the resource at path, as a prefab
+// holds a reference to an atlas or a font); a table is `path.txt`. Missing art is a blank
+// placeholder of the asked type.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -90,12 +92,39 @@ namespace UnityEngine
                 GameObject go = parts[0] == "." ? root : MakePath(root, parts[0]);
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    if (go.GetComponent(parts[i]) == null && go.AddComponent(parts[i]) == null)
-                        throw new InvalidDataException(file + ": no component type " + parts[i]);
+                    string type = parts[i], reference = null;
+                    int open = type.IndexOf('(');
+                    if (open > 0 && type.EndsWith(")"))
+                    {
+                        reference = type.Substring(open + 1, type.Length - open - 2);
+                        type = type.Substring(0, open);
+                    }
+                    Component c = go.GetComponent(type) ?? go.AddComponent(type);
+                    if (c == null)
+                        throw new InvalidDataException(file + ": no component type " + type);
+                    if (reference != null)
+                        SetReference(c, reference, file);
                 }
             }
             s_dicLoaded["view:" + path] = root;
             return root;
+        }
+
+        // "member=path": the component's member takes the resource at path.
+        private static void SetReference(Component c, string reference, string file)
+        {
+            int eq = reference.IndexOf('=');
+            string member = eq < 0 ? "" : reference.Substring(0, eq), path = reference.Substring(eq + 1);
+            System.Reflection.FieldInfo field = c.GetType().GetField(member);
+            System.Reflection.PropertyInfo property = field == null ? c.GetType().GetProperty(member) : null;
+            Type type = field != null ? field.FieldType : (property != null ? property.PropertyType : null);
+            if (type == null)
+                throw new InvalidDataException(file + ": " + c.GetType().Name + " has no member " + member);
+            object value = Load(path, type);
+            if (field != null)
+                field.SetValue(c, value);
+            else
+                property.SetValue(c, value);
         }
 
         private static GameObject MakePath(GameObject root, string path)

@@ -10,7 +10,7 @@ namespace Game
     {
         public override string GetCmd()
         {
-            return ((int)CmdType.MonsterDeployAllArmy).ToString();
+            return ((int)PACKET_ACK.MONSTER_ADD_ALLARMY_ACK).ToString();
         }
         public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)
         {

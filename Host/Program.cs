@@ -1,0 +1,204 @@
+// The start of the game on the stand-in engine. It does what the engine does for the start scene
+// and no more: it builds the scene's objects (ROOT with UIRoot, its anchors with UIAnchor, the UI
+// camera, the object carrying MainClient and GameExtendComponent), runs the frame loop in real
+// time, and between frames takes input lines:
+//   click PATH        a touch on the object at scene PATH (OnPress/OnClick through UICamera)
+//   type PATH TEXT    types TEXT into the UIInput at PATH and submits it
+//   key NAME          presses a key (escape) for one frame
+//   wait SECONDS      lets frames run
+//   screen            prints the active objects under ROOT: path, label text, sprite name, input text
+//   quit
+// Usage: Host [settings] [--prefs FILE] [--server DIR]   (--server also starts the game server
+// stand-in on DIR, on the ports that the settings name)
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public static class Host
+{
+    private static readonly string[] ANCHORS =
+    {
+        "Anchor_Center", "Anchor_Top", "Anchor_Bottom", "Anchor_Left", "Anchor_Right",
+        "Anchor_TopLeft", "Anchor_TopRight", "Anchor_BottomLeft", "Anchor_BottomRight"
+    };
+
+    public static int Main(string[] args)
+    {
+        string settings = Path.Combine(AppContext.BaseDirectory, "settings.txt");
+        string prefs = "PlayerPrefs.txt";
+        string serverDir = null;
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (args[i] == "--prefs" && i + 1 < args.Length)
+                prefs = args[++i];
+            else if (args[i] == "--server" && i + 1 < args.Length)
+                serverDir = args[++i];
+            else
+                settings = args[i];
+        }
+        Console.OutputEncoding = Encoding.UTF8;
+        GameServer.Server server = null;
+        if (serverDir != null)
+        {
+            server = new GameServer.Server();
+            server.Start(serverDir, 8080, 9933);
+        }
+        AndroidJavaObject.LoadSettings(settings);
+        PlayerPrefs.FilePath = Path.GetFullPath(prefs);
+        EngineLoop.SceneBuilder = BuildScene;
+        BuildScene();
+
+        BlockingCollection<string> lines = new BlockingCollection<string>();
+        Thread reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.In.ReadLine()) != null)
+                lines.Add(line);
+            lines.CompleteAdding();
+        });
+        reader.IsBackground = true;
+        reader.Start();
+
+        Stopwatch clock = Stopwatch.StartNew();
+        double next = 0;
+        double waitUntil = 0;
+        while (!Application.isQuitting)
+        {
+            double now = clock.Elapsed.TotalSeconds;
+            if (now < next)
+            {
+                Thread.Sleep(TimeSpan.FromSeconds(next - now));
+                continue;
+            }
+            next += Time.fixedDeltaTime;
+            EngineLoop.RunFrame();
+            string command;
+            if (now >= waitUntil && lines.TryTake(out command))
+                waitUntil = now + Run(command.Trim());
+            else if (now >= waitUntil && lines.IsCompleted)
+                break;
+        }
+        EngineLoop.Quit();
+        if (server != null)
+            server.Stop();
+        return 0;
+    }
+
+    /// <summary>What the start scene holds.</summary>
+    public static void BuildScene()
+    {
+        GameObject root = new GameObject("ROOT");
+        root.AddComponent<UIRoot>();
+        GameObject cam = new GameObject("Camera");
+        cam.transform.parent = root.transform;
+        Camera.main = cam.AddComponent<Camera>();
+        cam.AddComponent<UICamera>();
+        foreach (string name in ANCHORS)
+        {
+            GameObject anchor = new GameObject(name);
+            anchor.transform.parent = root.transform;
+            anchor.AddComponent<UIAnchor>();
+        }
+        GameObject main = new GameObject(AndroidJavaObject.CallbackObject);
+        main.AddComponent<MainClient>();
+        main.AddComponent<GameExtendComponent>();
+    }
+
+    /// <summary>Runs one input line; returns the seconds to let frames run before the next.</summary>
+    private static double Run(string line)
+    {
+        if (line.Length == 0 || line.StartsWith("#"))
+            return 0;
+        string[] parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        string verb = parts[0].ToLowerInvariant();
+        switch (verb)
+        {
+            case "click":
+            {
+                GameObject go = parts.Length > 1 ? GameObject.Find(parts[1]) : null;
+                if (go == null)
+                    Console.WriteLine("> no active object " + (parts.Length > 1 ? parts[1] : ""));
+                else if (!UICamera.Click(go))
+                    Console.WriteLine("> " + parts[1] + " takes no touch");
+                return 0;
+            }
+            case "type":
+            {
+                GameObject go = parts.Length > 1 ? GameObject.Find(parts[1]) : null;
+                UIInput input = go == null ? null : go.GetComponent<UIInput>();
+                if (input == null)
+                    Console.WriteLine("> no active input " + (parts.Length > 1 ? parts[1] : ""));
+                else
+                {
+                    input.text = "";
+                    if (!UICamera.Input(go, (parts.Length > 2 ? parts[2] : "") + "\n"))
+                        Console.WriteLine("> " + parts[1] + " takes no touch");
+                }
+                return 0;
+            }
+            case "key":
+                if (parts.Length > 1 && parts[1].ToLowerInvariant() == "escape")
+                    Input.PressKey(KeyCode.Escape);
+                else
+                    Console.WriteLine("> keys: escape");
+                return 0;
+            case "wait":
+            {
+                double seconds;
+                if (parts.Length > 1 && double.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                    return seconds;
+                Console.WriteLine("> wait SECONDS");
+                return 0;
+            }
+            case "screen":
+                Console.Write(Screen());
+                return 0;
+            case "quit":
+                Application.Quit();
+                return 0;
+            default:
+                Console.WriteLine("> commands: click PATH, type PATH TEXT, key escape, wait SECONDS, screen, quit");
+                return 0;
+        }
+    }
+
+    /// <summary>The active objects under ROOT, with what they show.</summary>
+    public static string Screen()
+    {
+        StringBuilder sb = new StringBuilder();
+        GameObject root = GameObject.Find("ROOT");
+        if (root != null)
+            Print(root.transform, "ROOT", sb);
+        return sb.ToString();
+    }
+
+    private static void Print(Transform t, string path, StringBuilder sb)
+    {
+        if (!t.gameObject.activeInHierarchy)
+            return;
+        StringBuilder line = new StringBuilder();
+        UILabel label = t.GetComponent<UILabel>();
+        UISprite sprite = t.GetComponent<UISprite>();
+        UIInput input = t.GetComponent<UIInput>();
+        UICheckbox check = t.GetComponent<UICheckbox>();
+        Collider collider = t.GetComponent<Collider>();
+        if (label != null && label.enabled && label.text.Length > 0)
+            line.Append("  \"" + label.text.Replace("\n", "\\n") + "\"");
+        if (sprite != null && sprite.enabled && sprite.spriteName.Length > 0)
+            line.Append("  [" + sprite.spriteName + "]");
+        if (input != null)
+            line.Append("  input=\"" + input.text + "\"");
+        if (check != null)
+            line.Append(check.isChecked ? "  (x)" : "  ( )");
+        if (collider != null && collider.enabled)
+            line.Append("  *");
+        if (line.Length > 0)
+            sb.Append(path).Append(line).Append('\n');
+        foreach (Transform child in t)
+            Print(child, path + "/" + child.name, sb);
+    }
+}

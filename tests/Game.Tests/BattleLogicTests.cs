@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>BattleLogic replays a battle from a seed and the two armies of a battle reply.</summary>
+    public class BattleLogicTests
+    {
+        static BattleLogicTests()
+        {
+            // The build copy beside the program, else the repository's folder above the test assembly.
+            if (Directory.Exists(Path.Combine(UnityEngine.Resources.RootPath, "Table")))
+                return;
+            for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                string root = Path.Combine(dir.FullName, "002_Game", "Resources");
+                if (Directory.Exists(Path.Combine(root, "Table")))
+                {
+                    UnityEngine.Resources.RootPath = root;
+                    return;
+                }
+            }
+        }
+
+        // As BattlePacketFactory fills them: attackers camp 0 facing +1, defenders camp 1 facing -1.
+        static BattleArmyEx Army(long id, int camp, int slot, int num, float damage, int intelligence, int strength, int skill)
+        {
+            BattleArmyEx army = new BattleArmyEx();
+            army.m_lID = id;
+            army.m_iCampType = camp;
+            army.m_iSeqDir = camp == 0 ? 1 : -1;
+            army.m_iTypeID = 8;
+            army.m_cPos = new UnityEngine.Vector2(2, slot);
+            army.m_fSrcSpeed = army.m_fSpeed = 1;
+            army.m_fSrcDamage = army.m_fDamage = damage;
+            army.m_fRange = 10;
+            army.m_iINT = intelligence;
+            army.m_iSTR = strength;
+            army.m_lstSkill = new int[] { skill, 0 };
+            army.m_fSrcNum = army.m_fNum = num;
+            army.m_fUnitHp = 10;
+            army.m_fHp = num * army.m_fUnitHp;
+            return army;
+        }
+
+        [Fact]
+        public void SideWithNoSoldiersLeftLoses()
+        {
+            BattleRoundRecord record = new BattleRoundRecord();
+            BattleLogic logic = new BattleLogic(record);
+            logic.LSeed = 20131108L;
+            // Line 2: the attacker (higher INT, strikes first) in slot 3, the defender in slot 8 with
+            // skill 102, a defence-time (2) skill on the hurt it takes (affect 5) that fires at STR 1000.
+            logic.AddBattleArmys(Army(1, 0, 3, 100, 5000, 50, 0, 0));
+            logic.AddBattleArmys(Army(2, 1, 8, 10, 1, 0, 1000, 102));
+            logic.RunStartWar();
+
+            int rounds = 0;
+            while (!logic.IsBattleEnd() && rounds < 30)
+            {
+                logic.RunARound();
+                rounds++;
+            }
+
+            Assert.Equal(1, rounds);
+            Assert.Null(logic.GetBattleArmyEx(2));
+            Assert.Equal(1000f, logic.GetBattleArmyEx(1).m_fHp);
+
+            BattleRecordDat attack = record.TakeRecord(2);
+            Assert.Equal(BattleRoundRecord.RECORD_ACTION_ATTACK, attack.m_iState);
+            Assert.Equal(1, attack.m_lID);
+            Assert.Equal(0, attack.m_iCampType);
+            Assert.Equal(102, attack.m_iDefenceSkillID);
+            BattleRecordDat die = record.TakeRecord(2);
+            Assert.Equal(BattleRoundRecord.RECORD_ACTION_DIE, die.m_iState);
+            Assert.Equal(2, die.m_lID);
+            Assert.Equal(1, die.m_iCampType);
+            Assert.True(record.isEmpty());
+        }
+    }
+}
