@@ -9,7 +9,8 @@
 //   screen            prints the active objects under ROOT: path, label text, sprite name, input text
 //   quit
 // Usage: Host [settings] [--prefs FILE] [--server DIR]   (--server also starts the game server
-// stand-in on DIR, on the ports that the settings name)
+// stand-in on DIR, on the ports that the settings name). A settings line "HttpProxy URL" sends
+// every HTTP request of the game through URL; the other lines are the Android activity's answers.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -48,6 +49,12 @@ public static class Host
             server.Start(serverDir, 8080, 9933);
         }
         AndroidJavaObject.LoadSettings(settings);
+        foreach (string line in File.ReadAllLines(settings))
+        {
+            string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 2 && words[0] == "HttpProxy")
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(words[1]);
+        }
         PlayerPrefs.FilePath = Path.GetFullPath(prefs);
         EngineLoop.SceneBuilder = BuildScene;
         BuildScene();
@@ -119,7 +126,7 @@ public static class Host
         {
             case "click":
             {
-                GameObject go = parts.Length > 1 ? GameObject.Find(parts[1]) : null;
+                GameObject go = parts.Length > 1 ? Find(parts[1]) : null;
                 if (go == null)
                     Console.WriteLine("> no active object " + (parts.Length > 1 ? parts[1] : ""));
                 else if (!UICamera.Click(go))
@@ -128,7 +135,7 @@ public static class Host
             }
             case "type":
             {
-                GameObject go = parts.Length > 1 ? GameObject.Find(parts[1]) : null;
+                GameObject go = parts.Length > 1 ? Find(parts[1]) : null;
                 UIInput input = go == null ? null : go.GetComponent<UIInput>();
                 if (input == null)
                     Console.WriteLine("> no active input " + (parts.Length > 1 ? parts[1] : ""));
@@ -178,7 +185,9 @@ public static class Host
 
     private static void Print(Transform t, string path, StringBuilder sb)
     {
-        if (!t.gameObject.activeInHierarchy)
+        // Screens hide by moving far off the 800x480 screen, or by being made inactive.
+        Vector3 pos = t.position;
+        if (!t.gameObject.activeInHierarchy || Mathf.Abs(pos.x) > 5000 || Mathf.Abs(pos.y) > 5000)
             return;
         StringBuilder line = new StringBuilder();
         UILabel label = t.GetComponent<UILabel>();
@@ -199,6 +208,41 @@ public static class Host
         if (line.Length > 0)
             sb.Append(path).Append(line).Append('\n');
         foreach (Transform child in t)
-            Print(child, path + "/" + child.name, sb);
+            Print(child, path + "/" + Name(child), sb);
+    }
+
+    // A child's name in a path; the second and later children of one name get "#2", "#3"...
+    private static string Name(Transform child)
+    {
+        int n = 0;
+        foreach (Transform sibling in child.parent)
+        {
+            if (sibling.name == child.name)
+                n++;
+            if (sibling == child)
+                break;
+        }
+        return n > 1 ? child.name + "#" + n : child.name;
+    }
+
+    /// <summary>The active object at a scene path, as the screen prints it.</summary>
+    public static GameObject Find(string path)
+    {
+        GameObject root = GameObject.Find("ROOT");
+        string[] parts = path.Split('/');
+        if (root == null || parts[0] != "ROOT")
+            return GameObject.Find(path);
+        Transform t = root.transform;
+        for (int i = 1; i < parts.Length && t != null; i++)
+        {
+            Transform next = null;
+            foreach (Transform child in t)
+            {
+                if (Name(child) == parts[i])
+                    next = child;
+            }
+            t = next;
+        }
+        return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
     }
 }

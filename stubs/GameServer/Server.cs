@@ -1,5 +1,6 @@
 // The game server stand-in. It holds no game rules: it answers from the reply folder DIR.
-//   HTTP (127.0.0.1): GET /name?query -> DIR/http/name.json (200, application/json) or 404.
+//   HTTP (127.0.0.1): GET /name?query -> DIR/http/name.json (200, application/json) or 404; also as
+//   an HTTP proxy, GET http://host/name?query -> DIR/http/name.json.
 //   SmartFox socket (127.0.0.1, one JSON object per line): any login succeeds; an extension request with
 //   command C is answered by the messages listed in DIR/C.json ([{"cmd": ..., "params": {...}}, ...]),
 //   where a string "$key" takes the value of the request's parameter key (null if the request has none);
@@ -111,6 +112,8 @@ namespace GameServer
 
                     string[] parts = requestLine.Split(' ');
                     string target = parts.Length > 1 ? parts[1] : "/";
+                    // A request sent here as to a proxy names the whole address: keep its path.
+                    if (target.StartsWith("http://") && target.IndexOf('/', 7) > 0) target = target.Substring(target.IndexOf('/', 7));
                     int q = target.IndexOf('?');
                     string name = Uri.UnescapeDataString(q < 0 ? target : target.Substring(0, q)).TrimStart('/');
                     string file = Path.Combine(Dir, "http", name + ".json");
