@@ -82,12 +82,14 @@ public static class Host
                 continue;
             }
             next += Time.fixedDeltaTime;
-            EngineLoop.RunFrame();
-            string command;
-            if (now >= waitUntil && lines.TryTake(out command))
-                waitUntil = now + Run(command.Trim());
-            else if (now >= waitUntil && lines.IsCompleted)
+            // A line is taken in as the player's input of one frame.
+            string command = null;
+            if (now >= waitUntil && !lines.TryTake(out command) && lines.IsCompleted)
                 break;
+            double wait = 0;
+            EngineLoop.RunFrame(command == null ? null : (Action)(() => wait = Run(command.Trim())));
+            if (command != null)
+                waitUntil = now + wait;
         }
         EngineLoop.Quit();
         if (server != null)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: MonoBehaviour, coroutines and the frame loop that the Host drives.
-// Each frame runs Update, then FixedUpdate, then the coroutines, then the destroys queued by
-// Object.Destroy; game time advances by Time.fixedDeltaTime a frame.
+// Each frame runs, in Unity's order, FixedUpdate, the input (touches and keys, as NGUI takes them
+// in the Update phase), Update, LateUpdate, the coroutines, then the destroys queued by
+// Object.Destroy and a level load; game time advances by Time.fixedDeltaTime a frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -113,6 +114,12 @@ namespace UnityEngine
 
         public static void RunFrame()
         {
+            RunFrame(null);
+        }
+
+        /// <summary>One frame; input, if given, is the player's touch or key of this frame.</summary>
+        public static void RunFrame(Action input)
+        {
             List<Action> posted = new List<Action>();
             lock (s_queuePosted)
             {
@@ -134,14 +141,16 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in live)
             {
                 if (mb.m_bLive)
-                    Invoke(mb, "Update", null, false);
+                    Invoke(mb, "FixedUpdate", null, false);
             }
-            Input.EndFrame();
+            if (input != null)
+                input();
             foreach (MonoBehaviour mb in live)
             {
                 if (mb.m_bLive)
-                    Invoke(mb, "FixedUpdate", null, false);
+                    Invoke(mb, "Update", null, false);
             }
+            Input.EndFrame();
             foreach (MonoBehaviour mb in live)
             {
                 if (mb.m_bLive)

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+using Game.Base;
+using UnityEngine;
+using Xunit;
+
+// The game's state is the process's: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The game as the Host starts it: the start scene on the stand-in engine, the frame loop, and
+    /// the game server stand-in on free ports, answering from a copy of stubs/GameServer/replies.
+    /// </summary>
+    public sealed class GameRun : IDisposable
+    {
+        public readonly GameServer.Server Server = new GameServer.Server();
+        public readonly string ReplyDir = Path.Combine(Path.GetTempPath(), "game-replies-" + Guid.NewGuid().ToString("N"));
+        public readonly StringWriter Log = new StringWriter();
+
+        public GameRun()
+        {
+            string repo = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(repo, "Game.csproj")))
+                repo = Path.GetDirectoryName(repo);
+            CopyDir(Path.Combine(repo, "stubs", "GameServer", "replies"), ReplyDir);
+            Server.Log = TextWriter.Null;
+            Server.Start(ReplyDir, 0, 0);
+            // The replies name this machine's game server; here it listens on another port.
+            foreach (string file in new[] { "http/serverList.json", "202.json" })
+                Reply(file.Replace(".json", ""), File.ReadAllText(Path.Combine(ReplyDir, file)).Replace("9933", Server.SfsPort.ToString()));
+
+            string settings = Path.Combine(ReplyDir, "settings.txt");
+            File.WriteAllText(settings, File.ReadAllText(Path.Combine(repo, "Host", "settings.txt")).Replace("8080", Server.HttpPort.ToString()));
+            AndroidJavaObject.LoadSettings(settings);
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Server.HttpPort + "/");
+            UnityEngine.Debug.Writer = Log;
+            PlayerPrefs.FilePath = Path.Combine(ReplyDir, "PlayerPrefs.txt");
+            EngineLoop.SceneBuilder = Host.BuildScene;
+            Host.BuildScene();
+        }
+
+        /// <summary>Writes the reply of a command (or "http/name"), as the folder holds it.</summary>
+        public void Reply(string name, string json)
+        {
+            string file = Path.Combine(ReplyDir, name + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, json);
+        }
+
+        /// <summary>Runs frames until the condition holds, failing after the time given.</summary>
+        public void Until(Func<bool> condition, string what, double seconds = 15)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what + "\n" + Host.Screen() + Log);
+                EngineLoop.RunFrame();
+                Thread.Sleep(5);
+            }
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                EngineLoop.RunFrame();
+        }
+
+        public bool Shows(string text)
+        {
+            return Host.Screen().Contains(text);
+        }
+
+        public void AssertShows(string text)
+        {
+            Assert.True(Shows(text), "the screen shows no " + text + "\n" + Host.Screen());
+        }
+
+        public void Click(string path)
+        {
+            GameObject go = Host.Find(path);
+            Assert.True(go != null, "no active object " + path + "\n" + Host.Screen());
+            bool touched = false;
+            EngineLoop.RunFrame(() => touched = UICamera.Click(go));
+            Assert.True(touched, path + " takes no touch");
+            // A player's next touch comes a moment later.
+            Frames(16);
+        }
+
+        public void Type(string path, string text)
+        {
+            GameObject go = Host.Find(path);
+            Assert.True(go != null, "no active object " + path);
+            go.GetComponent<UIInput>().text = "";
+            bool touched = false;
+            EngineLoop.RunFrame(() => touched = UICamera.Input(go, text + "\n"));
+            Assert.True(touched, path + " takes no touch");
+            Frames(1);
+        }
+
+        public bool Received(string line)
+        {
+            return Array.Exists(Server.Received, r => r.Contains(line));
+        }
+
+        /// <summary>Starts over as the game does on sign-out, then waits for the tap-to-start screen.</summary>
+        public void ToLogin()
+        {
+            if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurScene != null)
+            {
+                EngineLoop.RunFrame(Singleton<GameManager>.GetInstance().SignOut);
+                Frames(1);
+            }
+            Until(() => Host.Find("ROOT/Anchor_Center/StartNewGame(Clone)") != null, "the tap-to-start screen");
+        }
+
+        /// <summary>A new user from the tap-to-start screen to the main city.</summary>
+        public void ToMainCity()
+        {
+            ToLogin();
+            Click("ROOT/Anchor_Center/StartNewGame(Clone)");
+            Until(() => Shows("本机一服"), "the server list");
+            Click("ROOT/Anchor_Center/LoginPanel(Clone)/All_Button/StartGame");
+            Until(() => Host.Find("ROOT/Anchor_Center/GUICreateRoleOne(Clone)/NextBtn") != null, "the create-role screen");
+            Type("ROOT/Anchor_Center/GUICreateRoleOne(Clone)/Input", "赵云");
+            Click("ROOT/Anchor_Center/GUICreateRoleOne(Clone)/NextBtn");
+            Click("ROOT/Anchor_Center/GUICreateRoleTwo(Clone)/Button/C1Btn");
+            Click("ROOT/Anchor_Center/GUICreateRoleTwo(Clone)/Button/OkBtn");
+            Until(() => Shows("RoleInfo(Clone)/Dats/RoleName  \"赵云\""), "the main city");
+            // The new player's guide is gone through.
+            while (Host.Find("ROOT/Anchor_Center/Guide(Clone)/Black") != null)
+                Click("ROOT/Anchor_Center/Guide(Clone)/Black");
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+            Directory.Delete(ReplyDir, true);
+        }
+
+        private static void CopyDir(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            foreach (string dir in Directory.GetDirectories(from))
+                CopyDir(dir, Path.Combine(to, Path.GetFileName(dir)));
+        }
+    }
+
+    [CollectionDefinition("Game")]
+    public class GameCollection : ICollectionFixture<GameRun>
+    {
+    }
+}
