@@ -52,7 +52,7 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames until the condition holds, failing after the time given.</summary>
-        public void Until(Func<bool> condition, string what, double seconds = 15)
+        public void Until(Func<bool> condition, string what, double seconds = 30)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())

@@ -80,6 +80,9 @@ namespace Game.Tests
             m_cRun.AssertShows("RoleInfo(Clone)/Dats/FoodNum  \"[BCB9A4]4000[-]([d1bc9c]720[-])\"");
             m_cRun.AssertShows("RoleInfo(Clone)/Dats/AreaCityName  \"赵地\"");
             m_cRun.Until(() => m_cRun.Shows("CitysParent/City1/Name  \"邯郸\""), "the area's cities");
+            // The pushes after the role: its own hero and its first mission.
+            m_cRun.AssertShows("MissionRemindContain(Clone)/Txt  \"建造木场\"");
+            Assert.Equal("赵云", Role.ROLE.GetHeroProperty().GetHero(30001).Name);
         }
 
         [Fact]
