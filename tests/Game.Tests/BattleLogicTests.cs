@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace Game.Tests
@@ -7,21 +6,6 @@ namespace Game.Tests
     /// <summary>BattleLogic replays a battle from a seed and the two armies of a battle reply.</summary>
     public class BattleLogicTests
     {
-        static BattleLogicTests()
-        {
-            // The build copy beside the program, else the repository's folder above the test assembly.
-            if (Directory.Exists(Path.Combine(UnityEngine.Resources.RootPath, "Table")))
-                return;
-            for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string root = Path.Combine(dir.FullName, "002_Game", "Resources");
-                if (Directory.Exists(Path.Combine(root, "Table")))
-                {
-                    UnityEngine.Resources.RootPath = root;
-                    return;
-                }
-            }
-        }
 
         // As BattlePacketFactory fills them: attackers camp 0 facing +1, defenders camp 1 facing -1.
         static BattleArmyEx Army(long id, int camp, int slot, int num, float damage, int intelligence, int strength, int skill)

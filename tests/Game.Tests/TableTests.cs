@@ -36,21 +36,6 @@ namespace Game.Tests
             "AbyssHelpTable",
         };
 
-        static TableTests()
-        {
-            // The build copy beside the program, else the repository's folder above the test assembly.
-            if (Directory.Exists(Path.Combine(UnityEngine.Resources.RootPath, "Table")))
-                return;
-            for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string root = Path.Combine(dir.FullName, "002_Game", "Resources");
-                if (Directory.Exists(Path.Combine(root, "Table")))
-                {
-                    UnityEngine.Resources.RootPath = root;
-                    return;
-                }
-            }
-        }
 
         [Fact]
         public void EveryManagerLoadsItsTablesAndFindsWhatTheOthersReferTo()
