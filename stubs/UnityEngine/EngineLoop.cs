@@ -22,8 +22,6 @@ namespace UnityEngine
             m_listCoroutines = new List<Coroutine>();
         }
 
-        public bool useGUILayout { get; set; }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Coroutine c = new Coroutine(routine);
@@ -53,11 +51,6 @@ namespace UnityEngine
         {
             StartCoroutine(EngineLoop.Delay(this, methodName, time));
         }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
     public class YieldInstruction
@@ -85,10 +78,6 @@ namespace UnityEngine
         {
             m_fSeconds = seconds;
         }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
     }
 
     /// <summary>

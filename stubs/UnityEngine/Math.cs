@@ -116,21 +116,6 @@ namespace UnityEngine
         }
 
         public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
-
-        public static Quaternion Euler(float x, float y, float z) { return identity; }
-    }
-
-    public struct Rect
-    {
-        public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
     }
 
     public struct Color
@@ -217,11 +202,6 @@ namespace UnityEngine
     public static class Random
     {
         private static System.Random s_cRandom = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            s_cRandom = new System.Random(seed);
-        }
 
         /// <summary>An int in [min, max), as Unity's integer Range.</summary>
         public static int Range(int min, int max)

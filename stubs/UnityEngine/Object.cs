@@ -108,10 +108,6 @@ namespace UnityEngine
             m_bDestroyed = true;
         }
 
-        public static void DontDestroyOnLoad(Object target)
-        {
-        }
-
         public static Object FindObjectOfType(Type type)
         {
             foreach (GameObject root in GameObject.s_listRoots.ToArray())
@@ -120,14 +116,6 @@ namespace UnityEngine
                     return c;
             }
             return null;
-        }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> list = new List<Object>();
-            foreach (GameObject root in GameObject.s_listRoots.ToArray())
-                list.AddRange(root.GetComponentsInChildren(type, true));
-            return list.ToArray();
         }
     }
 
@@ -440,13 +428,6 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
         }
 
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in transform.m_listChildren.ToArray())
-                child.gameObject.BroadcastMessage(methodName, value, options);
-        }
-
         /// <summary>A deep copy of this tree, the copy's references into the tree pointing at the copy.</summary>
         internal GameObject Clone(Transform parent, bool inScene)
         {
@@ -704,11 +685,6 @@ namespace UnityEngine
             set { m_vecLocalPosition = m_cParent == null ? value : value - m_cParent.position; }
         }
 
-        public Vector3 lossyScale
-        {
-            get { return m_vecLocalScale; }
-        }
-
         public Transform parent
         {
             get { return m_cParent; }
@@ -787,22 +763,6 @@ namespace UnityEngine
             return Find(name);
         }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.m_cParent)
-            {
-                if (t == parent)
-                    return true;
-            }
-            return false;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform child in m_listChildren.ToArray())
-                child.parent = null;
-        }
-
         public Vector3 TransformPoint(Vector3 position)
         {
             return this.position + position;
@@ -831,11 +791,6 @@ namespace UnityEngine
         public void Rotate(Vector3 eulerAngles)
         {
             Rotate(eulerAngles.x, eulerAngles.y, eulerAngles.z);
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            m_vecLocalPosition = m_vecLocalPosition + translation;
         }
 
         public IEnumerator GetEnumerator()

@@ -29,8 +29,6 @@ namespace UnityEngine
     {
         public static int width { get { return 800; } }
         public static int height { get { return 480; } }
-        public static bool fullScreen { get; set; }
-        public static int sleepTimeout { get; set; }
     }
 
     public enum KeyCode
@@ -49,7 +47,6 @@ namespace UnityEngine
 
         public static bool multiTouchEnabled { get; set; }
         public static Vector3 mousePosition { get; set; }
-        public static int touchCount { get { return 0; } }
 
         /// <summary>Keys pressed for the coming frame; the Host presses them.</summary>
         public static void PressKey(KeyCode key)
@@ -71,16 +68,6 @@ namespace UnityEngine
         {
             return s_setDown.Contains(key);
         }
-
-        public static bool GetMouseButtonDown(int button)
-        {
-            return false;
-        }
-
-        public static bool GetMouseButton(int button)
-        {
-            return false;
-        }
     }
 
     public enum NetworkReachability
@@ -90,20 +77,12 @@ namespace UnityEngine
         ReachableViaLocalAreaNetwork = 2
     }
 
-    public enum RuntimePlatform
-    {
-        Android = 11
-    }
-
     public static class Application
     {
         public static bool runInBackground { get; set; }
         public static int loadedLevel { get; private set; }
         public static bool isQuitting { get; private set; }
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static string persistentDataPath { get { return Path.GetTempPath(); } }
-        public static string temporaryCachePath { get { return Path.GetTempPath(); } }
 
         public static void Quit()
         {
@@ -182,9 +161,7 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return s_dicValues.ContainsKey(key); }
         public static void DeleteKey(string key) { s_dicValues.Remove(key); }
-        public static void DeleteAll() { s_dicValues.Clear(); }
         public static void SetInt(string key, int value) { s_dicValues[key] = value.ToString(); }
-        public static void SetFloat(string key, float value) { s_dicValues[key] = value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
         public static void SetString(string key, string value) { s_dicValues[key] = value ?? ""; }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -194,13 +171,6 @@ namespace UnityEngine
             string v;
             int i;
             return s_dicValues.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : defaultValue;
-        }
-
-        public static float GetFloat(string key)
-        {
-            string v;
-            float f;
-            return s_dicValues.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : 0f;
         }
 
         public static string GetString(string key) { return GetString(key, ""); }
@@ -235,27 +205,6 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             return position;
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            return position;
-        }
-
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            return new Ray(position, new Vector3(0, 0, 1));
-        }
-    }
-
-    public struct Ray
-    {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
         }
     }
 

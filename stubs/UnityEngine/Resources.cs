@@ -202,15 +202,6 @@ namespace UnityEngine
         }
     }
 
-    public class Material : Object
-    {
-        public Texture mainTexture { get; set; }
-    }
-
-    public class Shader : Object
-    {
-    }
-
     public class Font : Object
     {
     }
