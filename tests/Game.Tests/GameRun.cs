@@ -130,7 +130,8 @@ namespace Game.Tests
             Click("ROOT/Anchor_Center/GUICreateRoleTwo(Clone)/Button/C1Btn");
             Click("ROOT/Anchor_Center/GUICreateRoleTwo(Clone)/Button/OkBtn");
             Until(() => Shows("RoleInfo(Clone)/Dats/RoleName  \"赵云\""), "the main city");
-            // The new player's guide is gone through.
+            // The area's cities come in; then the new player's guide is gone through.
+            Until(() => Shows("CitysParent/City1/Name"), "the area's cities");
             while (Host.Find("ROOT/Anchor_Center/Guide(Clone)/Black") != null)
                 Click("ROOT/Anchor_Center/Guide(Clone)/Black");
         }
