@@ -40,6 +40,7 @@ public class GUICountryCityInfo : GUIBase
     const string BTN_CLOSE = "All_Button/Close_Button";
     const string BTN_CHENGWAI_DIJI = "All_Button/ChengWai_Button";
     const string BTN_GUANZHAN = "All_Button/GuanZhan_Button";
+    const string BTN_GIVEUP = "All_Button/GiveUp_Button";
     const string GUI_SPRITE_BTN_TXT = "Txt";
     /// <summary>
     /// Copied from the last city passed to Refresh, so that the button handlers act on the city
@@ -350,6 +351,9 @@ public class GUICountryCityInfo : GUIBase
 
             screenEvent = m_cGuanZhan.gameObject.AddComponent<GUIComponentEvent>();
             screenEvent.AddIntputDelegate(OnViewBtn);
+
+            screenEvent = m_cGUIObject.transform.Find(BTN_GIVEUP).gameObject.AddComponent<GUIComponentEvent>();
+            screenEvent.AddIntputDelegate(OnGiveUpBtn);
             
         }
     }

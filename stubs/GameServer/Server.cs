@@ -3,7 +3,8 @@
 //   an HTTP proxy, GET http://host/name?query -> DIR/http/name.json.
 //   SmartFox socket (127.0.0.1, one JSON object per line): any login succeeds; an extension request with
 //   command C is answered by the messages listed in DIR/C.json ([{"cmd": ..., "params": {...}}, ...]),
-//   where a string "$key" takes the value of the request's parameter key (null if the request has none);
+//   where a string "$key" takes the value of the request's parameter key (null if the request has none),
+//   and a message with "when": {key: value, ...} is sent only if the request's parameters have those values;
 //   a file DIR/push/*.json (same list) is sent once to every logged-in client, then deleted.
 using System;
 using System.Collections.Generic;
@@ -192,6 +193,7 @@ namespace GameServer
                 List<string> sent = new List<string>();
                 foreach (JsonObject r in replies)
                 {
+                    if (r["when"] is JsonObject when && when.Any(kv => !JsonNode.DeepEquals(kv.Value, args[kv.Key]))) continue;
                     string replyCmd = Str(r["cmd"]) ?? cmd;
                     Send(c, Ext(replyCmd, Substitute(r["params"], args)));
                     sent.Add(replyCmd);

@@ -121,6 +121,9 @@ namespace Game.Tests
         public void ToMainCity()
         {
             ToLogin();
+            // Nothing kept from an earlier run: the last scene and area are the new role's.
+            File.Delete(PlayerPrefs.FilePath);
+            PlayerPrefs.FilePath = PlayerPrefs.FilePath;
             Click("ROOT/Anchor_Center/StartNewGame(Clone)");
             Until(() => Shows("本机一服"), "the server list");
             Click("ROOT/Anchor_Center/LoginPanel(Clone)/All_Button/StartGame");
