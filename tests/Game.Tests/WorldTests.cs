@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace Game.Tests
@@ -83,6 +84,23 @@ namespace Game.Tests
             m_cRun.Until(() => m_cRun.Shows(AREA + "City1/Name"), "the area");
             OpenCity("City1");
             m_cRun.AssertShows(CITY_INFO + "Dats/WanJia_GongXun_lab  \"封地数量已达上限\"");
+            m_cRun.Click(CITY_INFO + "All_Button/Close_Button");
+
+            // Once the server counts the fief in the city, the city offers to enter it.
+            string cityInfo = File.ReadAllText(Path.Combine(m_cRun.ReplyDir, "102.json"));
+            m_cRun.Reply("102", "[{\"cmd\": \"101\", \"params\": {\"cityID\": 1, \"countryID\": 1, \"cityState\": 1, \"fieldNum\": 4, " +
+                "\"fieldID\": 40001, \"isRemained\": false, \"expandCount\": 0, \"buildingValue\": 0, \"leftTime\": 0}}]");
+            try
+            {
+                OpenCity("City1");
+                m_cRun.Click(CITY_INFO + "All_Button/Enter_Button");
+                m_cRun.Until(() => m_cRun.Shows("Field(Clone)/BuildParent/Building0/Info/Name  \"官府\""), "the fief's map");
+                Assert.True(m_cRun.Received("ext 114 {\"fieldID\":40001}"));
+            }
+            finally
+            {
+                m_cRun.Reply("102", cityInfo);
+            }
         }
 
         [Fact]
