@@ -4,6 +4,7 @@
 // time, and between frames takes input lines:
 //   click PATH        a touch on the object at scene PATH (OnPress/OnClick through UICamera)
 //   type PATH TEXT    types TEXT into the UIInput at PATH and submits it
+//   drag PATH DX DY   a touch on the object at PATH that moves DX, DY pixels (OnDrag) before it lifts
 //   key NAME          presses a key (escape) for one frame
 //   wait SECONDS      lets frames run
 //   screen            prints the active objects under ROOT: path, label text, sprite name, input text
@@ -149,6 +150,18 @@ public static class Host
                 }
                 return 0;
             }
+            case "drag":
+            {
+                GameObject go = parts.Length > 1 ? Find(parts[1]) : null;
+                string[] d = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
+                float x, y;
+                if (go == null || d.Length != 2 || !float.TryParse(d[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+                    || !float.TryParse(d[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+                    Console.WriteLine("> drag PATH DX DY: an active object and the pixels it moves");
+                else if (!UICamera.Drag(go, new Vector2(x, y)))
+                    Console.WriteLine("> " + parts[1] + " takes no touch");
+                return 0;
+            }
             case "key":
                 if (parts.Length > 1 && parts[1].ToLowerInvariant() == "escape")
                     Input.PressKey(KeyCode.Escape);
@@ -170,7 +183,7 @@ public static class Host
                 Application.Quit();
                 return 0;
             default:
-                Console.WriteLine("> commands: click PATH, type PATH TEXT, key escape, wait SECONDS, screen, quit");
+                Console.WriteLine("> commands: click PATH, type PATH TEXT, drag PATH DX DY, key escape, wait SECONDS, screen, quit");
                 return 0;
         }
     }

@@ -88,9 +88,12 @@ namespace UnityEngine
                 string line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#"))
                     continue;
-                string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                GameObject go = parts[0] == "." ? root : MakePath(root, parts[0]);
-                for (int i = 1; i < parts.Length; i++)
+                // The path ends at a tab or at two spaces: an object's name may hold one space.
+                int end = line.IndexOf('\t') >= 0 ? line.IndexOf('\t') : (line.IndexOf("  ") >= 0 ? line.IndexOf("  ") : line.Length);
+                string name = line.Substring(0, end);
+                string[] parts = line.Substring(end).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                GameObject go = name == "." ? root : MakePath(root, name);
+                for (int i = 0; i < parts.Length; i++)
                 {
                     string type = parts[i], reference = null;
                     int open = type.IndexOf('(');
