@@ -499,6 +499,7 @@ public class GUIBattleExBase : GUIBase
 			if (m_cBattleLogic.IsBattleEnd())
 			{
                 m_bIsEnd = true;
+				OnEndBattle();
 				m_cResGUI.Show();
 				m_cResGUI.Refresh();
 			}

@@ -422,9 +422,9 @@ public class SceneManager
 
     public bool ReturnLastScene()
     {
-        // Scenes with an ID up to and including CREATE_ROLE_SCENE are never returned to. The
-        // caller gets false and nothing changes.
-        if (m_cLastScene == null || m_cLastScene.ID <= GUI_DEFINE.GAME_SCENE_CREATE_ROLE)
+        // Scenes with an ID up to and including the login scene (title and login) are never
+        // returned to. The caller gets false and nothing changes.
+        if (m_cLastScene == null || m_cLastScene.ID <= GUI_DEFINE.GAME_SCENE_LOGIN)
         {
             return false;
         }
