@@ -57,7 +57,7 @@ namespace Game.Tests
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
-                Assert.True(DateTime.Now < end, "timed out waiting for " + what + "\n" + Host.Screen() + Log);
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what + "\n" + Host.Screen() + Log + string.Join("\n", Server.Received));
                 EngineLoop.RunFrame();
                 Thread.Sleep(5);
             }
