@@ -29,6 +29,17 @@ namespace Game.Tests
             m_cRun.Until(() => Role.ROLE.GetHeroProperty().GetHero(id) != null, "the hero " + name);
         }
 
+        /// <summary>The roster's button of the hero of that name.</summary>
+        private static string HeroButton(string name)
+        {
+            foreach (string line in Host.Screen().Split('\n'))
+            {
+                if (line.Contains("/HeroListButton(Clone)") && line.EndsWith(name + "\""))
+                    return line.Substring(0, line.IndexOf("/Name  "));
+            }
+            return "no button of " + name;
+        }
+
         private void OpenHeroes()
         {
             m_cRun.Click(MENU + "Hero");
@@ -46,13 +57,13 @@ namespace Game.Tests
             m_cRun.Click(SEARCH + "All_Button/Close");
 
             OpenHeroes();
-            m_cRun.AssertShows(HEROES + "Dats/HeroNum  \"2/3\"");
+            m_cRun.AssertShows(HEROES + "Dats/HeroNum  \"3/3\"");
             // The lord's dismiss button is greyed out.
             Assert.False(m_cRun.Shows(INFO + "Dismiss  *"));
-            m_cRun.Click(HEROES + "Dats/HeroParent/HeroListButton(Clone)#2");
+            m_cRun.Click(HeroButton("孙膑"));
             m_cRun.Click(INFO + "Dismiss");
             m_cRun.Click("ROOT/Anchor_Center/GUIMessageYesNo(Clone)/All_Button/Yes");
-            m_cRun.Until(() => m_cRun.Shows(HEROES + "Dats/HeroNum  \"1/3\""), "the hero dismissed");
+            m_cRun.Until(() => m_cRun.Shows(HEROES + "Dats/HeroNum  \"2/3\""), "the hero dismissed");
             Assert.True(m_cRun.Received("ext 243 {\"heroID\":30002}"));
         }
 
@@ -67,7 +78,7 @@ namespace Game.Tests
             PushHero(30004, 1010, "白起", 30);
 
             OpenHeroes();
-            m_cRun.Click(HEROES + "Dats/HeroParent/HeroListButton(Clone)#2");
+            m_cRun.Click(HeroButton("白起"));
             m_cRun.Click(INFO + "ZhuanSheng");
             m_cRun.AssertShows(MESSAGE + "需要道具 转生丹 不足\"");
             m_cRun.Click("ROOT/Anchor_Center/GUIMessageYes(Clone)/All_Button/Yes_Center");
@@ -94,7 +105,7 @@ namespace Game.Tests
             m_cRun.Until(() => m_cRun.Shows(GROW + "Strength/Num  \"51/200\""), "the strength raised");
             Assert.True(m_cRun.Received("ext 256 {\"itemID\":0,\"heroID\":30001,\"type\":32}"));
 
-            m_cRun.Click(HEROES + "Dats/HeroParent/HeroListButton(Clone)#2");
+            m_cRun.Click(HeroButton("孙膑"));
             m_cRun.Click(GROW + "Strength/Add");
             m_cRun.AssertShows(MESSAGE + "不能增加普通英雄的属性\"");
         }
