@@ -72,7 +72,10 @@ namespace Game.Tests
             m_cRun.Click(YES);
             m_cRun.Until(() => !m_cRun.Shows(DETAIL + "Buttons/FallBack"), "the army falling back");
             Assert.True(m_cRun.Received("ext 283 {\"armyID\":90002}"));
+            int lists = System.Array.FindAll(m_cRun.Server.Received, r => r.Contains("ext 284")).Length;
             m_cRun.Click(DETAIL + "Buttons/Close");
+            m_cRun.Until(() => System.Array.FindAll(m_cRun.Server.Received, r => r.Contains("ext 284")).Length > lists
+                && m_cRun.Shows(LIST + "CityButtonParent/1/Txt"), "the armies again");
 
             m_cRun.Click(LIST + "SuppleAll");
             m_cRun.Until(() => m_cRun.Received("ext 123 {\"armyIDs\":[90001]}"), "the resupply");
