@@ -105,9 +105,8 @@ public class GUIAutoAttack : GUIBase
     char Validator(string currentText, char nextChar)
     {
         char caratchar = '\0';
-        int hashCode = nextChar.GetHashCode();
-        // 48 to 57 is the range of the ASCII digits '0' to '9'; a char's hash code is its
-        // character code.
+        int hashCode = nextChar;
+        // 48 to 57 is the range of the ASCII digits '0' to '9'.
         if (hashCode >= 48 && hashCode <= 57)
         {
             if (currentText.Length < 5)
@@ -183,7 +182,7 @@ public class GUIAutoAttack : GUIBase
                 break;
             case GUI_INPUT_INFO.GUI_INPUT_TYPE.INPUT:
                 string keyStr = info.m_strText;
-                int hashcode = keyStr.GetHashCode();
+                int hashcode = keyStr[0];
 
                 if (hashcode >= 48 && hashcode <= 57)       // 0~9
                 {
@@ -218,7 +217,7 @@ public class GUIAutoAttack : GUIBase
         int num = charText.Length;
         for (int index = 0; index < num; ++index)
         {
-            int hashcode = charText[index].GetHashCode();
+            int hashcode = charText[index];
             if (hashcode >= 48 && hashcode <= 57)
             {
                 strNum += charText[index].ToString();

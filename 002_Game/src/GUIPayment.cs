@@ -130,8 +130,8 @@ public class GUIPayment : GUIBase
     private char Validator(string currentText, char nextChar)
     {
         char retValue = '\0';
-        // A char's hash code is its code point, so 48..57 is '0'..'9'.
-        int iValue = nextChar.GetHashCode();
+        // The character code 48..57 is '0'..'9'.
+        int iValue = nextChar;
         if (48 <= iValue && iValue <= 57 && currentText.Length < 7)
         {
             // Labels are updated from the text as it will be once this character is added, e.g.

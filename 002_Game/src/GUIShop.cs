@@ -491,8 +491,8 @@ public class GUIShopBuy : GUIBase
     {
         //只能输入数字 最长5位 超过最大购买数量时设为最大值
         char ch = '\0';//空字符
-        int char_change = nextChar.GetHashCode();
-        // char.GetHashCode is compared against 48..57, the '0'..'9' codes; other characters return
+        int char_change = nextChar;
+        // The character code is compared against 48..57, the '0'..'9' codes; other characters return
         // '\0' and are rejected. Digits are accepted only while the text is shorter than 5
         // characters, so at most 99999 can be typed.
         if(char_change >= 48 && char_change <= 57 && currentText.Length < 5)
@@ -618,7 +618,7 @@ public class GUIShopBuy : GUIBase
             case GUI_INPUT_INFO.GUI_INPUT_TYPE.INPUT:
             {
                 string strInput = info.m_strText;
-                int input_num = strInput.GetHashCode();
+                int input_num = strInput[0];
                 if((input_num >= 48)&&(input_num <=57))
                 {
                     //判断当前输入的数字位数
@@ -665,7 +665,7 @@ public class GUIShopBuy : GUIBase
         string str = string.Empty;
         for (int i = 0; i < arrNum.Length; i++)
         {
-            int char_change = arrNum[i].GetHashCode();
+            int char_change = arrNum[i];
             if(char_change >= 48 && char_change <= 57)
             {
                 str+= arrNum[i];

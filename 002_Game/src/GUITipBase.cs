@@ -247,6 +247,21 @@ public class GUITipBase : GUIBase
     /// </summary>
     protected void AddButton(string spriteName1, bool isGreen1, string spriteName2, bool isGreen2)
     {
+        // The first button on the left answers OnTipBtn1, the second on the right OnTipBtn2; each
+        // shows its caption sprite.
+        string[] spriteNames = { spriteName1, spriteName2 };
+        bool[] isGreens = { isGreen1, isGreen2 };
+        GUIComponentEvent.OnInputFunc[] funcs = { OnTipBtn1, OnTipBtn2 };
+        for (int i = 0; i < 2; ++i)
+        {
+            GameObject btn = GameObject.Instantiate(isGreens[i] ? m_cResBtnGreed : m_cResBtnRed) as GameObject;
+            btn.transform.parent = m_cParent.transform;
+            btn.transform.localPosition = new Vector3(i * LINE_WIDTH / 2, m_fLineY + -11, 0);
+            btn.transform.localScale = Vector3.one;
+            btn.GetComponentInChildren<UISprite>().spriteName = spriteNames[i];
+            btn.AddComponent<GUIComponentEvent>().AddIntputDelegate(funcs[i]);
+        }
+        m_fLineY += LINE_HEIGHT * 2;
     }
     
     /// <summary>

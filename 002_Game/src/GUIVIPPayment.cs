@@ -153,7 +153,7 @@ public class GUIVIPPayment : GUIBase
         char childnewChar = '\0';
 
 
-        int numChar = nextChar.GetHashCode();
+        int numChar = nextChar;
         if (numChar >= 48 && numChar <= 57 && currentText.Length < 7)
         {
             int length = currentText.Length;
