@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Android bridge and for the Android activity with its SDKs.
 // A Call(method, args) is answered as the activity would: by a message to the scene object that
 // receives the activity's callbacks, later in the frame loop (UnitySendMessage). Which JNI method
-// answers with which callback and argument comes from a settings file that the Host reads.
+// answers with which callback and argument comes from a settings file that the Host reads (an
+// argument "$N" is the call's Nth argument).
 // Billing answers "payment failed", always.
 using System;
 using System.Collections.Generic;
@@ -56,6 +57,10 @@ namespace UnityEngine
             else if (!s_dicAnswers.TryGetValue(methodName, out answer))
                 return;
             string callback = answer[0], argument = answer[1];
+            int n;
+            // "$N" answers with the call's Nth argument, as an SDK hands back what it was given.
+            if (argument != null && argument.StartsWith("$") && int.TryParse(argument.Substring(1), out n) && n >= 1 && n <= args.Length)
+                argument = Convert.ToString(args[n - 1]);
             EngineLoop.Post(delegate
             {
                 GameObject target = GameObject.Find(CallbackObject);
