@@ -142,6 +142,8 @@ public class GUIFunction : GUIBase
         {
             Hiden();
             m_cGUIMgr.GetGUIMail().Show();
+            // The mailbox lists the mails when the server's list arrives.
+            Singleton<SendAgent>.GetInstance().ReqMail();
         }
     }
 

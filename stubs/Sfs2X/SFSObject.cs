@@ -134,7 +134,7 @@ namespace Sfs2X.Entities.Data
         public void PutByteArray(string key, ByteArray value) { map[key] = value; }
     }
 
-    public class SFSArray : ISFSArray
+    public class SFSArray : ISFSArray, System.Collections.IEnumerable
     {
         private readonly List<object> items = new List<object>();
 
@@ -147,6 +147,8 @@ namespace Sfs2X.Entities.Data
 
         public int Count { get { return items.Count; } }
         public int Size() { return items.Count; }
+        /// <summary>The elements in order, as foreach over the array gives them.</summary>
+        public System.Collections.IEnumerator GetEnumerator() { return items.GetEnumerator(); }
         public ISFSObject GetSFSObject(int index) { return items[index] as ISFSObject; }
         public ISFSArray GetSFSArray(int index) { return items[index] as ISFSArray; }
         public int GetInt(int index) { return (int)Conv.ToLong(items[index]); }
