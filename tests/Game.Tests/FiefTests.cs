@@ -92,7 +92,7 @@ namespace Game.Tests
             m_cRun.Click("ROOT/Anchor_Center/AddSpeed(Clone)/Buttons/Ok");
             m_cRun.Until(() => m_cRun.Shows(FIELD + "Building1/Info/Level  \"2\""), "the farm at level 2");
             Assert.True(m_cRun.Received("ext 125 {\"fieldID\":40001,\"buildingID\":50002}"));
-            Assert.True(m_cRun.Received("ext 108 {\"fieldID\":40001,\"buildingID\":50002}"));
+            m_cRun.Until(() => m_cRun.Received("ext 108 {\"fieldID\":40001,\"buildingID\":50002}"), "the build timer's 108");
         }
 
         [Fact]
