@@ -129,11 +129,13 @@ public static class Host
         {
             case "click":
             {
-                GameObject go = parts.Length > 1 ? Find(parts[1]) : null;
+                // The rest of the line is the path: a name may hold spaces.
+                string path = line.Substring(parts[0].Length).Trim();
+                GameObject go = Find(path);
                 if (go == null)
-                    Console.WriteLine("> no active object " + (parts.Length > 1 ? parts[1] : ""));
+                    Console.WriteLine("> no active object " + path);
                 else if (!UICamera.Click(go))
-                    Console.WriteLine("> " + parts[1] + " takes no touch");
+                    Console.WriteLine("> " + path + " takes no touch");
                 return 0;
             }
             case "type":
