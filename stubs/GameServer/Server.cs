@@ -5,6 +5,7 @@
 //   command C is answered by the messages listed in DIR/C.json ([{"cmd": ..., "params": {...}}, ...]),
 //   where a string "$key" takes the value of the request's parameter key (null if the request has none),
 //   and a message with "when": {key: value, ...} is sent only if the request's parameters have those values;
+//   an entry {"close": true} drops the client's connection there;
 //   a file DIR/push/*.json (same list) is sent once to every logged-in client, then deleted.
 using System;
 using System.Collections.Generic;
@@ -194,6 +195,13 @@ namespace GameServer
                 foreach (JsonObject r in replies)
                 {
                     if (r["when"] is JsonObject when && when.Any(kv => !JsonNode.DeepEquals(kv.Value, args[kv.Key]))) continue;
+                    if (r["close"] != null)
+                    {
+                        // The server drops the client, as it does after a change that needs a new login.
+                        sent.Add("close");
+                        c.Tcp.Client.Shutdown(SocketShutdown.Both);
+                        break;
+                    }
                     string replyCmd = Str(r["cmd"]) ?? cmd;
                     Send(c, Ext(replyCmd, Substitute(r["params"], args)));
                     sent.Add(replyCmd);
