@@ -248,7 +248,7 @@ public class GUIMonsterMap : GUIBase
         m_cRate.text = "X " + m_iRate.ToString();
         // m_iRate is 1-based, so a rate of 1 reads the first entry of the recovery list.
         float fTemp = mapTypeTable.LstSoldierRecovery[m_iRate - 1];
-        m_cRecovery.text = (fTemp*100).ToString() + "%";
+        m_cRecovery.text = (fTemp*100).ToString("G7") + "%";
         m_ciMaxPoint = ConfigTableManager.GetInstance().IMonsterMaxPointNum;
         m_cPoint.text = string.Empty + m_iLeftPoint + "/" + m_ciMaxPoint;
         m_cMapTable = MonsterTableManager.GetInstance().GetMonsterMap(m_iMapTableID);

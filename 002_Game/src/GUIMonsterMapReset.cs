@@ -88,7 +88,7 @@ public class GUIMonsterMapReset : GUIBase
         MonsterMapTypeTable MMType = Singleton<MonsterTableManager>.GetInstance().GetMonsterType(m_cGUIMgr.GetGUIMonsterMap().m_iMonsterTypeID);
         m_cLbCost.text = MMType.LstRateCost[m_iCurRate - 1].ToString();
         // The table stores recovery as a fraction, so 0.25 shows as "25 %".
-        m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString() + " %";
+        m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString("G7") + " %";
 
         SetLocalPos(0.0f, 0.0f);
         base.Show();
@@ -128,7 +128,7 @@ public class GUIMonsterMapReset : GUIBase
 
             MonsterMapTypeTable MMType = Singleton<MonsterTableManager>.GetInstance().GetMonsterType(m_cGUIMgr.GetGUIMonsterMap().m_iMonsterTypeID);
             m_cLbCost.text = MMType.LstRateCost[m_iCurRate - 1].ToString();
-            m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString() + " %";
+            m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString("G7") + " %";
         }
     }
 
@@ -140,7 +140,7 @@ public class GUIMonsterMapReset : GUIBase
 
             MonsterMapTypeTable MMType = Singleton<MonsterTableManager>.GetInstance().GetMonsterType(m_cGUIMgr.GetGUIMonsterMap().m_iMonsterTypeID);
             m_cLbCost.text = MMType.LstRateCost[m_iCurRate - 1].ToString();
-            m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString() + " %";
+            m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString("G7") + " %";
         }
     }
 
@@ -152,7 +152,7 @@ public class GUIMonsterMapReset : GUIBase
 
             MonsterMapTypeTable MMType = Singleton<MonsterTableManager>.GetInstance().GetMonsterType(m_cGUIMgr.GetGUIMonsterMap().m_iMonsterTypeID);
             m_cLbCost.text = MMType.LstRateCost[m_iCurRate - 1].ToString();
-            m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString() + " %";
+            m_cLbRecovery.text = (MMType.LstSoldierRecovery[m_iCurRate - 1] * 100).ToString("G7") + " %";
         }
     }
 

@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine: Resources and assets. A view is a text file `path.prefab` (one line
 // per object: its path below the root, "." for the root, then its component type names; a
 // component written `Type(member=path)` has that member set to the resource at path, as a prefab
-// holds a reference to an atlas or a font); a table is `path.txt`. Missing art is a blank
-// placeholder of the asked type.
+// holds a reference to an atlas or a font, or to the object at path in the view for a Transform,
+// or to a bool or number value; several are parted by ";"); a table is `path.txt`. Missing art is
+// a blank placeholder of the asked type.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -106,15 +107,17 @@ namespace UnityEngine
                     if (c == null)
                         throw new InvalidDataException(file + ": no component type " + type);
                     if (reference != null)
-                        SetReference(c, reference, file);
+                        foreach (string one in reference.Split(';'))
+                            SetReference(c, one, file, root);
                 }
             }
             s_dicLoaded["view:" + path] = root;
             return root;
         }
 
-        // "member=path": the component's member takes the resource at path.
-        private static void SetReference(Component c, string reference, string file)
+        // "member=path": the component's member takes the resource at path, or the object at path in
+        // the view for a Transform; "member=value" sets a bool, int or float as a prefab holds it.
+        private static void SetReference(Component c, string reference, string file, GameObject root)
         {
             int eq = reference.IndexOf('=');
             string member = eq < 0 ? "" : reference.Substring(0, eq), path = reference.Substring(eq + 1);
@@ -123,7 +126,13 @@ namespace UnityEngine
             Type type = field != null ? field.FieldType : (property != null ? property.PropertyType : null);
             if (type == null)
                 throw new InvalidDataException(file + ": " + c.GetType().Name + " has no member " + member);
-            object value = Load(path, type);
+            object value;
+            if (type == typeof(bool) || type == typeof(int) || type == typeof(float))
+                value = Convert.ChangeType(path, type, System.Globalization.CultureInfo.InvariantCulture);
+            else if (type == typeof(Transform))
+                value = path == "." ? root.transform : MakePath(root, path).transform;
+            else
+                value = Load(path, type);
             if (field != null)
                 field.SetValue(c, value);
             else

@@ -90,6 +90,16 @@ namespace Game.Tests
             Frames(16);
         }
 
+        public void Drag(string path, float dx, float dy)
+        {
+            GameObject go = Host.Find(path);
+            Assert.True(go != null, "no active object " + path);
+            bool touched = false;
+            EngineLoop.RunFrame(() => touched = UICamera.Drag(go, new Vector2(dx, dy)));
+            Assert.True(touched, path + " takes no touch");
+            Frames(16);
+        }
+
         public void Type(string path, string text)
         {
             GameObject go = Host.Find(path);
