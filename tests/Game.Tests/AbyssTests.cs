@@ -7,7 +7,6 @@ namespace Game.Tests
     public class AbyssTests
     {
         private const string LIST = "ROOT/Anchor_Center/AbyssSceneList(Clone)/";
-        private const string DEPLOY = "ROOT/Anchor_Center/ArmyDeploy(Clone)/";
         private const string MAP = "ROOT/Anchor_Center/AbyssMonsterMap(Clone)/";
         private const string TILE = MAP + "Parent/AbyssUnit(Clone)";
         private const string RESULT = "ROOT/Anchor_Center/BattleResult5v5(Clone)/";
@@ -30,9 +29,10 @@ namespace Game.Tests
             m_cRun.Click("ROOT/Anchor_Center/Field(Clone)/Abyss");
             m_cRun.Until(() => m_cRun.Shows(LIST + "Num  \"今日剩余3次\""), "the stages");
             m_cRun.Click(LIST + "SceneList/" + stage);
-            m_cRun.Until(() => m_cRun.Shows(DEPLOY + "Dats/PlayerArmys/Player1/State  \"忙\""), "the armies");
-            m_cRun.Click(DEPLOY + "Dats/PlayerArmys/Player0");
-            m_cRun.Click(DEPLOY + "All_Button/Fight");
+            m_cRun.Until(() => m_cRun.Shows("Dats/PlayerArmys/Player1/State  \"忙\""), "the armies");
+            string deploy = m_cRun.OnScreen("ROOT/Anchor_Center/ArmyDeploy(Clone)") + "/";
+            m_cRun.Click(deploy + "Dats/PlayerArmys/Player0");
+            m_cRun.Click(deploy + "All_Button/Fight");
             m_cRun.Until(() => m_cRun.Shows(MAP + "Dats/MonsterNum  \"2\""), "the map");
             Assert.True(m_cRun.Received("ext 752 {\"armyIDs\":[90001,0,0,0,0],\"configID\":1}"));
         }
@@ -65,7 +65,7 @@ namespace Game.Tests
             m_cRun.Until(() => m_cRun.Shows("\"是否打BOSS？\""), "the boss");
             m_cRun.Click("ROOT/Anchor_Center/GUIMessageYesNo(Clone)/All_Button/Yes");
             m_cRun.Until(() => m_cRun.Shows("EnemyDeployPart(Clone)/Army1/Name  \"[d8a1d7]王翦\""), "the boss's armies");
-            m_cRun.Click(DEPLOY + "All_Button/Fight");
+            m_cRun.Click(m_cRun.OnScreen("ROOT/Anchor_Center/ArmyDeploy(Clone)") + "/All_Button/Fight");
             m_cRun.Until(() => m_cRun.Shows(RESULT + "Dats/Result  [ShiBai]"), "the boss's battle", 60);
             m_cRun.AssertShows(RESULT + "Dats/EnemyArmy0/Lost  \"177\"");
             m_cRun.Click(RESULT + "Ok");

@@ -85,8 +85,8 @@ namespace Game.Tests
             m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/BottomMenu/GameObject/HeroSearch");
             m_cRun.Until(() => m_cRun.Shows("GUISearchHero(Clone)/Parent/0/All_Button/Fight"), "the heroes found");
             m_cRun.Click("ROOT/Anchor_Center/GUISearchHero(Clone)/Parent/0/All_Button/Fight");
-            string deploy = "ROOT/Anchor_Center/ArmyDeploy(Clone)/";
-            m_cRun.Until(() => m_cRun.Shows(deploy + "Dats/PlayerArmys/Player0"), "the armies to deploy");
+            m_cRun.Until(() => m_cRun.Shows("Dats/PlayerArmys/Player0"), "the armies to deploy");
+            string deploy = m_cRun.OnScreen("ROOT/Anchor_Center/ArmyDeploy(Clone)") + "/";
             m_cRun.Click(deploy + "Dats/PlayerArmys/Player0");
             m_cRun.Click(deploy + "All_Button/Fight");
             Assert.True(m_cRun.Received("ext 247 {\"tableID\":1010,\"armyID\":[90001,0,0,0,0]}"));

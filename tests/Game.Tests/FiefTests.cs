@@ -44,7 +44,7 @@ namespace Game.Tests
             m_cRun.Click("ROOT/Anchor_Center/AreaMap(Clone)/Drag/CitysParent/City1");
             m_cRun.Until(() => m_cRun.Shows("CityInfo(Clone)/All_Button/Build_Button"), "the city's info");
             m_cRun.Click("ROOT/Anchor_Center/CityInfo(Clone)/All_Button/Build_Button");
-            m_cRun.Until(() => m_cRun.Shows(FIELD + "Building1/Icon  [jiankongdi]"), "the new fief");
+            m_cRun.Until(() => m_cRun.Shows(FIELD + "Building1/Icon  [jiankongdi]") && Role.ROLE.GetFieldProperty().GetField(40001) != null, "the new fief");
 
             m_cRun.Click(FIELD + "Building1");
             m_cRun.Click("ROOT/Anchor_Center/Build(Clone)/Parents/30000");

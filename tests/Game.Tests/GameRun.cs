@@ -69,6 +69,15 @@ namespace Game.Tests
                 EngineLoop.RunFrame();
         }
 
+        /// <summary>The path of the one among same-named screens that is on the screen now.</summary>
+        public string OnScreen(string path)
+        {
+            for (int i = 2; i < 10; i++)
+                if (!Shows(path + "/") && Shows(path + "#" + i + "/"))
+                    return path + "#" + i;
+            return path;
+        }
+
         public bool Shows(string text)
         {
             return Host.Screen().Contains(text);

@@ -47,8 +47,8 @@ namespace Game.Tests
             Assert.False(m_cRun.Received("ext 701 {\"sceneID\":2}"));
 
             m_cRun.Click(SCENES + "SceneBtn(Clone)");
-            string deploy = "ROOT/Anchor_Center/ArmyDeploy(Clone)/";
-            m_cRun.Until(() => m_cRun.Shows(deploy + "Dats/PlayerArmys/Player0"), "the armies");
+            m_cRun.Until(() => m_cRun.Shows("Dats/PlayerArmys/Player0"), "the armies");
+            string deploy = m_cRun.OnScreen("ROOT/Anchor_Center/ArmyDeploy(Clone)") + "/";
             m_cRun.Click(deploy + "Dats/PlayerArmys/Player0");
             m_cRun.Click(deploy + "All_Button/Fight");
             m_cRun.Until(() => m_cRun.Shows(SELECT + "MonsterParent/TDArmy#2"), "the beasts");
