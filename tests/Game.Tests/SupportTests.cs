@@ -1,9 +1,10 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The bug report and the sound setting (jobs 61 and 62).</summary>
+    /// <summary>The help, the bug report and the sound setting (jobs 60-62).</summary>
     [Collection("Game")]
     public class SupportTests
     {
@@ -54,6 +55,32 @@ namespace Game.Tests
             m_cRun.AssertShows(box + "  ( )");
             Assert.True(Game.Base.Singleton<GameManager>.GetInstance().GetSoundManager().BEnable);
             Assert.Equal(1, PlayerPrefs.GetInt("SoundOpen"));
+        }
+        [Fact]
+        public void TheGlobalHelpLeadsToTheAbyssWhoseDailyEntryIsExplainedOnceUsed()
+        {
+            string stages = File.ReadAllText(Path.Combine(m_cRun.ReplyDir, "750.json"));
+            m_cRun.Reply("750", stages.Replace("\"count\": 0", "\"count\": 3"));
+            try
+            {
+                m_cRun.ToMainCity();
+                m_cRun.Click("ROOT/Anchor_TopLeft/RoleInfo(Clone)/HelpInfo");
+                string row = "ROOT/Anchor_Center/Help_Global(Clone)/Dats/Help_GlobalChild(Clone)#2";
+                m_cRun.AssertShows(row + "/Name  \"深渊\"");
+                m_cRun.Click(row + "/Enter");
+                string list = "ROOT/Anchor_Center/AbyssSceneList(Clone)/";
+                m_cRun.Until(() => m_cRun.Shows(list + "Num  \"今日剩余0次\""), "the abyss");
+                m_cRun.Click(list + "Buttons/Info");
+                m_cRun.Click("ROOT/Anchor_Center/Help_Abyss(Clone)/All_Button/Close");
+                Assert.False(m_cRun.Shows("Help_Abyss(Clone)"));
+                m_cRun.Click(list + "SceneList/Scene01");
+                m_cRun.AssertShows("AbyssHelp(Clone)/Dats/Text  \"深渊每天可以进入一次。\"");
+                Assert.False(m_cRun.Received("ext 751"));
+            }
+            finally
+            {
+                m_cRun.Reply("750", stages);
+            }
         }
     }
 }
