@@ -21,11 +21,7 @@ namespace Game.Tests
         /// <summary>From the fief into a stage of the abyss with the lord's army.</summary>
         private void EnterStage(string stage)
         {
-            m_cRun.ToMainCity();
-            m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/RightMenu/GameObject/Field");
-            m_cRun.Until(() => m_cRun.Shows("EnterFieldButton(Clone)/Enter"), "the field list");
-            m_cRun.Click("ROOT/Anchor_Center/GUIFieldList(Clone)/Field_Parents/EnterFieldButton(Clone)/Enter");
-            m_cRun.Until(() => m_cRun.Shows("Field(Clone)/Abyss"), "the fief");
+            m_cRun.ToFief();
             m_cRun.Click("ROOT/Anchor_Center/Field(Clone)/Abyss");
             m_cRun.Until(() => m_cRun.Shows(LIST + "Num  \"今日剩余3次\""), "the stages");
             m_cRun.Click(LIST + "SceneList/" + stage);

@@ -76,11 +76,7 @@ namespace Game.Tests
         [Fact]
         public void AHeroThreatenedFromTheFiefIsFoughtAndTheResultGoesBackToTheFief()
         {
-            m_cRun.ToMainCity();
-            m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/RightMenu/GameObject/Field");
-            m_cRun.Until(() => m_cRun.Shows("EnterFieldButton(Clone)/Enter"), "the field list");
-            m_cRun.Click("ROOT/Anchor_Center/GUIFieldList(Clone)/Field_Parents/EnterFieldButton(Clone)/Enter");
-            m_cRun.Until(() => m_cRun.Shows("Field(Clone)/BuildParent/Building0/Info/Name"), "the fief");
+            m_cRun.ToFief();
 
             m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/BottomMenu/GameObject/HeroSearch");
             m_cRun.Until(() => m_cRun.Shows("GUISearchHero(Clone)/Parent/0/All_Button/Fight"), "the heroes found");

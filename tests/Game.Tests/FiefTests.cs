@@ -19,15 +19,6 @@ namespace Game.Tests
         }
 
         /// <summary>The fief as the field list enters it: its hall, a wood farm and a barracks.</summary>
-        private void ToFief()
-        {
-            m_cRun.ToMainCity();
-            m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/RightMenu/GameObject/Field");
-            m_cRun.Until(() => m_cRun.Shows("EnterFieldButton(Clone)/Enter"), "the field list");
-            m_cRun.Click("ROOT/Anchor_Center/GUIFieldList(Clone)/Field_Parents/EnterFieldButton(Clone)/Enter");
-            m_cRun.Until(() => m_cRun.Shows(FIELD + "Building2/Info/Name  \"兵营\""), "the fief");
-        }
-
         private void UpgradeTheWoodFarm()
         {
             m_cRun.Click(FIELD + "Building1");
@@ -66,7 +57,7 @@ namespace Game.Tests
         [Fact]
         public void AnUpgradeIsCancelledOrSpedUpWithAToken()
         {
-            ToFief();
+            m_cRun.ToFief();
             UpgradeTheWoodFarm();
             Assert.True(m_cRun.Received("ext 109 {\"fieldID\":40001,\"buildingID\":50002,\"heroIds\":[30001]}"));
             m_cRun.Click(UPGRADING + "March_Button");
@@ -98,7 +89,7 @@ namespace Game.Tests
         [Fact]
         public void BuildersAndTheHallsManagerAreChangedAndTheBarracksPulledDown()
         {
-            ToFief();
+            m_cRun.ToFief();
             UpgradeTheWoodFarm();
             // The lord moves from the first builder's place to the second.
             m_cRun.Click(UPGRADING + "Hero_Frame_1");
@@ -146,7 +137,7 @@ namespace Game.Tests
         [Fact]
         public void SoldiersAreTrainedUpToWhatTheBarracksAndTheStoresAllow()
         {
-            ToFief();
+            m_cRun.ToFief();
             string barracks = INFO + "Dats/Parent/BarracksInfo/Dats/";
             string train = "ROOT/Anchor_Center/TrainSoldier(Clone)/";
             m_cRun.Click(FIELD + "Building2");

@@ -158,6 +158,16 @@ namespace Game.Tests
                 Click("ROOT/Anchor_Center/Guide(Clone)/Black");
         }
 
+        /// <summary>From the main city into the new role's fief, once its buildings are in.</summary>
+        public void ToFief()
+        {
+            ToMainCity();
+            Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/RightMenu/GameObject/Field");
+            Until(() => Shows("EnterFieldButton(Clone)/Enter"), "the field list");
+            Click("ROOT/Anchor_Center/GUIFieldList(Clone)/Field_Parents/EnterFieldButton(Clone)/Enter");
+            Until(() => Shows("Field(Clone)/BuildParent/Building2/Info/Name  \"兵营\""), "the fief");
+        }
+
         public void Dispose()
         {
             Server.Stop();

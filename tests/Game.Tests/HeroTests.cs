@@ -70,11 +70,7 @@ namespace Game.Tests
         [Fact]
         public void ALegendAtLevelThirtyIsRebornWithItsItemAndTheFiefShowsTheLevelUp()
         {
-            m_cRun.ToMainCity();
-            m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/RightMenu/GameObject/Field");
-            m_cRun.Until(() => m_cRun.Shows("EnterFieldButton(Clone)/Enter"), "the field list");
-            m_cRun.Click("ROOT/Anchor_Center/GUIFieldList(Clone)/Field_Parents/EnterFieldButton(Clone)/Enter");
-            m_cRun.Until(() => m_cRun.Shows("Field(Clone)/BuildParent/Building0/Info/Name"), "the fief");
+            m_cRun.ToFief();
             PushHero(30004, 1010, "白起", 30);
 
             OpenHeroes();

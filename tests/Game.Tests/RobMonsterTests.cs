@@ -27,11 +27,7 @@ namespace Game.Tests
         [Fact]
         public void WhileTheEventIsOpenTheLordHuntsInHisLevelsGroundsAndLeaves()
         {
-            m_cRun.ToMainCity();
-            m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/RightMenu/GameObject/Field");
-            m_cRun.Until(() => m_cRun.Shows("EnterFieldButton(Clone)/Enter"), "the field list");
-            m_cRun.Click("ROOT/Anchor_Center/GUIFieldList(Clone)/Field_Parents/EnterFieldButton(Clone)/Enter");
-            m_cRun.Until(() => m_cRun.Shows(FIEF + "RobMonster"), "the fief");
+            m_cRun.ToFief();
 
             // While the event is closed the grounds don't open.
             PushState(0);

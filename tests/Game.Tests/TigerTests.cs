@@ -19,11 +19,7 @@ namespace Game.Tests
         [Fact]
         public void FromLevelSixSoldiersAreStakedAndTheSpinPaysOut()
         {
-            m_cRun.ToMainCity();
-            m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/RightMenu/GameObject/Field");
-            m_cRun.Until(() => m_cRun.Shows("EnterFieldButton(Clone)/Enter"), "the field list");
-            m_cRun.Click("ROOT/Anchor_Center/GUIFieldList(Clone)/Field_Parents/EnterFieldButton(Clone)/Enter");
-            m_cRun.Until(() => m_cRun.Shows("Field(Clone)/Tiger"), "the fief");
+            m_cRun.ToFief();
             m_cRun.Click("ROOT/Anchor_Center/Field(Clone)/Tiger");
             m_cRun.AssertShows("\"声望6级才可进入\"");
             m_cRun.Click(OK);
