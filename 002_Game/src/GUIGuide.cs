@@ -622,6 +622,7 @@ public class GUIGuide : GUIBase
             // real button to forward the click to.
             if (arg[0] == null)
             {
+                RemoveShowGameObject();
                 Hiden();
                 Singleton<GUIGuideManager>.GetInstance().SaveEndGuide(m_iCurGuideID, 1);
 
@@ -639,7 +640,6 @@ public class GUIGuide : GUIBase
                 }
 
 
-                RemoveShowGameObject();
                 return;
             }
             else

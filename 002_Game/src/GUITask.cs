@@ -418,7 +418,7 @@ public class GUITask : GUIBase
                     wood = rewardTable.Wood;
                     rewardItemCount = rewardTable.LstRewardItem.Length;
                     rewardItems = rewardTable.LstRewardItem;
-                    rewardNum = task.LstRewardItemNum;
+                    rewardNum = rewardTable.LstRewardItemNum;
                 }
                 else
                 {

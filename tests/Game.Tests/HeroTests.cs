@@ -112,7 +112,7 @@ namespace Game.Tests
             m_cRun.ToMainCity();
             OpenHeroes();
             m_cRun.Click(INFO + "Train");
-            m_cRun.Until(() => m_cRun.Shows(TRAIN + "Buttons/TrainProBtn  *"), "the training");
+            m_cRun.Until(() => m_cRun.Shows(TRAIN + "Dats/HeroName  \"赵云\""), "the training");
             m_cRun.Click(TRAIN + "Buttons/TrainProBtn");
             m_cRun.Until(() => m_cRun.Shows(TRAIN + "Display/HeroNum  \"1\""), "the training begun");
             Assert.True(m_cRun.Received("ext 251 {\"heroID\":30001}"));
