@@ -48,7 +48,7 @@ class AckPeakChangeHandle : HandleBase
                 }
             }
 
-            if (pkt.m_cPlayer.level == gui.ICurPlayerLevel && pkt.m_cPlayer.tableID == gui.ICurPlayerLevelIndex)
+            else if (pkt.m_cPlayer.level == gui.ICurPlayerLevel && pkt.m_cPlayer.tableID == gui.ICurPlayerLevelIndex)
             {
                 gui.ICurPlayerLevel = -1;
                 gui.ICurPlayerLevelIndex = -1;

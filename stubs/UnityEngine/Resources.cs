@@ -2,8 +2,8 @@
 // per object: its path below the root, "." for the root, then its component type names; a
 // component written `Type(member=path)` has that member set to the resource at path, as a prefab
 // holds a reference to an atlas or a font, or to the object at path in the view for a Transform,
-// or to a bool or number value; several are parted by ";"); a table is `path.txt`. Missing art is
-// a blank placeholder of the asked type.
+// or to a bool, number or string value (a sprite's name); several are parted by ";"); a table is
+// `path.txt`. Missing art is a blank placeholder of the asked type.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -127,7 +127,9 @@ namespace UnityEngine
             if (type == null)
                 throw new InvalidDataException(file + ": " + c.GetType().Name + " has no member " + member);
             object value;
-            if (type == typeof(bool) || type == typeof(int) || type == typeof(float))
+            if (type == typeof(string))
+                value = path;
+            else if (type == typeof(bool) || type == typeof(int) || type == typeof(float))
                 value = Convert.ChangeType(path, type, System.Globalization.CultureInfo.InvariantCulture);
             else if (type == typeof(Transform))
                 value = path == "." ? root.transform : MakePath(root, path).transform;
