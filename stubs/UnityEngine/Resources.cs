@@ -1,9 +1,10 @@
 // Stand-in for the Unity engine: Resources and assets. A view is a text file `path.prefab` (one line
 // per object: its path below the root, "." for the root, then its component type names; a
 // component written `Type(member=path)` has that member set to the resource at path, as a prefab
-// holds a reference to an atlas or a font, or to the object at path in the view for a Transform,
-// or to a bool, number or string value (a sprite's name); several are parted by ";"); a table is
-// `path.txt`. Missing art is a blank placeholder of the asked type.
+// holds a reference to an atlas or a font, or to the object at path in the view for a Transform
+// (for another component, to that object's component when a line above has made it), or to a bool,
+// number or string value (a sprite's name); several are parted by ";"); a table is `path.txt`.
+// Missing art is a blank placeholder of the asked type.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -133,6 +134,8 @@ namespace UnityEngine
                 value = Convert.ChangeType(path, type, System.Globalization.CultureInfo.InvariantCulture);
             else if (type == typeof(Transform))
                 value = path == "." ? root.transform : MakePath(root, path).transform;
+            else if (typeof(Component).IsAssignableFrom(type) && root.transform.Find(path) != null)
+                value = root.transform.Find(path).GetComponent(type);
             else
                 value = Load(path, type);
             if (field != null)

@@ -30,7 +30,7 @@ namespace Game.Tests
             Server.Log = TextWriter.Null;
             Server.Start(ReplyDir, 0, 0);
             // The replies name this machine's game server; here it listens on another port.
-            foreach (string file in new[] { "http/serverList.json", "202.json" })
+            foreach (string file in new[] { "http/serverList.json", "202.json", "200.json" })
                 Reply(file.Replace(".json", ""), File.ReadAllText(Path.Combine(ReplyDir, file)).Replace("9933", Server.SfsPort.ToString()));
 
             string settings = Path.Combine(ReplyDir, "settings.txt");

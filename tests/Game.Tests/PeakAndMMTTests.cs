@@ -56,8 +56,9 @@ namespace Game.Tests
             m_cRun.ToMainCity();
             m_cRun.Click("ROOT/Anchor_BottomRight/GUIMainMenu(Clone)/BottomMenu/GameObject/Function");
             m_cRun.Click("ROOT/Anchor_Center/GUIFunction(Clone)/Buttons/MMT");
-            m_cRun.Until(() => m_cRun.Received("ext 601 {}") && m_cRun.Shows(MAP + "CityList(Clone)/City1  *"), "the map");
-            m_cRun.Frames(5);
+            // The city's info needs the country that the map's 601 brings.
+            GUIMMTCityList cities = Game.Base.Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIMMTMain().CGUICityList;
+            m_cRun.Until(() => cities.ICurShowCountryID == 1 && m_cRun.Shows(MAP + "CityList(Clone)/City1  *"), "the map");
             m_cRun.Click(MAP + "CityList(Clone)/City1");
             m_cRun.AssertShows("SPReward(Clone)/TextLabel  \"赵国的名人堂\"");
             m_cRun.Click("ROOT/Anchor_Center/SPReward(Clone)/Jinru");
