@@ -41,9 +41,7 @@ namespace Game.Tests
         private void OpenAccountLogin()
         {
             int logins = m_cRun.Server.Received.Count(r => r.EndsWith("login zone=Login user="));
-            m_cRun.Click("ROOT/Anchor_Center/StartNewGame(Clone)");
-            m_cRun.Until(() => m_cRun.Shows("本机一服"), "the server list");
-            m_cRun.Click("ROOT/Anchor_Center/LoginPanel(Clone)/All_Button/StartGame");
+            m_cRun.StartGame();
             m_cRun.Until(() => m_cRun.Server.Received.Count(r => r.EndsWith("login zone=Login user=")) > logins, "the login server");
             m_cRun.Frames(5);
             PlatformBase miroRel = (PlatformBase)System.Activator.CreateInstance(typeof(PlatformBase).Assembly.GetType("PlatformMiroRel"));

@@ -136,6 +136,14 @@ namespace Game.Tests
             Until(() => Host.Find("ROOT/Anchor_Center/StartNewGame(Clone)") != null, "the tap-to-start screen");
         }
 
+        /// <summary>The tap to start, then the start on the server list's server.</summary>
+        public void StartGame()
+        {
+            Click("ROOT/Anchor_Center/StartNewGame(Clone)");
+            Until(() => Shows("本机一服"), "the server list");
+            Click("ROOT/Anchor_Center/LoginPanel(Clone)/All_Button/StartGame");
+        }
+
         /// <summary>A new user from the tap-to-start screen to the main city.</summary>
         public void ToMainCity()
         {
@@ -143,9 +151,7 @@ namespace Game.Tests
             // Nothing kept from an earlier run: the last scene and area are the new role's.
             File.Delete(PlayerPrefs.FilePath);
             PlayerPrefs.FilePath = PlayerPrefs.FilePath;
-            Click("ROOT/Anchor_Center/StartNewGame(Clone)");
-            Until(() => Shows("本机一服"), "the server list");
-            Click("ROOT/Anchor_Center/LoginPanel(Clone)/All_Button/StartGame");
+            StartGame();
             Until(() => Host.Find("ROOT/Anchor_Center/GUICreateRoleOne(Clone)/NextBtn") != null, "the create-role screen");
             Type("ROOT/Anchor_Center/GUICreateRoleOne(Clone)/Input", "赵云");
             Click("ROOT/Anchor_Center/GUICreateRoleOne(Clone)/NextBtn");
