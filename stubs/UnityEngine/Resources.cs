@@ -117,7 +117,8 @@ namespace UnityEngine
         }
 
         // "member=path": the component's member takes the resource at path, or the object at path in
-        // the view for a Transform; "member=value" sets a bool, int or float as a prefab holds it.
+        // the view for a Transform (its component for another component type, once made);
+        // "member=value" sets a string, bool, int or float as a prefab holds it.
         private static void SetReference(Component c, string reference, string file, GameObject root)
         {
             int eq = reference.IndexOf('=');
