@@ -24,7 +24,6 @@ class AckPeakChangeHandle : HandleBase
         if (gui.IsShow())
         {
             gui.LstEvents = pkt.m_lstEvents;
-            gui.SetPeakPlayer(pkt.m_cPlayer);
 
             if (pkt.m_cPlayer.name.Equals(Role.ROLE.GetBaseProperty().RoleName))
             {
@@ -59,6 +58,7 @@ class AckPeakChangeHandle : HandleBase
                 gui.LstRewardLeftTime = null;
             }
 
+            gui.SetPeakPlayer(pkt.m_cPlayer);
             gui.Refresh();
         }
 

@@ -241,7 +241,7 @@ public class GUIPeakInfo  : GUIBase
 		}
 		
 		m_cWaitTime.text = "需要等待时间:" + GameGUIUtility.UNIXTimeToTimeString( m_lWaitTime );
-		m_cRoleNum.text = "进攻队列中" + m_iRoleNum.ToString() + "有个玩家";
+		m_cRoleNum.text = "进攻队列中有" + m_iRoleNum.ToString() + "个玩家";
 		
 		// The own-status line is chosen by priority: a running wait comes first, then a held
 		// position (ICurLevel > 0), then neither.

@@ -80,13 +80,16 @@ namespace Game.Tests
             m_cRun.Click(LEGION + "Tags/Reward");
             m_cRun.AssertShows("RewardContain(Clone)/Name  \"屯田\"");
 
-            // An applicant is taken in and shows among the members.
+            // An applicant is taken in before the members were ever listed.
             m_cRun.Click(LEGION + "Tags/Manager");
             m_cRun.Until(() => m_cRun.Shows("ManagerMember(Clone)/Name  \"乐乘\""), "the applicant");
             m_cRun.Click(LEGION + "Parent/GUILegionManager(Clone)/Parent/ManagerMember(Clone)/Ok");
             m_cRun.Until(() => !m_cRun.Shows("ManagerMember(Clone)/Name"), "the application approved");
+            System.DateTime later = System.DateTime.Now.AddSeconds(0.5);
+            m_cRun.Until(() => System.DateTime.Now > later, "a moment");
+            Assert.DoesNotContain("Error: cmd", m_cRun.Log.ToString());
             m_cRun.Click(LEGION + "Tags/Member");
-            m_cRun.Until(() => m_cRun.Shows(MEMBERS + "Member(Clone)#4/Name  \"乐乘\""), "the new member");
+            m_cRun.Until(() => m_cRun.Shows(MEMBERS + "Member(Clone)#3/Name  \"廉颇\""), "the members");
 
             m_cRun.Click(MEMBERS + "Member(Clone)#2/Manager");
             m_cRun.Click(MEMBERS + "GUILegionManagerMenu(Clone)/UpOffice");

@@ -39,6 +39,7 @@ namespace Game.Tests
             m_cRun.Click("ROOT/Anchor_Center/Help_Peak(Clone)/All_Button/Close");
             m_cRun.Click(PEAK + "RankParent/Rank5/PlayerContent2");
             m_cRun.Until(() => m_cRun.Shows("GUIPeakInfo(Clone)/Info/FightPoint  \"战斗力:300\""), "the seat's holder");
+            m_cRun.AssertShows("GUIPeakInfo(Clone)/Info/RoleNum  \"进攻队列中有0个玩家\"");
             m_cRun.Click("ROOT/Anchor_Center/GUIPeakInfo(Clone)/Buttons/Join");
             FightWithTheLordsArmy();
             m_cRun.Until(() => m_cRun.Shows(PEAK + "Dats/Right/Record  \"没有占领据点\""), "the peak again");
@@ -46,6 +47,7 @@ namespace Game.Tests
 
             m_cRun.Reply("push/seat", System.IO.File.ReadAllText(System.IO.Path.Combine(m_cRun.ReplyDir, "pushes", "peakchange.json")));
             m_cRun.Until(() => m_cRun.Shows(PEAK + "RankParent/Rank5/PlayerContent2/Name  \"赵云\""), "the seat taken");
+            m_cRun.AssertShows(PEAK + "RankParent/Rank5/PlayerContent2/Back  [Green_6]");
             // The record turns to the time held once the screen's second ticks.
             m_cRun.Until(() => m_cRun.Shows(PEAK + "Dats/Right/Record  \"已经占领据点"), "the seat held", 5);
         }
