@@ -4,7 +4,8 @@
 //   SmartFox socket (127.0.0.1, one JSON object per line): any login succeeds; an extension request with
 //   command C is answered by the messages listed in DIR/C.json ([{"cmd": ..., "params": {...}}, ...]),
 //   where a string "$key" takes the value of the request's parameter key (null if the request has none),
-//   and a message with "when": {key: value, ...} is sent only if the request's parameters have those values;
+//   and a message with "when": {key: value, ...} is sent only if the request's parameters have those values
+//   (a list of values: any one of them);
 //   an entry {"close": true} drops the client's connection there;
 //   a file DIR/push/*.json (same list) is sent once to every logged-in client, then deleted.
 using System;
@@ -194,7 +195,7 @@ namespace GameServer
                 List<string> sent = new List<string>();
                 foreach (JsonObject r in replies)
                 {
-                    if (r["when"] is JsonObject when && when.Any(kv => !JsonNode.DeepEquals(kv.Value, args[kv.Key]))) continue;
+                    if (r["when"] is JsonObject when && when.Any(kv => !Fits(kv.Value, args[kv.Key]))) continue;
                     if (r["close"] != null)
                     {
                         // The server drops the client, as it does after a change that needs a new login.
@@ -209,6 +210,11 @@ namespace GameServer
                 Print(prefix + (sent.Count == 0 ? "empty reply list" : string.Join(", ", sent)));
             }
             else Print("SFS[" + c.Id + "] unknown message: " + msg.ToJsonString(JsonOut));
+        }
+
+        private static bool Fits(JsonNode want, JsonNode have)
+        {
+            return JsonNode.DeepEquals(want, have) || want is JsonArray any && any.Any(v => JsonNode.DeepEquals(v, have));
         }
 
         private static string Str(JsonNode n)
