@@ -61,7 +61,7 @@ namespace Game.Tests
             m_cRun.Click("ROOT/Anchor_Center/Chat_pop(Clone)/All_Button/OK");
             Say("明日出兵");
             m_cRun.Until(() => m_cRun.Received("ext 180 {\"chatType\":3,\"message\":\"AAzmmI7ml6Xlh7rlhbU=\",\"toRoleName\":\"李牧\"}"), "the private message");
-            // The echo comes back as sent to 李牧, who stays the private target.
+            // The echo comes back as sent to 李牧.
             m_cRun.Until(() => m_cRun.Shows("密往][C88383]赵国[-].李牧:明日出兵"), "the private message back");
         }
 
