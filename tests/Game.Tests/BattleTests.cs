@@ -85,7 +85,7 @@ namespace Game.Tests
             string deploy = m_cRun.OnScreen("ROOT/Anchor_Center/ArmyDeploy(Clone)") + "/";
             m_cRun.Click(deploy + "Dats/PlayerArmys/Player0");
             m_cRun.Click(deploy + "All_Button/Fight");
-            Assert.True(m_cRun.Received("ext 247 {\"tableID\":1010,\"armyID\":[90001,0,0,0,0]}"));
+            m_cRun.Until(() => m_cRun.Received("ext 247 {\"tableID\":1010,\"armyID\":[90001,0,0,0,0]}"), "the fight asked for");
 
             string result = "ROOT/Anchor_Center/BattleResult5v5(Clone)/";
             m_cRun.Until(() => m_cRun.Shows(result + "Dats/Result  [ShengLi]"), "the result", 90);

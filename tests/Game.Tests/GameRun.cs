@@ -21,6 +21,13 @@ namespace Game.Tests
         public readonly string ReplyDir = Path.Combine(Path.GetTempPath(), "game-replies-" + Guid.NewGuid().ToString("N"));
         public readonly StringWriter Log = new StringWriter();
 
+        /// <summary>What the game has logged so far, read under the lock that Debug.Log writes under
+        /// (the HTTP requests log from their own thread).</summary>
+        public string Logged
+        {
+            get { lock (Log) return Log.ToString(); }
+        }
+
         public GameRun()
         {
             string repo = AppContext.BaseDirectory;
@@ -57,7 +64,8 @@ namespace Game.Tests
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
-                Assert.True(DateTime.Now < end, "timed out waiting for " + what + "\n" + Host.Screen() + Log + string.Join("\n", Server.Received));
+                if (DateTime.Now >= end)
+                    Assert.Fail("timed out waiting for " + what + "\n" + Host.Screen() + Logged + string.Join("\n", Server.Received));
                 EngineLoop.RunFrame();
                 Thread.Sleep(5);
             }
@@ -83,41 +91,54 @@ namespace Game.Tests
             return Host.Screen().Contains(text);
         }
 
+        /// <summary>Waits, as a player does, until the screen shows the text.</summary>
         public void AssertShows(string text)
         {
-            Assert.True(Shows(text), "the screen shows no " + text + "\n" + Host.Screen());
+            Until(() => Shows(text), "the screen to show " + text);
         }
 
         public void Click(string path)
         {
-            GameObject go = Host.Find(path);
-            Assert.True(go != null, "no active object " + path + "\n" + Host.Screen());
-            bool touched = false;
-            EngineLoop.RunFrame(() => touched = UICamera.Click(go));
-            Assert.True(touched, path + " takes no touch");
+            Touch(path, UICamera.Click);
             // A player's next touch comes a moment later.
             Frames(16);
         }
 
         public void Drag(string path, float dx, float dy)
         {
-            GameObject go = Host.Find(path);
-            Assert.True(go != null, "no active object " + path);
-            bool touched = false;
-            EngineLoop.RunFrame(() => touched = UICamera.Drag(go, new Vector2(dx, dy)));
-            Assert.True(touched, path + " takes no touch");
+            Touch(path, go => UICamera.Drag(go, new Vector2(dx, dy)));
             Frames(16);
         }
 
         public void Type(string path, string text)
         {
-            GameObject go = Host.Find(path);
-            Assert.True(go != null, "no active object " + path);
-            go.GetComponent<UIInput>().text = "";
-            bool touched = false;
-            EngineLoop.RunFrame(() => touched = UICamera.Input(go, text + "\n"));
-            Assert.True(touched, path + " takes no touch");
+            Touch(path, go =>
+            {
+                go.GetComponent<UIInput>().text = "";
+                return UICamera.Input(go, text + "\n");
+            });
             Frames(1);
+        }
+
+        /// <summary>As a player does, waits until the object at the path is on the screen and takes
+        /// the touch, then touches it within a frame.</summary>
+        private void Touch(string path, Func<GameObject, bool> touch, double seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (true)
+            {
+                GameObject go = Host.Find(path);
+                bool touched = false;
+                EngineLoop.RunFrame(() => touched = go != null && touch(go));
+                if (touched)
+                    return;
+                if (DateTime.Now >= end)
+                {
+                    Assert.True(go != null, "no active object " + path + "\n" + Host.Screen());
+                    Assert.Fail(path + " takes no touch");
+                }
+                Thread.Sleep(5);
+            }
         }
 
         public bool Received(string line)

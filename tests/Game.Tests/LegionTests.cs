@@ -87,7 +87,7 @@ namespace Game.Tests
             m_cRun.Until(() => !m_cRun.Shows("ManagerMember(Clone)/Name"), "the application approved");
             System.DateTime later = System.DateTime.Now.AddSeconds(0.5);
             m_cRun.Until(() => System.DateTime.Now > later, "a moment");
-            Assert.DoesNotContain("Error: cmd", m_cRun.Log.ToString());
+            Assert.DoesNotContain("Error: cmd", m_cRun.Logged);
             m_cRun.Click(LEGION + "Tags/Member");
             m_cRun.Until(() => m_cRun.Shows(MEMBERS + "Member(Clone)#3/Name  \"廉颇\""), "the members");
 

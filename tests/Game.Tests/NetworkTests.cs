@@ -42,7 +42,7 @@ namespace Game.Tests
             m_cRun.ToMainCity();
             m_cRun.Reply("push/two", "[{\"cmd\": \"9999\", \"params\": {}}, {\"cmd\": \"240\", \"params\": " + ROLE.Replace("张飞", "关羽") + "}]");
             m_cRun.Until(() => Role.ROLE.GetBaseProperty().RoleName == "关羽", "the second reply");
-            Assert.Contains("no factory for cmd 9999", m_cRun.Log.ToString());
+            Assert.Contains("no factory for cmd 9999", m_cRun.Logged);
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace Game.Tests
             m_cRun.Click(PAYMENT + "Buttons/Yes");
             m_cRun.Until(() => m_cRun.Received("ext 3005 {\"payNum\":25,\"type\":3}"), "the pay id asked for");
             // The billing stand-in answers unpaid: the loading screen goes and no gold comes.
-            m_cRun.Until(() => m_cRun.Log.ToString().Contains("Payment(25,host,20001-0001)") && !Loading().IsShow(), "the payment failed");
+            m_cRun.Until(() => m_cRun.Logged.Contains("Payment(25,host,20001-0001)") && !Loading().IsShow(), "the payment failed");
             Assert.Equal(100, Role.ROLE.GetBaseProperty().Gold);
 
             EngineLoop.RunFrame(Loading().Show);

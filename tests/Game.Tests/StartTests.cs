@@ -42,7 +42,7 @@ namespace Game.Tests
             try
             {
                 m_cRun.ToLogin();
-                m_cRun.Until(() => m_cRun.Log.ToString().Contains(".GameUpdate(False,http://127.0.0.1/g.apk,新版本)"), "the update offer");
+                m_cRun.Until(() => m_cRun.Logged.Contains(".GameUpdate(False,http://127.0.0.1/g.apk,新版本)"), "the update offer");
             }
             finally
             {
