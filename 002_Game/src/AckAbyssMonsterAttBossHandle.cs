@@ -34,13 +34,13 @@ internal class AckAbyssMonsterAttBossHandle : Game.Network.HandleBase
         double monsterFightPoint = GameLogicManager.CalcMonsterFigthPoint(packetAck.m_iMonsterGroupID);
         List<DeployEnemyArmyInfo> lstInfo = new List<DeployEnemyArmyInfo>();
 
-        // A missing group is only logged, and the loop below then throws on the null table.
+        // A missing group is only logged; the enemy list then stays empty.
         if (monsterGroupTable == null)
         {
             GameLog.Log("monsterGroup is null " + packetAck.m_iMonsterGroupID);
         }
         // The hero list ends at the first 0; the soldier arrays are read at the same index.
-        for (int i = 0; i < monsterGroupTable.LstHeros.Length; ++i)
+        for (int i = 0; null != monsterGroupTable && i < monsterGroupTable.LstHeros.Length; ++i)
         {
             if (monsterGroupTable.LstHeros[i] == 0)
             {
