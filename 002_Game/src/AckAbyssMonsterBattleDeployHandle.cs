@@ -46,7 +46,7 @@ internal class AckAbyssMonsterBattleDeployHandle : HandleBase
         }
         // A hero ID of 0 ends the lineup early, so any slots after the first empty one are
         // ignored. The soldier arrays are read with the same index as the hero array.
-        for (int i = 0; i < monsterGroup.LstHeros.Length; ++i)
+        for (int i = 0; null != monsterGroup && i < monsterGroup.LstHeros.Length; ++i)
         {
             if (monsterGroup.LstHeros[i] == 0)
             {
