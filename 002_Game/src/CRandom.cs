@@ -19,7 +19,7 @@ public class CRandom
 
     public CRandom()
     {
-        m_lSeed = new DateTime().Ticks;
+        m_lSeed = DateTime.Now.Ticks;
     }
 
     public CRandom(long seed)
