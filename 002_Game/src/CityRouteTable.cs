@@ -39,8 +39,8 @@ public class CityRouteTable : BaseTable
 		++index;		
 		m_iSourceCityID						= int.Parse ( lstInfo[index++]);
 		m_iTargetCityID						= int.Parse ( lstInfo[index++]);
-		// float.Parse uses the current culture, so the decimal separator in the file must match
-		// it.
-		m_fDis						= float.Parse(lstInfo[index++]);
+		// float.Parse uses the invariant culture, so the decimal separator in the file is a dot
+		// on every device.
+		m_fDis						= float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
 	}
 }
