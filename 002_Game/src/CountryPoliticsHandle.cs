@@ -17,10 +17,10 @@ internal class CountryPoliticsHandle : Game.Network.HandleBase
         CountryPoliticsPktAck packetAck = (CountryPoliticsPktAck)packet;
 
         Country country = Game.Base.Singleton<Country>.GetInstance();
-        country.PoliticsCity = packetAck.m_lstCityIDS;
+        country.PoliticsCity = packetAck.m_lstCityIDS != null ? packetAck.m_lstCityIDS : new int[0];
         // The field, battle-value and expend arrays are read at the same index as the ID array, so
         // each must be at least as long as it.
-        for (int i = 0; i < packetAck.m_lstCityIDS.Length; i++)
+        for (int i = 0; packetAck.m_lstCityIDS != null && i < packetAck.m_lstCityIDS.Length; i++)
         {
             country.SetPoliticsCityFieldNum(packetAck.m_lstCityIDS[i], packetAck.m_lstCityField[i]);
             country.SetPoliticsCityBattleValue(packetAck.m_lstCityIDS[i], packetAck.m_lstCityBattleValue[i]);
