@@ -525,7 +525,7 @@ public class GUIAbyssMap : GUIBase
         m_iCurStep = 0;
         for (int i = 0; i < m_iMapTileW * m_iMapTileH; ++i)
         {
-            m_lstTileShow[i] = 0;
+            m_lstTileShow[i] = 1;
         }
         // The entry index is split into column and row by the map width. For example, index 12
         // with W = 5 gives (2, 2).
@@ -601,7 +601,7 @@ public class GUIAbyssMap : GUIBase
         //路径自动行走
         if (m_lstSeekRoad == null)
         {
-            return false;
+            m_lstSeekRoad = new List<int[]>();
         }
 
         // Starts timing the next step as soon as a path is waiting.
@@ -1023,7 +1023,11 @@ public class GUIAbyssMap : GUIBase
         else
         {
 
-            int iPosIndex = m_mapGetItems.Count;
+            int iPosIndex = 0;
+            foreach (GameObject cRow in m_mapItemObjs.Values)
+            {
+                iPosIndex = Mathf.Max(iPosIndex, Mathf.RoundToInt(cRow.transform.localPosition.y / -110.0f) + 1);
+            }
             m_mapGetItems.Add(itemID, num);
             GameObject cItemObj = GameObject.Instantiate(m_cResMapItemUnit) as GameObject;
             cItemObj.transform.parent = m_cObjItemParent.transform;
@@ -1037,6 +1041,8 @@ public class GUIAbyssMap : GUIBase
             cItemImg.spriteName = cTable.Img;
             cItemName.text = cTable.Name;
             cItemContent.text = cTable.Describe;
+            UILabel cItemNum = cItemObj.transform.Find(GUI_LABEL_ITEM_NUM).GetComponent<UILabel>();
+            cItemNum.text = num.ToString();
             GUIComponentEvent cCompEvent = cItemObj.AddComponent<GUIComponentEvent>();
             cCompEvent.AddIntputDelegate(OnItem, itemID);
             m_mapItemObjs.Add(itemID, cItemObj);
