@@ -306,7 +306,7 @@ public class GUIActiveQuest : GUIBase
 				label.text = "" + quest.m_vecRewardItemNum[i];
 				
 				label = GUI_FINDATION.GET_OBJ_COMPONENT<UILabel>(unity, GUI_QUEST_REWARD_ITEM_NAME);
-				label.text = "" + item.Name;
+				label.text = item != null ? "" + item.Name : "";
 				
 				
 				GameObject btn = GUI_FINDATION.GET_GAME_OBJECT(unity, GUI_QUEST_REWARD_ITEM_BTN);
