@@ -165,7 +165,7 @@ public class GUIAppointHeroFieldManagerInBuildInfo : GUIAppointHeroBase
 		{
 			ret = -1;
 		}
-		else
+		else if(hero1.TableID > hero2.TableID)
 		{
 			ret = 1;
 		}
