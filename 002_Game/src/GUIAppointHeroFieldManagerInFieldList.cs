@@ -149,7 +149,7 @@ public class GUIAppointHeroFieldManagerInFieldList : GUIAppointHeroBase
 		{
 			ret = -1;
 		}
-		else
+		else if(hero1.TableID > hero2.TableID)
 		{
 			ret = 1;
 		}
