@@ -151,8 +151,8 @@ public class GUIAppointHeroSearch : GUIAppointHeroBase
     #endregion
 
     /// <summary>
-    /// Intelligence descending, then table ID ascending. Never returns 0, so a hero compared with
-    /// itself, or two heroes with equal intelligence and equal table ID, gives 1 both ways round.
+    /// Intelligence descending, then table ID ascending. Returns 0 for a hero compared with
+    /// itself, or two heroes with equal intelligence and equal table ID.
     /// </summary>
     private int OnCompareHero(Hero hero1, Hero hero2)
     {
@@ -169,7 +169,7 @@ public class GUIAppointHeroSearch : GUIAppointHeroBase
         {
             iState = -1;
         }
-        else
+        else if (hero1.TableID > hero2.TableID)
         {
             iState = 1;
         }
