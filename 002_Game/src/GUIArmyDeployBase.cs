@@ -712,7 +712,7 @@ public class GUIArmyDeployBase : GUIBase
             m_lstPlayerDeployID[i] = 0;
         }
 
-        if (m_bShowEnemyDeploy)
+        if (m_cLabelEnemyFightPoint != null)
         {
             Debug.Log("Destroy EnemyDeploy");
             playerCount = m_cEnemyPartParent.transform.childCount;
@@ -927,6 +927,8 @@ public class GUIArmyDeployBase : GUIBase
             {
                 m_fDragDistanceX = 0.0f;
                 m_fDragDistanceY = 0.0f;
+                isDraging = false;
+                isMoving = false;
             }
             else if (m_cDragItem != null)
             {
@@ -970,6 +972,12 @@ public class GUIArmyDeployBase : GUIBase
                             GameObject goSelect = goContainerObj.transform.Find(GUIArmyDeployBase.ARMY_CONTAIN_IS_SELECT).gameObject;
                             goSelect.SetActiveRecursively(false);
                             m_mapPlayerArmyContainerSelect[stopHitArmyID] = false;
+
+                            goContainerObj = m_mapPlayerArmyContainerObjs[this.m_lDragArmyID];
+                            goSelect = goContainerObj.transform.Find(GUIArmyDeployBase.ARMY_CONTAIN_IS_SELECT).gameObject;
+                            goSelect.SetActiveRecursively(true);
+                            iTween.ScaleFrom(goSelect, goSelect.transform.localScale * 1.5f, 0.2f);
+                            m_mapPlayerArmyContainerSelect[this.m_lDragArmyID] = true;
 
 
                             m_cDragItem.transform.parent = dragStopHitObj.transform;
