@@ -504,6 +504,8 @@ public class GUIBag : GUIBase
 	{
 		this.m_lCurSelectHeroID = -1L;
 		this.m_lCurSelectItemID = -1L;
+		this.m_iCurSelectHeroItemIndex = -1;
+		this.m_bIsEquiped = false;
 		this.RefreshButtonState();
 		base.SetLocalPos(Vector3.one * 10000f);
 		this.m_cGUIBagItemInfo.Hiden();
@@ -1013,6 +1015,9 @@ public class GUIBag : GUIBase
 			{
 				GameObject gameObject4 = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
 				gameObject4.SetActiveRecursively(false);
+				this.m_iCurSelectHeroItemIndex = -1;
+				this.m_bIsEquiped = false;
+				this.RefreshButtonState();
 			}
 			this.m_lCurSelectHeroID = hero.Id;
 			GameObject gameObject5 = gameObject.transform.Find("Select").gameObject;
