@@ -129,6 +129,7 @@ public class GUIBagItemInfo : GUIBase {
             item_base = Role.ROLE.GetHeroProperty().GetHero(m_lCurTargetHeroID).GetEquipItemByID(m_lCurShowItemID);
         }
 
+        m_cBtnDisCard.SetActiveRecursively(true);
         if (item_base.Type == (int)GAME_DEFINE.ITEM_TYPE_EQUIP) //装备
         {
             m_cObjEquip.SetActiveRecursively(true);
@@ -140,7 +141,7 @@ public class GUIBagItemInfo : GUIBase {
             m_cLabelIntelligence.text = item_base.Intelligence.ToString();
 
             // Only one soldier bonus is shown, and HP takes priority over damage; if both are
-            // zero, the labels keep their previous text.
+            // zero, the labels are blanked.
             if (item_base.IHpOffset > 0)
             {
                 m_cLabelSoldierHp.text = item_base.IHpOffset.ToString();
@@ -150,6 +151,11 @@ public class GUIBagItemInfo : GUIBase {
             {
                 m_cLabelSoldierHp.text = GameLogicManager.GetItemLevelUpValueDamage(item_base.IDamageOffset, item_base.StarLevel).ToString();
                 m_cLableSoldierAdd.text = "部队伤害:";
+            }
+            else
+            {
+                m_cLabelSoldierHp.text = string.Empty;
+                m_cLableSoldierAdd.text = string.Empty;
             }
 
             // Overwrites the plain stats above with the star-adjusted values when the item has an
@@ -278,6 +284,11 @@ public class GUIBagItemInfo : GUIBase {
              {
                  m_cLabelSoldierHp.text = item_base.IDamageOffset.ToString();
                  m_cLableSoldierAdd.text = "部队伤害:";
+             }
+             else
+             {
+                 m_cLabelSoldierHp.text = string.Empty;
+                 m_cLableSoldierAdd.text = string.Empty;
              }
          }
          else if (item_base.Type == (int)GAME_DEFINE.ITEM_TYPE_COMPOSE) //材料
