@@ -651,6 +651,12 @@ public class GUIBattleBase : GUIBase
         m_mapBattle.Clear();
         m_mapUIBattle.Clear();
 
+        foreach (GameObject obj in m_mapBattleArmyInfo.Values)
+        {
+            GameObject.Destroy(obj);
+        }
+        m_mapBattleArmyInfo.Clear();
+
         foreach (UILabel label in m_lstHurtNumObj)
         {
             GameObject.Destroy(label.gameObject);
