@@ -693,8 +693,9 @@ public class GUIBuddyPopMenu : GUIBase
 				BuddyProperty buddyMgr = Role.ROLE.GetBuddyProperty();
 				
 				m_cGUIMgr.GetGUIMail().Show();
-				// The recipient name comes from the friend list lookup by the stored role id.
-				m_cGUIMgr.GetGUIMail().WriteMail(string.Empty, buddyMgr.GetBuddy(m_i_roleID).Name);
+				// The recipient name comes from the list of the current tab, looked up by the stored role id.
+				string name = (m_i_buddyType == 1) ? buddyMgr.GetPrivateChat(m_i_roleID).Name : buddyMgr.GetBuddy(m_i_roleID).Name;
+				m_cGUIMgr.GetGUIMail().WriteMail(string.Empty, name);
 				
 				m_cGUIBuddy.Hiden();
 			}
