@@ -246,6 +246,7 @@ public class GUIBuildAppointPanel : GUIBase
             // then lower TableID first on a tie.
             lstHeros.Sort(this.OnCompareHero);
 
+            ClearHeroIDs();
             int index = 0;
             for (int i = 0; i < lstHeros.Count; ++i)
             {
@@ -260,7 +261,7 @@ public class GUIBuildAppointPanel : GUIBase
                 }
 
                 // Stops once three heroes are placed (index 0, 1 and 2). With fewer free heroes,
-                // the remaining slots keep their earlier IDs.
+                // the remaining slots stay empty.
                 if (index > 2)
                 {
                     break;
@@ -274,8 +275,8 @@ public class GUIBuildAppointPanel : GUIBase
     }
 
     /// <summary>
-    /// Comparison for List.Sort. It never returns 0, so two heroes with equal Intelligence and
-    /// equal TableID each sort before the other.
+    /// Comparison for List.Sort. It returns 0 for two heroes with equal Intelligence and equal
+    /// TableID.
     /// </summary>
     private int OnCompareHero(Hero hero1, Hero hero2)
     {
@@ -295,7 +296,7 @@ public class GUIBuildAppointPanel : GUIBase
             {
                 result = -1;
             }
-            else
+            else if (hero1.TableID > hero2.TableID)
             {
                 result = 1;
             }
