@@ -179,6 +179,10 @@ public class GUICitySelect : GUIBase {
     //////////////////////////////////////////////////////////////////////
     private List<int>                       m_lstCantSelectCity             = null;
     //////////////////////////////////////////////////////////////////////
+    // Cities appended to LstCanSelectCity because they passed the conditions
+    //////////////////////////////////////////////////////////////////////
+    private List<int>                       m_lstAddedCity                  = new List<int>();
+    //////////////////////////////////////////////////////////////////////
     // City Condition
     //////////////////////////////////////////////////////////////////////
     private int[]                           m_lstCondition                  = null;
@@ -216,6 +220,7 @@ public class GUICitySelect : GUIBase {
         set
         {
             m_lstCanSelectCity = value;
+            m_lstAddedCity.Clear();
         }
     }
     //////////////////////////////////////////////////////////////////////
@@ -344,7 +349,7 @@ public class GUICitySelect : GUIBase {
 
         bool isOk = AnalysisCondition(oc);
         // Both lists must be non-null here; Refresh creates them before any city is built.
-        bool isContainsInSelectCity = m_lstCanSelectCity.Contains(oc.ID);
+        bool isContainsInSelectCity = m_lstCanSelectCity.Contains(oc.ID) && !m_lstAddedCity.Contains(oc.ID);
         bool isContainsInNotSelectCity = m_lstCantSelectCity.Contains(oc.ID);
         // A city is selectable if it passes the conditions or was listed as selectable, and the
         // cant-select list always wins. Cities that pass are appended to m_lstCanSelectCity,
@@ -357,16 +362,21 @@ public class GUICitySelect : GUIBase {
                 if (!m_lstCanSelectCity.Contains(oc.ID))
                 {
                     m_lstCanSelectCity.Add(oc.ID);
+                    m_lstAddedCity.Add(oc.ID);
                 }
             }
             else
             {
                 guiCanSelect.SetActiveRecursively(false);
+                if (m_lstAddedCity.Remove(oc.ID))
+                    m_lstCanSelectCity.Remove(oc.ID);
             }
         }
         else
         {
             guiCanSelect.SetActiveRecursively(false);
+            if (m_lstAddedCity.Remove(oc.ID))
+                m_lstCanSelectCity.Remove(oc.ID);
         }
     }
 
@@ -488,8 +498,8 @@ public class GUICitySelect : GUIBase {
             m_lstCantSelectCity     = new List<int>();
         }
 
-        // City objects are rebuilt on every refresh; the can-select list is kept, so cities added
-        // on an earlier refresh stay selectable until Hiden clears it.
+        // City objects are rebuilt on every refresh; the can-select list is kept, and cities added
+        // on an earlier refresh are removed again once they no longer pass the conditions.
         ClearAllCityObj();
 
         AreaTable curArea               = Game.Base.Singleton<AreaTableManager>.GetInstance().GetArea(GameGlobal.CurrentArea);
@@ -956,9 +966,10 @@ public class GUICitySelect : GUIBase {
         if (!IsShow())
             return;
 
-        // Only the can-select list is cleared; the cant-select list and the conditions stay until
+        // Only the can-select lists are cleared; the cant-select list and the conditions stay until
         // a caller replaces them.
         m_lstCanSelectCity.Clear();
+        m_lstAddedCity.Clear();
         SourceCityID                = -1;
         OnSelectCityDel             = null;
         // Hiding moves the view far off screen instead of deactivating it, and resets the source
