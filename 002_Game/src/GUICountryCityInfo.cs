@@ -185,6 +185,7 @@ public class GUICountryCityInfo : GUIBase
                 m_cEnterButton.SetActiveRecursively(false);
                 m_cBuildButton.SetActiveRecursively(true);
                 m_cPlayerState.text = "可建设封地";
+                GameGUIUtility.SetGreenImageButtonEnable(m_cBuildButton, true);
             }
         }
         else if (city.IsRuin)
