@@ -320,9 +320,14 @@ public class GUICountryElection : GUIBase
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
             if (this.m_iSelectRoleIndex == -1) return;
-            // This indexes the raw ElectionRoleDats array with the row index, so it matches only
-            // while no entry was skipped for ID 0.
-            Int64 roleID = Country.GetInstance().ElectionRoleDats[m_iSelectRoleIndex].ID;
+            // The row index counts only entries with a non-zero ID, matching how Refresh adds rows.
+            Int64 roleID = 0;
+            int rowIndex = 0;
+            foreach (CountryElectionRoleDat dat in Country.GetInstance().ElectionRoleDats)
+            {
+                if (dat.ID == 0) continue;
+                if (rowIndex++ == m_iSelectRoleIndex) { roleID = dat.ID; break; }
+            }
             SendAgent.GetInstance().TicketCountryElection(roleID);
         }
     }
