@@ -95,6 +95,11 @@ public class GUICountryPolitics : GUIBase
         }
         // The selected id must still be in PoliticsCity, or the dictionary lookup in SetCitySelect
         // throws.
+        if (m_iSelectCityID != -1 && !m_lstCitys.ContainsKey(m_iSelectCityID))
+        {
+            m_iSelectCityID = -1;
+            m_cLabelCityField.text = "--";
+        }
         if (m_iSelectCityID != -1)
         {
             SetCitySelect(m_iSelectCityID);
