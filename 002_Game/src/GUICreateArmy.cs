@@ -184,6 +184,11 @@ public class GUICreateArmy : GUIBase
 			GameObject.Destroy(tempChildObj);
 		}
 
+		if(m_cCurTDAnimation != null)
+		{
+			RemoveSoldierSelectEffect();
+		}
+
 		m_lCurSelectHeroID = -1; 
 		m_iCurSelectSoldierType = -1; 
 		m_mapHeroArmyObjs.Clear();
@@ -574,6 +579,10 @@ public class GUICreateArmy : GUIBase
 
 			// Hidden before the count panel opens; hiding destroys the cards, which Refresh
 			// rebuilds later.
+			if(m_cCurTDAnimation != null)
+			{
+				RemoveSoldierSelectEffect();
+			}
 			Hiden();
 
 
