@@ -252,11 +252,11 @@ public class GUICreateRole : GUIBase
                 return;
             }
 
-            // The click is silently ignored if the chosen country is in state 2 at its position in
-            // AliveCountry.
+            // The click is silently ignored if the chosen country is alive and in state 2 at its
+            // slot (country id minus one).
             for(int i = 0; i < m_lstAliveCountry.Length;i++)
             {
-                if (m_iSelectCountryID == m_lstAliveCountry[i] && m_lstCountryStates[i] == 2)
+                if (m_iSelectCountryID == m_lstAliveCountry[i] && m_lstCountryStates[m_iSelectCountryID - 1] == 2)
                     return;
             }
 
