@@ -29,7 +29,7 @@ using Game.Base;
     /// </summary>
     public bool CheckShowGuide_GID(int guiID)
     {
-        if (guiID == -1 && IsGuide)
+        if (guiID == -1 || IsGuide)
         {
             return false;
         }
