@@ -350,7 +350,7 @@ public class GUIMMTCityList : GUIBase
 
 	public void ClearButColor()
 	{
-		for(int i = 1; i < m_mapCityBtns.Count; i++)
+		for(int i = 0; i < m_mapCityBtns.Count; i++)
 		{
 			GameGUIUtility.SetGameObjectColor(m_mapCityBtns[i] , Color.white );
 			m_mapCityBtns[i].collider.enabled = true;
