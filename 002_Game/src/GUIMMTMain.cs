@@ -290,9 +290,9 @@ public class GUIMMTMain : GUIBase
 
         }
 
-        // With no revenge countdown this clears the label on every frame, which also wipes the
-        // opening-time text written above.
-        if (m_iInvadeTime<=0)
+        // With no revenge countdown and no running opening countdown, this clears the label on
+        // every frame.
+        if (m_iInvadeTime<=0 && (long)((GameGUIUtility.GameRunTime() - m_fStartTime) * 1000) >= m_lOtherTime)
         {
             m_cOtherCityTime.text = string.Empty;
         }
