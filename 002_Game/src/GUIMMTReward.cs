@@ -119,6 +119,9 @@ public class GUIMMTReward : GUIBase
     /// </summary>
     public override void Refresh()
     {
+        ClearChildren(m_cHeroParent);
+        ClearChildren(m_cItemParent);
+        ClearChildren(m_cResourcesParent);
         if (m_lstHeroID != null)
         {
             for (int i = 0; i < m_lstHeroID.Length; i++)
@@ -202,6 +205,14 @@ public class GUIMMTReward : GUIBase
         comEvent = btnClose.AddComponent<GUIComponentEvent>();
         // The close button hides both this panel and the battle screen.
         comEvent.AddIntputDelegate(OnYesButton);
+    }
+
+    private void ClearChildren(GameObject parent)
+    {
+        foreach (Transform child in parent.transform)
+        {
+            Object.Destroy(child.gameObject);
+        }
     }
 
     void OnClose(GUI_INPUT_INFO info, params object[] arg)
