@@ -937,7 +937,7 @@ public class GUIMonsterArmyList : GUIBase
             for (int i = 0; i < m_vecPlayerDeployID.Length; i++ )
             {
                 armys[i] = null;
-                if (m_vecPlayerDeployID[i] != 0)
+                if (m_vecPlayerDeployID[i] != 0 && m_mapArmyInfos.ContainsKey(m_vecPlayerDeployID[i]))
                 {
                     // Despite the name, true here means at least one slot is filled. When all
                     // slots are empty, the error message is shown instead.
