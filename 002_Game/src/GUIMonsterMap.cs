@@ -741,11 +741,11 @@ public class GUIMonsterMap : GUIBase
         int  iDeltaTime = (int)(GameGUIUtility.GameRunTime() - m_fStartTime) / 60;
         iDeltaTime *= (int)ConfigTableManager.GetInstance().FMonsterRecoverNum;
         int iTemp = m_iLeftPoint;
-        // When the points are already at the maximum, nothing is added. Below it, the sum is not
-        // capped, so the text can read above the maximum.
+        // When the points are already at the maximum, nothing is added. Below it, the sum is
+        // capped at the maximum.
         if (iTemp < m_ciMaxPoint)
         {
-            iTemp += iDeltaTime;
+            iTemp = Mathf.Min(iTemp + iDeltaTime, m_ciMaxPoint);
         }
         m_cPoint.text = string.Empty + iTemp + "/" + m_ciMaxPoint;
         //移动战斗
