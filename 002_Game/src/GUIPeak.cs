@@ -551,7 +551,7 @@ public class GUIPeak : GUIBase
         PeakPlayer player1 = HasPlayer(player.level, player.tableID);
         if (player1 !=null)
         {
-            player1 = player;
+            m_lstPlayers[m_lstPlayers.IndexOf(player1)] = player;
         }
         // A player with an empty name means the seat was vacated. The seat then goes back to
         // showing its guard, and its effects are stopped and forgotten.
@@ -571,7 +571,7 @@ public class GUIPeak : GUIBase
                 PeakPlayer curPlayer = m_lstPlayers[i];
                 if (curPlayer.level == player.level && curPlayer.tableID == player.tableID)
                 {
-                    m_lstPlayers.Remove(curPlayer);
+                    m_lstPlayers.RemoveAt(i--);
                     GameObject obj = m_lstPlayerContent[curPlayer.level - 1][curPlayer.tableID];
                     GameObject obj1 = obj.transform.Find("eff1").gameObject;
                     GameObject obj2 = obj.transform.Find("eff2").gameObject;
