@@ -123,13 +123,14 @@ public class GUIReward4Base : GUIBase {
         }
 
         // Single page hides both buttons; otherwise only Prev is hidden since the list opens on
-        // page 0. Next is left as the prefab set it.
+        // page 0. Next is shown whenever there is more than one page.
         if (m_iMaxPage == 0) {
             m_cBtnNext.SetActiveRecursively(false);
             m_cBtnPrev.SetActiveRecursively(false);
         }
         else {
             m_cBtnPrev.SetActiveRecursively(false);
+            m_cBtnNext.SetActiveRecursively(true);
         }
 
         
