@@ -327,6 +327,8 @@ public class GUIRobMonsterBattleSelect : GUIBase
 			{
 				refreshLeftTime = 0;
 				m_lLeftTime = LMaxLeftTime;
+				m_lEndtime = Math.Max(endLeftTime, 0);
+				m_fLeftTimeStartTime = Game.Utili.GameGUIUtility.GameRunTime();
 				SendAgent.GetInstance().RobMonsterRefreshMonster(m_iSceneID);
 			}
 			
