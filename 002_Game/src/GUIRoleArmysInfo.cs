@@ -429,6 +429,10 @@ public class GUIRoleArmysInfo : GUIBase
 		foreach(PlayerArmy army in armys)
 		{
 			GameObject armyInfo = CreateArmyInfoButton(army);
+			if (armyInfo == null)
+			{
+				continue;
+			}
 			armyInfo.transform.localPosition = m_vector_nextArmyButtonPos;
 			m_vector_nextArmyButtonPos += m_vector_armyInfo;
 
@@ -570,6 +574,10 @@ public class GUIRoleArmysInfo : GUIBase
 		foreach(PlayerArmy army in armys)
 		{
 			GameObject armyInfo = CreateArmyInfoButton(army);
+			if (armyInfo == null)
+			{
+				continue;
+			}
 			armyInfo.transform.localPosition = m_vector_nextArmyButtonPos;
 			m_vector_nextArmyButtonPos += m_vector_armyInfo;
 
