@@ -213,14 +213,17 @@ public class GUIRoleInfo : GUIBase {
                 {
                     GameObject obj = AddBuff(b.m_iID, index, b.m_iCurTime);
                     // AddBuff returns null when the buff is not in the table; the null is still
-                    // stored, so a later refresh of that ID fails when it looks up the time label.
+                    // stored, so a later refresh of that ID skips the time label.
                     m_mapBuff.Add(b.m_iID, obj);
                 }
                 else
                 {
                     GameObject obj = m_mapBuff[b.m_iID];
-                    UILabel lableTime = obj.transform.Find(GUI_LABEL_BUFF_TIME).GetComponent<UILabel>();
-                    lableTime.text = GameGUIUtility.TimeToBuffTime(b.m_iCurTime);
+                    if (obj != null)
+                    {
+                        UILabel lableTime = obj.transform.Find(GUI_LABEL_BUFF_TIME).GetComponent<UILabel>();
+                        lableTime.text = GameGUIUtility.TimeToBuffTime(b.m_iCurTime);
+                    }
                 }
             }
             index++;
@@ -237,9 +240,8 @@ public class GUIRoleInfo : GUIBase {
 
         if (m_mapBuff == null) { return; }
         int index = 0;
-        // Only the first two buff IDs are gathered, so at most two old buff objects are removed
-        // per call; any further entries stay in the map with their objects.
-        int[] keys = new int[2];
+        // All buff IDs are gathered so that every old buff object is removed per call.
+        int[] keys = new int[m_mapBuff.Count];
         foreach (KeyValuePair<int, GameObject> item in m_mapBuff)
         {
             if (index >= keys.Length) { break; }
@@ -248,8 +250,7 @@ public class GUIRoleInfo : GUIBase {
 
         for (int i = 0; i < keys.Length; i++) {
 
-            // A zero key here means the slot was never filled, because fewer than two entries
-            // existed; a buff whose ID is zero would also be skipped.
+            // A zero key here is skipped, so a buff whose ID is zero would not be removed.
             if (keys[i] != 0)
             {
                 GameObject obj = m_mapBuff[keys[i]];
