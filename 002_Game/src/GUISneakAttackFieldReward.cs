@@ -153,11 +153,14 @@ public class GUISneakAttackFieldReward : GUIBase
 	}
 
     /// <summary>
-    /// Instantiates new entries on each call without removing earlier ones, so showing the screen
-    /// again adds entries on top of the old ones.
+    /// Removes the entries of the previous call, then instantiates new ones for the current rewards.
     /// </summary>
     public override void Refresh()
     {
+        ClearChildren(m_cHeroParent);
+        ClearChildren(m_cItemParent);
+        ClearChildren(m_cResourcesParent);
+
         if (m_lstHeroID != null)
         {
             // m_lstHeroExp must be at least as long as m_lstHeroID, since both are read at the
@@ -260,6 +263,14 @@ public class GUISneakAttackFieldReward : GUIBase
         compEvent.AddIntputDelegate(OnYesButton);
 	}
 	
+	private void ClearChildren(GameObject parent)
+	{
+		for (int i = parent.transform.childCount - 1; i >= 0; i--)
+		{
+			UnityEngine.Object.Destroy(parent.transform.GetChild(i).gameObject);
+		}
+	}
+
 	private void OnClose(GUI_INPUT_INFO info, object[] arg)
 	{
 		if(info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
