@@ -321,7 +321,10 @@ public class  GUISneakBattleDeploy:GUIArmyDeployBase
 							
 							oldArmyContainIsSelect.SetActiveRecursively(false); 
 							
-							m_mapPlayerArmyContainerSelect[key] = false;
+							m_mapPlayerArmyContainerSelect[lOldArmyID] = false;
+							m_mapPlayerArmyContainerObjs[key].transform.Find(ARMY_CONTAIN_IS_SELECT).gameObject.
+							SetActiveRecursively(true);
+							m_mapPlayerArmyContainerSelect[key] = true;
 							
 							m_cDragItem.transform.parent = onDonpoint.transform;
 							NGUITools.MarkParentAsChanged(onDonpoint);
@@ -361,6 +364,10 @@ public class  GUISneakBattleDeploy:GUIArmyDeployBase
 						Object.Destroy(m_cDragItem);
 					}
 					
+				}
+				else
+				{
+					Object.Destroy(m_cDragItem);
 				}
 				
 				// Drag state is cleared after any release so the next drag creates a new copy.
