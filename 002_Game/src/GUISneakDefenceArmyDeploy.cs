@@ -303,6 +303,10 @@ public class GUISneakDefenceArmyDeploy : GUIArmyDeployBase
                             GameObject.Destroy(m_cDragItem);
                         }
                     }
+                    else
+                    {
+                        GameObject.Destroy(m_cDragItem);
+                    }
                     // Clearing the drag state here means the next drag creates a new item.
                     m_lDragArmyID = -1;
                     m_cDragItem = null;
