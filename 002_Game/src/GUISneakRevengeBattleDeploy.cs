@@ -226,6 +226,7 @@ public class GUISneakRevengeBattleDeploy : GUIArmyDeployBase
             {
                 m_fDragDistanceX = 0f;
                 m_fDragDistanceY = 0f;
+                isMoving = false;
             }
             else //压力中
             {
