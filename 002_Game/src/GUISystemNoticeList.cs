@@ -98,6 +98,8 @@ public class GUISystemNoticeList : GUIBase
         // This is cleared so that no stale rows are kept until Refresh rebuilds them for the
         // current notice data.
         m_lstNoticeObjects = null;
+        m_bStartTween = false;
+        m_iCurTweenTitleIndex = -1;
         SetLocalPos(0, 0);
         
         base.Show();
