@@ -45,6 +45,7 @@ public class GUIWorld : GUIBase
 
         Texture[] m_lstAreaSelectTexture = new Texture[MAX_AREA_NUM];
         Dictionary<int, GameObject> m_mapAreas = new Dictionary<int, GameObject>();
+        List<GameObject> m_lstFlags = new List<GameObject>();
 
         /// <summary>
         /// -1 means no area is selected. The first click then only highlights and shows info, and
@@ -159,8 +160,13 @@ public class GUIWorld : GUIBase
                 return;
             }
 
-            // Flags are added with AddChild on every Refresh and old ones are never removed, so
-            // each call adds another set under "Flags".
+            // Flags are added with AddChild on every Refresh, after the set from the previous
+            // call has been removed from "Flags".
+            for (int k = 0; k < m_lstFlags.Count; k++)
+            {
+                UnityEngine.Object.Destroy(m_lstFlags[k]);
+            }
+            m_lstFlags.Clear();
             for (int i = 0; i < MAX_AREA_NUM; i++)
             {
                 GameObject area = m_mapAreas[i];
@@ -178,6 +184,7 @@ public class GUIWorld : GUIBase
                             string flag = Game.Base.Singleton<CountryTableManager>.GetInstance().GetCountry(countryID).Flag;
 
                             UISprite sprite = NGUITools.AddChild<UISprite>(flagParent);
+                            m_lstFlags.Add(sprite.gameObject);
                             sprite.atlas = m_cAtlasCountryFlag;
                             sprite.spriteName = "countyflag" + countryID;
                             sprite.pivot = UIWidget.Pivot.Bottom;
