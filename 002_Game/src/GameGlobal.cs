@@ -160,7 +160,7 @@ public class GameGlobal
 
     public static void ClearMonsterMapData()
     {
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < 9; i++)
         {
             m_vecMonsterPos[i, 0] = 0;
             m_vecMonsterPos[i, 1] = 0;
