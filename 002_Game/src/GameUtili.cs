@@ -38,10 +38,12 @@ public class GameUtili
                 HttpWebRequest request = WebRequest.Create(m_strUrl) as HttpWebRequest;
                 request.Method = "GET";
                 request.Timeout = 30000;
-                response = request.GetResponse() as HttpWebResponse;
-                resStream = response.GetResponseStream();
-                StreamReader resStreamReader = new StreamReader(response.GetResponseStream());
-                result = resStreamReader.ReadToEnd();
+                using (response = request.GetResponse() as HttpWebResponse)
+                using (resStream = response.GetResponseStream())
+                using (StreamReader resStreamReader = new StreamReader(resStream))
+                {
+                    result = resStreamReader.ReadToEnd();
+                }
             }
             catch (Exception ex)
             {
