@@ -135,7 +135,7 @@ class ArmyListAckHandle : HandleBase
 
                 // LstHeros is zero-terminated. The first 0 ends the group, and the soldier arrays
                 // are read at the same index.
-                for (int i = 0; i < monsterGroup.LstHeros.Length; ++i)
+                for (int i = 0; monsterGroup != null && i < monsterGroup.LstHeros.Length; ++i)
                 {
                     if (monsterGroup.LstHeros[i] == 0)
                     {
@@ -203,7 +203,7 @@ class ArmyListAckHandle : HandleBase
                 if (monsterGroup == null)
                     GameLog.Log("monsterGroup is null");
 
-                for (int i = 0; i < monsterGroup.LstHeros.Length; ++i)
+                for (int i = 0; monsterGroup != null && i < monsterGroup.LstHeros.Length; ++i)
                 {
                     if (monsterGroup.LstHeros[i] == 0)
                     {
