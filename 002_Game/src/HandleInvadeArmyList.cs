@@ -29,8 +29,8 @@ public class InvadeArmyListAckFactory : PacketFactory
     {
         InvadeArmyListAck pc_msg = new InvadeArmyListAck();
 
-        // An absent "armyList" leaves m_InvadeArmyInfo null. The handler then reads .Count on it
-        // directly.
+        // An absent "armyList" leaves m_InvadeArmyInfo null. The handler then treats it as an
+        // empty list.
         ISFSArray arr_army = (ISFSArray)data.GetSFSArray("armyList");
         if (arr_army != null)
         {
@@ -91,7 +91,7 @@ class InvadeArmyListAckHandle : HandleBase
         Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUILoading().Hiden();
 
         InvadeArmyListAck pc_msg = (InvadeArmyListAck)packet;
-        int n_size = pc_msg.m_InvadeArmyInfo.Count;
+        int n_size = pc_msg.m_InvadeArmyInfo == null ? 0 : pc_msg.m_InvadeArmyInfo.Count;
 
         List<DeployPlayerArmyInfo> lstArmy = new List<DeployPlayerArmyInfo>();
         for (int i = 0; i < n_size; ++i)
