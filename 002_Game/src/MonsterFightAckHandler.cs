@@ -45,10 +45,14 @@ class MonsterFightAckHandler : BattleHandleBase
         // 名将
         List<string> lstHeroName = new List<string>();
 
-        // A hero id that is not found gives null and throws on its Name.
+        // A hero id that is not found gives null and is skipped.
         foreach (long iter in info.m_lstHeroID)
         {
             Hero hero = Role.ROLE.GetHeroProperty().GetHero(iter);
+            if (hero == null)
+            {
+                continue;
+            }
             lstHeroName.Add(hero.Name);
         }
 
