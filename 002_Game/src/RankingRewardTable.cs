@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One reward band. A record is 2 + 2 × MAX_REWARD_ITEM_NUM + 2 fields, which is 10 with the
@@ -56,8 +57,8 @@ public class RankingRewardTable : BaseTable
             m_iRewardItems[i] = int.Parse(lstInfo[index++]);
             m_iRewardNums[i] = int.Parse(lstInfo[index++]);
         }
-        // float.Parse uses the current culture, so the decimal separator depends on the locale.
-        m_fLevelRate = float.Parse(lstInfo[index++]);
-        m_fExpRate = float.Parse(lstInfo[index++]);
+        // float.Parse uses the invariant culture, so the decimal separator does not depend on the locale.
+        m_fLevelRate = float.Parse(lstInfo[index++], CultureInfo.InvariantCulture);
+        m_fExpRate = float.Parse(lstInfo[index++], CultureInfo.InvariantCulture);
     }
 }
