@@ -119,8 +119,8 @@ public class ResetPassword : GUIBase
             }
             else if (Check(m_strPass) && Check(m_strRePass) && m_strPass.Equals(m_strRePass))
             {
-                // CheckPass returns true whenever both strings are equal, and they are equal to
-                // get here, so this branch is always taken and the rule message is not shown.
+                // CheckPass also applies the password rule, so a password that breaks it shows
+                // the rule message.
                 if (CheckPass(m_strPass, m_strRePass)) //符合
                 {
                    string _Account = m_cGUIMgr.GetGUIGetBackStep1().m_strAccount;
@@ -168,12 +168,12 @@ public class ResetPassword : GUIBase
         RegexOptions options = RegexOptions.IgnorePatternWhitespace | RegexOptions.IgnoreCase | RegexOptions.Multiline;
         Regex rg = new Regex(pattern, options);
 
-        // Without anchors this matches any run of 6 to 16 characters that are not CJK ideographs,
-        // spaces or '^', anywhere in the text, so "ab cdefgh" passes through "cdefgh".
-        pattern = @"[^\u4e00-\u9fa5^\x20]{6,16}";//不是中文 不是空格
+        // Anchored, so the whole text must be 6 to 16 characters that are not CJK ideographs,
+        // spaces or '^'.
+        pattern = @"\A[^\u4e00-\u9fa5^\x20]{6,16}\z";//不是中文 不是空格
         Regex rg2 = new Regex(pattern, options);
-        if (rg2.IsMatch(pass))
-            return true;
+        if (!rg2.IsMatch(pass))
+            return false;
         if (pass.Equals(repass))
             return true;
         return false;
