@@ -73,10 +73,13 @@ public class RoleHeroPropertyHandle : HandleBase
             hero.IsFieldManager = heroInfo.m_bManager;
             hero.IsArmying = heroInfo.m_bIsArmy;
             hero.Skills = heroInfo.m_lstSkills;
-            hero.GeniusEquip = heroInfo.m_lstGenius[0];
-            hero.GeniusKnight = heroInfo.m_lstGenius[1];
-            hero.GeniusArcher = heroInfo.m_lstGenius[2];
-            hero.GeniusInfantry = heroInfo.m_lstGenius[3];
+            if (heroInfo.m_lstGenius != null)
+            {
+                hero.GeniusEquip = heroInfo.m_lstGenius[0];
+                hero.GeniusKnight = heroInfo.m_lstGenius[1];
+                hero.GeniusArcher = heroInfo.m_lstGenius[2];
+                hero.GeniusInfantry = heroInfo.m_lstGenius[3];
+            }
             // A null item list means no equipment; IDs DeleteItem does not return are skipped.
             if (heroInfo.m_lstItemID != null)
             {
