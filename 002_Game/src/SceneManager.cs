@@ -264,7 +264,7 @@ public class SceneManager
             m_cLastScene = m_cCurrentScene;
         }
 
-        m_icurSceneID = m_cSneakBattleScene.ID;
+        m_icurSceneID = m_cRevengeBattleScene.ID;
         m_cCurrentScene = m_cRevengeBattleScene;
 
         m_cCurrentScene.OnEnter();
