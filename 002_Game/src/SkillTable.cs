@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Game.Base;
 using Game.Utili;
@@ -220,7 +221,7 @@ public class SkillTable
         m_lstTriggerArgs = new float[3];
         for (int i = 0; i < 3; i++)
         {
-            m_lstTriggerArgs[i] = float.Parse(lst[index++]);          //触发因子计算参数，最大三个参数
+            m_lstTriggerArgs[i] = float.Parse(lst[index++], CultureInfo.InvariantCulture);          //触发因子计算参数，最大三个参数
         }
 
         m_iAffectType = int.Parse(lst[index++]);
@@ -232,7 +233,7 @@ public class SkillTable
         m_lstCalArgs = new float[3];
         for (int i = 0; i < 3; i++)
         {
-            m_lstCalArgs[i] = float.Parse(lst[index++]);          //绝对值计算参数
+            m_lstCalArgs[i] = float.Parse(lst[index++], CultureInfo.InvariantCulture);          //绝对值计算参数
         }
 
         // The eight string fields follow in a fixed order: image, description, then the defence
@@ -245,9 +246,9 @@ public class SkillTable
         m_strAttackMagicEffectPath = lst[index++];
         m_strDefenceHitEffectPath = lst[index++];
         m_strAttackHitEffectPath = lst[index++];
-        // Float fields here use float.Parse with the current culture.
-        m_fHitTime = float.Parse(lst[index++]);
+        // Float fields here use float.Parse with the invariant culture.
+        m_fHitTime = float.Parse(lst[index++], CultureInfo.InvariantCulture);
         m_iFightPoint = int.Parse(lst[index++]);
-        m_iSkillStudySuccend = float.Parse(lst[index++]);
+        m_iSkillStudySuccend = float.Parse(lst[index++], CultureInfo.InvariantCulture);
     }
 }
