@@ -273,7 +273,16 @@ public class SoundManager
                 {
                     m_iBGMIndex = 0;
                 }
-                PlayBGM(BGM_TYPE_NORMAL, m_lstNormalBGM[m_iBGMIndex]);
+                AudioClip next = Resources.Load("Sound/" + m_lstNormalBGM[m_iBGMIndex], typeof(AudioClip)) as AudioClip;
+                if (next == null)
+                {
+                    GameLog.LogError("Sound not found!!");
+                }
+                else
+                {
+                    m_cReadyAudioClip = next;
+                    m_fStartScaleTime = GameGUIUtility.GameRunTime();
+                }
             }
 
 
