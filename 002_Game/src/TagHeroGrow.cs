@@ -439,6 +439,13 @@ public class TagHeroGrow : GUIBase
             int iStrData = cHero.ISrcStrength - (cHero.Level - 1) - bonusStr;
             int iIntData = cHero.ISrcIntelligence - (cHero.Level - 1) - bonusInt;
 
+            //突破英雄按当前属性计算
+            if (cHero.ITransfer >= 1)
+            {
+                iStrData = cHero.Strength - (cHero.Level - 1) - bonusStr;
+                iIntData = cHero.Intelligence  - (cHero.Level - 1) - bonusInt;
+            }
+
             m_cLbName.text = cHero.GetHeroQualityColor() + cHero.Name;
             m_cLbName.effectColor = Hero.GetHeroQualityOutLineColor(cHero.Quality);
 
