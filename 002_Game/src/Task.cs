@@ -69,10 +69,12 @@ public class Task
             m_lstSubMode[i] = table.LstSubMode[i];
             m_lstSubType[i] = table.LstSubType[i];
         }
+        m_lstTriggerType = new int[3];
         m_lstTriggerData = new int[3];
         for (int i = 0; i < 3; i++)
         {
-            m_lstTriggerData[i] = table.LstTriggerType[i];
+            m_lstTriggerType[i] = table.LstTriggerType[i];
+            m_lstTriggerData[i] = table.LstTriggerData[i];
         }
         m_iMaxLevel = table.MaxLevel;
         m_iMinLevel = table.MinLevel;
