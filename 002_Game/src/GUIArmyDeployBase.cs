@@ -1012,6 +1012,10 @@ public class GUIArmyDeployBase : GUIBase
                         GameObject.Destroy(m_cDragItem);
                     }
                 }
+                else
+                {
+                    GameObject.Destroy(m_cDragItem);
+                }
 
                 this.m_lDragArmyID = -1;
                 m_cDragItem = null;

@@ -264,12 +264,13 @@ public class  GUISneakBattleDeploy:GUIArmyDeployBase
 			if (m_mapPlayerArmyContainerSelect[key])		// 已经在出兵点
 				return;
 			
-			// On press-down only the drag distance is reset; the drop happens on release while a
-			// drag item exists.
+			// On press-down the drag distance and the list-scroll flag are reset; the drop happens
+			// on release while a drag item exists.
 			if (info.m_bDone)		// press = 0
 			{
 				m_fDragDistanceX = 0;
 				m_fDragDistanceY = 0;
+				isMoving = false;
 			}
 			else
 			if(m_cDragItem != null)			// press = 1

@@ -204,12 +204,13 @@ public class GUISneakDefenceArmyDeploy : GUIArmyDeployBase
             {
                 return;
             }
-            // Release only resets the drag totals; the drop itself is handled on the press that
-            // follows a drag.
+            // Release only resets the drag totals and the list-scroll flag; the drop itself is
+            // handled on the press that follows a drag.
             if (info.m_bDone) //松开
             {
                 m_fDragDistanceX = 0f;
                 m_fDragDistanceY = 0f;
+                isMoving = false;
             }
             else //压力中
             {            

@@ -322,6 +322,10 @@ public class GUISneakRevengeBattleDeploy : GUIArmyDeployBase
 
                         }
                     }
+                    else
+                    {
+                        GameObject.Destroy(m_cDragItem);
+                    }
                     // Clearing the drag state here means the next drag creates a new item.
                     m_lDragArmyID = -1;
                     m_cDragItem = null;
