@@ -142,7 +142,7 @@ public class GUIAppointHeroChangeUpgradeHero : GUIAppointHeroBase
 		{
 			ret = -1;
 		}
-		else
+		else if(hero1.TableID > hero2.TableID)
 		{
 			ret = 1;
 		}

@@ -177,7 +177,7 @@ public class GUIAppointHeroCreateBuilding : GUIAppointHeroBase
 		{
 			ret = -1;
 		}
-		else
+		else if(hero1.TableID > hero2.TableID)
 		{
 			ret = 1;
 		}

@@ -183,8 +183,7 @@ public class GUIBag : GUIBase
 
 	/// <summary>
 	/// Sort order: higher quality first, then higher ITransfer, then higher level, then lower
-	/// TableID. Equal heroes compare as 1 in both directions, so the order between them is not
-	/// stable.
+	/// TableID. Equal heroes return 0.
 	/// </summary>
 	private int OnCompare(Hero hero1, Hero hero2)
 	{
@@ -210,7 +209,7 @@ public class GUIBag : GUIBase
 			result = ((hero1.Level <= hero2.Level) ? 1 : -1);
 			if (hero1.Level == hero2.Level)
 			{
-				result = ((hero1.TableID >= hero2.TableID) ? 1 : -1);
+				result = ((hero1.TableID > hero2.TableID) ? 1 : (hero1.TableID < hero2.TableID ? -1 : 0));
 			}
 		}
 		return result;

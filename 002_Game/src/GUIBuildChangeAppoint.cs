@@ -289,8 +289,7 @@ public class GUIBuildChangeAppoint : GUIBase
 	}
 
     /// <summary>
-    /// Sorts by Intelligence high to low, then by lower TableID first; it never returns 0, so equal
-    /// heroes still get a fixed order.
+    /// Sorts by Intelligence high to low, then by lower TableID first; equal heroes return 0.
     /// </summary>
     int OnCompareHero(Hero hero1, Hero hero2)
     {
@@ -309,7 +308,7 @@ public class GUIBuildChangeAppoint : GUIBase
         {
             temp = -1;
         }
-        else
+        else if (hero1.TableID > hero2.TableID)
             temp = 1;
 
 

@@ -368,7 +368,7 @@ public class GUIRoleHerosInfo : GUIBase
     
     /// <summary>
     /// Orders by higher quality first, then higher ITransfer, then higher level, then lower
-    /// TableID. It never returns 0, even when a hero is compared with itself.
+    /// TableID. It returns 0 for a hero compared with itself.
     /// </summary>
     int OnCompare(Hero hero1, Hero hero2)
     {
@@ -397,7 +397,7 @@ public class GUIRoleHerosInfo : GUIBase
 
             if (hero1.Level == hero2.Level)
             {
-                i = hero1.TableID < hero2.TableID ? -1 : 1;
+                i = hero1.TableID < hero2.TableID ? -1 : (hero1.TableID > hero2.TableID ? 1 : 0);
             }
         }
 

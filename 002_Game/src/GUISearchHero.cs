@@ -328,7 +328,7 @@ public class GUISearchHero : GUIBase
 			iRtn = 1;
 		else if(hero1.ID < hero2.ID)
 			iRtn = -1;
-		else
+		else if(hero1.ID > hero2.ID)
 			iRtn = 1;
 		return iRtn;
 	}
