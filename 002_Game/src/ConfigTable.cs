@@ -1048,8 +1048,8 @@ internal class ConfigTableManager : Game.Base.Singleton<ConfigTableManager>
         // Every lookup below uses the indexer, so a key absent from the file throws
         // KeyNotFoundException; keys are case-sensitive, e.g. "DBServer" and "ServerIndex" must
         // match exactly.
-        m_fBuildSpeed = float.Parse(m_mapConfig["buildspeed"].Val);
-        m_fBuildHeroSpeed = float.Parse(m_mapConfig["buildherospeed"].Val);
+        m_fBuildSpeed = float.Parse(m_mapConfig["buildspeed"].Val, System.Globalization.CultureInfo.InvariantCulture);
+        m_fBuildHeroSpeed = float.Parse(m_mapConfig["buildherospeed"].Val, System.Globalization.CultureInfo.InvariantCulture);
         m_iHeroBuildingThreshold = int.Parse(m_mapConfig["heroBuildingThreshold"].Val);
         m_iReadyWarTime = int.Parse(m_mapConfig["readywartime"].Val);
         m_iRemainTime = int.Parse(m_mapConfig["remaintime"].Val);
@@ -1069,8 +1069,8 @@ internal class ConfigTableManager : Game.Base.Singleton<ConfigTableManager>
         m_iCountryMobilizeCountPerWeek = int.Parse(m_mapConfig["countrymobcountperweek"].Val);
         m_iCountryMobilizeCountMax = int.Parse(m_mapConfig["countrymobcountconcurrent"].Val);
         m_iCountryEventNum = int.Parse(m_mapConfig["countryeventnum"].Val);
-        m_fCountryElectionTime = float.Parse(m_mapConfig["countryelecttime"].Val);
-        m_fCountryElectionInterval = float.Parse(m_mapConfig["countryelectinterval"].Val);
+        m_fCountryElectionTime = float.Parse(m_mapConfig["countryelecttime"].Val, System.Globalization.CultureInfo.InvariantCulture);
+        m_fCountryElectionInterval = float.Parse(m_mapConfig["countryelectinterval"].Val, System.Globalization.CultureInfo.InvariantCulture);
         m_iRoleElectionInterval = int.Parse(m_mapConfig["roleelectinterval"].Val);
         m_iCountryMobilizeRate = int.Parse(m_mapConfig["countrymobbattleratio"].Val);
         m_iGoldSearchCost = int.Parse(m_mapConfig["goldSearchCost"].Val);
@@ -1089,9 +1089,9 @@ internal class ConfigTableManager : Game.Base.Singleton<ConfigTableManager>
         // Parsed as long, so this cap may exceed the int range that the other resource values use.
         m_lRoleResourceMaxNum = long.Parse(m_mapConfig["resourceMaxNum"].Val);
         m_iMaxRankingNum = int.Parse(m_mapConfig["rankingNum"].Val);
-        m_fPvpAttackLossRate = float.Parse(m_mapConfig["pvpAttackLossRate"].Val);
-        m_fPvpDefenceLossRate = float.Parse(m_mapConfig["pvpDefenceLossRate"].Val);
-        m_fMonsterLossRate = float.Parse(m_mapConfig["monsterLossRate"].Val);
+        m_fPvpAttackLossRate = float.Parse(m_mapConfig["pvpAttackLossRate"].Val, System.Globalization.CultureInfo.InvariantCulture);
+        m_fPvpDefenceLossRate = float.Parse(m_mapConfig["pvpDefenceLossRate"].Val, System.Globalization.CultureInfo.InvariantCulture);
+        m_fMonsterLossRate = float.Parse(m_mapConfig["monsterLossRate"].Val, System.Globalization.CultureInfo.InvariantCulture);
         m_strDbServer = m_mapConfig["DBServer"].Val;
         m_iFieldInitSoldierNum = int.Parse(m_mapConfig["fieldInitSoldierNum"].Val);
         m_iRankingMaxNum = int.Parse(m_mapConfig["rankingMaxNum"].Val);
@@ -1115,8 +1115,8 @@ internal class ConfigTableManager : Game.Base.Singleton<ConfigTableManager>
             m_lstArmyStateInfo[j] = m_mapConfig["armyStateInfo" + j].Val;
         }
         m_iPvpVirtualPlayer = int.Parse(m_mapConfig["pvpVirtualPlayer"].Val);
-        m_fPvpResourcesRatio = float.Parse(m_mapConfig["pvpResourcesRatio"].Val);
-        m_fPvpBuildingValueRatio = float.Parse(m_mapConfig["pvpBuildingValueRatio"].Val);
+        m_fPvpResourcesRatio = float.Parse(m_mapConfig["pvpResourcesRatio"].Val, System.Globalization.CultureInfo.InvariantCulture);
+        m_fPvpBuildingValueRatio = float.Parse(m_mapConfig["pvpBuildingValueRatio"].Val, System.Globalization.CultureInfo.InvariantCulture);
         m_iMonsterResetInterval = int.Parse(m_mapConfig["monsterResetInterval"].Val);
         m_iChatCountryLevel = int.Parse(m_mapConfig["chatCountryLevel"].Val);
         m_iChatCountryInterval = int.Parse(m_mapConfig["chatCountryInterval"].Val);
@@ -1127,10 +1127,10 @@ internal class ConfigTableManager : Game.Base.Singleton<ConfigTableManager>
         m_iFieldMoveMoney = int.Parse(m_mapConfig["fieldMoveMoney"].Val);
         m_iLegionMobilizeCountWeek = int.Parse(m_mapConfig["legionMobCount"].Val);
         m_iLegionMobilizeCountMaxLeft = int.Parse(m_mapConfig["legionMobCountMaxLeft"].Val);
-        m_fFightPointRateA = float.Parse(m_mapConfig["fightPointRateA"].Val);
-        m_fFightPointRateB = float.Parse(m_mapConfig["fightPointRateB"].Val);
+        m_fFightPointRateA = float.Parse(m_mapConfig["fightPointRateA"].Val, System.Globalization.CultureInfo.InvariantCulture);
+        m_fFightPointRateB = float.Parse(m_mapConfig["fightPointRateB"].Val, System.Globalization.CultureInfo.InvariantCulture);
         m_iSecondPerItem = int.Parse(m_mapConfig["secondPerSpeedUpProp"].Val);
-        m_fRankingLostRate = float.Parse(m_mapConfig["rankLossRate"].Val);
+        m_fRankingLostRate = float.Parse(m_mapConfig["rankLossRate"].Val, System.Globalization.CultureInfo.InvariantCulture);
         
 		m_nEnterGameItemID = int.Parse(m_mapConfig["enterGameItemID"].Val);
 		m_sSelCountry = m_mapConfig["selectCountry"].Val;
@@ -1138,13 +1138,13 @@ internal class ConfigTableManager : Game.Base.Singleton<ConfigTableManager>
 		m_sEnterGameJiangLiShuoMing = m_mapConfig["enterGameJingLiShuoMing"].Val;
 		m_nCreateLegionLv = int.Parse(m_mapConfig["levelToCreateLegion"].Val);
 		m_nCreateLegionMoney = int.Parse(m_mapConfig["moneyToCreateLegion"].Val);
-		m_ftopListUpdateCycle = float.Parse(m_mapConfig["topListUpdateCycle"].Val);
+		m_ftopListUpdateCycle = float.Parse(m_mapConfig["topListUpdateCycle"].Val, System.Globalization.CultureInfo.InvariantCulture);
 		m_nchannelRewardItemID = int.Parse(m_mapConfig["channelRewardItemID"].Val);
 		m_nopenWhiteList = int.Parse(m_mapConfig["openWhiteList"].Val);
 		m_npvpSearchLevelDiff = int.Parse(m_mapConfig["pvpSearchLevelDiff"].Val);
 		m_nlogGenerateInterval = int.Parse(m_mapConfig["logGenerateInterval"].Val);
 		m_nlogFileMaxSize = int.Parse(m_mapConfig["logFileMaxSize"].Val);
-		m_fMonsterRecoverNum = float.Parse(m_mapConfig["monsterRecoverNum"].Val);
+		m_fMonsterRecoverNum = float.Parse(m_mapConfig["monsterRecoverNum"].Val, System.Globalization.CultureInfo.InvariantCulture);
 		m_iMonsterInitNum = int.Parse(m_mapConfig["monsterInitNum"].Val);
 		m_iOpenCityLimit = int.Parse(m_mapConfig["openCityLimit"].Val);
 		m_iEnablePay = int.Parse(m_mapConfig["enablePay"].Val);
@@ -1155,14 +1155,14 @@ internal class ConfigTableManager : Game.Base.Singleton<ConfigTableManager>
 		m_strPayServerIP = m_mapConfig["PayServerIP"].Val;
 		m_strLogServerIP = m_mapConfig["LogDBServerIP"].Val;
 		m_iSerchHeroParam = int.Parse(m_mapConfig["HeroSearchParam"].Val);
-        m_iPvpCountryResourcesRatio = float.Parse(m_mapConfig["pvpCountryResourcesRatio"].Val);
-        m_fArmyMarchSpeedUpRatio = float.Parse(m_mapConfig["armySpeedUpRatio"].Val);
+        m_iPvpCountryResourcesRatio = float.Parse(m_mapConfig["pvpCountryResourcesRatio"].Val, System.Globalization.CultureInfo.InvariantCulture);
+        m_fArmyMarchSpeedUpRatio = float.Parse(m_mapConfig["armySpeedUpRatio"].Val, System.Globalization.CultureInfo.InvariantCulture);
 		m_iMonsterMaxPointNum = int.Parse(m_mapConfig["monsterMaxPointNum"].Val);
         // The key name here differs from the field name; the file must use this key.
         m_iTrainProYuanBao = int.Parse(m_mapConfig["heroExpertTrainCostCold"].Val);
 
 		m_iBest_Param = int.Parse(m_mapConfig["fpParamBase"].Val);
-		m_iRatio_Param = float.Parse(m_mapConfig["fpParamRatio"].Val);
-		m_fFP_Param_HP = float.Parse(m_mapConfig["fpParamHPRatio"].Val);
+		m_iRatio_Param = float.Parse(m_mapConfig["fpParamRatio"].Val, System.Globalization.CultureInfo.InvariantCulture);
+		m_fFP_Param_HP = float.Parse(m_mapConfig["fpParamHPRatio"].Val, System.Globalization.CultureInfo.InvariantCulture);
 	}
 }

@@ -92,10 +92,10 @@ public class GuideTable : BaseTable
         m_iConditionGuideID = int.Parse(lstInfo[index++]);
         m_iConditionMissionID = int.Parse(lstInfo[index++]);
 
-        // float.Parse uses the current culture, so the decimal separator in the file must match
-        // it.
-        m_fDialogPosX = float.Parse(lstInfo[index++]);
-        m_fDialogPosY = float.Parse(lstInfo[index++]);
+        // float.Parse uses the invariant culture, so the decimal separator in the file is a dot
+        // on every device.
+        m_fDialogPosX = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
+        m_fDialogPosY = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
         m_strGuideDialogTxt = lstInfo[index++];
 
         m_lstShowGUIID = new int[MAX_GUIDE_SHOW_GUI_NUM];
@@ -117,8 +117,8 @@ public class GuideTable : BaseTable
             m_lstGuideObjPath[i] = lstInfo[index++];
         }
         m_strGuideEffect = lstInfo[index++];
-        m_fGuideEffectPosX = float.Parse(lstInfo[index++]);
-        m_fGuideEffectPosY = float.Parse(lstInfo[index++]);
+        m_fGuideEffectPosX = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
+        m_fGuideEffectPosY = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
         m_iDelayTime = int.Parse(lstInfo[index++]);
         m_iNextGuideID = int.Parse(lstInfo[index++]);
     }

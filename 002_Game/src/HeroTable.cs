@@ -153,16 +153,16 @@ public class HeroTable : BaseTable
         m_iSex = int.Parse(lstInfo[index++]);
 
         m_iLeader = int.Parse(lstInfo[index++]);
-        // float.Parse uses the current culture, so a decimal comma or point in the data must match
-        // the device culture.
-        m_fLeaderGrowthRate = float.Parse(lstInfo[index++]);
-        m_fLeaderGrowth = float.Parse(lstInfo[index++]);
+        // float.Parse uses the invariant culture, so the decimal separator in the data is a dot
+        // on every device.
+        m_fLeaderGrowthRate = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
+        m_fLeaderGrowth = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
 
         m_iStrength = int.Parse(lstInfo[index++]);
-        m_fStrengthGrowth = float.Parse(lstInfo[index++]);
+        m_fStrengthGrowth = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
 
         m_iIntelligence = int.Parse(lstInfo[index++]);
-        m_fIntelligenceGrowth = float.Parse(lstInfo[index++]);
+        m_fIntelligenceGrowth = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
 
 
         // Fresh arrays on every read, so a reused instance never keeps slots from an earlier

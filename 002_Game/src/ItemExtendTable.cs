@@ -55,7 +55,7 @@ public class ItemExtendTable : BaseTable
 		m_strName = lstInfo[index++];
 		m_iIncDamage = int.Parse(lstInfo[index++]);
 		m_iIncHP = int.Parse(lstInfo[index++]);
-		m_fAttackSpeed = float.Parse(lstInfo[index++]);
+		m_fAttackSpeed = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
 		m_iMoveSpeed = int.Parse(lstInfo[index++]);
 	}
 }

@@ -156,9 +156,9 @@ public class ItemTable:BaseTable{
         m_iIntelligence = int.Parse(lstInfo[index++]);
         m_iDamageOffset = int.Parse(lstInfo[index++]);
         m_iHpOffset = int.Parse(lstInfo[index++]);
-        // float.Parse depends on the current culture, so the decimal separator in the data must
-        // match it.
-        m_fAttackSpeedOffset = float.Parse(lstInfo[index++]);
+        // float.Parse uses the invariant culture, so the decimal separator in the data is a dot
+        // on every device.
+        m_fAttackSpeedOffset = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
         m_iMoveSpeedOffset = int.Parse(lstInfo[index++]);
         m_strImg = lstInfo[index++];
         m_iEventActionID = int.Parse(lstInfo[index++]);

@@ -85,9 +85,9 @@ public class MonsterMapTypeTable : BaseTable
         for (int i = 0; i < m_lstRateCost.Length; ++i)
         {
             m_lstRateCost[i] = int.Parse(lstInfo[index++]);
-            // float.Parse follows the current culture, so the decimal separator in the file has to
-            // match it.
-            m_lstSoldierRecovery[i] = float.Parse(lstInfo[index++]);
+            // float.Parse uses the invariant culture, so the decimal separator in the file is a dot
+            // on every device.
+            m_lstSoldierRecovery[i] = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
         }
         m_iMaxPoint = int.Parse(lstInfo[index++]);
         m_strName = lstInfo[index++];

@@ -25,8 +25,8 @@ public class SoldierPositionTable : BaseTable
         this.m_lstPoss = new float[m_iCount ,2];
         for (i = 0; i < m_iCount; i++)
         {
-            this.m_lstPoss[i, 0] = float.Parse(lstInfo[index++]);
-            this.m_lstPoss[i, 1] = float.Parse(lstInfo[index++]);
+            this.m_lstPoss[i, 0] = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
+            this.m_lstPoss[i, 1] = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

@@ -169,14 +169,13 @@ public  class SoldierTable : BaseTable
         this.m_iAttackDistance = int.Parse(lstInfo[index++]);
         this.m_iAttackRange = int.Parse(lstInfo[index++]);
         this.m_iAttack = int.Parse(lstInfo[index++]);
-        // Attack speed, damage rate, HP rate and hit time use float.Parse with the current
-        // culture. A table written with a decimal point can fail or misread where the culture uses
-        // a comma.
-        this.m_fAttackSpeed = float.Parse(lstInfo[index++]);
+        // Attack speed, damage rate, HP rate and hit time use float.Parse with the invariant
+        // culture, so the decimal point reads the same on every device.
+        this.m_fAttackSpeed = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
         this.m_iDefence = int.Parse(lstInfo[index++]);
         this.m_iLeader = int.Parse(lstInfo[index++]);
-        this.m_fDamageRate = float.Parse(lstInfo[index++]);
-        this.m_fHPRate = float.Parse(lstInfo[index++]);
+        this.m_fDamageRate = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
+        this.m_fHPRate = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
         this.m_iRewardServerValue = int.Parse(lstInfo[index++]);
         this.m_iRewardExp = int.Parse(lstInfo[index++]);
         // The four recruit costs are read in the order money, wood, food, iron.
@@ -187,6 +186,6 @@ public  class SoldierTable : BaseTable
         this.m_strDefenceImg = lstInfo[index++];
         this.m_strAttackImg = lstInfo[index++];
         this.m_strInfo = lstInfo[index++];
-        this.m_fHitTime = float.Parse(lstInfo[index++]);
+        this.m_fHitTime = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
     }
 }

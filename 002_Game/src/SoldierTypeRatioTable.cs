@@ -29,7 +29,7 @@ public class SoldierTypeRatioTable : BaseTable
         {
             for (int j = 1; j < m_iNum + 1; j++)
             {
-                m_iType[i, j] = float.Parse(lstInfo[index++]);
+                m_iType[i, j] = float.Parse(lstInfo[index++], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
