@@ -134,9 +134,9 @@ public class GUICreateAccountBase : GUIBase
         Regex rg = new Regex(pattern, options);
        
 
-        // Same unanchored rule as the reset panel: any 6 to 16 character run without CJK
-        // ideographs, spaces or '^' is enough, so longer passwords also pass.
-        pattern = @"[^\u4e00-\u9fa5^\x20]{6,16}";//不是中文 不是空格
+        // Same anchored rule as the reset panel: the whole text must be 6 to 16 characters that
+        // are not CJK ideographs, spaces or '^'.
+        pattern = @"\A[^\u4e00-\u9fa5^\x20]{6,16}\z";//不是中文 不是空格
         Regex rg2 = new Regex(pattern, options);
 
         if(rg.IsMatch(name))
