@@ -177,9 +177,9 @@ public class GUISneakAttackFieldReward : GUIBase
 				hero.transform.localScale = Vector3.one;
 				hero.transform.localPosition = m_cVectorHeroDis * i;
 
-				// The hero must be found by ID in the role's hero list, otherwise reading Name
-				// throws.
-				lblHeroName.text = Role.ROLE.GetHeroProperty().GetHero(roleID).Name;
+				// A hero that is not in the role's hero list gets no name.
+				Hero heroData = Role.ROLE.GetHeroProperty().GetHero(roleID);
+				lblHeroName.text = heroData == null ? string.Empty : heroData.Name;
 				lblExpNum.text = exp.ToString();
 
             }
