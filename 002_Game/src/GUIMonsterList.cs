@@ -215,13 +215,14 @@ public class GUIMonsterList : GUIBase
 
         // Uses long so the added recovery does not overflow int.
         long point = m_iLeftPoint;
-        // Recovery is added only while the stored count is under the max. The sum itself is not
-        // capped, so the label can exceed the max. For example, with 2 left, a rate of 1.5 and 4
-        // minutes elapsed, it shows 2 + 6 = 8.
+        // Recovery is added only while the stored count is under the max, and the sum is capped
+        // at the max. For example, with 2 left, a rate of 1.5 and 4 minutes elapsed, it shows
+        // 2 + 6 = 8.
         if (point < ConfigTableManager.GetInstance().IMonsterMaxPointNum)
         {
             float minutes = (GameGUIUtility.GameRunTime() - m_nStartTime) / 60;
-            point += (long)(ConfigTableManager.GetInstance().FMonsterRecoverNum * minutes);
+            point = System.Math.Min(point + (long)(ConfigTableManager.GetInstance().FMonsterRecoverNum * minutes),
+                ConfigTableManager.GetInstance().IMonsterMaxPointNum);
         }
         GUI_FINDATION.GET_OBJ_COMPONENT<UILabel>(m_cGUIObject, GUI_MONSTER_LEFTTIME).text =
             " 试炼点：" + point + "/" + ConfigTableManager.GetInstance().IMonsterMaxPointNum;
