@@ -633,7 +633,7 @@ public class GUIMonsterArmyList : GUIBase
         }
         else if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.DRAG)
         {
-            if (m_vecPlayerDeployID[index] > 0)
+            if (m_vecPlayerDeployID[index] > 0 && m_mapArmyInfos.ContainsKey(m_vecPlayerDeployID[index]))
             {
                 // The first DRAG event of a gesture sets up the floating copy. Later events only
                 // move it by the pointer delta.
