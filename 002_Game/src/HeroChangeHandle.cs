@@ -91,12 +91,15 @@ public class HeroChangeHandle : HandleBase
 		hero.IsFieldManager = bFieldManager;
 		hero.Skills = pktAck.m_lstSkill;
 		hero.IsArmying = pktAck.m_bIsArmy;
-		// Expects at least four genius entries; fewer throws before the name and screens are
-		// updated.
-		hero.GeniusEquip = pktAck.m_lstGenius[0];
-		hero.GeniusKnight = pktAck.m_lstGenius[1];
-		hero.GeniusArcher = pktAck.m_lstGenius[2];
-		hero.GeniusInfantry = pktAck.m_lstGenius[3];
+		// Expects at least four genius entries when the list is sent; fewer throws before the
+		// name and screens are updated.
+		if (pktAck.m_lstGenius != null)
+		{
+			hero.GeniusEquip = pktAck.m_lstGenius[0];
+			hero.GeniusKnight = pktAck.m_lstGenius[1];
+			hero.GeniusArcher = pktAck.m_lstGenius[2];
+			hero.GeniusInfantry = pktAck.m_lstGenius[3];
+		}
 		//转职的武将名称前要加上“神·”
 		if (hero.ITransfer == 1 && !hero.Name.Contains("神·"))
 		{

@@ -71,10 +71,13 @@ public class HeroInfoPktAckHandle : HandleBase
 		hero.ISrcIntelligence = pktAck.m_iSrcIntelligence;
 		hero.Leader = pktAck.m_iLeader;
 		hero.Skills = pktAck.m_lstSkills;
-		hero.GeniusEquip = pktAck.m_lstGenius[0];
-		hero.GeniusKnight = pktAck.m_lstGenius[1];
-		hero.GeniusArcher = pktAck.m_lstGenius[2];
-		hero.GeniusInfantry = pktAck.m_lstGenius[3];
+		if (pktAck.m_lstGenius != null)
+		{
+			hero.GeniusEquip = pktAck.m_lstGenius[0];
+			hero.GeniusKnight = pktAck.m_lstGenius[1];
+			hero.GeniusArcher = pktAck.m_lstGenius[2];
+			hero.GeniusInfantry = pktAck.m_lstGenius[3];
+		}
      
         heroProperty.AddHero(hero);
 
