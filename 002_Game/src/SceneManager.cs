@@ -283,7 +283,7 @@ public class SceneManager
             m_cLastScene = m_cCurrentScene;
         }
 
-         m_icurSceneID = m_cSneakBattleScene.ID;
+        m_icurSceneID = m_cSneakBattleLookScene.ID;
         m_cCurrentScene = m_cSneakBattleLookScene;
 
         m_cCurrentScene.OnEnter();
