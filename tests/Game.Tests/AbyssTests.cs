@@ -44,6 +44,8 @@ namespace Game.Tests
         {
             EnterStage("Scene01");
             m_cRun.AssertShows(TILE + "#2/Icon  [m1008]");
+            // A tile out of the lord's sight stays under the fog.
+            m_cRun.AssertShows(TILE + "#6/Icon  [cover2]");
             Fight(TILE + "#2");
             m_cRun.AssertShows(RESULT + "Dats/Result  [ShengLi]");
             m_cRun.AssertShows(RESULT + "Dats/PlayerArmy0/Lost  \"38\"");

@@ -146,6 +146,11 @@ namespace Game.Tests
                 m_cRun.Click(step2 + "All_Button/Ok");
                 string reset = "ROOT/Anchor_Center/ResetPassword(Clone)/";
                 m_cRun.Until(() => m_cRun.Shows(reset + "All_Button/Ok"), "the new password");
+                m_cRun.Type(reset + "Dats/Password", "abc");
+                m_cRun.Type(reset + "Dats/RePassword", "abc");
+                m_cRun.Click(reset + "All_Button/Ok");
+                m_cRun.AssertShows(MESSAGE + "Dats/Message  \"不符合设置密码规则，密码只能包含: 数字,字母及下划线\"");
+                m_cRun.Click(MESSAGE + "All_Button/Yes_Center");
                 m_cRun.Type(reset + "Dats/Password", "asd456");
                 m_cRun.Type(reset + "Dats/RePassword", "asd456");
                 m_cRun.Click(reset + "All_Button/Ok");

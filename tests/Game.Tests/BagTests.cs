@@ -55,6 +55,11 @@ namespace Game.Tests
             m_cRun.Click(TipButton("TipBtnRed"));
             m_cRun.Until(() => m_cRun.Shows(BAG + "Dats/HeroEquip0/Icon  [Item_40001]"), "the sword worn");
             Assert.True(m_cRun.Received("ext 165 {\"id\":60006,\"heroID\":30001"));
+            // The slot chosen is the lord's: with another hero there is nothing to take off.
+            m_cRun.Click(BAG + "Dats/HeroEquip0");
+            m_cRun.Click(BAG + "Dats/HeroParent/GUIBagHeroIconContain(Clone)#2");
+            Assert.False(m_cRun.Shows(BAG + "Buttons/Equip  *"));
+            m_cRun.Click(BAG + "Dats/HeroParent/GUIBagHeroIconContain(Clone)");
 
             m_cRun.Click(BAG + "Dats/HeroEquip0");
             m_cRun.Click(TipButton("TipBtnRed"));

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -35,6 +38,8 @@ namespace Game.Tests
             m_cRun.Frames(20);
             Assert.False(m_cRun.Shows(SCENES));
             PushState(1);
+            string grounds = Path.Combine(m_cRun.ReplyDir, "702.json");
+            m_cRun.Reply("702", File.ReadAllText(grounds).Replace("600000, \"maxRefreshTime\": 600000", "1000, \"maxRefreshTime\": 1000"));
             m_cRun.Click(FIEF + "RobMonster");
             m_cRun.Until(() => m_cRun.Shows(SCENES + "SceneBtn(Clone)/Name  \"山林猎场\""), "the hunting grounds");
             // Level 20 to 40 is beyond a new lord.
@@ -49,6 +54,11 @@ namespace Game.Tests
             m_cRun.Click(deploy + "All_Button/Fight");
             m_cRun.Until(() => m_cRun.Shows(SELECT + "MonsterParent/TDArmy#2"), "the beasts");
             Assert.True(m_cRun.Received("ext 702 {\"sceneID\":1,\"armyIDs\":[90001,0,0,0,0]}"));
+            // The beasts come back each second here, and each time they are asked for once.
+            m_cRun.Until(() => m_cRun.Received("ext 707 "), "the beasts asked for");
+            DateTime first = DateTime.Now;
+            m_cRun.Until(() => m_cRun.Server.Received.Count(r => r.Contains("ext 707 ")) >= 3, "the beasts asked for twice more");
+            Assert.True(DateTime.Now - first >= TimeSpan.FromSeconds(1));
             m_cRun.AssertShows(SELECT + "ArmyParent/Army1/Army_num  \"300\"");
 
             m_cRun.Click(SELECT + "MonsterParent/TDArmy");
