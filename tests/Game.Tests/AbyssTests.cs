@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The abyss: stages, the deploy, the map's monsters and boss, auto battle (job 48).</summary>
+    /// <summary>The abyss: stages, the deploy, the map's monsters and boss, auto battle.</summary>
     [Collection("Game")]
     public class AbyssTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The game's own accounts (jobs 4-6). This build's channel logs in through an SDK; here the SDK
+    /// The game's own accounts. This build's channel logs in through an SDK; here the SDK
     /// answers nothing and the account screen is opened as the own-account channels open it.
     /// </summary>
     [Collection("Game")]

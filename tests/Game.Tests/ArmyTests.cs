@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Armies: the list, creation, marching and the army's own orders (job 24).</summary>
+    /// <summary>Armies: the list, creation, marching and the army's own orders.</summary>
     [Collection("Game")]
     public class ArmyTests
     {

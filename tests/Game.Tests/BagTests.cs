@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Items: the bag, compose, enhance, star transfer and the shop (jobs 25-29).</summary>
+    /// <summary>Items: the bag, compose, enhance, star transfer and the shop.</summary>
     [Collection("Game")]
     public class BagTests
     {

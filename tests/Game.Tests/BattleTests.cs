@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The battle replay, the city battle and the threaten-hero battle (jobs 18 and 23).</summary>
+    /// <summary>The battle replay, the city battle and the threaten-hero battle.</summary>
     [Collection("Game")]
     public class BattleTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The country: its offices, cities and call-ups, the election, rewards and leaving it (jobs 43-46).</summary>
+    /// <summary>The country: its offices, cities and call-ups, the election, rewards and leaving it.</summary>
     [Collection("Game")]
     public class CountryTests
     {

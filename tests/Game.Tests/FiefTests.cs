@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The fief's buildings and soldier training (jobs 16 and 17).</summary>
+    /// <summary>The fief's buildings and soldier training.</summary>
     [Collection("Game")]
     public class FiefTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The field-monster map: armies, the 7x7 map walked and saved, fights, points and resets (job 47).</summary>
+    /// <summary>The field-monster map: armies, the 7x7 map walked and saved, fights, points and resets.</summary>
     [Collection("Game")]
     public class FieldMonsterTests
     {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Heroes: the roster, growth items, training and the search (jobs 19-22).</summary>
+    /// <summary>Heroes: the roster, growth items, training and the search.</summary>
     [Collection("Game")]
     public class HeroTests
     {

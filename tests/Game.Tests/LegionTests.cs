@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The legion: founding and joining, its management, its mobilisation (jobs 40-42).</summary>
+    /// <summary>The legion: founding and joining, its management, its mobilisation.</summary>
     [Collection("Game")]
     public class LegionTests
     {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The peak contest and the country-war map (jobs 54 and 55).</summary>
+    /// <summary>The peak contest and the country-war map.</summary>
     [Collection("Game")]
     public class PeakAndMMTTests
     {

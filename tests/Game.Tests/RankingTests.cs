@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The ranking arena and the level and combat-power leaderboards (jobs 52 and 53).</summary>
+    /// <summary>The ranking arena and the level and combat-power leaderboards.</summary>
     [Collection("Game")]
     public class RankingTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Recharge, VIP, sign-in, activities, gift codes and the SMS share (jobs 30-35).</summary>
+    /// <summary>Recharge, VIP, sign-in, activities, gift codes and the SMS share.</summary>
     [Collection("Game")]
     public class RewardTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Robbing the divine beast while the event is open (job 49).</summary>
+    /// <summary>Robbing the divine beast while the event is open.</summary>
     [Collection("Game")]
     public class RobMonsterTests
     {

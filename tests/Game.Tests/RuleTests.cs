@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Rules that the jobs rest on, through the first commit's own classes.</summary>
+    /// <summary>Rules of the game's own classes that the battles rest on: CRandom repeats java.util.Random.</summary>
     public class RuleTests
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Raids on other countries' lords, and revenge on the raiders (jobs 50 and 51).</summary>
+    /// <summary>Raids on other countries' lords, and revenge on the raiders.</summary>
     [Collection("Game")]
     public class SneakAttackTests
     {

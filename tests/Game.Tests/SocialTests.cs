@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Chat, mail, buddies and the player profile (jobs 36-39).</summary>
+    /// <summary>Chat, mail, buddies and the player profile.</summary>
     [Collection("Game")]
     public class SocialTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The start, as a player goes through it (jobs 1-3 and 7-11).</summary>
+    /// <summary>The start, as a player goes through it.</summary>
     [Collection("Game")]
     public class StartTests
     {

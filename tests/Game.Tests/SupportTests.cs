@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The tasks, the guide, the help, the bug report and the sound setting (jobs 57-62).</summary>
+    /// <summary>The tasks, the guide, the help, the bug report and the sound setting.</summary>
     [Collection("Game")]
     public class SupportTests
     {

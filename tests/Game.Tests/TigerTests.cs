@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The tiger wheel in the fief: soldiers staked on prizes and the spin the server decides (job 56).</summary>
+    /// <summary>The tiger wheel in the fief: soldiers staked on prizes and the spin the server decides.</summary>
     [Collection("Game")]
     public class TigerTests
     {

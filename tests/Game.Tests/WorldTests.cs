@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The world map, the region map and its cities, fiefs and the field list (jobs 12-15).</summary>
+    /// <summary>The world map, the region map and its cities, fiefs and the field list.</summary>
     [Collection("Game")]
     public class WorldTests
     {
