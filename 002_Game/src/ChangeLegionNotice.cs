@@ -6,7 +6,6 @@ public class ChangeLegionNoticePktAck : PacketBase
 	public string m_strLefionNotice;
 	public ChangeLegionNoticePktAck()
 	{
-		// The id comes from a named constant, while the factory returns the literal "337".
 		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_NOTICE;
 	}
 }
@@ -19,7 +18,7 @@ public class ChangeLegionNoticePktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 337;
+		return string.Empty + (int)PACKET_ACK.LEGION_NOTICE;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

@@ -6,7 +6,6 @@ public class ChangerLegionLeadPktAck : PacketBase
 	public long m_nRoleID;
 	public ChangerLegionLeadPktAck()
 	{
-		// The id comes from a named constant, while the factory returns the literal "330".
 		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_CHANGE_LEADER;
 	}
 }
@@ -19,7 +18,7 @@ public class ChangerLegionLeadPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 330;
+		return string.Empty + (int)PACKET_ACK.LEGION_CHANGE_LEADER;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

@@ -250,8 +250,8 @@ public class GUIBuildInfoPanel : GUIBase
         icon.spriteName = BuildTableManager.GetInstance().GetBuild(building.ItemID).Img;
         icon.MakePixelPerfect();
         // The remove button is hidden while the building is upgrading and for
-        // build type 304. Every other case shows it again, because the panel object is reused.
-        if (building.State == (int) Building.BUILDING_STATE_UPGRADEING || buildTable.Type == 304)
+        // the main hall. Every other case shows it again, because the panel object is reused.
+        if (building.State == (int) Building.BUILDING_STATE_UPGRADEING || buildTable.Type == Building.BUILDING_TYPE_MAIN)
         {
             mBtnGiveUp.SetActiveRecursively(false);
         }
