@@ -6,7 +6,7 @@ public class AbyssMonsterBattleScene : SceneBase {
 	
 	public AbyssMonsterBattleScene ()
 	{
-		m_iSceneID = 16;
+		m_iSceneID = GUI_DEFINE.GAME_SCENE_ABYSS_BATTLE;
 	}
 	public override void OnEnter ()
 	{

@@ -5,7 +5,7 @@ public class AbyssMonsterListScene : SceneBase {
 	
 	public AbyssMonsterListScene ()
 	{
-		m_iSceneID = 15;
+		m_iSceneID = GUI_DEFINE.GAME_SCENE_ABYSS_LIST;
 	}
 	public override void OnEnter ()
 	{

@@ -3,13 +3,13 @@ public class AreaScene : SceneBase {
 	
 	public AreaScene ()
 	{
-		m_iSceneID = 3;
+		m_iSceneID = GUI_DEFINE.GAME_SCENE_AREA;
 	}
 	public override void OnEnter ()
 	{
-		// Entering clears the selected fief to -1 and records scene 3, the same as m_iSceneID.
+		// Entering clears the selected fief to -1 and records GAME_SCENE_AREA, the same as m_iSceneID.
 		GameGlobal . CurrentFief = -1 ;
-		GameGlobal . CurrentScene = 3 ;
+		GameGlobal . CurrentScene = GUI_DEFINE.GAME_SCENE_AREA ;
 		// Loading is shown before the city request for the current area. OnEnter itself never
 		// hides it.
 		Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUILoading().Show();
