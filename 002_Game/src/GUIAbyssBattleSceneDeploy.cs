@@ -11,7 +11,7 @@ public class GUIAbyssBattleSceneDeploy : GUIArmyDeployBase
         : base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_PANEL;
-        m_iID = 134;
+        m_iID = GUI_DEFINE.GUI_ABYSS_ARMY_DEPLOY;
     }
 
     public int ISceneID

@@ -18,7 +18,7 @@ public class GUIAppointHeroCreateBuilding : GUIAppointHeroBase
 		m_eLayer = GUILAYER.GUI_PANEL;
 		// Used as this screen's guide id; CheckGuide starts the guide only when the guide table
 		// points at 110.
-		m_iID = 110;
+		m_iID = GUI_DEFINE.GUI_APPOINT_HERO_CREATE_BUILDING;
     }
 
 	/// <summary>

@@ -18,7 +18,7 @@ public class GUIAppointHeroFieldManagerInBuildInfo : GUIAppointHeroBase
 		m_eLayer = GUILAYER.GUI_PANEL;
 		// Used as this screen's guide id; CheckGuide starts the guide only when the guide table
 		// points at 135.
-		m_iID = 135;
+		m_iID = GUI_DEFINE.GUI_APPOINT_HERO_MANAGER;
     }
 
 	/// <summary>

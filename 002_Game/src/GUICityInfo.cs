@@ -101,7 +101,7 @@ public class GUICityInfo : GUIBase
         : base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_PANEL;
-        m_iID = 101;
+        m_iID = GUI_DEFINE.GUI_CITY_INFO;
     }
 
     public int ICityID

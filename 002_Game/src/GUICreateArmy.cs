@@ -84,7 +84,7 @@ public class GUICreateArmy : GUIBase
 
 	public GUICreateArmy( GUIManager guiMgr ) : base( guiMgr )
 	{
-		m_iID = 121;
+		m_iID = GUI_DEFINE.GUI_CREATE_ARMYS;
 		m_eLayer = GUILAYER.GUI_PANEL;
 	}
 

@@ -49,7 +49,7 @@ public class GUICreateArmyChangeArmyNum : GUIBase
 
 	public GUICreateArmyChangeArmyNum( GUIManager guiMgr ) : base( guiMgr )
 	{
-		m_iID = 122;
+		m_iID = GUI_DEFINE.GUI_CHANGE_ARMYNUM;
 		m_eLayer = GUILAYER.GUI_PANEL;
 
 	}

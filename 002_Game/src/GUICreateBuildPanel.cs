@@ -43,7 +43,7 @@ public class GUICreateBuildPanel : GUIBase
 	base(guiMgr)
 	{
         m_eLayer = GUILAYER.GUI_PANEL;
-        m_iID = 104;
+        m_iID = GUI_DEFINE.GUI_CREATE_BUILDING;
 	}
 	
 	public override void Initialize()

@@ -54,7 +54,7 @@ public class GUIDaySign : GUIBase {
 	
 	public GUIDaySign(GUIManager guiMgr) : base(guiMgr) {
 		m_eLayer = GUILAYER.GUI_PANEL;
-		m_iID = 131;
+		m_iID = GUI_DEFINE.GUI_SIGN;
 	}
 	
 	public Int32 ISignTotalNum 

@@ -55,7 +55,7 @@ public class GUIItemCompose : GUIBase
 
     public override void Initialize()
     {
-        m_iID = 117;
+        m_iID = GUI_DEFINE.GUI_ITEM_COMPLETE;
         m_eLayer = GUILAYER.GUI_PANEL;
     }
 

@@ -100,7 +100,7 @@ public class GUIItemExtend : GUIBase
 
     public GUIItemExtend(GUIManager guiManager) : base(guiManager)
     {
-        m_iID = 119;
+        m_iID = GUI_DEFINE.GUI_ITEM_EXTEND;
         m_eLayer = GUILAYER.GUI_PANEL;
     }
     // 清除

@@ -136,7 +136,7 @@ public class GUIItemLevelUp : GUIBase
     public GUIItemLevelUp(GUIManager guiManager)
         : base(guiManager)
     {
-        m_iID = 118;
+        m_iID = GUI_DEFINE.GUI_ITEM_LEVELUP;
         m_eLayer = GUILAYER.GUI_PANEL;
     }
 

@@ -16,7 +16,7 @@ public class  GUIMMTBattleDeploy:GUIArmyDeployBase
 	public GUIMMTBattleDeploy(GUIManager guiMgr):base(guiMgr)
 	{
 		m_eLayer = GUILAYER.GUI_PANEL2;
-		m_iID = 127;
+		m_iID = GUI_DEFINE.GUI_PVE_MMT_DEPLOY;
 	}
 	
 	public int IShowCountryID

@@ -29,7 +29,7 @@ public class GUIMMTCityList : GUIBase
 	public GUIMMTCityList(GUIManager guiMgr,GameObject parent) : base(guiMgr)
 	{
 		m_cParent = parent ;
-		m_iID = 124 ;
+		m_iID = GUI_DEFINE.GUI_PVE_MMT_CITY ;
 	}
 
 	public int ICurShowCountryID

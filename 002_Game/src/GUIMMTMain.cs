@@ -77,7 +77,7 @@ public class GUIMMTMain : GUIBase
     public GUIMMTMain(GUIManager guiMgr) :
         base(guiMgr)
     {
-        m_iID = 132;
+        m_iID = GUI_DEFINE.GUI_PVE_MMT_MAIN;
 
         // Five slots; SaveArmyList copies into this array, so it must exist before any save.
         m_iMyArmyID = new long[5];

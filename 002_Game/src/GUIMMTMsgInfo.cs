@@ -30,7 +30,7 @@ public class GUIMMTMsgInfo : GUIBase
      base( guiMgr )
  {
      m_eLayer  = GUILAYER.GUI_PANEL1;
-     m_iID = 126;
+     m_iID = GUI_DEFINE.GUI_PVE_MMT_MSGINFO;
  }
 
     public int ISelectCityIndex

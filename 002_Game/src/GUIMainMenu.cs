@@ -49,7 +49,7 @@ public class GUIMainMenu : GUIBase
         : base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_MENU1;
-        m_iID = 108;
+        m_iID = GUI_DEFINE.GUI_MENU_BTN;
     }
 
     private Dictionary<int, GameObject> m_mapNotificationObjs = new Dictionary<int,GameObject>();

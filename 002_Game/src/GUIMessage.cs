@@ -53,7 +53,7 @@ public class GUIMessage : GUIBase
         : base(mgr)
     {
         // CheckGuide compares this id with the guide table's GuideGUIID.
-        m_iID = 115;
+        m_iID = GUI_DEFINE.GUI_MESSAGE_YES;
         m_eLayer = GUILAYER.GUI_MESSAGE1;
     }
 

@@ -98,7 +98,7 @@ public class GUIRoleArmysInfo : GUIBase
 
 	public GUIRoleArmysInfo(GUIManager guiMgr) : base(guiMgr)
 	{
-		m_iID = 120;
+		m_iID = GUI_DEFINE.GUI_ROLE_ARMYS;
 	}
 
 	public override void Initialize()

@@ -85,7 +85,7 @@ public class GUISearchHero : GUIBase
 	public GUISearchHero(GUIManager mgr):base(mgr)
 	{
 		m_eLayer = GUILAYER.GUI_PANEL;
-		m_iID = 106;
+		m_iID = GUI_DEFINE.GUI_SEARCH_HERO;
 	}
 	
 	public override void Initialize()

@@ -34,7 +34,7 @@ public class GUIStrongPointList : GUIBase
             base(guiMgr)
     {
         m_cParent = parent;
-        m_iID = 125;
+        m_iID = GUI_DEFINE.GUI_PVE_MMT_SP;
     }
 
     public int ICurShowCountryID

@@ -100,7 +100,7 @@ public class GUITask : GUIBase
         : base(guiMgr)
     {
         m_eLayer = GUILAYER.GUI_PANEL;
-        m_iID = 102;
+        m_iID = GUI_DEFINE.GUI_MISSION;
        
     }   
 

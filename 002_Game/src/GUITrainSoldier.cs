@@ -69,7 +69,7 @@ public class GUITrainSoldier : GUIBase
     {
         m_eLayer = GUILAYER.GUI_PANEL1;
         // The guide check compares against this ID.
-        m_iID = 123;
+        m_iID = GUI_DEFINE.GUI_TRAIN_SOLDIER;
     }
 
     public override void Initialize()

@@ -56,8 +56,7 @@ public class GUIWorld : GUIBase
         public GUIWorld(GUIManager guiMgr)
             : base(guiMgr)
         {
-            // Matches GUI_DEFINE.GAME_GUI_WORLD_MAP.
-            m_iID = 200;
+            m_iID = GUI_DEFINE.GAME_GUI_WORLD_MAP;
         }
 
         public override void Initialize()
