@@ -18,7 +18,7 @@ public class ActiveQuestListPktReq : PacketBase
     public override ExtensionRequest GetRequire() 
     {
         SFSObject data = new SFSObject();
-        return new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return new ExtensionRequest(m_strPacketCmd, data);
         
     }
 

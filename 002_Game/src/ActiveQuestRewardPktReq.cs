@@ -22,7 +22,7 @@ public class ActiveQuestRewardPktReq : PacketBase
         SFSObject data = new SFSObject();
         data.PutInt("id", m_iID);
         data.PutInt("index", m_iIndex);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return new ExtensionRequest(m_strPacketCmd, data);
 
     }
 

@@ -23,7 +23,7 @@ public class ArmyAutoSuppleReq : PacketBase
         // m_lstArmyIDs must be set before sending. ToString also iterates it and throws if it is
         // null.
         data.PutLongArray("armyIDs", m_lstArmyIDs);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 
     /// <summary>

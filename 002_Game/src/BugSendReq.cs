@@ -22,7 +22,7 @@ public class BugSendReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutUtfString("bug", m_strContent);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }

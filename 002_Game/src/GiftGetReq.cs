@@ -19,7 +19,7 @@ public class GiftGetReq : PacketBase
         
         ISFSObject _data = new SFSObject();
         _data.PutLong("giftID", m_lGiftID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }

@@ -25,7 +25,7 @@ class ReqLogin91Ex : Game.Network.PacketBase
         obj.PutUtfString("sessionID", m_strSessionID);
         obj.PutUtfString("phoneID", GameGlobal.IMEI);
 
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }
@@ -52,7 +52,7 @@ class ReqLoginMiroRelEx : Game.Network.PacketBase
         obj.PutUtfString("sessionID", m_strSessionID);
         obj.PutUtfString("phoneID", GameGlobal.IMEI);
 
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }
@@ -75,7 +75,7 @@ class ReqLoginDownJoyEx : Game.Network.PacketBase
         obj.PutUtfString("sessionID", m_strSessionID);
         obj.PutUtfString("phoneID", GameGlobal.IMEI);
 
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }
@@ -100,7 +100,7 @@ class ReqLoginLenovo : Game.Network.PacketBase
         obj.PutUtfString("sessionID", m_strSessionID);
         obj.PutUtfString("phoneID", GameGlobal.IMEI);
 
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }
@@ -122,7 +122,7 @@ class ReqLoginUCEx : Game.Network.PacketBase
         obj.PutUtfString("sessionID", m_strSessionID);
         obj.PutUtfString("phoneID", GameGlobal.IMEI);
 
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }
@@ -147,7 +147,7 @@ public class ReqLoginWDJEx : Game.Network.PacketBase
         obj.PutUtfString("sessionID", m_strSession);
         obj.PutUtfString("phoneID", GameGlobal.IMEI);
 
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }
@@ -179,7 +179,7 @@ class ReqLoginYaYaWanEx : Game.Network.PacketBase
         // distributions apart.
         obj.PutUtfString("mediaFlag", GameGlobal.PublishChannel);
 
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }

@@ -17,7 +17,7 @@ public class CountryWarMapInfoReq : Game.Network.PacketBase
     public override ExtensionRequest GetRequire()
     {
         SFSObject sfso = new SFSObject();
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -40,7 +40,7 @@ public class EnterOtherCitySPReq : Game.Network.PacketBase
         SFSObject sfso = new SFSObject();
         sfso.PutInt("countryID", m_iCountryID);
         sfso.PutInt("pvpLevel", m_iPvpLevel);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -61,7 +61,7 @@ public class EnterSelfCityStrongPoint : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutInt("pveLevel", m_iPveLevel);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -75,7 +75,7 @@ public class GetArmyList : Game.Network.PacketBase
     public override ExtensionRequest GetRequire()
     {
         SFSObject sfso = new SFSObject();
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -91,7 +91,7 @@ public class InvadeListReq : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
 
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -107,7 +107,7 @@ public class Invade_ArmyListReq : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutLong("roleID", nRoleID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -136,7 +136,7 @@ public class Invade_FightReq : Game.Network.PacketBase
         // The whole array is sent, which is five entries unless a caller assigns a different
         // array.
         sfso.PutLongArray("armyIDs", m_iArmyList);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -155,7 +155,7 @@ public class OtherCountryMapReq : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutInt("countryID", m_iCountry);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -181,7 +181,7 @@ public class OtherCountryWarReq : Game.Network.PacketBase
         sfso.PutInt("pvpLevel", m_iPvpLevel);
         sfso.PutInt("pvpPoint", m_iPvpPoint);
         sfso.PutLongArray("armyIDs", m_iArmyArray);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -203,7 +203,7 @@ public class Pve_FightReq : Game.Network.PacketBase
         sfso.PutInt("pveLevel", m_iPvpLevel);
         sfso.PutInt("pvePoint", m_iPvpPoint);
         sfso.PutLongArray("armyIDs", m_iArmyArray);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -228,7 +228,7 @@ public class Pve_CancelReq : Game.Network.PacketBase
         sfso.PutInt("countryID", m_country);
         sfso.PutInt("pvpLevel", m_pvpLevel);
         sfso.PutInt("pvpPoint", m_pvpPoint);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -245,7 +245,7 @@ public class Pve_ConfirmReq : Game.Network.PacketBase
     public override ExtensionRequest GetRequire()
     {
         SFSObject sfso = new SFSObject();
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -268,7 +268,7 @@ public class Pvp_FightReq : Game.Network.PacketBase
         sfso.PutInt("pvpLevel", m_iPvpLevel);
         sfso.PutInt("pvpPoint", m_iPvpPoint);
         sfso.PutLongArray("armyIDs", m_iArmyArray);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -282,7 +282,7 @@ public class SelfCountryMapReq : Game.Network.PacketBase
     public override ExtensionRequest GetRequire()
     {
         SFSObject sfso = new SFSObject();
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 #endregion

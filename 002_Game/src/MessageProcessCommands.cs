@@ -19,7 +19,7 @@ public class ReqRankingReward : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -45,7 +45,7 @@ public class ReqRankingTotalInfo : PacketBase //获取总表信息
         SFSObject data = new SFSObject();
         data.PutInt("startIndex", m_iStartIndex);
         data.PutInt("endIndex", m_iEndIndex);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 
@@ -62,7 +62,7 @@ public class ReqWarRanking : PacketBase
 
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 
@@ -89,7 +89,7 @@ public class ReadOtherPlayerInfoPktReq : PacketBase
         SFSObject data = new SFSObject();
 
         data.PutLong("roleID", m_nPlayerID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -111,7 +111,7 @@ public class SignaturePkrReq : PacketBase      // 修改玩家的签名
         // constructor used here takes the concrete type.
         ISFSObject data = new SFSObject();
         data.PutUtfString("signature", m_strText);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), (SFSObject)data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, (SFSObject)data);
         return request;
     }
 }
@@ -128,7 +128,7 @@ class GetLastSearchHeroReq : PacketBase//获取搜到的寻访英雄信息
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -150,7 +150,7 @@ class GiveSearchHeroFight : PacketBase//将部队给寻访的英雄
         SFSObject data = new SFSObject();
         data.PutInt("tableID", m_iHeroTableID);
         data.PutLongArray("armyID", m_lstArmyIDs);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -166,7 +166,7 @@ class GiveSearchHeroGold : PacketBase//将元宝给寻访
     {
         SFSObject data = new SFSObject();
         data.PutInt("tableID", m_iHeroTableID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -187,7 +187,7 @@ public class HireSearchHeroPktReq : PacketBase//提取英雄
     {
         SFSObject data = new SFSObject();
         data.PutInt("tableID", m_iTableID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -212,7 +212,7 @@ public class SearchHeroPktReq : PacketBase  // 外域查找英雄
         SFSObject data = new SFSObject();
         data.PutLong("appointHeroID", m_iAppointHeroID);
         data.PutInt("search", m_iSearchType);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -234,7 +234,7 @@ public class BuyPoint : PacketBase // 购买内政点数
     {
         SFSObject data = new SFSObject();
         data.PutLong("ID", m_nMapID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -254,7 +254,7 @@ public class ItemReq : PacketBase           // 市场购买物品
     {
         SFSObject data = new SFSObject();
         data.PutInt("itemID", m_nItemID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -274,7 +274,7 @@ public class ReqBuyPoint : PacketBase //预购买内政点
     {
         SFSObject data = new SFSObject();
         data.PutLong("ID", m_nMapID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -305,7 +305,7 @@ public class ShopBuyReq : PacketBase
         data.PutInt("itemID", m_nItemID);
         data.PutInt("count", m_nCount);
         data.PutBool("res", m_bRes);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -320,7 +320,7 @@ public class ShopReq : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -344,7 +344,7 @@ class ReqSignGiftGetCountGift : PacketBase //领取累计签到的礼物
     {
         SFSObject data = new SFSObject();
         data.PutInt("signID", m_iSignID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -357,7 +357,7 @@ class ReqSignGiftGetLoginGift : PacketBase //每日登录奖励
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -370,7 +370,7 @@ class ReqSignGiftInfo : PacketBase //请求签到礼包
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -383,7 +383,7 @@ class ReqSignGiftSign : PacketBase //签到
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -400,7 +400,7 @@ class ReqSneakGetAllCountryCityState : PacketBase//请求进入探国城的状�
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -416,7 +416,7 @@ class SneakAttackCanRevengeRolesReq : PacketBase//请求可报复玩家
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -435,7 +435,7 @@ class SneakAttackCityReq : PacketBase//请求探访城池
     {
         SFSObject data = new SFSObject();
         data.PutInt("countryID", m_iCountryID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -454,7 +454,7 @@ class SneakAttackRevengeAttack : PacketBase//攻打被探访的目标玩家
     {
         SFSObject data = new SFSObject();
         data.PutLong("targetRoleID", m_lTargetRoleID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -471,7 +471,7 @@ class SneakAttackRevengeReq : PacketBase//请求报复
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -489,7 +489,7 @@ class SneakAttackRevengeRoleLookReq : PacketBase//查看目标玩家的战力
     {
         SFSObject data = new SFSObject();
         data.PutLong("pvpInfoID", m_lPvpID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -504,7 +504,7 @@ class SneakAttackRoleFieldReq : PacketBase //请求探访野地玩家
     {
         SFSObject data = new SFSObject();
         data.PutLong("targetRoleID", m_lTargetRoleID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -524,7 +524,7 @@ class VIPGetGoldReturn : PacketBase	//处理元宝收益返还
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -538,7 +538,7 @@ class VIPRoleCurInfo : PacketBase	//请求VIP充值信息
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -560,7 +560,7 @@ public class GetAreaListPktReq : PacketBase//获取区域聊天列表
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -585,7 +585,7 @@ public class ReqGuideSave : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutInt("guideIndex", m_iGuideID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -617,7 +617,7 @@ class HeroGrowItemUse : PacketBase//提升内力
         data.PutLong("itemID", m_lItemID);
         data.PutLong("heroID", m_lHeroID);
         data.PutInt("type", m_iType);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -845,7 +845,7 @@ public class GetRolePktReq : PacketBase
         // renaming the globals.
         data.PutUtfString("phoneType", GameGlobal.PHONE);
         data.PutUtfString("phoneVersion", GameGlobal.PHONEMODEL);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -862,7 +862,7 @@ public class GetRoleSoldierReq : PacketBase         // 获取兵的改变信息�
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -913,7 +913,7 @@ public class ReqSystemNoticeList : PacketBase	//请求最新公告
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -934,7 +934,7 @@ public class TigerEnterReq : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -955,7 +955,7 @@ public class TigerSelectArmyReq : PacketBase
         SFSObject data = new SFSObject();
         data.PutInt("armyNum", m_iArmyNum);
         data.PutInt("armyType", m_iArmyType);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -980,7 +980,7 @@ public class TigerStartReq : PacketBase
         SFSObject data = new SFSObject();
         data.PutIntArray("posList", m_vecPos);
         data.PutIntArray("numList", m_vecNum);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -1004,7 +1004,7 @@ public class TrainBasePktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -1019,7 +1019,7 @@ public class TrainHeroInfoPktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -1034,7 +1034,7 @@ public class TrainProPktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -1046,7 +1046,7 @@ public class TrainStopPktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }
@@ -1062,7 +1062,7 @@ public class TrainSpeedupTufeiPktReq : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
         return request;
     }
 }

@@ -20,7 +20,7 @@ public class MissionFnishReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutInt("missionID", m_nMissionID);
-		ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
 		return exte;
 	}
 }

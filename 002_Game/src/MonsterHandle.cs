@@ -20,7 +20,7 @@ class MonsterAddAllArmyReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutLongArray("armyIDs", m_vecArmyID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 
 	}
 }
@@ -35,7 +35,7 @@ class MonsterArmyPktReq : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -52,7 +52,7 @@ class MonsterEnterPktReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutInt("typeID", m_iID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -81,7 +81,7 @@ class MonsterFightExPktReq : Game.Network.PacketBase
 		sfso.PutInt("position", m_iPos);
 		sfso.PutLongArray("armyIDs", m_vecArmyID);
 		sfso.PutIntArray("armyNums", m_vecArmyNum);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -95,7 +95,7 @@ class MonsterLastTimeReq : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -117,7 +117,7 @@ class MonsterResetPktReq : Game.Network.PacketBase
 		SFSObject sfso = new SFSObject();
 		sfso.PutLong("ID", m_lID);
 		sfso.PutInt("resetTimes", m_iReset);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 #endregion

@@ -25,7 +25,7 @@ public class GetCountryPolitics : PacketBase
         // parameter object.
         ISFSObject _data = new SFSObject();
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
       
@@ -52,7 +52,7 @@ public class GetCountryPoliticsPktReq : PacketBase
         ISFSObject _data = new SFSObject();
         
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
 
@@ -80,7 +80,7 @@ public class GetCountryRewardPktReq : PacketBase
     {
         ISFSObject _data = new SFSObject();
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -108,7 +108,7 @@ public class ReqLeaveCountry : PacketBase
         // value is not found.
         data.PutInt("countryID", m_nCountryID);
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, data);
 
         return exRequire;
     }
@@ -130,7 +130,7 @@ public class ReqSelectLeaveCountry : PacketBase
     {
         ISFSObject data = new SFSObject();
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, data);
 
         return exRequire;
     }

@@ -30,7 +30,7 @@ public class CreateBuildPktReq : PacketBase
         // The hero IDs go as one long array under "heroIds", so every selected hero travels in
         // this one message.
         _data.PutLongArray("heroIds", m_lstHeros);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -72,7 +72,7 @@ public class CreateRolePktReq : PacketBase
         _data.PutUtfString("phoneType", GameGlobal.PHONE);
         _data.PutUtfString("phoneVersion", GameGlobal.PHONEMODEL);
        
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 /*领主分田的区域*/
@@ -93,7 +93,7 @@ class AppointFieldManagerInFieldListReq : PacketBase
         _data.PutLong("fieldID", m_lFieldID);
         _data.PutLong("heroID", m_lHeroID);
 
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 /*获取路所有的领地列表*/
@@ -109,7 +109,7 @@ public class GetFieldListReq : PacketBase
     public override ExtensionRequest GetRequire()
     {
         ISFSObject _data = new SFSObject();
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -132,7 +132,7 @@ class MoveFieldReq : PacketBase
         _data.PutLong("fieldID", m_lFieldID);
         _data.PutInt("cityID", m_iCityID);
 
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 /*退出重新布局*/
@@ -152,7 +152,7 @@ class RebuildFieldReq : PacketBase
         ISFSObject _data = new SFSObject();
         _data.PutLong("fieldID", m_lFieldID);
         _data.PutInt("cityID", m_iCityID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 /*移除领地管理员请求*/
@@ -170,7 +170,7 @@ class RemoveFieldManagerReq : PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutLong("fieldID", m_lFieldID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -193,6 +193,6 @@ public class ReqBuildingFinished : PacketBase
         ISFSObject _data = new SFSObject();
         _data.PutLong("fieldID", m_iFieldID);
         _data.PutLong("buildingID", m_iBuildingID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }

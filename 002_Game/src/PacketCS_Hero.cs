@@ -19,7 +19,7 @@ public class DismissHeroPktReq : PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutLong("heroID", m_iHeroID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -38,6 +38,6 @@ public class HeroTransfer : PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutLong("heroID", m_iHeroID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }

@@ -20,7 +20,7 @@ class ReqItemCompose : PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutInt("itemID", m_iItemTableID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -43,7 +43,7 @@ public class ItemLevelExtendPktReq : PacketBase
         ISFSObject _data = new SFSObject();
         _data.PutLong("itemID", m_lItemID);
         _data.PutLong("targetItemID", m_lTargetItemID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
         return exRequire;
     }
 }
@@ -66,7 +66,7 @@ public class ItemLevelUpPktReq : PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutLong("itemID", m_lItemID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -89,7 +89,7 @@ public class ReqItemDiscard : PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutLong("id", m_nId);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -111,7 +111,7 @@ public class ReqItemEquip : PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutLong("itemID", m_iItemID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -131,7 +131,7 @@ public class ReqItemSort : PacketBase
     {
         ISFSObject _data = new SFSObject();
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -156,7 +156,7 @@ public class ReqItemUnEquip : PacketBase
 
         _data.PutLong("heroID", m_iHeroID);
         _data.PutLong("itemID", m_iItemID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -190,7 +190,7 @@ public class ReqItemUse : PacketBase
 
         _data.PutBool("isAll", m_bAll);
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }

@@ -43,7 +43,7 @@ public class CancelLegionMobilizePktReq : PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutLong("armyID", m_nArmyID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
         return exRequire;
     }
 }
@@ -63,7 +63,7 @@ public class CancelLegionPktReq : PacketBase
     {
         ISFSObject _data = new SFSObject();
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
         return exRequire;
     }
 }
@@ -85,7 +85,7 @@ public class CancelRequestLegion : PacketBase
 
         _data.PutInt("legionID", m_nLegionID);
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -108,7 +108,7 @@ public class CancelRequestLegionPktReq : PacketBase
         ISFSObject _data = new SFSObject();
   
         _data.PutLong("legionID", m_nLegionID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -132,7 +132,7 @@ public class ChangeLegionNamePktReq:PacketBase
         
         _data.PutUtfString("name", m_strName);
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }
@@ -154,7 +154,7 @@ public class ChangeNoticePktReq:PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutUtfString("notice", m_strNotice);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
         return exRequire;
     }
 }
@@ -175,7 +175,7 @@ public class CnacelRequestMobilizePktReq:PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutInt("cityID", m_nCityID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        return new ExtensionRequest(m_strPacketCmd, _data);
 
        
     }
@@ -380,7 +380,7 @@ public class JoinMobilizePktReq:PacketBase
         _data.PutInt("cityID", m_iMobilizeIndex);
 
         _data.PutLong("armyID",m_nArmyID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd.ToString(), _data);
+        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
 
         return exRequire;
     }

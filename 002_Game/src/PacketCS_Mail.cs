@@ -22,7 +22,7 @@ class MailAddBuddy : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutLong("roleID", m_lRoleID);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }
 }
@@ -40,7 +40,7 @@ public class MailReq : Game.Network.PacketBase
     public override ExtensionRequest GetRequire()
     {
         SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }
 }
@@ -69,7 +69,7 @@ public class MailSendReq : Game.Network.PacketBase
         sfso.PutUtfString("message", m_strContent);
         sfso.PutUtfString("roleName", m_strToRoleName);
 
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }
 }
@@ -87,7 +87,7 @@ public class MailDeleteReq : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutLong("id", m_nMailID);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }
 }
@@ -105,7 +105,7 @@ public class MailReadReq : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutLong("id", m_nMailID);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }
 }

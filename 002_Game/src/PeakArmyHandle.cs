@@ -16,7 +16,7 @@ public class ReqPeakArmyExit : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
 		return exte;
 	}  
 }
@@ -35,7 +35,7 @@ public class ReqPeakAuto : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
 		return exte;
 	} 
 }
@@ -61,7 +61,7 @@ class ReqPeakBattleDeploy : Game.Network.PacketBase
         // m_lstDeployArmys has no default here, so the caller sets it before this runs.
         sfso.PutLongArray("armyIDs", m_lstDeployArmys);
 
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }   
 }
@@ -76,7 +76,7 @@ class ReqPeakEnter : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
 		return exte;
 	}
 }
@@ -91,7 +91,7 @@ class ReqPeakExit : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
 		return exte;
     }
 }
@@ -114,7 +114,7 @@ class ReqPeakInfo : Game.Network.PacketBase
         SFSObject sfso = new SFSObject();
         sfso.PutInt("levelID", m_iLevel);
         sfso.PutInt("tableID", m_iIndex);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }    
 }
@@ -133,7 +133,7 @@ class ReqPeakJoinQueue : Game.Network.PacketBase
         SFSObject sfso = new SFSObject();
         sfso.PutInt("levelID", m_iLevel);
         sfso.PutInt("tableID", m_iIndex);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
         return exte;
     }    
 }

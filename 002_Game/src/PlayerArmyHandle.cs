@@ -17,7 +17,7 @@ public class AllArmysInfoPktReq : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}}
 
 class ArmyLookBattleReq : Game.Network.PacketBase
@@ -33,7 +33,7 @@ class ArmyLookBattleReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutLong("armyID", m_larmyID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}}
 
 /// <summary>
@@ -59,7 +59,7 @@ public class CreateArmyPktReq : Game.Network.PacketBase
 		sfso.PutLong("heroID", m_iHeroID);
 		sfso.PutInt("soldierType", m_iSoldierType);
 		sfso.PutInt("soldierNum", m_iSoldierNum);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}}
 
 public class DismissArmyPktReq : Game.Network.PacketBase
@@ -75,7 +75,7 @@ public class DismissArmyPktReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutLong("armyID", m_iArmyID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -92,7 +92,7 @@ public class FallBackArmyPktReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutLong("armyID", m_iArmyID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -109,7 +109,7 @@ public class GetAllArmysPktReq : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -126,7 +126,7 @@ public class GetArmyPktReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutLong("armyID", m_iArmyID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -144,7 +144,7 @@ public class MarchArmyAddSpeedReq : Game.Network.PacketBase
 		SFSObject sfso = new SFSObject();
 		sfso.PutLong("armyID", m_iArmyId);
 
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -167,7 +167,7 @@ public class MarchArmyPktReq : Game.Network.PacketBase
 		SFSObject sfso = new SFSObject();
 		sfso.PutLong("armyID", m_iArmyId);
 		sfso.PutInt("targetCityID", m_iCityID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 #endregion
@@ -280,7 +280,7 @@ public class MarchArmyTimePktReq : Game.Network.PacketBase
         SFSObject sfso = new SFSObject();
         sfso.PutLong("armyID", m_iArmyId);
         sfso.PutInt("targetCityID", m_iCityID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -305,7 +305,7 @@ public class ReqPlayerArmyChange : Game.Network.PacketBase
 		sfso.PutLong("armyID", m_iID);
 		sfso.PutInt("soldierType", m_iSoldierType);
 		sfso.PutInt("soldierNum", m_iSoldierNum);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 #endregion

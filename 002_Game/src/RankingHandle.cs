@@ -13,7 +13,7 @@ public class ReqLevelRanking : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -37,7 +37,7 @@ public class ReqRankingMatch : Game.Network.PacketBase
 		
 		sfso.PutLong("roleID", m_lRoleID);
 		sfso.PutLongArray("listArmy",m_lstArmyIDs);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -58,7 +58,7 @@ class ReqRankingMatchArmyDeploy : Game.Network.PacketBase
 		SFSObject sfso = new SFSObject();
 		
 		sfso.PutLong("roleID", m_lRoleID);
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}    
 }
 
@@ -75,7 +75,7 @@ public class ReqRankingMatchRoleInfo : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-		return new ExtensionRequest(m_strPacketCmd.ToString(), sfso);
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 #endregion

@@ -20,7 +20,7 @@ public class ReqAbyssAutoBattleAttack : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutInt("configID", m_iSceneID);
-        return new ExtensionRequest(m_strPacketCmd.ToString(), data);
+        return new ExtensionRequest(m_strPacketCmd, data);
 
     }
     

@@ -20,7 +20,7 @@ public class TrainTufeiPktReq : Game.Network.PacketBase
         SFSObject obj = new SFSObject();
         // Only the hero ID is sent. Until it is set, the long defaults to 0.
         obj.PutLong("heroID", m_lHeroID);
-        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd.ToString(), obj);
+        Sfs2X.Requests.ExtensionRequest request = new Sfs2X.Requests.ExtensionRequest(m_strPacketCmd, obj);
         return request;
     }
 }
