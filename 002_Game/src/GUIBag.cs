@@ -47,14 +47,14 @@ public class GUIBag : GUIBase
 		{
 			return;
 		}
-		GameObject gameObject = GameObject.Find("ROOT/Anchor_Center");
+		GameObject anchor = GameObject.Find("ROOT/Anchor_Center");
 		this.m_cGUIBagItemInfo = new GUIBagItemInfo(this.m_cGUIMgr);
 		GameObject original = Resources.Load("Bag/GUIBag") as GameObject;
 		this.m_cResHero = (Resources.Load("Bag/GUIBagHeroIconContain") as GameObject);
 		this.m_cResItem = (Resources.Load("Bag/GUIBagItemContain") as GameObject);
 		this.m_cGUIObject = (UnityEngine.Object.Instantiate(original) as GameObject);
-		base.SetParent(gameObject.transform);
-		GameObject gameObject2 = this.m_cGUIObject.transform.Find("Buttons/Close").gameObject;
+		base.SetParent(anchor.transform);
+		GameObject closeButton = this.m_cGUIObject.transform.Find("Buttons/Close").gameObject;
 		this.m_callUse = this.m_cGUIObject.transform.Find("Buttons/all_Use").gameObject;
 		this.m_cdiscard = this.m_cGUIObject.transform.Find("Buttons/DisCard").gameObject;
 		this.m_cuse = this.m_cGUIObject.transform.Find("Buttons/Use").gameObject;
@@ -62,7 +62,7 @@ public class GUIBag : GUIBase
 		this.m_lstTagBtns[0] = this.m_cGUIObject.transform.Find("Buttons/Tag/All").gameObject;
 		this.m_lstTagBtns[1] = this.m_cGUIObject.transform.Find("Buttons/Tag/Equip").gameObject;
 		this.m_lstTagBtns[2] = this.m_cGUIObject.transform.Find("Buttons/Tag/Other").gameObject;
-		GameObject gameObject3 = this.m_cGUIObject.transform.Find("Buttons/Shop").gameObject;
+		GameObject shopButton = this.m_cGUIObject.transform.Find("Buttons/Shop").gameObject;
 		this.m_cItemParent = this.m_cGUIObject.transform.Find("Dats/ItemParent").gameObject;
 		this.m_cHeroParent = this.m_cGUIObject.transform.Find("Dats/HeroParent").gameObject;
 		this.m_cDragPanelItem = this.m_cItemParent.GetComponent<UIDraggablePanel>();
@@ -85,18 +85,18 @@ public class GUIBag : GUIBase
 		this.m_cLabelHeroIntelligence.text = string.Empty;
 		this.m_cLabelHeroArmyHp.text = string.Empty;
 		this.m_cLabelHeroArmyDamage.text = string.Empty;
-		UISprite component = this.m_lstHeroEquips[0].transform.Find("Icon").GetComponent<UISprite>();
-		GameObject gameObject4 = this.m_lstHeroEquips[0].transform.Find("Select").gameObject;
-		component.gameObject.SetActiveRecursively(false);
-		gameObject4.SetActiveRecursively(false);
-		UISprite component2 = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
-		GameObject gameObject5 = this.m_lstHeroEquips[1].transform.Find("Select").gameObject;
-		component2.gameObject.SetActiveRecursively(false);
-		gameObject5.SetActiveRecursively(false);
+		UISprite firstIcon = this.m_lstHeroEquips[0].transform.Find("Icon").GetComponent<UISprite>();
+		GameObject firstSelect = this.m_lstHeroEquips[0].transform.Find("Select").gameObject;
+		firstIcon.gameObject.SetActiveRecursively(false);
+		firstSelect.SetActiveRecursively(false);
+		UISprite secondIcon = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
+		GameObject secondSelect = this.m_lstHeroEquips[1].transform.Find("Select").gameObject;
+		secondIcon.gameObject.SetActiveRecursively(false);
+		secondSelect.SetActiveRecursively(false);
 		GameGUIUtility.SetTagState(this.m_lstTagBtns[0], false);
 		GameGUIUtility.SetTagState(this.m_lstTagBtns[1], false);
 		GameGUIUtility.SetTagState(this.m_lstTagBtns[2], false);
-		GUIComponentEvent guicomponentEvent = gameObject2.AddComponent<GUIComponentEvent>();
+		GUIComponentEvent guicomponentEvent = closeButton.AddComponent<GUIComponentEvent>();
 		guicomponentEvent.AddIntputDelegate(new GUIComponentEvent.OnInputFunc(this.OnClose), new object[0]);
 		guicomponentEvent = this.m_callUse.AddComponent<GUIComponentEvent>();
 		guicomponentEvent.AddIntputDelegate(new GUIComponentEvent.OnInputFunc(this.OnUse), new object[]
@@ -130,7 +130,7 @@ public class GUIBag : GUIBase
 		{
 			2
 		});
-		guicomponentEvent = gameObject3.AddComponent<GUIComponentEvent>();
+		guicomponentEvent = shopButton.AddComponent<GUIComponentEvent>();
 		guicomponentEvent.AddIntputDelegate(new GUIComponentEvent.OnInputFunc(this.OnShop), new object[0]);
 		guicomponentEvent = this.m_lstHeroEquips[0].AddComponent<GUIComponentEvent>();
 		guicomponentEvent.AddIntputDelegate(new GUIComponentEvent.OnInputFunc(this.OnHeroEquip), new object[]
@@ -174,9 +174,9 @@ public class GUIBag : GUIBase
 		}
 		// The selected hero ID must be among the heroes just added, or the dictionary lookup
 		// throws.
-		GameObject gameObject = this.m_mapHeroContains[this.m_lCurSelectHeroID];
-		GameObject gameObject2 = gameObject.transform.Find("Select").gameObject;
-		gameObject2.SetActiveRecursively(true);
+		GameObject heroObj = this.m_mapHeroContains[this.m_lCurSelectHeroID];
+		GameObject heroSelect = heroObj.transform.Find("Select").gameObject;
+		heroSelect.SetActiveRecursively(true);
 		Hero hero = Role.ROLE.GetHeroProperty().GetHero(this.m_lCurSelectHeroID);
 		this.SetHeroInfo(hero);
 	}
@@ -217,36 +217,36 @@ public class GUIBag : GUIBase
 
 	private void AddHeroContain(Hero hero)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.m_cResHero) as GameObject;
-		gameObject.transform.parent = this.m_cHeroParent.transform;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.localPosition = this.m_cVectorHeroContainNextPos;
+		GameObject heroObj = UnityEngine.Object.Instantiate(this.m_cResHero) as GameObject;
+		heroObj.transform.parent = this.m_cHeroParent.transform;
+		heroObj.transform.localScale = Vector3.one;
+		heroObj.transform.localPosition = this.m_cVectorHeroContainNextPos;
 		this.m_cVectorHeroContainNextPos += this.m_cVectorHeroContainDis;
-		UILabel component = gameObject.transform.Find("HeroName").GetComponent<UILabel>();
-		UISprite component2 = gameObject.transform.Find("HeroIcon").GetComponent<UISprite>();
-		GameObject gameObject2 = gameObject.transform.Find("Select").gameObject;
-		gameObject2.SetActiveRecursively(false);
-		string text = hero.Name;
+		UILabel nameLabel = heroObj.transform.Find("HeroName").GetComponent<UILabel>();
+		UISprite iconSprite = heroObj.transform.Find("HeroIcon").GetComponent<UISprite>();
+		GameObject selectObj = heroObj.transform.Find("Select").gameObject;
+		selectObj.SetActiveRecursively(false);
+		string heroName = hero.Name;
 		// Names longer than four characters are cut to three plus "...", so a five-character name
 		// shows as three characters and an ellipsis.
-		if (text.Length > 4)
+		if (heroName.Length > 4)
 		{
-			text = text.Substring(0, 3);
-			text += "...";
+			heroName = heroName.Substring(0, 3);
+			heroName += "...";
 		}
-		component.text = hero.GetHeroQualityColor() + text;
-		component.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
+		nameLabel.text = hero.GetHeroQualityColor() + heroName;
+		nameLabel.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
 		// Quality 4 heroes get the isMalte icon variant, both here and on the large icon in
 		// SetHeroInfo.
 		bool isMalte = (hero.Quality != 4) ? false : true;
-		GameGUIUtility.GUISetHeroIconMiddle(component2, hero.Icon, isMalte);
-		GUIComponentEvent guicomponentEvent = gameObject.AddComponent<GUIComponentEvent>();
+		GameGUIUtility.GUISetHeroIconMiddle(iconSprite, hero.Icon, isMalte);
+		GUIComponentEvent guicomponentEvent = heroObj.AddComponent<GUIComponentEvent>();
 		guicomponentEvent.AddIntputDelegate(new GUIComponentEvent.OnInputFunc(this.OnHeroContain), new object[]
 		{
 			hero
 		});
 		// Add throws on a duplicate key, so each hero ID may appear only once in the hero list.
-		this.m_mapHeroContains.Add(hero.Id, gameObject);
+		this.m_mapHeroContains.Add(hero.Id, heroObj);
 	}
 
 	private void RefreshItemContain()
@@ -266,41 +266,41 @@ public class GUIBag : GUIBase
 		ItemProperty itemProperty = Role.ROLE.GetItemProperty();
 		List<ItemBase> allItem = itemProperty.GetAllItem();
 		allItem.Sort(new Comparison<ItemBase>(this.OnCompareItem));
-		int num = 0;
-		int num2 = 0;
+		int itemIndex = 0;
+		int slotIndex = 0;
 		// Every slot up to MaxCapacity is visited; under "All" slots past the last item get empty
 		// cells, while under a filter they are skipped, so filtered views show only matching
 		// items.
-		while (num2 < itemProperty.MaxCapacity)
+		while (slotIndex < itemProperty.MaxCapacity)
 		{
-			if (num < allItem.Count)
+			if (itemIndex < allItem.Count)
 			{
 				// Tag 1 keeps only type 3 items and tag 2 only non-type-3 items; tag 0 takes every
 				// item in the first branch, so the "|| tag == 0" in the second branch is never
 				// reached.
-				if ((this.m_iCurSelectTag == 1 && allItem[num].Type == 3) || this.m_iCurSelectTag == 0)
+				if ((this.m_iCurSelectTag == 1 && allItem[itemIndex].Type == 3) || this.m_iCurSelectTag == 0)
 				{
-					this.AddItemContain(num2, allItem[num]);
-					num2++;
+					this.AddItemContain(slotIndex, allItem[itemIndex]);
+					slotIndex++;
 				}
-				else if ((this.m_iCurSelectTag == 2 && allItem[num].Type != 3) || this.m_iCurSelectTag == 0)
+				else if ((this.m_iCurSelectTag == 2 && allItem[itemIndex].Type != 3) || this.m_iCurSelectTag == 0)
 				{
-					this.AddItemContain(num2, allItem[num]);
-					num2++;
+					this.AddItemContain(slotIndex, allItem[itemIndex]);
+					slotIndex++;
 				}
 				// The item index advances whether or not the item passed the filter, but the slot
 				// index advances only when a cell is added, so filtered items pack from slot 0
 				// without gaps.
-				num++;
+				itemIndex++;
 			}
 			else if (this.m_iCurSelectTag == 0)
 			{
-				this.AddItemContain(num2, null);
-				num2++;
+				this.AddItemContain(slotIndex, null);
+				slotIndex++;
 			}
 			else
 			{
-				num2++;
+				slotIndex++;
 			}
 		}
 	}
@@ -334,10 +334,10 @@ public class GUIBag : GUIBase
 	{
 		// Cells form a grid five wide; slot 7 lands in column 2, row 1, at (150, -75) from the
 		// parent with the 75 by -75 spacing.
-		int num = bagIndex % 5;
-		int num2 = bagIndex / 5;
-		this.m_cVectorItemContainNextPos.x = this.m_cVectorItemContainDis.x * (float)num;
-		this.m_cVectorItemContainNextPos.y = this.m_cVectorItemContainDis.y * (float)num2;
+		int column = bagIndex % 5;
+		int row = bagIndex / 5;
+		this.m_cVectorItemContainNextPos.x = this.m_cVectorItemContainDis.x * (float)column;
+		this.m_cVectorItemContainNextPos.y = this.m_cVectorItemContainDis.y * (float)row;
 		GameObject gameObject = UnityEngine.Object.Instantiate(this.m_cResItem) as GameObject;
 		gameObject.transform.parent = this.m_cItemParent.transform;
 		gameObject.transform.localScale = Vector3.one;
@@ -388,39 +388,39 @@ public class GUIBag : GUIBase
 			// The position of the clicked item among the dictionary keys is taken as its slot, and
 			// its column (slot % 5) picks the tip position row from m_lstGUIBagItemInfoPos, which
 			// has exactly five rows.
-			int num = 0;
-			foreach (long lhs in this.m_mapItemContains.Keys)
+			int slotIndex = 0;
+			foreach (long itemID in this.m_mapItemContains.Keys)
 			{
-				if (lhs == itemBase.ID)
+				if (itemID == itemBase.ID)
 				{
 					break;
 				}
-				num++;
+				slotIndex++;
 			}
-			int num2 = num % 5;
+			int column = slotIndex % 5;
 			// The previous selection's highlight must be cleared before the new ID is stored,
 			// because the old ID is the only key to its cell.
 			if (this.m_lCurSelectItemID != -1L)
 			{
-				GameObject gameObject = this.m_mapItemContains[this.m_lCurSelectItemID];
-				GameObject gameObject2 = gameObject.transform.Find("Select").gameObject;
-				gameObject2.SetActiveRecursively(false);
+				GameObject oldItemObj = this.m_mapItemContains[this.m_lCurSelectItemID];
+				GameObject oldItemSelect = oldItemObj.transform.Find("Select").gameObject;
+				oldItemSelect.SetActiveRecursively(false);
 			}
 			// Selecting a bag item drops any equipped-slot selection, so the two kinds of
 			// selection are never highlighted together.
 			if (this.m_iCurSelectHeroItemIndex != -1)
 			{
-				GameObject gameObject3 = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
-				gameObject3.SetActiveRecursively(false);
+				GameObject oldEquipSelect = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
+				oldEquipSelect.SetActiveRecursively(false);
 				this.m_iCurSelectHeroItemIndex = -1;
 			}
 			// The field is set directly and RefreshButtonState called by hand, which is what the
 			// LCurSelectItemID setter would do.
 			this.m_lCurSelectItemID = itemBase.ID;
 			this.RefreshButtonState();
-			GameObject gameObject4 = this.m_mapItemContains[itemBase.ID];
-			GameObject gameObject5 = gameObject4.transform.Find("Select").gameObject;
-			gameObject5.SetActiveRecursively(true);
+			GameObject itemObj = this.m_mapItemContains[itemBase.ID];
+			GameObject itemSelect = itemObj.transform.Find("Select").gameObject;
+			itemSelect.SetActiveRecursively(true);
 			if (itemBase.Type == 1)
 			{
 				GUIBundleTip guiboundTip = this.m_cGUIMgr.GetGUIBoundTip();
@@ -428,7 +428,7 @@ public class GUIBag : GUIBase
 				guiboundTip.BEnable = true;
 				guiboundTip.Item = itemBase;
 				guiboundTip.Show();
-				guiboundTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[num2, 0], this.m_lstGUIBagItemInfoPos[num2, 1]);
+				guiboundTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
 			else if (itemBase.Type == 2)
 			{
@@ -437,7 +437,7 @@ public class GUIBag : GUIBase
 				guiableTip.BEnable = true;
 				guiableTip.Item = itemBase;
 				guiableTip.Show();
-				guiableTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[num2, 0], this.m_lstGUIBagItemInfoPos[num2, 1]);
+				guiableTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
 			else if (itemBase.Type == 5)
 			{
@@ -445,7 +445,7 @@ public class GUIBag : GUIBase
 				guicomposeTip.Item = itemBase;
 				guicomposeTip.BEnable = true;
 				guicomposeTip.Show();
-				guicomposeTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[num2, 0], this.m_lstGUIBagItemInfoPos[num2, 1]);
+				guicomposeTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
 			else if (itemBase.Type == 3)
 			{
@@ -455,14 +455,14 @@ public class GUIBag : GUIBase
 				guiequipTip.BIsEquiped = false;
 				guiequipTip.HeroID = this.m_lCurSelectHeroID;
 				guiequipTip.Show();
-				guiequipTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[num2, 0], this.m_lstGUIBagItemInfoPos[num2, 1]);
+				guiequipTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
 			else if (itemBase.Type == 7)
 			{
 				GUISpecialTip guispecialTip = this.m_cGUIMgr.GetGUISpecialTip();
 				guispecialTip.Item = itemBase;
 				guispecialTip.Show();
-				guispecialTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[num2, 0], this.m_lstGUIBagItemInfoPos[num2, 1]);
+				guispecialTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
 			// The hero panel is redrawn after selecting so its stats show the preview difference
 			// for the newly selected item.
@@ -558,80 +558,79 @@ public class GUIBag : GUIBase
 			this.m_cLabelHeroIntelligence.text = string.Empty;
 			this.m_cLabelHeroArmyHp.text = string.Empty;
 			this.m_cLabelHeroArmyDamage.text = string.Empty;
-			UISprite component = this.m_lstHeroEquips[0].transform.Find("Icon").GetComponent<UISprite>();
-			GameObject gameObject = this.m_lstHeroEquips[0].transform.Find("Select").gameObject;
-			component.gameObject.SetActiveRecursively(false);
-			gameObject.SetActiveRecursively(false);
-			UISprite component1 = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
-			GameObject gameObject2 = this.m_lstHeroEquips[1].transform.Find("Select").gameObject;
-			component1.gameObject.SetActiveRecursively(false);
-			gameObject2.SetActiveRecursively(false);
+			UISprite firstIcon = this.m_lstHeroEquips[0].transform.Find("Icon").GetComponent<UISprite>();
+			GameObject firstSelect = this.m_lstHeroEquips[0].transform.Find("Select").gameObject;
+			firstIcon.gameObject.SetActiveRecursively(false);
+			firstSelect.SetActiveRecursively(false);
+			UISprite secondIcon = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
+			GameObject secondSelect = this.m_lstHeroEquips[1].transform.Find("Select").gameObject;
+			secondIcon.gameObject.SetActiveRecursively(false);
+			secondSelect.SetActiveRecursively(false);
 			return;
 		}
-		ItemBase equipItemByIndex = hero.GetEquipItemByIndex(0);
-		ItemBase equipItemByIndex2 = hero.GetEquipItemByIndex(1);
-		ItemBase itemById = (this.m_lCurSelectItemID != -1L) ? Role.ROLE.GetItemProperty().GetItemById(this.m_lCurSelectItemID) : null;
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		int num4 = 0;
-		int num5 = 0;
-		int num6 = 0;
-		int num7 = 0;
-		int num8 = 0;
-		float num9 = 0f;
+		ItemBase firstEquip = hero.GetEquipItemByIndex(0);
+		ItemBase secondEquip = hero.GetEquipItemByIndex(1);
+		ItemBase selectedItem = (this.m_lCurSelectItemID != -1L) ? Role.ROLE.GetItemProperty().GetItemById(this.m_lCurSelectItemID) : null;
+		int damageTotal = 0;
+		int moveSpeedTotal = 0;
+		int hpTotal = 0;
+		int damageDelta = 0;
+		int hpDelta = 0;
+		int strengthDelta = 0;
+		int intelligenceDelta = 0;
+		float attackSpeedTotal = 0f;
 		Buff attBuff = Role.ROLE.GetBaseProperty().GetAttBuff();
 		// The attack buff scales the displayed numbers: with an IParam of 20 the factor is 1.2, so
 		// a damage total of 150 shows as 180.
-		float num10 = 1f;
+		float buffFactor = 1f;
 		if (attBuff != null)
 		{
-			num10 += Singleton<BuffTableManager>.GetInstance().GetBuff(attBuff.m_iID).IParam / 100f;
+			buffFactor += Singleton<BuffTableManager>.GetInstance().GetBuff(attBuff.m_iID).IParam / 100f;
 		}
-		if (equipItemByIndex != null)
+		if (firstEquip != null)
 		{
-			num += GameLogicManager.GetItemLevelUpValueDamage(equipItemByIndex.IDamageOffset, equipItemByIndex.StarLevel);
-			num3 += GameLogicManager.GetItemLevelUpValueHp(equipItemByIndex.IHpOffset, equipItemByIndex.StarLevel);
-			num9 += equipItemByIndex.FAttackSpeedOffset;
-			num2 += equipItemByIndex.IMoveSpeedOffset;
+			damageTotal += GameLogicManager.GetItemLevelUpValueDamage(firstEquip.IDamageOffset, firstEquip.StarLevel);
+			hpTotal += GameLogicManager.GetItemLevelUpValueHp(firstEquip.IHpOffset, firstEquip.StarLevel);
+			attackSpeedTotal += firstEquip.FAttackSpeedOffset;
+			moveSpeedTotal += firstEquip.IMoveSpeedOffset;
 			// EquipPos 1 lines up with equipment index 0 and EquipPos 2 with index 1. The delta is
 			// new minus worn, so swapping a 50-damage item for an 80-damage one previews +30
 			// before the buff factor.
-			if (itemById != null && itemById.EquipPos == 1)
+			if (selectedItem != null && selectedItem.EquipPos == 1)
 			{
-				num4 = GameLogicManager.GetItemLevelUpValueDamage(itemById.IDamageOffset, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueDamage(equipItemByIndex.IDamageOffset, equipItemByIndex.StarLevel);
-				num5 = GameLogicManager.GetItemLevelUpValueHp(itemById.IHpOffset, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueHp(equipItemByIndex.IHpOffset, equipItemByIndex.StarLevel);
-				num6 = GameLogicManager.GetItemLevelUpValueSTR(itemById.Strength, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueSTR(equipItemByIndex.Strength, equipItemByIndex.StarLevel);
-				num7 = GameLogicManager.GetItemLevelUpValueINT(itemById.Intelligence, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueINT(equipItemByIndex.Intelligence, equipItemByIndex.StarLevel);
+				damageDelta = GameLogicManager.GetItemLevelUpValueDamage(selectedItem.IDamageOffset, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueDamage(firstEquip.IDamageOffset, firstEquip.StarLevel);
+				hpDelta = GameLogicManager.GetItemLevelUpValueHp(selectedItem.IHpOffset, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueHp(firstEquip.IHpOffset, firstEquip.StarLevel);
+				strengthDelta = GameLogicManager.GetItemLevelUpValueSTR(selectedItem.Strength, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueSTR(firstEquip.Strength, firstEquip.StarLevel);
+				intelligenceDelta = GameLogicManager.GetItemLevelUpValueINT(selectedItem.Intelligence, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueINT(firstEquip.Intelligence, firstEquip.StarLevel);
 			}
 		}
-		else if (itemById != null && itemById.EquipPos == 1)
+		else if (selectedItem != null && selectedItem.EquipPos == 1)
 		{
-			num4 = GameLogicManager.GetItemLevelUpValueDamage(itemById.IDamageOffset, itemById.StarLevel);
-			num5 = GameLogicManager.GetItemLevelUpValueHp(itemById.IHpOffset, itemById.StarLevel);
-			num6 = GameLogicManager.GetItemLevelUpValueSTR(itemById.Strength, itemById.StarLevel);
-			num7 = GameLogicManager.GetItemLevelUpValueINT(itemById.Intelligence, itemById.StarLevel);
+			damageDelta = GameLogicManager.GetItemLevelUpValueDamage(selectedItem.IDamageOffset, selectedItem.StarLevel);
+			hpDelta = GameLogicManager.GetItemLevelUpValueHp(selectedItem.IHpOffset, selectedItem.StarLevel);
+			strengthDelta = GameLogicManager.GetItemLevelUpValueSTR(selectedItem.Strength, selectedItem.StarLevel);
+			intelligenceDelta = GameLogicManager.GetItemLevelUpValueINT(selectedItem.Intelligence, selectedItem.StarLevel);
 		}
-		if (equipItemByIndex2 != null)
+		if (secondEquip != null)
 		{
-			num += GameLogicManager.GetItemLevelUpValueDamage(equipItemByIndex2.IDamageOffset, equipItemByIndex2.StarLevel);
-			num3 += GameLogicManager.GetItemLevelUpValueHp(equipItemByIndex2.IHpOffset, equipItemByIndex2.StarLevel);
-			num9 += equipItemByIndex2.FAttackSpeedOffset;
-			num2 += equipItemByIndex2.IMoveSpeedOffset;
-			if (itemById != null && itemById.EquipPos == 2)
+			damageTotal += GameLogicManager.GetItemLevelUpValueDamage(secondEquip.IDamageOffset, secondEquip.StarLevel);
+			hpTotal += GameLogicManager.GetItemLevelUpValueHp(secondEquip.IHpOffset, secondEquip.StarLevel);
+			attackSpeedTotal += secondEquip.FAttackSpeedOffset;
+			moveSpeedTotal += secondEquip.IMoveSpeedOffset;
+			if (selectedItem != null && selectedItem.EquipPos == 2)
 			{
-				num4 = GameLogicManager.GetItemLevelUpValueDamage(itemById.IDamageOffset, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueDamage(equipItemByIndex2.IDamageOffset, equipItemByIndex2.StarLevel);
-				num5 = GameLogicManager.GetItemLevelUpValueHp(itemById.IHpOffset, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueHp(equipItemByIndex2.IHpOffset, equipItemByIndex2.StarLevel);
-				num6 = GameLogicManager.GetItemLevelUpValueSTR(itemById.Strength, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueSTR(equipItemByIndex2.Strength, equipItemByIndex2.StarLevel);
-				num7 = GameLogicManager.GetItemLevelUpValueINT(itemById.Intelligence, itemById.StarLevel) - GameLogicManager.GetItemLevelUpValueINT(equipItemByIndex2.Intelligence, equipItemByIndex2.StarLevel);
+				damageDelta = GameLogicManager.GetItemLevelUpValueDamage(selectedItem.IDamageOffset, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueDamage(secondEquip.IDamageOffset, secondEquip.StarLevel);
+				hpDelta = GameLogicManager.GetItemLevelUpValueHp(selectedItem.IHpOffset, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueHp(secondEquip.IHpOffset, secondEquip.StarLevel);
+				strengthDelta = GameLogicManager.GetItemLevelUpValueSTR(selectedItem.Strength, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueSTR(secondEquip.Strength, secondEquip.StarLevel);
+				intelligenceDelta = GameLogicManager.GetItemLevelUpValueINT(selectedItem.Intelligence, selectedItem.StarLevel) - GameLogicManager.GetItemLevelUpValueINT(secondEquip.Intelligence, secondEquip.StarLevel);
 			}
 		}
-		else if (itemById != null && itemById.EquipPos == 2)
+		else if (selectedItem != null && selectedItem.EquipPos == 2)
 		{
-			num4 = GameLogicManager.GetItemLevelUpValueDamage(itemById.IDamageOffset, itemById.StarLevel);
-			num5 = GameLogicManager.GetItemLevelUpValueHp(itemById.IHpOffset, itemById.StarLevel);
-			num6 = GameLogicManager.GetItemLevelUpValueSTR(itemById.Strength, itemById.StarLevel);
-			num7 = GameLogicManager.GetItemLevelUpValueINT(itemById.Intelligence, itemById.StarLevel);
+			damageDelta = GameLogicManager.GetItemLevelUpValueDamage(selectedItem.IDamageOffset, selectedItem.StarLevel);
+			hpDelta = GameLogicManager.GetItemLevelUpValueHp(selectedItem.IHpOffset, selectedItem.StarLevel);
+			strengthDelta = GameLogicManager.GetItemLevelUpValueSTR(selectedItem.Strength, selectedItem.StarLevel);
+			intelligenceDelta = GameLogicManager.GetItemLevelUpValueINT(selectedItem.Intelligence, selectedItem.StarLevel);
 		}
 		this.m_cSpriteHeroIcon.gameObject.SetActiveRecursively(true);
 		bool isMalte = (hero.Quality != 4) ? false : true;
@@ -639,102 +638,102 @@ public class GUIBag : GUIBase
 		this.m_cLabelHeroName.text = hero.GetHeroQualityColor() + hero.Name;
 		this.m_cLabelHeroName.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
 		this.m_cLabelHeroLevel.text = hero.Level.ToString();
-		int num11 = GameLogicManager.CalcHeroEquipScoreItemOffset(hero, itemById);
-		if (num11 == 0)
+		int scoreDelta = GameLogicManager.CalcHeroEquipScoreItemOffset(hero, selectedItem);
+		if (scoreDelta == 0)
 		{
 			this.m_cLabelHeroFightPoint.text = hero.IHeroWeaponScore.ToString();
 		}
-		else if (num11 > 0)
+		else if (scoreDelta > 0)
 		{
-			this.m_cLabelHeroFightPoint.text = hero.IHeroWeaponScore + "[719970] +" + num11;
+			this.m_cLabelHeroFightPoint.text = hero.IHeroWeaponScore + "[719970] +" + scoreDelta;
 		}
 		else
 		{
-			this.m_cLabelHeroFightPoint.text = hero.IHeroWeaponScore + "[C88383] " + num11;
+			this.m_cLabelHeroFightPoint.text = hero.IHeroWeaponScore + "[C88383] " + scoreDelta;
 		}
-		UISprite component2 = this.m_lstHeroEquips[0].transform.Find("Icon").GetComponent<UISprite>();
-		GameObject gameObject3 = this.m_lstHeroEquips[0].transform.Find("Select").gameObject;
-		if (equipItemByIndex == null)
+		UISprite firstEquipIcon = this.m_lstHeroEquips[0].transform.Find("Icon").GetComponent<UISprite>();
+		GameObject firstEquipSelect = this.m_lstHeroEquips[0].transform.Find("Select").gameObject;
+		if (firstEquip == null)
 		{
-			component2.gameObject.SetActiveRecursively(false);
-			gameObject3.SetActiveRecursively(false);
+			firstEquipIcon.gameObject.SetActiveRecursively(false);
+			firstEquipSelect.SetActiveRecursively(false);
 		}
 		else
 		{
 			// An equipped slot keeps its highlight only while it is the selected one.
 			if (this.m_iCurSelectHeroItemIndex != 0)
 			{
-				gameObject3.SetActiveRecursively(false);
+				firstEquipSelect.SetActiveRecursively(false);
 			}
-			component2.gameObject.SetActiveRecursively(true);
-			component2.spriteName = equipItemByIndex.Img;
+			firstEquipIcon.gameObject.SetActiveRecursively(true);
+			firstEquipIcon.spriteName = firstEquip.Img;
 		}
-		UISprite component3 = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
-		GameObject gameObject4 = this.m_lstHeroEquips[1].transform.Find("Select").gameObject;
-		if (equipItemByIndex2 == null)
+		UISprite secondEquipIcon = this.m_lstHeroEquips[1].transform.Find("Icon").GetComponent<UISprite>();
+		GameObject secondEquipSelect = this.m_lstHeroEquips[1].transform.Find("Select").gameObject;
+		if (secondEquip == null)
 		{
-			component3.gameObject.SetActiveRecursively(false);
-			gameObject4.SetActiveRecursively(false);
+			secondEquipIcon.gameObject.SetActiveRecursively(false);
+			secondEquipSelect.SetActiveRecursively(false);
 		}
 		else
 		{
 			if (this.m_iCurSelectHeroItemIndex != 1)
 			{
-				gameObject4.SetActiveRecursively(false);
+				secondEquipSelect.SetActiveRecursively(false);
 			}
-			component3.gameObject.SetActiveRecursively(true);
-			component3.spriteName = equipItemByIndex2.Img;
+			secondEquipIcon.gameObject.SetActiveRecursively(true);
+			secondEquipIcon.spriteName = secondEquip.Img;
 		}
-		if (num6 == 0)
+		if (strengthDelta == 0)
 		{
 			this.m_cLabelHeroStrength.text = hero.Strength.ToString();
 		}
-		else if (num6 > 0)
+		else if (strengthDelta > 0)
 		{
-			this.m_cLabelHeroStrength.text = hero.Strength + "[719970] +" + (int)((float)num6 * num10);
+			this.m_cLabelHeroStrength.text = hero.Strength + "[719970] +" + (int)((float)strengthDelta * buffFactor);
 		}
 		else
 		{
-			this.m_cLabelHeroStrength.text = hero.Strength + "[C88383] " + (int)((float)num6 * num10);
+			this.m_cLabelHeroStrength.text = hero.Strength + "[C88383] " + (int)((float)strengthDelta * buffFactor);
 		}
-		if (num7 == 0)
+		if (intelligenceDelta == 0)
 		{
 			this.m_cLabelHeroIntelligence.text = hero.Intelligence.ToString();
 		}
-		else if (num7 > 0)
+		else if (intelligenceDelta > 0)
 		{
-			this.m_cLabelHeroIntelligence.text = hero.Intelligence + "[719970] +" + (int)((float)num7 * num10);
+			this.m_cLabelHeroIntelligence.text = hero.Intelligence + "[719970] +" + (int)((float)intelligenceDelta * buffFactor);
 		}
 		else
 		{
-			this.m_cLabelHeroIntelligence.text = hero.Intelligence + "[C88383] " + (int)((float)num7 * num10);
+			this.m_cLabelHeroIntelligence.text = hero.Intelligence + "[C88383] " + (int)((float)intelligenceDelta * buffFactor);
 		}
 		// Army HP and damage come only from the summed equipment values times the buff factor, not
 		// from a hero field; strength and intelligence show the hero's own values with only the
 		// delta scaled.
-		if (num5 == 0)
+		if (hpDelta == 0)
 		{
-			this.m_cLabelHeroArmyHp.text = ((int)((float)num3 * num10)).ToString();
+			this.m_cLabelHeroArmyHp.text = ((int)((float)hpTotal * buffFactor)).ToString();
 		}
-		else if (num5 > 0)
+		else if (hpDelta > 0)
 		{
-			this.m_cLabelHeroArmyHp.text = (int)((float)num3 * num10) + "[719970] +" + (int)((float)num5 * num10);
-		}
-		else
-		{
-			this.m_cLabelHeroArmyHp.text = (int)((float)num3 * num10) + "[C88383] " + (int)((float)num5 * num10);
-		}
-		if (num4 == 0)
-		{
-			this.m_cLabelHeroArmyDamage.text = ((int)((float)num * num10)).ToString();
-		}
-		else if (num4 > 0)
-		{
-			this.m_cLabelHeroArmyDamage.text = (int)((float)num * num10) + "[719970] +" + (int)((float)num4 * num10);
+			this.m_cLabelHeroArmyHp.text = (int)((float)hpTotal * buffFactor) + "[719970] +" + (int)((float)hpDelta * buffFactor);
 		}
 		else
 		{
-			this.m_cLabelHeroArmyDamage.text = (int)((float)num * num10) + "[C88383] " + (int)((float)num4 * num10);
+			this.m_cLabelHeroArmyHp.text = (int)((float)hpTotal * buffFactor) + "[C88383] " + (int)((float)hpDelta * buffFactor);
+		}
+		if (damageDelta == 0)
+		{
+			this.m_cLabelHeroArmyDamage.text = ((int)((float)damageTotal * buffFactor)).ToString();
+		}
+		else if (damageDelta > 0)
+		{
+			this.m_cLabelHeroArmyDamage.text = (int)((float)damageTotal * buffFactor) + "[719970] +" + (int)((float)damageDelta * buffFactor);
+		}
+		else
+		{
+			this.m_cLabelHeroArmyDamage.text = (int)((float)damageTotal * buffFactor) + "[C88383] " + (int)((float)damageDelta * buffFactor);
 		}
 	}
 
