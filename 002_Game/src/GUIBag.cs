@@ -338,44 +338,44 @@ public class GUIBag : GUIBase
 		int row = bagIndex / 5;
 		this.m_cVectorItemContainNextPos.x = this.m_cVectorItemContainDis.x * (float)column;
 		this.m_cVectorItemContainNextPos.y = this.m_cVectorItemContainDis.y * (float)row;
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.m_cResItem) as GameObject;
-		gameObject.transform.parent = this.m_cItemParent.transform;
-		gameObject.transform.localScale = Vector3.one;
+		GameObject itemObj = UnityEngine.Object.Instantiate(this.m_cResItem) as GameObject;
+		itemObj.transform.parent = this.m_cItemParent.transform;
+		itemObj.transform.localScale = Vector3.one;
 		if (item != null)
 		{
-			gameObject.name = "Item_" + item.TableID;
+			itemObj.name = "Item_" + item.TableID;
 		}
-		gameObject.transform.localPosition = this.m_cVectorItemContainNextPos;
-		GameObject gameObject2 = gameObject.transform.Find("Select").gameObject;
-		UILabel component = gameObject.transform.Find("Num").GetComponent<UILabel>();
-		UISprite component2 = gameObject.transform.Find("Icon").GetComponent<UISprite>();
+		itemObj.transform.localPosition = this.m_cVectorItemContainNextPos;
+		GameObject itemSelect = itemObj.transform.Find("Select").gameObject;
+		UILabel numLabel = itemObj.transform.Find("Num").GetComponent<UILabel>();
+		UISprite iconSprite = itemObj.transform.Find("Icon").GetComponent<UISprite>();
 		if (item == null)
 		{
-			gameObject2.SetActiveRecursively(false);
-			component.text = string.Empty;
-			component2.gameObject.SetActiveRecursively(false);
+			itemSelect.SetActiveRecursively(false);
+			numLabel.text = string.Empty;
+			iconSprite.gameObject.SetActiveRecursively(false);
 		}
 		else
 		{
-			gameObject2.SetActiveRecursively(false);
+			itemSelect.SetActiveRecursively(false);
 			if (item.Type == 3)
 			{
-				component.gameObject.SetActiveRecursively(false);
+				numLabel.gameObject.SetActiveRecursively(false);
 			}
 			else
 			{
-				component.gameObject.SetActiveRecursively(true);
-				component.text = item.Count.ToString();
+				numLabel.gameObject.SetActiveRecursively(true);
+				numLabel.text = item.Count.ToString();
 			}
-			component2.gameObject.SetActiveRecursively(true);
-			component2.spriteName = item.Img;
-			GUIComponentEvent guicomponentEvent = gameObject.AddComponent<GUIComponentEvent>();
+			iconSprite.gameObject.SetActiveRecursively(true);
+			iconSprite.spriteName = item.Img;
+			GUIComponentEvent guicomponentEvent = itemObj.AddComponent<GUIComponentEvent>();
 			guicomponentEvent.AddIntputDelegate(new GUIComponentEvent.OnInputFunc(this.OnItem), new object[]
 			{
 				item
 			});
 			// Only real items are registered, so empty cells have no entry and take no clicks.
-			this.m_mapItemContains.Add(item.ID, gameObject);
+			this.m_mapItemContains.Add(item.ID, itemObj);
 		}
 	}
 
@@ -742,7 +742,7 @@ public class GUIBag : GUIBase
 		if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
 		{
 			this.m_cGUIMgr.HidenAllTips();
-			int num = (int)arg[0];
+			int equipIndex = (int)arg[0];
 			// Clicking an equipment slot needs a selected hero and an item in that slot; otherwise
 			// the click only closes tips.
 			if (this.m_lCurSelectHeroID == -1L)
@@ -750,35 +750,35 @@ public class GUIBag : GUIBase
 				return;
 			}
 			Hero hero = Role.ROLE.GetHeroProperty().GetHero(this.m_lCurSelectHeroID);
-			ItemBase equipItemByIndex = hero.GetEquipItemByIndex(num);
-			if (equipItemByIndex == null)
+			ItemBase equipItem = hero.GetEquipItemByIndex(equipIndex);
+			if (equipItem == null)
 			{
 				return;
 			}
 			if (this.m_iCurSelectHeroItemIndex != -1)
 			{
-				GameObject gameObject = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
-				gameObject.SetActiveRecursively(false);
+				GameObject oldEquipSelect = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
+				oldEquipSelect.SetActiveRecursively(false);
 			}
 			// A bag selection is cleared so the action buttons work on the equipped item.
 			if (this.m_lCurSelectItemID != -1L)
 			{
-				GameObject gameObject2 = this.m_mapItemContains[this.m_lCurSelectItemID];
-				GameObject gameObject3 = gameObject2.transform.Find("Select").gameObject;
-				gameObject3.SetActiveRecursively(false);
+				GameObject oldItemObj = this.m_mapItemContains[this.m_lCurSelectItemID];
+				GameObject oldItemSelect = oldItemObj.transform.Find("Select").gameObject;
+				oldItemSelect.SetActiveRecursively(false);
 				this.m_lCurSelectItemID = -1L;
 				this.RefreshButtonState();
 			}
-			this.m_iCurSelectHeroItemIndex = num;
-			GameObject gameObject4 = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
-			gameObject4.SetActiveRecursively(true);
+			this.m_iCurSelectHeroItemIndex = equipIndex;
+			GameObject equipSelect = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
+			equipSelect.SetActiveRecursively(true);
 			GUIEquipTip guiequipTip = this.m_cGUIMgr.GetGUIEquipTip();
-			guiequipTip.Item = equipItemByIndex;
+			guiequipTip.Item = equipItem;
 			guiequipTip.HeroID = this.m_lCurSelectHeroID;
 			guiequipTip.BIsEquiped = true;
 			guiequipTip.BEnable = true;
 			guiequipTip.Show();
-			guiequipTip.SetLocalPos(this.m_lstGUIBagEquipItemInfoPos[num, 0], this.m_lstGUIBagEquipItemInfoPos[num, 1]);
+			guiequipTip.SetLocalPos(this.m_lstGUIBagEquipItemInfoPos[equipIndex, 0], this.m_lstGUIBagEquipItemInfoPos[equipIndex, 1]);
 			// m_bIsEquiped is set after the selection index so RefreshButtonState switches the
 			// equip button to its unequip label.
 			this.m_bIsEquiped = true;
@@ -800,15 +800,15 @@ public class GUIBag : GUIBase
 		if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
 		{
 			this.m_cGUIMgr.HidenAllTips();
-			int num = (int)arg[0];
-			this.m_iCurSelectTag = num;
+			int tag = (int)arg[0];
+			this.m_iCurSelectTag = tag;
 			// Changing tab drops the item selection, because the old cell is destroyed by
 			// RefreshItemContain and its ID would point to a missing cell.
 			this.m_lCurSelectItemID = -1L;
 			this.RefreshButtonState();
 			for (int i = 0; i < 3; i++)
 			{
-				if (num == i)
+				if (tag == i)
 				{
 					GameGUIUtility.SetTagState(this.m_lstTagBtns[i], true);
 				}
@@ -1002,24 +1002,24 @@ public class GUIBag : GUIBase
 		{
 			this.m_cGUIMgr.HidenAllTips();
 			Hero hero = (Hero)arg[0];
-			GameObject gameObject = this.m_mapHeroContains[hero.Id];
+			GameObject heroObj = this.m_mapHeroContains[hero.Id];
 			if (this.m_lCurSelectHeroID != -1L)
 			{
-				GameObject gameObject2 = this.m_mapHeroContains[this.m_lCurSelectHeroID];
-				GameObject gameObject3 = gameObject2.transform.Find("Select").gameObject;
-				gameObject3.SetActiveRecursively(false);
+				GameObject oldHeroObj = this.m_mapHeroContains[this.m_lCurSelectHeroID];
+				GameObject oldHeroSelect = oldHeroObj.transform.Find("Select").gameObject;
+				oldHeroSelect.SetActiveRecursively(false);
 			}
 			if (this.m_iCurSelectHeroItemIndex != -1)
 			{
-				GameObject gameObject4 = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
-				gameObject4.SetActiveRecursively(false);
+				GameObject oldEquipSelect = this.m_lstHeroEquips[this.m_iCurSelectHeroItemIndex].transform.Find("Select").gameObject;
+				oldEquipSelect.SetActiveRecursively(false);
 				this.m_iCurSelectHeroItemIndex = -1;
 				this.m_bIsEquiped = false;
 				this.RefreshButtonState();
 			}
 			this.m_lCurSelectHeroID = hero.Id;
-			GameObject gameObject5 = gameObject.transform.Find("Select").gameObject;
-			gameObject5.SetActiveRecursively(true);
+			GameObject heroSelect = heroObj.transform.Find("Select").gameObject;
+			heroSelect.SetActiveRecursively(true);
 			this.SetHeroInfo(hero);
 		}
 	}
@@ -1059,8 +1059,8 @@ public class GUIBag : GUIBase
 				this.m_cequip.SetActiveRecursively(true);
 				this.m_cuse.SetActiveRecursively(false);
 				GameGUIUtility.SetRedImageButtonEnable(this.m_cequip, true);
-				UISprite component = this.m_cequip.transform.Find("Txt").GetComponent<UISprite>();
-				component.spriteName = GUIBag.GUI_STR_BTN_EQUIP_DOWN_TXT;
+				UISprite equipTxt = this.m_cequip.transform.Find("Txt").GetComponent<UISprite>();
+				equipTxt.spriteName = GUIBag.GUI_STR_BTN_EQUIP_DOWN_TXT;
 			}
 			return;
 		}
@@ -1073,8 +1073,8 @@ public class GUIBag : GUIBase
 		ItemTable item = Singleton<ItemTableManager>.GetInstance().GetItem(itemById.TableID);
 		if (item.Type == 3)
 		{
-			UISprite component2 = this.m_cequip.transform.Find("Txt").GetComponent<UISprite>();
-			component2.spriteName = "ZhuangBei";
+			UISprite equipTxt = this.m_cequip.transform.Find("Txt").GetComponent<UISprite>();
+			equipTxt.spriteName = "ZhuangBei";
 			this.m_cequip.SetActiveRecursively(true);
 			this.m_cuse.SetActiveRecursively(false);
 		}
