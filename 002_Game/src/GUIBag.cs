@@ -166,11 +166,11 @@ public class GUIBag : GUIBase
 		{
 			this.AddHeroContain(current);
 		}
-		// With no hero chosen, the first hero of quality 4 is preselected; this indexes [0] and so
-		// expects at least one such hero to exist.
+		// With no hero chosen, the first lord (HERO_QUALITY_PLAYER) is preselected; this indexes [0]
+		// and so expects at least one such hero to exist.
 		if (this.m_lCurSelectHeroID == -1L)
 		{
-			this.m_lCurSelectHeroID = Role.ROLE.GetHeroProperty().GetHero_Quality(4)[0].Id;
+			this.m_lCurSelectHeroID = Role.ROLE.GetHeroProperty().GetHero_Quality(GAME_DEFINE.HERO_QUALITY_PLAYER)[0].Id;
 		}
 		// The selected hero ID must be among the heroes just added, or the dictionary lookup
 		// throws.
@@ -236,10 +236,10 @@ public class GUIBag : GUIBase
 		}
 		nameLabel.text = hero.GetHeroQualityColor() + heroName;
 		nameLabel.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
-		// Quality 4 heroes get the isMalte icon variant, both here and on the large icon in
-		// SetHeroInfo.
-		bool isMalte = (hero.Quality != 4) ? false : true;
-		GameGUIUtility.GUISetHeroIconMiddle(iconSprite, hero.Icon, isMalte);
+		// The lord (HERO_QUALITY_PLAYER) takes the player portrait atlas, both here and on the large
+		// icon in SetHeroInfo.
+		bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+		GameGUIUtility.GUISetHeroIconMiddle(iconSprite, hero.Icon, isPlayer);
 		GUIComponentEvent guicomponentEvent = heroObj.AddComponent<GUIComponentEvent>();
 		guicomponentEvent.AddIntputDelegate(new GUIComponentEvent.OnInputFunc(this.OnHeroContain), new object[]
 		{
@@ -496,7 +496,7 @@ public class GUIBag : GUIBase
 	}
 
 	/// <summary>
-	/// Clearing the selected hero makes the next Show pick the default quality 4 hero again. The
+	/// Clearing the selected hero makes the next Show pick the default lord again. The
 	/// panel is moved far off screen as well as hidden.
 	/// </summary>
 	public override void Hiden()
@@ -633,8 +633,8 @@ public class GUIBag : GUIBase
 			intelligenceDelta = GameLogicManager.GetItemLevelUpValueINT(selectedItem.Intelligence, selectedItem.StarLevel);
 		}
 		this.m_cSpriteHeroIcon.gameObject.SetActiveRecursively(true);
-		bool isMalte = (hero.Quality != 4) ? false : true;
-		GameGUIUtility.GUISetHeroIconBig(this.m_cSpriteHeroIcon, hero.Icon, isMalte);
+		bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+		GameGUIUtility.GUISetHeroIconBig(this.m_cSpriteHeroIcon, hero.Icon, isPlayer);
 		this.m_cLabelHeroName.text = hero.GetHeroQualityColor() + hero.Name;
 		this.m_cLabelHeroName.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
 		this.m_cLabelHeroLevel.text = hero.Level.ToString();
