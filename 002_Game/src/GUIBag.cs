@@ -9,7 +9,7 @@ public class GUIBag : GUIBase
 	public GUIBag(GUIManager guiMgr) : base(guiMgr)
 	{
 		this.m_eLayer = GUILAYER.GUI_PANEL;
-		this.m_iID = 136;
+		this.m_iID = GUI_DEFINE.GUI_BAG_INFO;
 	}
 
 	public long LCurSelectItemID
