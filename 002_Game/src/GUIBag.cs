@@ -275,15 +275,15 @@ public class GUIBag : GUIBase
 		{
 			if (itemIndex < allItem.Count)
 			{
-				// Tag 1 keeps only type 3 items and tag 2 only non-type-3 items; tag 0 takes every
+				// Tag 1 keeps only equipment and tag 2 only non-equipment items; tag 0 takes every
 				// item in the first branch, so the "|| tag == 0" in the second branch is never
 				// reached.
-				if ((this.m_iCurSelectTag == 1 && allItem[itemIndex].Type == 3) || this.m_iCurSelectTag == 0)
+				if ((this.m_iCurSelectTag == 1 && allItem[itemIndex].Type == GAME_DEFINE.ITEM_TYPE_EQUIP) || this.m_iCurSelectTag == 0)
 				{
 					this.AddItemContain(slotIndex, allItem[itemIndex]);
 					slotIndex++;
 				}
-				else if ((this.m_iCurSelectTag == 2 && allItem[itemIndex].Type != 3) || this.m_iCurSelectTag == 0)
+				else if ((this.m_iCurSelectTag == 2 && allItem[itemIndex].Type != GAME_DEFINE.ITEM_TYPE_EQUIP) || this.m_iCurSelectTag == 0)
 				{
 					this.AddItemContain(slotIndex, allItem[itemIndex]);
 					slotIndex++;
@@ -358,7 +358,7 @@ public class GUIBag : GUIBase
 		else
 		{
 			itemSelect.SetActiveRecursively(false);
-			if (item.Type == 3)
+			if (item.Type == GAME_DEFINE.ITEM_TYPE_EQUIP)
 			{
 				numLabel.gameObject.SetActiveRecursively(false);
 			}
@@ -421,7 +421,7 @@ public class GUIBag : GUIBase
 			GameObject itemObj = this.m_mapItemContains[itemBase.ID];
 			GameObject itemSelect = itemObj.transform.Find("Select").gameObject;
 			itemSelect.SetActiveRecursively(true);
-			if (itemBase.Type == 1)
+			if (itemBase.Type == GAME_DEFINE.ITEM_TYPE_BUNDLE)
 			{
 				GUIBundleTip guiboundTip = this.m_cGUIMgr.GetGUIBoundTip();
 				guiboundTip.HeroID = this.m_lCurSelectHeroID;
@@ -430,7 +430,7 @@ public class GUIBag : GUIBase
 				guiboundTip.Show();
 				guiboundTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
-			else if (itemBase.Type == 2)
+			else if (itemBase.Type == GAME_DEFINE.ITEM_TYPE_USE_ABLE)
 			{
 				GUIUseAbleTip guiableTip = this.m_cGUIMgr.GetGUIAbleTip();
 				guiableTip.HeroID = this.m_lCurSelectHeroID;
@@ -439,7 +439,7 @@ public class GUIBag : GUIBase
 				guiableTip.Show();
 				guiableTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
-			else if (itemBase.Type == 5)
+			else if (itemBase.Type == GAME_DEFINE.ITEM_TYPE_COMPOSE)
 			{
 				GUIComposeTip guicomposeTip = this.m_cGUIMgr.GetGUIComposeTip();
 				guicomposeTip.Item = itemBase;
@@ -447,7 +447,7 @@ public class GUIBag : GUIBase
 				guicomposeTip.Show();
 				guicomposeTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
-			else if (itemBase.Type == 3)
+			else if (itemBase.Type == GAME_DEFINE.ITEM_TYPE_EQUIP)
 			{
 				GUIEquipTip guiequipTip = this.m_cGUIMgr.GetGUIEquipTip();
 				guiequipTip.Item = itemBase;
@@ -457,7 +457,7 @@ public class GUIBag : GUIBase
 				guiequipTip.Show();
 				guiequipTip.SetLocalPos(this.m_lstGUIBagItemInfoPos[column, 0], this.m_lstGUIBagItemInfoPos[column, 1]);
 			}
-			else if (itemBase.Type == 7)
+			else if (itemBase.Type == GAME_DEFINE.ITEM_TYPE_SPECIAL)
 			{
 				GUISpecialTip guispecialTip = this.m_cGUIMgr.GetGUISpecialTip();
 				guispecialTip.Item = itemBase;
@@ -863,17 +863,17 @@ public class GUIBag : GUIBase
 				ItemTable item = Singleton<ItemTableManager>.GetInstance().GetItem(itemById.TableID);
 				switch (item.Type)
 				{
-				case 1:
+				case GAME_DEFINE.ITEM_TYPE_BUNDLE:
 					if (this.m_lCurSelectItemID != -1L)
 					{
 						this.m_cGUIMgr.GetGUILoading().Show();
 						Singleton<SendAgent>.GetInstance().ReqItemUse(this.m_lCurSelectItemID, this.m_lCurSelectHeroID, isAll);
 					}
 					break;
-				case 2:
+				case GAME_DEFINE.ITEM_TYPE_USE_ABLE:
 					this.UseAble(item.ID, isAll);
 					break;
-				case 3:
+				case GAME_DEFINE.ITEM_TYPE_EQUIP:
 					if (this.m_iCurSelectHeroItemIndex != -1 && this.m_bIsEquiped)
 					{
 						long iD = Role.ROLE.GetHeroProperty().GetHero(this.m_lCurSelectHeroID).GetAllEquItem()[this.m_iCurSelectHeroItemIndex].ID;
@@ -886,11 +886,11 @@ public class GUIBag : GUIBase
 						Singleton<SendAgent>.GetInstance().ReqItemUse(this.m_lCurSelectItemID, this.m_lCurSelectHeroID, isAll);
 					}
 					break;
-				case 4:
+				case GAME_DEFINE.ITEM_TYPE_MISSION:
 					break;
-				// Type 5 items are not sent to the server here; the bag closes and the item
+				// Compose items are not sent to the server here; the bag closes and the item
 				// level-up screen opens.
-				case 5:
+				case GAME_DEFINE.ITEM_TYPE_COMPOSE:
 					this.Hiden();
 					this.m_cGUIMgr.GetGUIItemLevelUpEnter().Show();
 					break;
@@ -1071,7 +1071,7 @@ public class GUIBag : GUIBase
 			return;
 		}
 		ItemTable item = Singleton<ItemTableManager>.GetInstance().GetItem(itemById.TableID);
-		if (item.Type == 3)
+		if (item.Type == GAME_DEFINE.ITEM_TYPE_EQUIP)
 		{
 			UISprite equipTxt = this.m_cequip.transform.Find("Txt").GetComponent<UISprite>();
 			equipTxt.spriteName = "ZhuangBei";
@@ -1092,7 +1092,7 @@ public class GUIBag : GUIBase
 		{
 			GameGUIUtility.SetGreenImageButtonEnable(this.m_callUse, false);
 		}
-		if (item.Type == 2 || item.Type == 5 || item.Type == 1)
+		if (item.Type == GAME_DEFINE.ITEM_TYPE_USE_ABLE || item.Type == GAME_DEFINE.ITEM_TYPE_COMPOSE || item.Type == GAME_DEFINE.ITEM_TYPE_BUNDLE)
 		{
 			GameGUIUtility.SetGreenImageButtonEnable(this.m_cuse, true);
 		}
