@@ -305,9 +305,8 @@ public class GUIAppointHeroBase : GUIBase
             labelHeroName.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
             //icon
             UISprite iconHero = cObject.transform.Find(GUI_HERO_ICON).GetComponent<UISprite>();
-            // Quality 4 heroes use the middle-size icon.
-            bool is_middle = hero.Quality == 4 ? true : false;
-            GameGUIUtility.GUISetHeroIconMiddle(iconHero, hero.Icon, is_middle);
+            bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+            GameGUIUtility.GUISetHeroIconMiddle(iconHero, hero.Icon, isPlayer);
             //strength
             UnityEngine.GameObject goHeroButtonStrength = cObject.transform.Find(GUI_HERO_INFO_BUTTON_STRENGTH).gameObject;
             UILabel labelHeroButtonStrength = goHeroButtonStrength.GetComponent<UILabel>();

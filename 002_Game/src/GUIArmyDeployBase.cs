@@ -505,16 +505,15 @@ public class GUIArmyDeployBase : GUIBase
                     }
 
 
-                    // Heroes with Quality 4 use the army's own head icon. Others use the table
-                    // icon.
-                    bool haveHead = heroTable.Quality == 4 ? true : false;
-                    if (haveHead)
+                    // The player's hero uses the army's own head icon. Others use the table icon.
+                    bool isPlayer = heroTable.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+                    if (isPlayer)
                     {
-                        GameGUIUtility.GUISetHeroIconMiddle(armyIcon, armyInfo.heroIcon.ToString(), haveHead);
+                        GameGUIUtility.GUISetHeroIconMiddle(armyIcon, armyInfo.heroIcon.ToString(), isPlayer);
                     }
                     else
                     {
-                        GameGUIUtility.GUISetHeroIconMiddle(armyIcon, heroTable.Icon, haveHead);
+                        GameGUIUtility.GUISetHeroIconMiddle(armyIcon, heroTable.Icon, isPlayer);
                     }
 
                     armyName.text = Hero.GetHeroQualityColor(heroTable.Quality, armyInfo.heroTraner) + armyInfo.heroName;
@@ -560,8 +559,8 @@ public class GUIArmyDeployBase : GUIBase
         UILabel armyNum = armyObj.transform.Find(GUIArmyDeployBase.ARMY_NUM).GetComponent<UILabel>();
         UILabel armyLV = armyObj.transform.Find(GUIArmyDeployBase.ARMY_LV).GetComponent<UILabel>();
 
-        bool haveHead = hero.Quality == 4 ? true : false;
-        GameGUIUtility.GUISetHeroIconMiddle(armyIcon, hero.Icon, haveHead);
+        bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+        GameGUIUtility.GUISetHeroIconMiddle(armyIcon, hero.Icon, isPlayer);
 
         armyName.text = hero.GetHeroQualityColor() + hero.Name;
         armyName.effectColor = (Color)Hero.GetHeroQualityOutLineColor(hero.Quality);

@@ -215,9 +215,8 @@ public class GUIArmyDetail : GUIBase
             m_cBtnChangeSoldierNum.SetActiveRecursively(false);
         }
 
-        // Quality 4 is treated as the top quality and selects the large max-quality icon frame.
-        bool isMax = hero.Quality==4;
-        GameGUIUtility.GUISetHeroIconBig(m_cSpriteHeroIcon,hero.Icon,isMax);
+        bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+        GameGUIUtility.GUISetHeroIconBig(m_cSpriteHeroIcon,hero.Icon,isPlayer);
         m_cLabelHeroName.text = hero.GetHeroQualityColor()+hero.Name ;
         m_cLabelHeroName.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
         m_cLabelHeroStrength.text = "武力 "+hero.Strength;

@@ -739,9 +739,9 @@ public class GUIBattleBase : GUIBase
         infoObj.transform.localScale = Vector3.one;
 
         UISprite spr = infoObj.transform.Find(GUI_SPRITE_HERO_ICON).GetComponent<UISprite>();
-        // Quality 4 heroes take their icon from the army's HeroIcon value. All others use the icon
+        // The player's hero takes its icon from the army's HeroIcon value. All others use the icon
         // named in the hero table.
-        if (hero.Quality == 4)
+        if (hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER)
         {
             GameGUIUtility.GUISetHeroIconSmall(spr, battleArmy.HeroIcon.ToString(), true);
         }

@@ -684,7 +684,7 @@ public class GUIBattleExBase : GUIBase
 				levelLabel.text = armyEx.m_iHeroLevel + ":等级";
 				pointLabel.text = armyEx.m_strArmyFightPoint + ":战斗力";
 			}
-			if( heroTable.Quality == 4 )
+			if( heroTable.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER )
 			{
 				GameGUIUtility.GUISetHeroIconBattle( sprite , armyEx.m_strHeroIcon.ToString() , true , battleType );
 			}

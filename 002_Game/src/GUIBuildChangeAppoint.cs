@@ -456,9 +456,8 @@ public class GUIBuildChangeAppoint : GUIBase
         UISprite icon = button.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
 
 		if(hero != null) {
-            // Quality 4 gets the highlighted big icon.
-            bool isGaoguang = hero.Quality == 4 ? true : false;
-			GameGUIUtility.GUISetHeroIconBig(icon, hero.Icon, isGaoguang);
+            bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+			GameGUIUtility.GUISetHeroIconBig(icon, hero.Icon, isPlayer);
 			level.text = hero.Level.ToString();
 			name.text = hero.GetHeroQualityColor() + hero.Name;
             name.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);

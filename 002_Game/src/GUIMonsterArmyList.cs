@@ -163,10 +163,9 @@ public class GUIMonsterArmyList : GUIBase
 
         SoldierTable soldier = Singleton<SoldierTableManager>.GetInstance().GetSoldier(soldierType);
         HeroTable hero = Singleton<HeroTableManager>.GetInstance().GetHero(heroTableID);
-		// A hero quality of 4 selects the highlighted icon frame.
-		bool isHighQuality = hero.Quality == 4 ? true : false;
+		bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
 
-		Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, heroIcon, isHighQuality);
+		Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, heroIcon, isPlayer);
         name.text = Hero.GetHeroQualityColor(hero.Quality) + hero.Name;
         name.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
         num.text = soldier.Name + " " + armyNum.ToString();
@@ -246,8 +245,8 @@ public class GUIMonsterArmyList : GUIBase
 
         SoldierTable soldier = Singleton<SoldierTableManager>.GetInstance().GetSoldier(soldierType);
         HeroTable hero = Singleton<HeroTableManager>.GetInstance().GetHero(heroType);
-        bool isHighQuality = hero.Quality == 4 ? true : false;
-        Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, iconType, isHighQuality);
+        bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+        Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, iconType, isPlayer);
         name.text = Hero.GetHeroQualityColor(hero.Quality) + heroName;
         name.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
         num.text = soldier.Name + " " + armyNum.ToString();
@@ -280,8 +279,8 @@ public class GUIMonsterArmyList : GUIBase
 		
 		SoldierTable soldier = Singleton<SoldierTableManager>.GetInstance().GetSoldier(soldierType);
 		HeroTable hero = Singleton<HeroTableManager>.GetInstance().GetHero(heroType);
-		bool isHighQuality = hero.Quality == 4 ? true : false;
-		Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, iconType, isHighQuality);
+		bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+		Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, iconType, isPlayer);
 		name.text = Hero.GetHeroQualityColor(hero.Quality) + heroName;
 		name.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
 		num.text = soldier.Name + " " + armyNum.ToString();
@@ -314,8 +313,8 @@ public class GUIMonsterArmyList : GUIBase
 		
 		SoldierTable soldier = Singleton<SoldierTableManager>.GetInstance().GetSoldier(soldierType);
 		HeroTable hero = Singleton<HeroTableManager>.GetInstance().GetHero(heroType);
-		bool isHighQuality = hero.Quality == 4 ? true : false;
-		Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, iconType, isHighQuality);
+		bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+		Game.Utili.GameGUIUtility.GUISetHeroIconMiddle(icon, iconType, isPlayer);
 		name.text = Hero.GetHeroQualityColor(hero.Quality) + heroName;
 		name.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
 		num.text = soldier.Name + " " + armyNum.ToString();

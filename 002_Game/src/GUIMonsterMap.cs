@@ -189,8 +189,8 @@ public class GUIMonsterMap : GUIBase
                 m_vecHeroIcon[i].gameObject.active = true;
                 m_vecHeroLv[i].text = "Lv"+hero.Level.ToString();
 
-                bool quality = hero.Quality == 4 ? true : false;
-                GameGUIUtility.GUISetHeroIconMiddle(m_vecHeroIcon[i], hero.Icon, quality);
+                bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+                GameGUIUtility.GUISetHeroIconMiddle(m_vecHeroIcon[i], hero.Icon, isPlayer);
             }
             else
             {
@@ -349,8 +349,8 @@ public class GUIMonsterMap : GUIBase
                 m_vecHeroIcon[i].active = true;
                 m_vecHeroLv[i].text = "Lv" + hero.Level.ToString();
 
-                bool quality = hero.Quality == 4 ? true : false;
-                GameGUIUtility.GUISetHeroIconMiddle(m_vecHeroIcon[i], hero.Icon, quality);
+                bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+                GameGUIUtility.GUISetHeroIconMiddle(m_vecHeroIcon[i], hero.Icon, isPlayer);
             }
             else
             {

@@ -184,7 +184,7 @@ public class GUIRobMonsterBattleSelect : GUIBase
 					m_lstArmyType[i].text = soldier.Name;
 					m_lstArmyIcon[i].enabled = true;
 
-                    GameGUIUtility.GUISetHeroIconMiddle(m_lstArmyIcon[i], hero.Icon,hero.Quality == 4);
+                    GameGUIUtility.GUISetHeroIconMiddle(m_lstArmyIcon[i], hero.Icon,hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER);
 				}
 				else
 				{
@@ -485,7 +485,7 @@ public class GUIRobMonsterBattleSelect : GUIBase
 					m_lstArmyType[i].text = soldier.Name;
 					m_lstArmyIcon[i].enabled = true;
 
-                    GameGUIUtility.GUISetHeroIconMiddle(m_lstArmyIcon[i], hero.Icon, hero.Quality == 4);
+                    GameGUIUtility.GUISetHeroIconMiddle(m_lstArmyIcon[i], hero.Icon, hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER);
                 }
 				else
 				{

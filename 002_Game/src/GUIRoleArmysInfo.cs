@@ -626,9 +626,8 @@ public class GUIRoleArmysInfo : GUIBase
 		GameObject iconObj = buldingObj.transform.Find(INFO_SPRITE_ICON).gameObject;
 		UISprite icon = iconObj.GetComponent<UISprite>();
 
-		// Quality 4 is passed as the flag to the icon helper.
-		bool isTired = hero.Quality == 4 ? true : false;
-		GameGUIUtility.GUISetHeroIconMiddle(icon, hero.Icon, isTired);
+		bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+		GameGUIUtility.GUISetHeroIconMiddle(icon, hero.Icon, isPlayer);
 		
 		GameObject stateObj = buldingObj.transform.Find(INFO_SPRITE_STATE).gameObject;
 		UISprite state = stateObj.GetComponent<UISprite>();

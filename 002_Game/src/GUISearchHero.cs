@@ -406,7 +406,7 @@ public class GUISearchHero : GUIBase
 	
 	/// <summary>
 	/// Shows the appointed hero and the chance of finding each quality. The chances are derived
-	/// from the hero's Intelligence and the number of Quality 3 heroes already owned. lstProb must
+	/// from the hero's Intelligence and the number of legendary heroes already owned. lstProb must
 	/// hold at least three entries, and each is shown truncated to an integer percent.
 	/// </summary>
 	public void RefreshAppointHero()
@@ -420,12 +420,11 @@ public class GUISearchHero : GUIBase
 		m_cLabelPurpleHero.enabled = true;
 		m_cSpriteIcon.enabled = true;
 		m_cLabelPressToAppoint.enabled = false;
-		// The big icon shows the quality-4 flag only for Quality 4 heroes.
-		bool bShowQL = (cHero.Quality == 4)?true:false;
-		GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, cHero.Icon, bShowQL);
+		bool isPlayer = cHero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+		GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, cHero.Icon, isPlayer);
 		m_cLabelName.text = cHero.GetHeroQualityColor() + cHero.Name;
 		m_cLabelName.effectColor = Hero.GetHeroQualityOutLineColor(cHero.Quality);
-		int courtierNum = Role.ROLE.GetHeroProperty().GetHero_Quality(3).Count;
+		int courtierNum = Role.ROLE.GetHeroProperty().GetHero_Quality(GAME_DEFINE.HERO_QUALITY_LENGEND).Count;
 		
 		List<int> lstProb = GameLogicManager.CalcSearchHeroProbability(cHero.Intelligence, courtierNum);
 		m_cLabelWriteHero.text = ((int)lstProb[0]) + "%";
@@ -531,9 +530,9 @@ public class GUISearchHero : GUIBase
 		UILabel cLabelButtonGoldNum = cButtonGiveGold.transform.Find(GUI_RESULT_HERO_BTN_GOLD_NUM).GetComponent<UILabel>();
 		GameObject cButtonHire = heroInfoObj.transform.Find(GUI_RESULT_HERO_BTN_HIRE).gameObject;
 		
-		// Only Quality 3 heroes get the challenge and gold buttons. Every other quality gets the
+		// Only legendary heroes get the challenge and gold buttons. Every other quality gets the
 		// hire button instead.
-		if(heroTable.Quality == 3)
+		if(heroTable.Quality == GAME_DEFINE.HERO_QUALITY_LENGEND)
 		{
 			cButtonFight.SetActiveRecursively(true);
 			cButtonGiveGold.SetActiveRecursively(true);
@@ -548,9 +547,8 @@ public class GUISearchHero : GUIBase
 		
 		cLabelName.text = Hero.GetHeroQualityColor(heroTable.Quality) + heroTable.Name;
 		cLabelName.effectColor = Hero.GetHeroQualityOutLineColor(heroTable.Quality);
-		// The quality-4 flag on the icon is shown only for Quality 4.
-		bool bShowQL = (heroTable.Quality == 4)?true:false;
-		GameGUIUtility.GUISetHeroIconMiddle(cSpriteIcon, heroTable.Icon, bShowQL);
+		bool isPlayer = heroTable.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+		GameGUIUtility.GUISetHeroIconMiddle(cSpriteIcon, heroTable.Icon, isPlayer);
 		cLabelStrength.text = heroTable.Strength+"";
 		cLabelIntelligence.text = heroTable.Intelligence+"";
 		// Only the first skill is shown, so Skill must have at least one entry. Gift must have at

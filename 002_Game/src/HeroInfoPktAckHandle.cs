@@ -81,8 +81,8 @@ public class HeroInfoPktAckHandle : HandleBase
      
         heroProperty.AddHero(hero);
 
-		// Only quality-4 heroes refresh the role info screen.
-		if (hero.Quality == 4) {
+		// Only the player's hero refreshes the role info screen.
+		if (hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER) {
 			GameManager.GetInstance().GetGUIMgr().GetGUIRoleInfo().Refresh();
 		}
 		int roleLevel = Role.ROLE.GetBaseProperty().Level;

@@ -163,8 +163,8 @@ public class TagVIPRole : GUIBase
             tempStr = GAMESTRING.STRING(2505);
             m_cLabelReturnGold.text = tempStr + m_iReturnGold;
 
-            // Takes the first hero of quality 4. This throws if the role has no such hero.
-            Hero hero = Role.ROLE.GetHeroProperty().GetHero_Quality(4)[0];
+            // Takes the player's hero. This throws if the role has no such hero.
+            Hero hero = Role.ROLE.GetHeroProperty().GetHero_Quality(GAME_DEFINE.HERO_QUALITY_PLAYER)[0];
             Game.Utili.GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, hero.Icon, true);
 
             VipTable curVipTable = Game.Base.Singleton<VipTableManager>.GetInstance().GetCurVipTable(m_iVIPExp);
