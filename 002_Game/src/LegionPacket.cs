@@ -60,21 +60,20 @@ public class GetLegionMembersPktAckFactory : Game.Network.PacketFactory
 			ISFSArray members = data.GetSFSArray ("memberList");
 			if (members != null) {
 				for (int i = 0; i < members.Count; ++i) {
-					ISFSObject member = members.GetSFSObject (i);
-					GetLegionMembersPktAck.LegionMembers array;
-					array = new GetLegionMembersPktAck.LegionMembers ();
-					long nRoleID = member.GetLong ("roleID");
-					int nLevel = member.GetInt ("roleLevel");
-					string strRoleName = member.GetUtfString ("roleName");
-					int nPosOffice = member.GetInt ("positionOffice");
-					array.m_nLevel = nLevel;
-					array.m_nPosOffice = nPosOffice;
-					array.m_nRoleID = nRoleID;
-					array.m_strRoleName = strRoleName;
+					ISFSObject memberData = members.GetSFSObject (i);
+					GetLegionMembersPktAck.LegionMembers member = new GetLegionMembersPktAck.LegionMembers ();
+					long nRoleID = memberData.GetLong ("roleID");
+					int nLevel = memberData.GetInt ("roleLevel");
+					string strRoleName = memberData.GetUtfString ("roleName");
+					int nPosOffice = memberData.GetInt ("positionOffice");
+					member.m_nLevel = nLevel;
+					member.m_nPosOffice = nPosOffice;
+					member.m_nRoleID = nRoleID;
+					member.m_strRoleName = strRoleName;
 					// Written straight into the struct, unlike the other fields, which go through
 					// locals first.
-					array.m_iServerValue = member.GetInt ("serviceValue");
-					pktAck.m_listMembers.Add (array);
+					member.m_iServerValue = memberData.GetInt ("serviceValue");
+					pktAck.m_listMembers.Add (member);
 				}
 			}
 			return pktAck;
@@ -291,23 +290,22 @@ public class GetLegionMobilizePktFactory : Game.Network.PacketFactory
 		{
 			GetLegionMobilizePktAck pktAck = new GetLegionMobilizePktAck ();
 			// A missing "mobilizeList" gives an empty list, so the view shows no mobilisations.
-			ISFSArray changes = data.GetSFSArray ("mobilizeList");
-			if (changes != null) {
-				for (int i = 0; i < changes.Count; ++i) {
-					ISFSObject change = changes.GetSFSObject (i);
-					GetLegionMobilizePktAck.Mobilize array;
-					array = new GetLegionMobilizePktAck.Mobilize ();
-					int cityID = change.GetInt ("cityID");
-					int leftTime = change.GetInt ("leftTime");
-					int joinedNum = change.GetInt ("joinedNum");
+			ISFSArray mobilizeList = data.GetSFSArray ("mobilizeList");
+			if (mobilizeList != null) {
+				for (int i = 0; i < mobilizeList.Count; ++i) {
+					ISFSObject entry = mobilizeList.GetSFSObject (i);
+					GetLegionMobilizePktAck.Mobilize mobilize = new GetLegionMobilizePktAck.Mobilize ();
+					int cityID = entry.GetInt ("cityID");
+					int leftTime = entry.GetInt ("leftTime");
+					int joinedNum = entry.GetInt ("joinedNum");
 					// This ID is a long, while the city ID is an int. Both must keep these types
 					// to match the server keys.
-					long mobilizationID = change.GetLong ("mobilizationID");
-					array.m_nCityID = cityID;
-					array.m_nLeftTime = leftTime;
-					array.m_nJionArmyCount = joinedNum;
-					array.m_nMobilizeID = mobilizationID;
-					pktAck.m_listMobilize.Add (array);
+					long mobilizationID = entry.GetLong ("mobilizationID");
+					mobilize.m_nCityID = cityID;
+					mobilize.m_nLeftTime = leftTime;
+					mobilize.m_nJionArmyCount = joinedNum;
+					mobilize.m_nMobilizeID = mobilizationID;
+					pktAck.m_listMobilize.Add (mobilize);
 				}
 			}
 			return pktAck;

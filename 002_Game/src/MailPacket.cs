@@ -54,8 +54,7 @@ public class MailAckFactory : Game.Network.PacketFactory
 				// The count is read once, so the loop bound is fixed before any elements are read.
 				int nCount = emailList.Count;
 				for (int i = 0; i < nCount; ++i) {
-					MailAck.MailSt array;
-					array = new MailAck.MailSt ();
+					MailAck.MailSt mail = new MailAck.MailSt ();
 					ISFSObject email = emailList.GetSFSObject (i);
 					long nMailId = email.GetLong ("id");
 					string strTitle = email.GetUtfString ("title");
@@ -63,13 +62,13 @@ public class MailAckFactory : Game.Network.PacketFactory
 					string strName = email.GetUtfString ("name");
 					long lTime = email.GetLong ("sendDate");
 					int iMailType = email.GetInt ("type");
-					array.m_strName = strName;
-					array.m_nMailID = nMailId;
-					array.m_strTitle = strTitle;
-					array.m_nState = nState;
-					array.m_iType = iMailType;
-					array.m_lTime = lTime;
-					pktAck.m_listMails.Add (array);
+					mail.m_strName = strName;
+					mail.m_nMailID = nMailId;
+					mail.m_strTitle = strTitle;
+					mail.m_nState = nState;
+					mail.m_iType = iMailType;
+					mail.m_lTime = lTime;
+					pktAck.m_listMails.Add (mail);
 				}
 			}
 			return pktAck;
@@ -881,8 +880,7 @@ public class AckRankingMatchInfoFactory : Game.Network.PacketFactory
                 string name = rank.GetUtfString("name");
                 int level = rank.GetInt("level");
                 int country = rank.GetInt("country");
-                RankingRoleInfo rri;
-                rri = new RankingRoleInfo();
+                RankingRoleInfo rri = new RankingRoleInfo();
                 rri.RoleID = nRoleId;
                 rri.CountryID = country;
                 rri.Name = name;
@@ -945,8 +943,7 @@ public class AckRankingTotalInfoFactory : Game.Network.PacketFactory
                 string name = rank.GetUtfString("name");
                 int level = rank.GetInt("level");
                 int country = rank.GetInt("country");
-                RankingRoleInfo rri;
-                rri = new RankingRoleInfo();
+                RankingRoleInfo rri = new RankingRoleInfo();
                 rri.CountryID = country;
                 rri.Name = name;
                 rri.Level = level;
