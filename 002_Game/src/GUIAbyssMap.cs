@@ -806,18 +806,18 @@ public class GUIAbyssMap : GUIBase
 
         // Used as "no edge / not yet reached". Any distance that stays at this value marks an
         // unreachable tile.
-        int iIns = 16777215;
-        int[] ex0 = new int[m_iMapTileW * m_iMapTileH];
-        int[] ex1 = new int[m_iMapTileW * m_iMapTileH];
-        int[] ex2 = new int[m_iMapTileW * m_iMapTileH];
-        int[,] data = new int[m_iMapTileW * m_iMapTileH, m_iMapTileW * m_iMapTileH];
-        int[,] arround = new int[,] { { 0, 1 }, { 1, 0 }, { 0, -1 }, { -1, 0 } };
+        int iNoEdge = 16777215;
+        int[] iDist = new int[m_iMapTileW * m_iMapTileH];
+        int[] iSettled = new int[m_iMapTileW * m_iMapTileH];
+        int[] iPrev = new int[m_iMapTileW * m_iMapTileH];
+        int[,] iEdgeCost = new int[m_iMapTileW * m_iMapTileH, m_iMapTileW * m_iMapTileH];
+        int[,] iNeighbours = new int[,] { { 0, 1 }, { 1, 0 }, { 0, -1 }, { -1, 0 } };
 
         for (int a = 0; a < m_iMapTileW * m_iMapTileH; ++a)
         {
             for (int b = 0; b < m_iMapTileW * m_iMapTileH; ++b)
             {
-                data[a, b] = iIns;
+                iEdgeCost[a, b] = iNoEdge;
             }
 
         }
@@ -832,16 +832,16 @@ public class GUIAbyssMap : GUIBase
                 }
                 for (int p = 0; p < 4; ++p)
                 {
-                    int iX = x + arround[p, 0];
-                    int iY = y + arround[p, 1];
+                    int iX = x + iNeighbours[p, 0];
+                    int iY = y + iNeighbours[p, 1];
                     if (iX >= 0 && iY >= 0 && iX < m_iMapTileW && iY < m_iMapTileH && shows[iX, iY] == 0)
                     {
-                        int iMt = m_lstTileType[iY * m_iMapTileW + iX];
+                        int iTileType = m_lstTileType[iY * m_iMapTileW + iX];
                         // Entering a tile costs 1 plus its type value, so a teleport (type 3)
                         // costs 4 and plain ground costs 1. This steers paths away from teleports
                         // when an equal route exists.
-                        data[iY * m_iMapTileW + iX, y * m_iMapTileW + x] = 1 + iMt;
-                        data[y * m_iMapTileW + x, iY * m_iMapTileW + iX] = 1 + iMt;
+                        iEdgeCost[iY * m_iMapTileW + iX, y * m_iMapTileW + x] = 1 + iTileType;
+                        iEdgeCost[y * m_iMapTileW + x, iY * m_iMapTileW + iX] = 1 + iTileType;
                     }//比较每个点四周，两点之间的距离
 
                 }
@@ -851,44 +851,43 @@ public class GUIAbyssMap : GUIBase
 
         int iCount = m_iMapTileW * m_iMapTileH;
         int iP0 = startY * m_iMapTileW + startX;
-        // ex0 holds the best known distance, ex1 marks settled tiles and ex2 holds the predecessor
-        // (-1 means none). Neighbours of the start keep -1, and that is why the start itself is
-        // left out of the path.
+        // A predecessor of -1 means none. Neighbours of the start keep -1, and that is why the start
+        // itself is left out of the path.
         for (int a = 0; a < iCount; ++a)
         {
-            ex0[a] = data[iP0, a];
-            ex1[a] = 0;
-            ex2[a] = -1;
+            iDist[a] = iEdgeCost[iP0, a];
+            iSettled[a] = 0;
+            iPrev[a] = -1;
         }
-        ex1[iP0] = 1;
+        iSettled[iP0] = 1;
 
         for (int i = 1; i < iCount; ++i)
         {
-            int iMax = iIns;
-            int iSub = -1;
+            int iMinDist = iNoEdge;
+            int iNearest = -1;
             for (int a = 0; a < iCount; ++a)
             {
-                if (ex1[a] == 0 && ex0[a] < iMax)
+                if (iSettled[a] == 0 && iDist[a] < iMinDist)
                 {
-                    iSub = a;
-                    iMax = ex0[a];
+                    iNearest = a;
+                    iMinDist = iDist[a];
                 }
             }
 
             // Stops early once every remaining tile is unreachable.
-            if (iMax == iIns || iSub == -1)
+            if (iMinDist == iNoEdge || iNearest == -1)
             {
                 break;
             }
 
-            ex1[iSub] = 1;
+            iSettled[iNearest] = 1;
 
             for (int a = 0; a < iCount; ++a)
             {
-                if (ex1[a] == 0 && ex0[a] > data[iSub, a] + ex0[iSub])
+                if (iSettled[a] == 0 && iDist[a] > iEdgeCost[iNearest, a] + iDist[iNearest])
                 {
-                    ex0[a] = data[iSub, a] + ex0[iSub];
-                    ex2[a] = iSub;
+                    iDist[a] = iEdgeCost[iNearest, a] + iDist[iNearest];
+                    iPrev[a] = iNearest;
                 }
             }
 
@@ -911,7 +910,7 @@ public class GUIAbyssMap : GUIBase
             }
 
             cSeek.Add(new int[] { iP1 % m_iMapTileW, iP1 / m_iMapTileW });
-            iP1 = ex2[iP1];
+            iP1 = iPrev[iP1];
         }
         cSeek.Reverse();
 
