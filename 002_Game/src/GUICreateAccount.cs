@@ -235,19 +235,19 @@ public class GUICreateAccount_NewPlayer : GUICreateAccountBase
     {
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            string m_strAccount = m_cInputAccount.text;
-         string    m_strPass = m_cInputPassword.text;
-string Repass =m_cInputRePasssword.text;
-       string Email = m_cInputMail.text;
-     string     Ques = m_cInputQuestion.text;
-        string AW = m_cInputAnswer.text;
-            bool bret = Check(m_strAccount, m_strPass, Repass);
-            bool ne = IsNull(Email);
-            bool nq = IsNull(Ques);
-            bool na = IsNull(AW);
+            string account = m_cInputAccount.text;
+         string    password = m_cInputPassword.text;
+string rePassword =m_cInputRePasssword.text;
+       string email = m_cInputMail.text;
+     string     question = m_cInputQuestion.text;
+        string answer = m_cInputAnswer.text;
+            bool credentialsOk = Check(account, password, rePassword);
+            bool noEmail = IsNull(email);
+            bool noQuestion = IsNull(question);
+            bool noAnswer = IsNull(answer);
             // Optional fields are all-or-none: mail, question and answer must all be filled or all
             // be empty, for example mail and question filled with no answer is refused.
-            if (ne == nq && nq == na)
+            if (noEmail == noQuestion && noQuestion == noAnswer)
             {
             }
             else
@@ -257,16 +257,16 @@ string Repass =m_cInputRePasssword.text;
             }
             // The all-or-none check above runs even when account or password failed, so its
             // message can show alongside the error markers.
-            if (bret)
+            if (credentialsOk)
             {
-                m_strPassword = m_strPass;
+                m_strPassword = password;
                 // Account and password are stored globally before the register request is sent, so
                 // they are set even if the server refuses the registration.
-                GameGlobal.m_strUserAccount = m_strAccount;
-                GameGlobal.m_strPassword = m_strPass;
+                GameGlobal.m_strUserAccount = account;
+                GameGlobal.m_strPassword = password;
                 m_cGUIMgr.GetGUILoading().Show();
 
-                HTTPAgent.HTTPRegister(m_strAccount, m_strPass, Email, Ques, AW, GameGlobal.PublishChannel);
+                HTTPAgent.HTTPRegister(account, password, email, question, answer, GameGlobal.PublishChannel);
             }
         }
     }
