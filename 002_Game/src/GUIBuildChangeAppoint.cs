@@ -330,19 +330,19 @@ public class GUIBuildChangeAppoint : GUIBase
 
 
         long managerHeroID = Role.ROLE.GetFieldProperty().GetField(mFiledID).ManagerHeroID;
-		long m_lTotalTime_new = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, m_lstHerosID, managerHeroID) * 1000);
+		long lTotalTimeNew = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, m_lstHerosID, managerHeroID) * 1000);
 		// Built from building.LstAppointHeroID, which still holds the heroes the server knows,
 		// since edits are only in m_lstHerosID until OK.
-		long m_lTotalTime_now = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, building.LstAppointHeroID, managerHeroID) * 1000);
+		long lTotalTimeNow = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, building.LstAppointHeroID, managerHeroID) * 1000);
 
 		// Divide by the total for the building's stored heroes, not the edited list, because
 		// LeftNeedTime and LCurPassTime were counted under that assignment.
-		double per = (double)(building.LeftNeedTime - building.LCurPassTime) / m_lTotalTime_now;
+		double per = (double)(building.LeftNeedTime - building.LCurPassTime) / lTotalTimeNow;
 		
 		m_lStartTime = (long)(GameGUIUtility.GameRunTime() * 1000);
 		// Rescale the remaining share onto the edited list's total; the countdown restarts from
 		// now.
-		m_lNewNeedLeftTime = (long)(m_lTotalTime_new * per);
+		m_lNewNeedLeftTime = (long)(lTotalTimeNew * per);
         m_cLabelTime.text = GameGUIUtility.UNIXTimeToTimeString(m_lNewNeedLeftTime);
     }
 
@@ -431,13 +431,13 @@ public class GUIBuildChangeAppoint : GUIBase
                     Building building = Role.ROLE.GetFieldProperty().GetField(mFiledID).GetBuilding(mBuildID);
 
                     long managerHeroID = Role.ROLE.GetFieldProperty().GetField(mFiledID).ManagerHeroID;
-                    long m_lTotalTime_new = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, m_lstHerosID, managerHeroID) * 1000);
-                    long m_lTotalTime_now = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, building.LstAppointHeroID, managerHeroID) * 1000);
+                    long lTotalTimeNew = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, m_lstHerosID, managerHeroID) * 1000);
+                    long lTotalTimeNow = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, building.LstAppointHeroID, managerHeroID) * 1000);
 
-                    double per = (double)(building.LeftNeedTime - building.LCurPassTime) / m_lTotalTime_now;
+                    double per = (double)(building.LeftNeedTime - building.LCurPassTime) / lTotalTimeNow;
 
                     m_lStartTime = (long)(GameGUIUtility.GameRunTime() * 1000);
-                    m_lNewNeedLeftTime = (long)(m_lTotalTime_new * per);
+                    m_lNewNeedLeftTime = (long)(lTotalTimeNew * per);
 
                     m_cLabelTime.text = GameGUIUtility.UNIXTimeToTimeString(m_lNewNeedLeftTime);
                 }
@@ -485,13 +485,13 @@ public class GUIBuildChangeAppoint : GUIBase
         Building building = Role.ROLE.GetFieldProperty().GetField(mFiledID).GetBuilding(mBuildID);
 
         long managerHeroID = Role.ROLE.GetFieldProperty().GetField(mFiledID).ManagerHeroID;
-        long m_lTotalTime_new = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, m_lstHerosID, managerHeroID) * 1000);
-        long m_lTotalTime_now = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, building.LstAppointHeroID, managerHeroID) * 1000);
+        long lTotalTimeNew = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, m_lstHerosID, managerHeroID) * 1000);
+        long lTotalTimeNow = (long)(GameLogicManager.CalCulateBuildingTime(building.ItemID, building.LstAppointHeroID, managerHeroID) * 1000);
 
-        double per = (double)(building.LeftNeedTime - building.LCurPassTime) / m_lTotalTime_now;
+        double per = (double)(building.LeftNeedTime - building.LCurPassTime) / lTotalTimeNow;
 
         m_lStartTime = (long)(GameGUIUtility.GameRunTime() * 1000);
-        m_lNewNeedLeftTime = (long)(m_lTotalTime_new * per);
+        m_lNewNeedLeftTime = (long)(lTotalTimeNew * per);
 
         m_cLabelTime.text = GameGUIUtility.UNIXTimeToTimeString(m_lNewNeedLeftTime);
 

@@ -298,18 +298,18 @@ public class GUIMail : GUIBase
         {
             if (i < mailList.Count)
             {
-                GameObject m_cMail = UnityEngine.Object.Instantiate(this.m_cResMail) as GameObject;
+                GameObject cMail = UnityEngine.Object.Instantiate(this.m_cResMail) as GameObject;
 
-                m_cMail.transform.parent = this.m_cMailParent.transform;
-                m_cMail.transform.localScale = Vector3.one;
-                this.m_lstReceiveMail.Add(m_cMail);
-                m_cMail.transform.localPosition = this.m_vNextPos;
+                cMail.transform.parent = this.m_cMailParent.transform;
+                cMail.transform.localScale = Vector3.one;
+                this.m_lstReceiveMail.Add(cMail);
+                cMail.transform.localPosition = this.m_vNextPos;
 
-                GameObject cMailDarg = m_cMail.transform.Find(GUI_MAIL_DRAG_OBJ).gameObject;
-                UILabel cMailFrom = m_cMail.transform.Find(GUI_MAIL_NAME).GetComponent<UILabel>();
-                UILabel cMailTime = m_cMail.transform.Find(GUI_MAIL_TIME).GetComponent<UILabel>();
-                UISprite cMailState = m_cMail.transform.Find(GUI_MAIL_STATE).GetComponent<UISprite>();
-                UICheckbox cMailSeleced = m_cMail.transform.Find(GUI_MAIL_CHECKBOX_SELECT).GetComponent<UICheckbox>();
+                GameObject cMailDarg = cMail.transform.Find(GUI_MAIL_DRAG_OBJ).gameObject;
+                UILabel cMailFrom = cMail.transform.Find(GUI_MAIL_NAME).GetComponent<UILabel>();
+                UILabel cMailTime = cMail.transform.Find(GUI_MAIL_TIME).GetComponent<UILabel>();
+                UISprite cMailState = cMail.transform.Find(GUI_MAIL_STATE).GetComponent<UISprite>();
+                UICheckbox cMailSeleced = cMail.transform.Find(GUI_MAIL_CHECKBOX_SELECT).GetComponent<UICheckbox>();
                 cMailSeleced.isChecked = false;
                 cMailFrom.text = mailList[i].GetMailFromName();
                 cMailTime.text = mailList[i].GetMailTime();
@@ -321,7 +321,7 @@ public class GUIMail : GUIBase
                     cMailFrom.effectColor = new Color32(94, 52, 42, 255);
                 }
 
-                UILabel cMailTitle = m_cMail.transform.Find(GUI_MAIL_TITLE).GetComponent<UILabel>();
+                UILabel cMailTitle = cMail.transform.Find(GUI_MAIL_TITLE).GetComponent<UILabel>();
                 string szTitle = mailList[i].GetMailTitle();
                 // Titles of 6 or more characters show their first 5 plus "...". Example: "ABCDEFG"
                 // becomes "ABCDE...".
@@ -355,7 +355,7 @@ public class GUIMail : GUIBase
                 kGUICE.AddIntputDelegate(this.OnMail, mailList[i].GetMailID());
 
                 // Throws if two mails on one page share an ID.
-                m_mapCurPageMailObjs.Add(mailList[i].GetMailID(), m_cMail);
+                m_mapCurPageMailObjs.Add(mailList[i].GetMailID(), cMail);
             }
         }
 
