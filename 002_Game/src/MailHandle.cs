@@ -37,14 +37,11 @@ public class MailHandle : HandleBase
 		for (int i = 0; i < ackMails.Count; i++)
 		{
 			MailAck.MailSt st = ackMails[i];
-			long mID = st.m_nMailID;
-			String mTitle = st.m_strTitle;
-			int mState = st.m_nState;
 
 			Mail mail = new Mail();
-			mail.SetMailID(mID);
-			mail.SetMailState(mState);
-			mail.SetMailTitle(mTitle);
+			mail.SetMailID(st.m_nMailID);
+			mail.SetMailState(st.m_nState);
+			mail.SetMailTitle(st.m_strTitle);
             mail.SetMailFromName(st.m_strName);
             mail.SetMailType(st.m_iType);
 
