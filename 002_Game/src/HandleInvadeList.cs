@@ -36,14 +36,14 @@ public class InvadeListAckFactory : PacketFactory
         {
             ISFSObject sfo_InvadeList = (ISFSObject)arr_InvadeList.GetSFSObject(i);
 
-            InvadeList revengeRole = new InvadeList();
-            revengeRole.RoleID = sfo_InvadeList.GetLong("roleID");
-            revengeRole.RoleName = sfo_InvadeList.GetUtfString("rolename");
-            revengeRole.Level = sfo_InvadeList.GetInt("level");
-            revengeRole.CountryID = sfo_InvadeList.GetInt("countryID");
-            revengeRole.FightPoint = sfo_InvadeList.GetInt("fightPoint");
+            InvadeList invader = new InvadeList();
+            invader.RoleID = sfo_InvadeList.GetLong("roleID");
+            invader.RoleName = sfo_InvadeList.GetUtfString("rolename");
+            invader.Level = sfo_InvadeList.GetInt("level");
+            invader.CountryID = sfo_InvadeList.GetInt("countryID");
+            invader.FightPoint = sfo_InvadeList.GetInt("fightPoint");
 
-            pc_msg.m_InvadeList.Add(revengeRole);
+            pc_msg.m_InvadeList.Add(invader);
         }
         return pc_msg;
     }
