@@ -449,48 +449,47 @@ public class TagHeroGrow : GUIBase
             m_cLbName.text = cHero.GetHeroQualityColor() + cHero.Name;
             m_cLbName.effectColor = Hero.GetHeroQualityOutLineColor(cHero.Quality);
 
-            int iStrMax = 0;
-            int iInfantryMax = 0;
+            int iAttributeMax = 0;
+            int iAptitudeMax = 0;
 
             // A hero with ITransfer == 1 gets higher caps: 340 for strength and intelligence and
-            // 120 for each aptitude. Any other value uses 200 and 100. Intelligence shares the
-            // strength cap, and all four aptitudes share the infantry cap.
+            // 120 for each aptitude. Any other value uses 200 and 100.
             if (cHero.ITransfer == 1)
             {
-                iStrMax = 340;
-                iInfantryMax = 120;
+                iAttributeMax = 340;
+                iAptitudeMax = 120;
             }
             else
             {
-                iStrMax = 200;
-                iInfantryMax = 100;
+                iAttributeMax = 200;
+                iAptitudeMax = 100;
             }
 
             // Labels read "value/cap", e.g. "120/200".
-            m_cLbStr.text = iStrData + "/" + iStrMax.ToString();
-            m_cLbInt.text = iIntData + "/" + iStrMax.ToString();
-            m_cLbInfantry.text = cHero.GeniusInfantry + "/" + iInfantryMax.ToString();
-            m_cLbArcher.text = cHero.GeniusArcher + "/" + iInfantryMax.ToString();
-            m_cLbKnight.text = cHero.GeniusKnight + "/" + iInfantryMax.ToString();
-            m_cLbEquip.text = cHero.GeniusEquip + "/" + iInfantryMax.ToString();
+            m_cLbStr.text = iStrData + "/" + iAttributeMax.ToString();
+            m_cLbInt.text = iIntData + "/" + iAttributeMax.ToString();
+            m_cLbInfantry.text = cHero.GeniusInfantry + "/" + iAptitudeMax.ToString();
+            m_cLbArcher.text = cHero.GeniusArcher + "/" + iAptitudeMax.ToString();
+            m_cLbKnight.text = cHero.GeniusKnight + "/" + iAptitudeMax.ToString();
+            m_cLbEquip.text = cHero.GeniusEquip + "/" + iAptitudeMax.ToString();
 
             // The slider is the plain ratio of value to cap, e.g. 120 / 200 = 0.6. The cap is
             // never zero because both branches above set it.
-            m_cSliderStr.sliderValue = (float)iStrData / (float)iStrMax;
-            m_cSliderInt.sliderValue = (float)iIntData / (float)iStrMax;
-            m_cSliderInfantry.sliderValue = (float)cHero.GeniusInfantry / (float)iInfantryMax;
-            m_cSliderArcher.sliderValue = (float)cHero.GeniusArcher / (float)iInfantryMax;
-            m_cSliderKnight.sliderValue = (float)cHero.GeniusKnight / (float)iInfantryMax;
-            m_cSliderEquip.sliderValue = (float)cHero.GeniusEquip / (float)iInfantryMax;
+            m_cSliderStr.sliderValue = (float)iStrData / (float)iAttributeMax;
+            m_cSliderInt.sliderValue = (float)iIntData / (float)iAttributeMax;
+            m_cSliderInfantry.sliderValue = (float)cHero.GeniusInfantry / (float)iAptitudeMax;
+            m_cSliderArcher.sliderValue = (float)cHero.GeniusArcher / (float)iAptitudeMax;
+            m_cSliderKnight.sliderValue = (float)cHero.GeniusKnight / (float)iAptitudeMax;
+            m_cSliderEquip.sliderValue = (float)cHero.GeniusEquip / (float)iAptitudeMax;
 
             // An add button stays active only while its value is strictly below the cap. At the
             // cap or above it the button is deactivated, so no further request can start from it.
-            m_cBtnAddStr.SetActiveRecursively(iStrData < iStrMax ? true : false);
-            m_cBtnAddInt.SetActiveRecursively(iIntData < iStrMax ? true : false);
-            m_cBtnAddInfantry.SetActiveRecursively(cHero.GeniusInfantry < iInfantryMax ? true : false);
-            m_cBtnAddArcher.SetActiveRecursively(cHero.GeniusArcher < iInfantryMax ? true : false);
-            m_cBtnAddKnight.SetActiveRecursively(cHero.GeniusKnight < iInfantryMax ? true : false);
-            m_cBtnAddEquip.SetActiveRecursively(cHero.GeniusEquip < iInfantryMax ? true : false);
+            m_cBtnAddStr.SetActiveRecursively(iStrData < iAttributeMax ? true : false);
+            m_cBtnAddInt.SetActiveRecursively(iIntData < iAttributeMax ? true : false);
+            m_cBtnAddInfantry.SetActiveRecursively(cHero.GeniusInfantry < iAptitudeMax ? true : false);
+            m_cBtnAddArcher.SetActiveRecursively(cHero.GeniusArcher < iAptitudeMax ? true : false);
+            m_cBtnAddKnight.SetActiveRecursively(cHero.GeniusKnight < iAptitudeMax ? true : false);
+            m_cBtnAddEquip.SetActiveRecursively(cHero.GeniusEquip < iAptitudeMax ? true : false);
 
             // The first argument is the same attribute code sent by the matching click handler (32
             // strength, 16 intelligence, 8, 4, 2, 1 for the aptitudes), so the cost shown and the
@@ -773,44 +772,43 @@ public class TagHeroGrow : GUIBase
                 iIntData = cHero.Intelligence  - (cHero.Level - 1) - bonusInt;
             }
 
-            int iStrMax = 0;
-            int iInfantryMax = 0;
+            int iAttributeMax = 0;
+            int iAptitudeMax = 0;
 
             // Same caps as in Show: 340 and 120 when ITransfer == 1, otherwise 200 and 100.
-            // Intelligence uses the strength cap, and all aptitudes use the infantry cap.
             if (cHero.ITransfer == 1)
             {
-                iStrMax = 340;
-                iInfantryMax = 120;
+                iAttributeMax = 340;
+                iAptitudeMax = 120;
             }
             else
             {
-                iStrMax = 200;
-                iInfantryMax = 100;
+                iAttributeMax = 200;
+                iAptitudeMax = 100;
             }
 
-            m_cLbStr.text = iStrData + "/" + iStrMax.ToString();
-            m_cLbInt.text = iIntData + "/" + iStrMax.ToString();
-            m_cLbInfantry.text = cHero.GeniusInfantry + "/" + iInfantryMax.ToString();
-            m_cLbArcher.text = cHero.GeniusArcher + "/" + iInfantryMax.ToString();
-            m_cLbKnight.text = cHero.GeniusKnight + "/" + iInfantryMax.ToString();
-            m_cLbEquip.text = cHero.GeniusEquip + "/" + iInfantryMax.ToString();
+            m_cLbStr.text = iStrData + "/" + iAttributeMax.ToString();
+            m_cLbInt.text = iIntData + "/" + iAttributeMax.ToString();
+            m_cLbInfantry.text = cHero.GeniusInfantry + "/" + iAptitudeMax.ToString();
+            m_cLbArcher.text = cHero.GeniusArcher + "/" + iAptitudeMax.ToString();
+            m_cLbKnight.text = cHero.GeniusKnight + "/" + iAptitudeMax.ToString();
+            m_cLbEquip.text = cHero.GeniusEquip + "/" + iAptitudeMax.ToString();
 
-            m_cSliderStr.sliderValue = (float)iStrData / (float)iStrMax;
-            m_cSliderInt.sliderValue = (float)iIntData / (float)iStrMax;
-            m_cSliderInfantry.sliderValue = (float)cHero.GeniusInfantry / (float)iInfantryMax;
-            m_cSliderArcher.sliderValue = (float)cHero.GeniusArcher / (float)iInfantryMax;
-            m_cSliderKnight.sliderValue = (float)cHero.GeniusKnight / (float)iInfantryMax;
-            m_cSliderEquip.sliderValue = (float)cHero.GeniusEquip / (float)iInfantryMax;
+            m_cSliderStr.sliderValue = (float)iStrData / (float)iAttributeMax;
+            m_cSliderInt.sliderValue = (float)iIntData / (float)iAttributeMax;
+            m_cSliderInfantry.sliderValue = (float)cHero.GeniusInfantry / (float)iAptitudeMax;
+            m_cSliderArcher.sliderValue = (float)cHero.GeniusArcher / (float)iAptitudeMax;
+            m_cSliderKnight.sliderValue = (float)cHero.GeniusKnight / (float)iAptitudeMax;
+            m_cSliderEquip.sliderValue = (float)cHero.GeniusEquip / (float)iAptitudeMax;
 
             // Reaching the cap hides the add button. For example, an aptitude of 100 with a cap of
             // 100 turns the button off.
-            m_cBtnAddStr.SetActiveRecursively(iStrData < iStrMax ? true : false);
-            m_cBtnAddInt.SetActiveRecursively(iIntData < iStrMax ? true : false);
-            m_cBtnAddInfantry.SetActiveRecursively(cHero.GeniusInfantry < iInfantryMax ? true : false);
-            m_cBtnAddArcher.SetActiveRecursively(cHero.GeniusArcher < iInfantryMax ? true : false);
-            m_cBtnAddKnight.SetActiveRecursively(cHero.GeniusKnight < iInfantryMax ? true : false);
-            m_cBtnAddEquip.SetActiveRecursively(cHero.GeniusEquip < iInfantryMax ? true : false);
+            m_cBtnAddStr.SetActiveRecursively(iStrData < iAttributeMax ? true : false);
+            m_cBtnAddInt.SetActiveRecursively(iIntData < iAttributeMax ? true : false);
+            m_cBtnAddInfantry.SetActiveRecursively(cHero.GeniusInfantry < iAptitudeMax ? true : false);
+            m_cBtnAddArcher.SetActiveRecursively(cHero.GeniusArcher < iAptitudeMax ? true : false);
+            m_cBtnAddKnight.SetActiveRecursively(cHero.GeniusKnight < iAptitudeMax ? true : false);
+            m_cBtnAddEquip.SetActiveRecursively(cHero.GeniusEquip < iAptitudeMax ? true : false);
 
             // Same lookup as in Show: the code matches the one passed to HeroGrowItemUse, and a
             // hero with ITransfer == 1 is looked up 40 below its trained value, e.g. intelligence
