@@ -1454,12 +1454,11 @@ public class SendAgent : Singleton<SendAgent>
         m_cSessionMgr.Send(SESSION_DEFINE.GAME_SESSION, packet);
     }
 
-    public void ReqEnterSelfCitySP(int nPvpLevel)
+    public void ReqEnterSelfCitySP(int nPveLevel)
     {
-        Debug.Log("请求进入自己国家城市据点 " + nPvpLevel);
+        Debug.Log("请求进入自己国家城市据点 " + nPveLevel);
         EnterSelfCityStrongPoint packet = new EnterSelfCityStrongPoint();
-        // The argument named nPvpLevel is written into m_iPveLevel.
-        packet.m_iPveLevel = nPvpLevel;
+        packet.m_iPveLevel = nPveLevel;
         m_cSessionMgr.Send(SESSION_DEFINE.GAME_SESSION, packet);
     }
 
