@@ -84,10 +84,10 @@ public class GUIGetGift : GUIBase
      
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            long count;
-            if (Check(m_cInputNum.text) && long.TryParse(m_cInputNum.text, out count))
+            long giftID;
+            if (Check(m_cInputNum.text) && long.TryParse(m_cInputNum.text, out giftID))
             {
-                Game.Base.Singleton<SendAgent>.GetInstance().GiftGetReq(count);
+                Game.Base.Singleton<SendAgent>.GetInstance().GiftGetReq(giftID);
             }
             else
             {

@@ -1379,10 +1379,10 @@ public class SendAgent : Singleton<SendAgent>
     }
 
     // 领取礼品码
-    public void GiftGetReq(long num)
+    public void GiftGetReq(long giftID)
     {
         GiftGetReq packet = new GiftGetReq();
-        packet.m_lGiftID = num;
+        packet.m_lGiftID = giftID;
         m_cSessionMgr.Send(SESSION_DEFINE.GAME_SESSION, packet);
     }
 
