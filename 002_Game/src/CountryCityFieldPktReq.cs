@@ -5,7 +5,7 @@ using Sfs2X.Requests;
 /// </summary>
 public class CountryCityFieldPktReq : PacketBase
 {
-    public int m_cCityID;
+    public int m_iCityID;
 
     /// <summary>
     /// Asks for troop placement for a city during a national city battle.
@@ -21,7 +21,7 @@ public class CountryCityFieldPktReq : PacketBase
     public override ExtensionRequest GetRequire()
     {
         Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
-        sfsObject.PutInt("cityID", m_cCityID);
+        sfsObject.PutInt("cityID", m_iCityID);
         return new ExtensionRequest(m_strPacketCmd, sfsObject);
     }
 }

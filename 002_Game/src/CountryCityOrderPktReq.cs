@@ -5,7 +5,7 @@ using Sfs2X.Requests;
 /// </summary>
 public class CountryCityOrderPktReq : PacketBase
 {
-    public int m_cCityID;
+    public int m_iCityID;
 
     public int m_iBattleValue;
 
@@ -20,7 +20,7 @@ public class CountryCityOrderPktReq : PacketBase
     public override ExtensionRequest GetRequire()
     {
         Sfs2X.Entities.Data.SFSObject sfsObject = new Sfs2X.Entities.Data.SFSObject();
-        sfsObject.PutInt("cityID", m_cCityID);
+        sfsObject.PutInt("cityID", m_iCityID);
         sfsObject.PutInt("serverValue", m_iBattleValue);
         return new ExtensionRequest(m_strPacketCmd, sfsObject);
     }

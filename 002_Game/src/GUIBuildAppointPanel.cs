@@ -67,7 +67,7 @@ public class GUIBuildAppointPanel : GUIBase
     private Vector3 m_vectorDis = new Vector3(110f, 0, 0);	//间距
 
 
-    private int m_cCurrentSelectHeroBtnIndex = 0;				//当前选择的将领按钮序号
+    private int m_iCurrentSelectHeroBtnIndex = 0;				//当前选择的将领按钮序号
     private long[] m_lstHerosID = new long[3];				//将领ID 最多3个
 
     private long m_iFiledID = 0;				//标记地块ID
@@ -499,7 +499,7 @@ public class GUIBuildAppointPanel : GUIBase
         {
             // The button index was bound as the delegate argument in CreateGUI and is 0 to 2.
             int index = (int)obj[0];
-            m_cCurrentSelectHeroBtnIndex = index;
+            m_iCurrentSelectHeroBtnIndex = index;
             // An empty slot opens the picker. The panel's current IDs, zeros included, are handed
             // over as the filter list, and this panel hides until AppointHero fills the remembered
             // slot.
@@ -581,8 +581,8 @@ public class GUIBuildAppointPanel : GUIBase
     {
 
         Hero pHero = Role.ROLE.GetHeroProperty().GetHero(heroID);
-        SetHeroButton(m_cCurrentSelectHeroBtnIndex, pHero);
-        m_lstHerosID[m_cCurrentSelectHeroBtnIndex] = heroID;
+        SetHeroButton(m_iCurrentSelectHeroBtnIndex, pHero);
+        m_lstHerosID[m_iCurrentSelectHeroBtnIndex] = heroID;
         SetLocalPos(0f, 0f);
         RefreshGUI();
     }

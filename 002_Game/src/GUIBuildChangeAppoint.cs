@@ -39,7 +39,7 @@ public class GUIBuildChangeAppoint : GUIBase
 	protected GameObject[] m_lstHerosBtn = new GameObject[3];
     protected GameObject[] m_arrHerosIcon = new GameObject[3];
 
-    int m_cCurrentSelectHeroBtnIndex = 0;
+    int m_iCurrentSelectHeroBtnIndex = 0;
 
     Vector3 m_vectorNextPos = Vector3.zero;
     Vector3 m_vectorDis = new Vector3(110, 0, 0);
@@ -381,7 +381,7 @@ public class GUIBuildChangeAppoint : GUIBase
         {
             int index = (int) obj[0];
 
-            m_cCurrentSelectHeroBtnIndex = index;
+            m_iCurrentSelectHeroBtnIndex = index;
             long currentHeroId = m_lstHerosID[index];
 
             // An empty slot opens the hero picker; a filled slot is cleared instead.
@@ -472,16 +472,16 @@ public class GUIBuildChangeAppoint : GUIBase
 
 	/// <summary>
 	/// Called back by the picker with the chosen hero; it fills the slot remembered in
-	/// m_cCurrentSelectHeroBtnIndex and brings this panel back on screen.
+	/// m_iCurrentSelectHeroBtnIndex and brings this panel back on screen.
 	/// </summary>
 	public void AppointHero(long heroID)
 	{
 		Hero hero = Role.ROLE.GetHeroProperty().GetHero(heroID);
 		// The button is drawn from the looked-up hero, but the raw heroID is stored even if the
 		// lookup found no hero.
-		SetHeroButton(m_cCurrentSelectHeroBtnIndex, hero);
+		SetHeroButton(m_iCurrentSelectHeroBtnIndex, hero);
 		
-		m_lstHerosID[m_cCurrentSelectHeroBtnIndex] =  heroID;
+		m_lstHerosID[m_iCurrentSelectHeroBtnIndex] =  heroID;
         Building building = Role.ROLE.GetFieldProperty().GetField(mFiledID).GetBuilding(mBuildID);
 
         long managerHeroID = Role.ROLE.GetFieldProperty().GetField(mFiledID).ManagerHeroID;

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class GameLevelMapTableManager : Singleton<GameLevelMapTableManager>
 {
-    List<GameLevelMapTable> m_mapLevelMaps = new List<GameLevelMapTable>();
+    List<GameLevelMapTable> m_lstLevelMaps = new List<GameLevelMapTable>();
 
     public GameLevelMapTableManager()
     {
@@ -21,12 +21,12 @@ public class GameLevelMapTableManager : Singleton<GameLevelMapTableManager>
     public GameLevelMapTable GetPassOfCountry(int country, int pass)
     {
         // Linear scan; with duplicate (MapID, StrongPointID) pairs the first row loaded wins.
-        for (int i = m_mapLevelMaps.Count, j = 0; j< i; j++)
+        for (int i = m_lstLevelMaps.Count, j = 0; j< i; j++)
         {
-             if (m_mapLevelMaps[j].MapID == country &&
-                 m_mapLevelMaps[j].StrongPointID == pass)
+             if (m_lstLevelMaps[j].MapID == country &&
+                 m_lstLevelMaps[j].StrongPointID == pass)
             {
-                return m_mapLevelMaps[j];
+                return m_lstLevelMaps[j];
             }
         }
         return null;
@@ -41,11 +41,11 @@ public class GameLevelMapTableManager : Singleton<GameLevelMapTableManager>
         // null before iterating.
         List<GameLevelMapTable> lstMapPass = new List<GameLevelMapTable>();
 
-        for (int i = 0; i < m_mapLevelMaps.Count; i++)
+        for (int i = 0; i < m_lstLevelMaps.Count; i++)
         {
-            if (m_mapLevelMaps[i].MapID == nMap)
+            if (m_lstLevelMaps[i].MapID == nMap)
             {
-                lstMapPass.Add(m_mapLevelMaps[i]);
+                lstMapPass.Add(m_lstLevelMaps[i]);
             }
         }
 
@@ -61,17 +61,17 @@ public class GameLevelMapTableManager : Singleton<GameLevelMapTableManager>
     {
         // Contains compares references here, and each row is a new object, so this never rejects
         // duplicate data rows.
-        if (m_mapLevelMaps.Contains(table))
+        if (m_lstLevelMaps.Contains(table))
         {
             return;
         }
 
-        m_mapLevelMaps.Add(table);
+        m_lstLevelMaps.Add(table);
     }
 
     public void LoadText()
     {
-        m_mapLevelMaps.Clear();
+        m_lstLevelMaps.Clear();
 
         List<string> lstTotal = CFile.LoadUnityText("GameLevelMapTable");
         int nIndex = 0;

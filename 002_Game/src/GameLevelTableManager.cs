@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public class GameLevelTableManager : Singleton<GameLevelTableManager>
 {
-    List<GameLevelTable> m_mapLevelMaps = new List<GameLevelTable>();
+    List<GameLevelTable> m_lstLevels = new List<GameLevelTable>();
 
     public GameLevelTableManager()
     {
@@ -22,11 +22,11 @@ public class GameLevelTableManager : Singleton<GameLevelTableManager>
         // Returns null, not an empty list, when the country has no rows.
         List<GameLevelTable> lstMapPass = new List<GameLevelTable>();
 
-        for (int i = 0; i < m_mapLevelMaps.Count; i++)
+        for (int i = 0; i < m_lstLevels.Count; i++)
         {
-            if (m_mapLevelMaps[i].CountryID == nCountry)
+            if (m_lstLevels[i].CountryID == nCountry)
             {
-                lstMapPass.Add(m_mapLevelMaps[i]);
+                lstMapPass.Add(m_lstLevels[i]);
             }
         }
 
@@ -44,12 +44,12 @@ public class GameLevelTableManager : Singleton<GameLevelTableManager>
     public GameLevelTable GetCityOfCountry(int nCountry, int nPass)
     {
         // First match in load order wins if the file repeats a (CountryID, PassID) pair.
-        for (int i = 0; i < m_mapLevelMaps.Count; i++)
+        for (int i = 0; i < m_lstLevels.Count; i++)
         {
-            if (m_mapLevelMaps[i].CountryID == nCountry && 
-                m_mapLevelMaps[i].PassID == nPass)
+            if (m_lstLevels[i].CountryID == nCountry && 
+                m_lstLevels[i].PassID == nPass)
             {
-                return m_mapLevelMaps[i];
+                return m_lstLevels[i];
             }
         }
 
@@ -61,12 +61,12 @@ public class GameLevelTableManager : Singleton<GameLevelTableManager>
     /// </summary>
     public int GetMapID(int nCountry, int nPass)
     {
-        for (int i = 0; i < m_mapLevelMaps.Count; i++)
+        for (int i = 0; i < m_lstLevels.Count; i++)
         {
-            if (m_mapLevelMaps[i].CountryID == nCountry &&
-                m_mapLevelMaps[i].PassID == nPass)
+            if (m_lstLevels[i].CountryID == nCountry &&
+                m_lstLevels[i].PassID == nPass)
             {
-                return m_mapLevelMaps[i].MapID;
+                return m_lstLevels[i].MapID;
             }
         }
         // 0 means not found, so a real MapID of 0 cannot be told apart from a miss.
@@ -76,17 +76,17 @@ public class GameLevelTableManager : Singleton<GameLevelTableManager>
     private void AddMap(GameLevelTable table)
     {
         // Reference check only; it never filters duplicate rows read from the file.
-        if (m_mapLevelMaps.Contains(table))
+        if (m_lstLevels.Contains(table))
         {
             return;
         }
 
-        m_mapLevelMaps.Add(table);
+        m_lstLevels.Add(table);
     }
 
     public void LoadText()
     {
-        m_mapLevelMaps.Clear();
+        m_lstLevels.Clear();
 
         List<string> lstTotal = CFile.LoadUnityText("GameLevelTable");
         int nIndex = 0;

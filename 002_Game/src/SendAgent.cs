@@ -1121,7 +1121,7 @@ public class SendAgent : Singleton<SendAgent>
     public void ExpandCityField(int cityID)
     {
         CountryCityFieldPktReq packet = new CountryCityFieldPktReq();
-        packet.m_cCityID = cityID;
+        packet.m_iCityID = cityID;
         m_cSessionMgr.Send(SESSION_DEFINE.GAME_SESSION, packet);
     }
 
@@ -1130,7 +1130,7 @@ public class SendAgent : Singleton<SendAgent>
     public void ChangeCityBattleValue(int cityID, int battleValue)
     {
         CountryCityOrderPktReq packet = new CountryCityOrderPktReq();
-        packet.m_cCityID = cityID;
+        packet.m_iCityID = cityID;
         packet.m_iBattleValue = battleValue;
         m_cSessionMgr.Send(SESSION_DEFINE.GAME_SESSION, packet);
     }
