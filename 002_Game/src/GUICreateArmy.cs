@@ -241,19 +241,19 @@ public class GUICreateArmy : GUIBase
 	//比较方式
 	int OnCompare(Hero hero1 , Hero hero2)
 	{
-		int ter = 0;
+		int result = 0;
 		
 		if(hero1.IHeroFightPoint>hero2.IHeroFightPoint)
 		{
-			ter = -1;
+			result = -1;
 		}
 		
 		if(hero1.IHeroFightPoint<hero2.IHeroFightPoint)
 		{
-			ter = 1;
+			result = 1;
 		}
 
-		return ter;
+		return result;
 	}
 
 	

@@ -369,18 +369,18 @@ public class GUIPeak : GUIBase
                 {
                     GameObject resCurPlayer = m_cRankParent[i].transform.Find("PlayerContent" + j).gameObject;
                     m_lstPlayerContent[i].Add(resCurPlayer);
-                    GameObject obj = GameObject .Instantiate (m_cResResourcesEffect ) as GameObject;
+                    GameObject eff1 = GameObject .Instantiate (m_cResResourcesEffect ) as GameObject;
                     // The names eff1 and eff2 are looked up by name in UpdateResEffect and
                     // SetPeakPlayer, so they must stay as they are.
-                    obj.name = "eff1";
-                    obj.transform.parent = resCurPlayer.transform;
-                    obj.transform .localScale = Vector3.one;
-                    obj.SetActiveRecursively(false);
-                    GameObject obj2 = GameObject.Instantiate(m_cResResourcesEffect) as GameObject;
-                    obj2.name = "eff2";
-                    obj2.transform.parent = resCurPlayer.transform;
-                    obj2.transform.localScale = Vector3.one;
-                    obj2.SetActiveRecursively(false);
+                    eff1.name = "eff1";
+                    eff1.transform.parent = resCurPlayer.transform;
+                    eff1.transform .localScale = Vector3.one;
+                    eff1.SetActiveRecursively(false);
+                    GameObject eff2 = GameObject.Instantiate(m_cResResourcesEffect) as GameObject;
+                    eff2.name = "eff2";
+                    eff2.transform.parent = resCurPlayer.transform;
+                    eff2.transform.localScale = Vector3.one;
+                    eff2.SetActiveRecursively(false);
                     GUIComponentEvent onInput = resCurPlayer.AddComponent<GUIComponentEvent>();
                     // The tier (1-based) and the seat index are passed to OnRankSeat as boxed ints
                     // in args[0] and args[1].
@@ -404,17 +404,17 @@ public class GUIPeak : GUIBase
         foreach (PeakPlayer player in LstPlayers)
         {
             GameObject obj = m_lstPlayerContent[player.level - 1][player.tableID];
-            GameObject obj1 = obj.transform.Find("eff1").gameObject;
-            GameObject obj2 = obj.transform.Find("eff2").gameObject;
+            GameObject eff1 = obj.transform.Find("eff1").gameObject;
+            GameObject eff2 = obj.transform.Find("eff2").gameObject;
             if (PeakPlayerEffTime.ContainsKey(player.level + "_" + player.tableID) == false)
             {
                 // A seat seen for the first time starts its eff1 float at once, and its start time
                 // is recorded under the key "level_tableID". Later frames animate it through the
                 // else branch.
-                obj1.SetActiveRecursively(true);
-                obj1.transform.localPosition = new Vector3(0, -10, -120);
-                UILabel label = obj1.transform.Find("Num").GetComponent<UILabel>();
-                UISprite sprite = obj1.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
+                eff1.SetActiveRecursively(true);
+                eff1.transform.localPosition = new Vector3(0, -10, -120);
+                UILabel label = eff1.transform.Find("Num").GetComponent<UILabel>();
+                UISprite sprite = eff1.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
                 label.text = m_lstPeakLevelResources[player.level - 1].ToString();
                 // Random.Range with int arguments excludes the upper bound, so this picks 1 to 4,
                 // and each of the four cases has an equal chance.
@@ -444,14 +444,14 @@ public class GUIPeak : GUIBase
                 // The two effects take turns. eff2 starts 1 second after eff1 began, and eff1
                 // starts again 1 second after eff2 began. Each one lives 1.5 seconds, so the two
                 // overlap for 0.5 seconds.
-                if (obj1.active && !obj2.active)
+                if (eff1.active && !eff2.active)
                 {
                     if (Game.Utili.GameGUIUtility.GameRunTime()-fl[0]>1)
                     {
-                        obj2.SetActiveRecursively(true);
-                        obj2.transform.localPosition = new Vector3(0, -10, -120);
-                        UILabel label = obj2.transform.Find("Num").GetComponent<UILabel>();
-                        UISprite sprite = obj2.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
+                        eff2.SetActiveRecursively(true);
+                        eff2.transform.localPosition = new Vector3(0, -10, -120);
+                        UILabel label = eff2.transform.Find("Num").GetComponent<UILabel>();
+                        UISprite sprite = eff2.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
                         label.text = m_lstPeakLevelResources[player.level - 1].ToString();
                         switch (Random.Range(1, 5))
                         {
@@ -471,17 +471,17 @@ public class GUIPeak : GUIBase
                         fl[1] = Game.Utili.GameGUIUtility.GameRunTime();
                     }
                 }
-                if (obj1.active)
+                if (eff1.active)
                 {
                     float time = Game.Utili.GameGUIUtility.GameRunTime() - fl[0];
                     if (time > 0)
                     {
                         // The float rises 58 units over 1.5 seconds. At time 0.75 it is at y = -10
                         // + 29 = 19, and it reaches y = 48 at 1.5 seconds.
-                        obj1.transform.localPosition = new Vector3(0, -10 + 58 * time / 1.5f, -120);
+                        eff1.transform.localPosition = new Vector3(0, -10 + 58 * time / 1.5f, -120);
                         if (time > 1.5f)
                         {
-                            obj1.SetActiveRecursively(false);
+                            eff1.SetActiveRecursively(false);
                             // Resetting the start time to 0 when the effect is hidden keeps the
                             // stored pair from carrying a running time. The next start sets a
                             // fresh value.
@@ -491,14 +491,14 @@ public class GUIPeak : GUIBase
                 }
                 // This branch runs only while eff1 is hidden. The eff1 restart therefore never
                 // collides with the eff2 start above.
-                if (obj2.active && !obj1.active)
+                if (eff2.active && !eff1.active)
                 {
                     if (Game.Utili.GameGUIUtility.GameRunTime() - fl[1] > 1)
                     {
-                        obj1.SetActiveRecursively(true);
-                        obj1.transform.localPosition = new Vector3(0, -10, -120);
-                        UILabel label = obj1.transform.Find("Num").GetComponent<UILabel>();
-                        UISprite sprite = obj1.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
+                        eff1.SetActiveRecursively(true);
+                        eff1.transform.localPosition = new Vector3(0, -10, -120);
+                        UILabel label = eff1.transform.Find("Num").GetComponent<UILabel>();
+                        UISprite sprite = eff1.transform.Find(GUI_SPRITE_ICON).GetComponent<UISprite>();
                         label.text = m_lstPeakLevelResources[player.level - 1].ToString();
                         switch (Random.Range(1, 5))
                         {
@@ -518,15 +518,15 @@ public class GUIPeak : GUIBase
                         fl[0] = Game.Utili.GameGUIUtility.GameRunTime();
                     }
                 }
-                if (obj2.active)
+                if (eff2.active)
                 {
                     float time = Game.Utili.GameGUIUtility.GameRunTime() - fl[1];
                     if (time > 0)
                     {
-                        obj2.transform.localPosition = new Vector3(0, -10 + 58 * time / 1.5f, -120);
+                        eff2.transform.localPosition = new Vector3(0, -10 + 58 * time / 1.5f, -120);
                         if (time > 1.5f)
                         {
-                            obj2.SetActiveRecursively(false);
+                            eff2.SetActiveRecursively(false);
                             fl[1] = 0;
                         }
                     }
@@ -573,15 +573,15 @@ public class GUIPeak : GUIBase
                 {
                     m_lstPlayers.RemoveAt(i--);
                     GameObject obj = m_lstPlayerContent[curPlayer.level - 1][curPlayer.tableID];
-                    GameObject obj1 = obj.transform.Find("eff1").gameObject;
-                    GameObject obj2 = obj.transform.Find("eff2").gameObject;
+                    GameObject eff1 = obj.transform.Find("eff1").gameObject;
+                    GameObject eff2 = obj.transform.Find("eff2").gameObject;
                     // Removing the dictionary key lets UpdateResEffect start a fresh cycle if the
                     // seat is taken again.
                     if (PeakPlayerEffTime.ContainsKey(curPlayer.level + "_" + curPlayer.tableID))
                     {
                         PeakPlayerEffTime.Remove(curPlayer.level + "_" + curPlayer.tableID);
-                        obj1.SetActiveRecursively(false);
-                        obj2.SetActiveRecursively(false);
+                        eff1.SetActiveRecursively(false);
+                        eff2.SetActiveRecursively(false);
                     }
                 }
             }

@@ -170,7 +170,7 @@ public class GUISystemNoticeList : GUIBase
             m_fTitlePosY += m_fTitlePosYDis;
             if (m_iCurTweenTitleIndex == i)
             {
-                UILabel du = m_lstNoticeObjectContains[m_iCurTweenTitleIndex].transform.Find("Txt").GetComponent<UILabel>();
+                UILabel contentLabel = m_lstNoticeObjectContains[m_iCurTweenTitleIndex].transform.Find("Txt").GetComponent<UILabel>();
                 GameObject endLine = m_lstNoticeObjectContains[m_iCurTweenTitleIndex].transform.Find("EndLine").gameObject;
                 // The step is scaled by the time since the tween start, but that start time is
                 // never reset in this loop. The increment therefore grows each frame instead of
@@ -196,15 +196,15 @@ public class GUISystemNoticeList : GUIBase
                     m_bStartTween = false;
                 }
 
-                du.gameObject.transform.localScale = new Vector3(du.gameObject.transform.localScale.x, m_fCurTweenObjH, du.gameObject.transform.localScale.z);
-                endLine.transform.localPosition = new Vector3(endLine.transform.localPosition.x, -du.relativeSize.y * du.gameObject.transform.localScale.y, endLine.transform.localPosition.z);
-                m_fTitlePosY += -(du.relativeSize.y * du.gameObject.transform.localScale.y);
+                contentLabel.gameObject.transform.localScale = new Vector3(contentLabel.gameObject.transform.localScale.x, m_fCurTweenObjH, contentLabel.gameObject.transform.localScale.z);
+                endLine.transform.localPosition = new Vector3(endLine.transform.localPosition.x, -contentLabel.relativeSize.y * contentLabel.gameObject.transform.localScale.y, endLine.transform.localPosition.z);
+                m_fTitlePosY += -(contentLabel.relativeSize.y * contentLabel.gameObject.transform.localScale.y);
             }
             else if (containObj.active == true)
             {
-                UILabel du = m_lstNoticeObjectContains[i].transform.Find("Txt").GetComponent<UILabel>();
+                UILabel contentLabel = m_lstNoticeObjectContains[i].transform.Find("Txt").GetComponent<UILabel>();
                 
-                m_fTitlePosY += -(du.relativeSize.y * du.gameObject.transform.localScale.y);
+                m_fTitlePosY += -(contentLabel.relativeSize.y * contentLabel.gameObject.transform.localScale.y);
             }
 
             NGUITools.AddWidgetCollider(titleObj);
@@ -239,11 +239,11 @@ public class GUISystemNoticeList : GUIBase
             // label at that starting scale.
             if (m_lstNoticeObjectContains[index].active)
             {
-                UILabel du = m_lstNoticeObjectContains[index].transform.Find("Txt").GetComponent<UILabel>();
+                UILabel contentLabel = m_lstNoticeObjectContains[index].transform.Find("Txt").GetComponent<UILabel>();
                 m_fCurTweenObjH = m_fTweenMaxH;
-                du.gameObject.transform.localScale = new Vector3(du.gameObject.transform.localScale.x, m_fCurTweenObjH, du.gameObject.transform.localScale.z);
+                contentLabel.gameObject.transform.localScale = new Vector3(contentLabel.gameObject.transform.localScale.x, m_fCurTweenObjH, contentLabel.gameObject.transform.localScale.z);
                 GameObject endLine = m_lstNoticeObjectContains[index].transform.Find("EndLine").gameObject;
-                endLine.transform.localPosition = new Vector3(endLine.transform.localPosition.x, -du.relativeSize.y * du.gameObject.transform.localScale.y, endLine.transform.localPosition.z);
+                endLine.transform.localPosition = new Vector3(endLine.transform.localPosition.x, -contentLabel.relativeSize.y * contentLabel.gameObject.transform.localScale.y, endLine.transform.localPosition.z);
                 m_bStartTween = true;
                 m_iCurTweenTitleIndex = index;
                 m_fCurTweenStartTime = GameGUIUtility.GameRunTime();
@@ -252,13 +252,13 @@ public class GUISystemNoticeList : GUIBase
             else
             {
                 m_lstNoticeObjectContains[index].SetActiveRecursively(true);
-                UILabel du = m_lstNoticeObjectContains[index].transform.Find("Txt").GetComponent<UILabel>();
+                UILabel contentLabel = m_lstNoticeObjectContains[index].transform.Find("Txt").GetComponent<UILabel>();
                 // The body starts at 0.01 rather than 0 so the label is never given a Y scale of
                 // zero.
                 m_fCurTweenObjH = m_fTweenMinH;
-                du.gameObject.transform.localScale = new Vector3(du.gameObject.transform.localScale.x, m_fCurTweenObjH, du.gameObject.transform.localScale.z);
+                contentLabel.gameObject.transform.localScale = new Vector3(contentLabel.gameObject.transform.localScale.x, m_fCurTweenObjH, contentLabel.gameObject.transform.localScale.z);
                 GameObject endLine = m_lstNoticeObjectContains[index].transform.Find("EndLine").gameObject;
-                endLine.transform.localPosition = new Vector3(endLine.transform.localPosition.x, -du.relativeSize.y * du.gameObject.transform.localScale.y, endLine.transform.localPosition.z);
+                endLine.transform.localPosition = new Vector3(endLine.transform.localPosition.x, -contentLabel.relativeSize.y * contentLabel.gameObject.transform.localScale.y, endLine.transform.localPosition.z);
                 m_bStartTween = true;
                 m_iCurTweenTitleIndex = index;
                 m_fCurTweenStartTime = GameGUIUtility.GameRunTime();
