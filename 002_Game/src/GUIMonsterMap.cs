@@ -7,9 +7,7 @@ public class GUIMonsterMap : GUIBase
 {
     const string RES_MAIN = "GUIMonster/GUIMonster";
     const string RES_MAP_UNIT = "GUIMonster/GUIMonsterMapUnit";
-    #region TEST
     const float MOVE_SPEED = 0.3f; 
-    #endregion
     #region Data Struct
     const string GUI_ANCHOR = "ROOT/Anchor_Center";
     const string GUI_LEFT_MONSTER_NOW_NUM = "Left/MonsterNowNum";
