@@ -117,7 +117,7 @@ public class GUICityHeroInfo : GUIBase
 
         GameObject oRes = Resources.Load(RES_MAIN) as GameObject;
 
-        m_cGUIObject = UnityEngine.Object.Instantiate(oRes) as GameObject as GameObject;
+        m_cGUIObject = UnityEngine.Object.Instantiate(oRes) as GameObject;
 
         base.SetParent(root.transform);
 

@@ -104,7 +104,7 @@ public class GUIGlobalHelp : GUIBase
         GameObject oRes = Resources.Load(RES_MAIN) as GameObject;
         m_cResHelpChild = Resources.Load(RES_HELP_CHILD) as GameObject;
 
-        m_cGUIObject = UnityEngine.Object.Instantiate(oRes) as GameObject as GameObject;
+        m_cGUIObject = UnityEngine.Object.Instantiate(oRes) as GameObject;
 
         SetParent(root.transform);
 
@@ -136,7 +136,7 @@ public class GUIGlobalHelp : GUIBase
         if (m_cResHelpChild == null)
             return;
 
-        m_ObjRoleObj = UnityEngine.Object.Instantiate(m_cResHelpChild) as GameObject as GameObject;
+        m_ObjRoleObj = UnityEngine.Object.Instantiate(m_cResHelpChild) as GameObject;
         m_ObjRoleObj.transform.parent = m_cHelpChildParent.transform;
         m_ObjRoleObj.transform.localScale = Vector3.one;
         m_ObjRoleObj.transform.localPosition = m_cVectorRoleNextPos;

@@ -59,7 +59,7 @@ public class GUIHelp: GUIBase
         // no object.
         if (m_cGUIObject == null && !m_strResPath.Equals(string.Empty))
         {
-            m_cGUIObject = UnityEngine.Object.Instantiate(Resources.Load(this.m_strResPath)) as GameObject as GameObject;
+            m_cGUIObject = UnityEngine.Object.Instantiate(Resources.Load(this.m_strResPath)) as GameObject;
 
             GameObject root = GameObject.Find(ROOT_PATH);
             SetParent(root.transform);
