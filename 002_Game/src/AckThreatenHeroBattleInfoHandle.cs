@@ -37,7 +37,7 @@ public class AckThreatenHeroBattleInfoHandle : BattleHandleBase
 
         GameManager.GetInstance().GetSceneMgr().ChangeThreatenHeroBattle();
 
-        GUIThreatenHeroBattleResult GUIResult = (GUIThreatenHeroBattleResult)GameManager.GetInstance().GetGUIMgr().GetGUIThreatenHeroBattleResult();
+        GUIThreatenHeroBattleResult GUIResult = GameManager.GetInstance().GetGUIMgr().GetGUIThreatenHeroBattleResult();
         // A zero player rate is set here.
         GUIResult.FPlayerRate = 0.0f;
         GUIResult.IWinType = rlt.m_iWinType;

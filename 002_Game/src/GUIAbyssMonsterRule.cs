@@ -33,7 +33,7 @@ public class GUIAbyssMonsterRule : GUIBase
         m_cGUIObject = GameObject.Instantiate(pkRes) as GameObject;
         
 		SetParent(pkParent.transform);
-        GameObject close = (GameObject)m_cGUIObject.transform.Find("All_Button/Close").gameObject;
+        GameObject close = m_cGUIObject.transform.Find("All_Button/Close").gameObject;
         GUIComponentEvent gue = close.AddComponent<GUIComponentEvent>();
         gue.AddIntputDelegate(OnClose);
     }

@@ -168,7 +168,7 @@ public class GUIArmyDetail : GUIBase
         // throw at the first member access below.
         PlayerArmy army = Role.ROLE.GetBattleProperty().GetArmy(GameGlobal.CurrentArmyID);
         Hero hero = Role.ROLE.GetHeroProperty().GetHero(army.ArmyHeroID);
-        SoldierTable soldierTb = (SoldierTable)SoldierTableManager.GetInstance().GetSoldier(army.SoldierType);
+        SoldierTable soldierTb = SoldierTableManager.GetInstance().GetSoldier(army.SoldierType);
         
         // Retreat is offered only while the army is marching to its target.
         if(army.ArmyState==GAME_DEFINE.ARMY_STATE_MOVE)
@@ -223,10 +223,10 @@ public class GUIArmyDetail : GUIBase
         m_cLabelHeroIntelligence.text = "智力 "+hero.Intelligence;
         // The first skill is always dereferenced; only the second skill slot may be empty, which
         // hides its icon and clears its name.
-        SkillTable skill1 = (SkillTable)SkillTableManager.GetInstance().GetSkill(hero.Skills[0]);
+        SkillTable skill1 = SkillTableManager.GetInstance().GetSkill(hero.Skills[0]);
         m_cLabelHeroSkill1Name.text = skill1.Name;
         m_cSpriteHeroSkill1Icon.spriteName = skill1.Img;
-        SkillTable skill2 = (SkillTable)SkillTableManager.GetInstance().GetSkill(hero.Skills[1]);
+        SkillTable skill2 = SkillTableManager.GetInstance().GetSkill(hero.Skills[1]);
         if(skill2==null)
         {
             m_cLabelHeroSkill2Name.text = string.Empty;
@@ -429,7 +429,7 @@ public class GUIArmyDetail : GUIBase
             
             PlayerArmy army = Role.ROLE.GetBattleProperty().GetArmy(GameGlobal.CurrentArmyID);
             Hero hero = Role.ROLE.GetHeroProperty().GetHero(army.ArmyHeroID);
-            SoldierTable soldierTb = (SoldierTable)SoldierTableManager.GetInstance().GetSoldier(army.SoldierType);
+            SoldierTable soldierTb = SoldierTableManager.GetInstance().GetSoldier(army.SoldierType);
             
             GUIArmyDetailChangeArmyNum changeArmyNumGUI = m_cGUIMgr.GetGUIArmyDetailChangeArmyNum();
             changeArmyNumGUI.Show();

@@ -50,14 +50,14 @@ public class GUIAutoAttack : GUIBase
         m_cGUIObject = GameObject.Instantiate(pkRes) as GameObject;
         SetParent(pkParent.transform);
 
-        m_cOk = (GameObject)m_cGUIObject.transform.Find(GUI_SHOP_BUYBUTTON).gameObject;
-		m_cInputNum = (UIInput)m_cGUIObject.transform.Find(GUI_INPUT_NUM).GetComponent<UIInput> ();
+        m_cOk = m_cGUIObject.transform.Find(GUI_SHOP_BUYBUTTON).gameObject;
+		m_cInputNum = m_cGUIObject.transform.Find(GUI_INPUT_NUM).GetComponent<UIInput> ();
 
-        GameObject pkLeft = (GameObject)m_cGUIObject.transform.Find(GUI_SHOP_LEFT).gameObject;
-        GameObject pkRight = (GameObject)m_cGUIObject.transform.Find(GUI_SHOP_RIGHT).gameObject;
-        GameObject pkClose = (GameObject)m_cGUIObject.transform.Find(GUI_SHOP_CLOSE).gameObject;
+        GameObject pkLeft = m_cGUIObject.transform.Find(GUI_SHOP_LEFT).gameObject;
+        GameObject pkRight = m_cGUIObject.transform.Find(GUI_SHOP_RIGHT).gameObject;
+        GameObject pkClose = m_cGUIObject.transform.Find(GUI_SHOP_CLOSE).gameObject;
 
-		m_cCheckBox = (UICheckbox)m_cGUIObject.transform.Find(GUI_CHECKBOX_SEL).GetComponent<UICheckbox>();
+		m_cCheckBox = m_cGUIObject.transform.Find(GUI_CHECKBOX_SEL).GetComponent<UICheckbox>();
 		m_cCheckBox.isChecked = true;
 
         GUIComponentEvent gue = pkClose.AddComponent<GUIComponentEvent>();

@@ -283,7 +283,7 @@ public class GUICreateRoleOne : GUIBase
 			if(iIndex == m_iRoleIndex)
 				return;
 			
-			GameObject	now			= (GameObject) m_lstRole[m_iRoleIndex - 1];
+			GameObject	now			= m_lstRole[m_iRoleIndex - 1];
 			GameObject	back		= GUI_FINDATION.GET_GAME_OBJECT(now, GUI_ROLE_BACK);
 			GameObject	icon		= GUI_FINDATION.GET_GAME_OBJECT(now, GUI_ROLE_ICON);
 			
@@ -296,7 +296,7 @@ public class GUICreateRoleOne : GUIBase
 			back.transform.localScale	= NOSELECT_BACK_SCALE;
 			icon.transform.localScale	= NOSELECT_ICON_SCALE;
 			
-			GameObject	clk			= (GameObject) m_lstRole[iIndex - 1];
+			GameObject	clk			= m_lstRole[iIndex - 1];
 			GameObject	cbk			= GUI_FINDATION.GET_GAME_OBJECT(clk, GUI_ROLE_BACK);
 			GameObject	cicon		= GUI_FINDATION.GET_GAME_OBJECT(clk, GUI_ROLE_ICON);
 			

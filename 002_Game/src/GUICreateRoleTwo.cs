@@ -222,7 +222,7 @@ public class GUICreateRoleTwo : GUIBase
 				return;
 			
 			
-			GameObject		now		= (GameObject)m_lstCountry[ iCountryId - 1]; 
+			GameObject		now		= m_lstCountry[ iCountryId - 1]; 
 			UISprite 		sp		= GUI_FINDATION.GET_OBJ_COMPONENT<UISprite>(now, GUI_COUNTRY_BACK);
 			sp.spriteName			= "Button_n";
 			
@@ -275,7 +275,7 @@ public class GUICreateRoleTwo : GUIBase
 			if(m_iCountryID > 0)
 			{
 				//卸当前的选择
-				GameObject pre				= (GameObject)	m_lstCountry[ m_iCountryID - 1];
+				GameObject pre				= m_lstCountry[ m_iCountryID - 1];
 				sp							= GUI_FINDATION.GET_OBJ_COMPONENT<UISprite>(pre, GUI_COUNTRY_BACK);
 				sp.spriteName				= "Button_c";
 				

@@ -74,7 +74,7 @@ public class GUIGameNotice : GUIBase
 		
 		for(int i = 0; i < lst.Count; ++i)
 		{
-			NoticeDat data = (NoticeDat)lst[i];
+			NoticeDat data = lst[i];
 			
 			GameObject	obj	= Object.Instantiate(Resources.Load(string.Empty)) as GameObject;
 			
@@ -115,7 +115,7 @@ public class GUIGameNotice : GUIBase
 			int iIndex = (int)args[0];
 			
 			// Shows the content of the clicked title in the single shared content label.
-			NoticeDat dat = (NoticeDat)m_lstNoticeData[iIndex];
+			NoticeDat dat = m_lstNoticeData[iIndex];
 			m_cContentLab.text = dat.content;
 		}
 	}

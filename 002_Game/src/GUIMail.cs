@@ -688,14 +688,14 @@ public class GUIRead : GUIBase
             this.m_cBtnReply.SetActiveRecursively(true);
         }
         this.m_cTitleLabel.text = m.GetMailTitle();
-        UIDraggablePanel panel = ((UnityEngine.Component)m_cContent).gameObject.transform.parent.GetComponent<UIDraggablePanel>();
+        UIDraggablePanel panel = m_cContent.gameObject.transform.parent.GetComponent<UIDraggablePanel>();
         
         // Resets the scroll view before the new text goes in, so a long earlier mail does not
         // leave the view scrolled.
         panel.ResetPosition();
         this.m_cContent.text = m.GetContent();
         // Gives the content label a collider so the text can be dragged to scroll.
-        NGUITools.AddWidgetCollider(((UnityEngine.Component)m_cContent).gameObject);
+        NGUITools.AddWidgetCollider(m_cContent.gameObject);
         this.m_cRecvName.text = m.GetMailFromName();
         this.m_cTimeLabel.text = m.GetMailTime();
         // Reply, Delete and Add Buddy all act on this ID.

@@ -184,14 +184,14 @@ public class GUIQuitAutoAttack : GUIBase
         m_cGUIObject = GameObject.Instantiate(pkRes) as GameObject;
         SetParent(pkParent.transform);
 
-        m_cCancel = (GameObject)m_cGUIObject.transform.Find(GUI_BUT_QUIT).gameObject;
-        m_cAnimParam = (GameObject)m_cGUIObject.transform.Find(GUI_ANIM).gameObject;
-        m_labAutoAttackNum = (UILabel)m_cGUIObject.transform.Find(GUI_ATTACK_NUM).GetComponent<UILabel>();
-        m_labMonsterNum = (UILabel)m_cGUIObject.transform.Find(GUI_MONSTER_NUM).GetComponent<UILabel>();
-        m_labAutoAddSoldier = (UILabel)m_cGUIObject.transform.Find(GUI_SOLDIER_ADD).GetComponent<UILabel>();
-        m_labSoldierNum = (UILabel)m_cGUIObject.transform.Find(GUI_SOLDIER_LEFT_NUM).GetComponent<UILabel>();
-        m_labExp = (UILabel)m_cGUIObject.transform.Find(GUI_EXP_NUM).GetComponent<UILabel>();
-        m_cSliderSoldierNum = (UISlider)m_cGUIObject.transform.Find(GUI_MONSTER_NUM_SLIDER).GetComponent<UISlider>();
+        m_cCancel = m_cGUIObject.transform.Find(GUI_BUT_QUIT).gameObject;
+        m_cAnimParam = m_cGUIObject.transform.Find(GUI_ANIM).gameObject;
+        m_labAutoAttackNum = m_cGUIObject.transform.Find(GUI_ATTACK_NUM).GetComponent<UILabel>();
+        m_labMonsterNum = m_cGUIObject.transform.Find(GUI_MONSTER_NUM).GetComponent<UILabel>();
+        m_labAutoAddSoldier = m_cGUIObject.transform.Find(GUI_SOLDIER_ADD).GetComponent<UILabel>();
+        m_labSoldierNum = m_cGUIObject.transform.Find(GUI_SOLDIER_LEFT_NUM).GetComponent<UILabel>();
+        m_labExp = m_cGUIObject.transform.Find(GUI_EXP_NUM).GetComponent<UILabel>();
+        m_cSliderSoldierNum = m_cGUIObject.transform.Find(GUI_MONSTER_NUM_SLIDER).GetComponent<UISlider>();
 
         GUIComponentEvent gue = m_cCancel.AddComponent<GUIComponentEvent>();
         gue.AddIntputDelegate(OnClose);

@@ -31,7 +31,7 @@ public class InvadeArmyListAckFactory : PacketFactory
 
         // An absent "armyList" leaves m_InvadeArmyInfo null. The handler then treats it as an
         // empty list.
-        ISFSArray arr_army = (ISFSArray)data.GetSFSArray("armyList");
+        ISFSArray arr_army = data.GetSFSArray("armyList");
         if (arr_army != null)
         {
             pc_msg.m_InvadeArmyInfo = new List<ArmyInfo>();

@@ -29,12 +29,12 @@ public class InvadeListAckFactory : PacketFactory
         InvadeListAck pc_msg = new InvadeListAck();
 
         // A missing "pvpInvadeList" makes Size() throw, because the result is not null-checked.
-        ISFSArray arr_InvadeList = (ISFSArray)data.GetSFSArray("pvpInvadeList");//arr name hardcode
+        ISFSArray arr_InvadeList = data.GetSFSArray("pvpInvadeList");//arr name hardcode
         int n_size = arr_InvadeList.Size();
 
         for (int i = 0; i < n_size; ++i)
         {
-            ISFSObject sfo_InvadeList = (ISFSObject)arr_InvadeList.GetSFSObject(i);
+            ISFSObject sfo_InvadeList = arr_InvadeList.GetSFSObject(i);
 
             InvadeList invader = new InvadeList();
             invader.RoleID = sfo_InvadeList.GetLong("roleID");
