@@ -232,8 +232,8 @@ public class GUIBattleExBase : GUIBase
 					
 					ArmyObject obj = CObjectManager.GetInstance().CreateArmy(army);
 					
-					Vector2 pos = new Vector2((int)Singleton<SoldierTableManager>.GetInstance().GetBattlePosition().m_vecPos[(int)armyEx.m_cPos.x, (int)armyEx.m_cPos.y, 0],
-					                          (int)Singleton<SoldierTableManager>.GetInstance().GetBattlePosition().m_vecPos[(int)armyEx.m_cPos.x, (int)armyEx.m_cPos.y, 1]);
+					Vector2 pos = new Vector2(Singleton<SoldierTableManager>.GetInstance().GetBattlePosition().m_vecPos[(int)armyEx.m_cPos.x, (int)armyEx.m_cPos.y, 0],
+					                          Singleton<SoldierTableManager>.GetInstance().GetBattlePosition().m_vecPos[(int)armyEx.m_cPos.x, (int)armyEx.m_cPos.y, 1]);
 					obj.SetLocalPos(pos);
 					obj.GetStateControl().Idle();
 					m_mapBattleArmyObj.Add(armyEx.m_lID, obj);
@@ -386,7 +386,7 @@ public class GUIBattleExBase : GUIBase
 					ArmyObject obj = m_mapBattleArmyObj[dat.m_lID];
 					int x = dat.m_iPosX;
 					int y = dat.m_iPosY;
-					Vector2 targetPos = new Vector2((int)battlePosT.m_vecPos[x, y, 0], (int)battlePosT.m_vecPos[x, y, 1]);
+					Vector2 targetPos = new Vector2(battlePosT.m_vecPos[x, y, 0], battlePosT.m_vecPos[x, y, 1]);
 					obj.GetStateControl().CmdMoveTo( targetPos , 0.5f );
 					SetCard( i ,  dat.m_iCampType , m_cBattleLogic.GetBattleArmyEx( dat.m_lID ) , false );
                     m_cBattleRoundRecord.TakeRecord( i );
@@ -439,7 +439,7 @@ public class GUIBattleExBase : GUIBase
 
 					int x = dat.m_iPosX;
 					int y = dat.m_iPosY;
-					Vector2 fTarget = new Vector2((int)battlePosT.m_vecPos[x, y, 0], (int)battlePosT.m_vecPos[x, y, 1]);
+					Vector2 fTarget = new Vector2(battlePosT.m_vecPos[x, y, 0], battlePosT.m_vecPos[x, y, 1]);
 					objF.SetLocalPos(fTarget);
 					SetCard( i ,  dat.m_iCampType , m_cBattleLogic.GetBattleArmyEx( dat.m_lID ) , false );
 					// The card on the line the army flew from is fully cleared; the card on its

@@ -185,7 +185,7 @@ public class GUIRoleArmysInfo : GUIBase
 			{
 				// If the fief is not found, m_iCurCityID keeps its previous value rather than
 				// falling back to -1.
-				m_iCurCityID = (int)city.CityID;
+				m_iCurCityID = city.CityID;
 			}
 		}
 		else
@@ -277,7 +277,7 @@ public class GUIRoleArmysInfo : GUIBase
         List<Field> fields = Role.ROLE.GetFieldProperty().GetFields();
         foreach (Field f in fields)
         {
-            int cityID = (int)f.CityID;
+            int cityID = f.CityID;
 	        if (!cityIDs.Contains(cityID))
             {
                 cityIDs.Add(cityID);

@@ -427,9 +427,9 @@ public class GUISearchHero : GUIBase
 		int courtierNum = Role.ROLE.GetHeroProperty().GetHero_Quality(GAME_DEFINE.HERO_QUALITY_LENGEND).Count;
 		
 		List<int> lstProb = GameLogicManager.CalcSearchHeroProbability(cHero.Intelligence, courtierNum);
-		m_cLabelWriteHero.text = ((int)lstProb[0]) + "%";
-		m_cLabelGreenHero.text = ((int)lstProb[1]) + "%";
-		m_cLabelPurpleHero.text = ((int)lstProb[2]) + "%";
+		m_cLabelWriteHero.text = lstProb[0] + "%";
+		m_cLabelGreenHero.text = lstProb[1] + "%";
+		m_cLabelPurpleHero.text = lstProb[2] + "%";
 	}
 	
 	/// <summary>

@@ -64,7 +64,7 @@ class EnterSelfCitySPAckHandle : HandleBase
             gui_main.m_iSwitchToCity = 0;
             Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUILoading().Show();
             Singleton<SendAgent>.GetInstance().ReqSelfCountryMap();
-            gui_main.CGUICityList.ICurShowCountryID = (int)Role.ROLE.GetBaseProperty().CountryID;
+            gui_main.CGUICityList.ICurShowCountryID = Role.ROLE.GetBaseProperty().CountryID;
             gui_main.ShowGUIMMTCityList();
         }
         return true;

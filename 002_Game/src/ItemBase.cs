@@ -47,10 +47,9 @@ public class ItemBase
             m_iIntelligence = itemtable.Intelligence;
             m_iTableID = itemtable.ID;
             m_strImg = itemtable.Img;
-            // Level and Money are cast to int from the table's types.
-            m_iLevel = (int)itemtable.Level;
+            m_iLevel = itemtable.Level;
             m_iHonourLevel = itemtable.HonourLevel;
-            m_iMoney = (int)itemtable.Money;
+            m_iMoney = itemtable.Money;
             m_strName = itemtable.Name;
             m_iSex = itemtable.Sex;
             m_iType = itemtable.Type;

@@ -18,7 +18,7 @@ class OtherCountryWarAckHandle : HandleBase
 
         GUIMMTMain gui = GameManager.GetInstance().GetGUIMgr().GetGUIMMTMain();
 
-        gui.m_iInvadeTime = (int)(pkt.m_iLeftTime / 1000);
+        gui.m_iInvadeTime = pkt.m_iLeftTime / 1000;
         gui.m_iInvadeStart = GameGUIUtility.GameRunTime();
 
         if (gui.CGUISPList.IsShow())

@@ -17,7 +17,7 @@ class SelfCountryMapAckHandle : HandleBase
         if (gui.IsShow())
         {
             gui.CGUICityList.IOpenLevel = pkt.m_iPveLevel;
-            gui.CGUICityList.ICurShowCountryID = (int)Role.ROLE.GetBaseProperty().CountryID;
+            gui.CGUICityList.ICurShowCountryID = Role.ROLE.GetBaseProperty().CountryID;
             gui.CGUICityList.Refresh();
         }
 
