@@ -383,7 +383,7 @@ public class GUISneakDefenceArmyDeploy : GUIArmyDeployBase
 
             // Ratio is |x| / |y| of the accumulated drag; with y at zero it becomes infinity,
             // which counts as a horizontal drag.
-            float ratio = Mathf.Abs(((float)m_fDragDistanceX) / m_fDragDistanceY);            
+            float ratio = Mathf.Abs(m_fDragDistanceX / m_fDragDistanceY);            
 
             if (!isDraging)
             {

@@ -398,7 +398,7 @@ public class GUISneakRevengeBattleDeploy : GUIArmyDeployBase
 
             // Ratio is |x| / |y| of the accumulated drag; with y at zero it becomes infinity,
             // which counts as horizontal.
-            float ratio = Mathf.Abs(((float)m_fDragDistanceX) / m_fDragDistanceY);
+            float ratio = Mathf.Abs(m_fDragDistanceX / m_fDragDistanceY);
 
             if (!isDraging)
             {

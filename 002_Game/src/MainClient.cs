@@ -121,8 +121,8 @@ public class MainClient : MonoBehaviour {
 		
 		// Half the extra width beyond an 800 wide layout as a fraction of the screen, pulling side
 		// anchors inward.
-		float widthMove = ((float)Screen.width * root.pixelSizeAdjustment - 800 ) / 2f / (float)((float)Screen.width * root.pixelSizeAdjustment);
-		float heightMove = ((float)Screen.height * root.pixelSizeAdjustment -480) / 2f / (float)((float)Screen.height * root.pixelSizeAdjustment);
+		float widthMove = ((float)Screen.width * root.pixelSizeAdjustment - 800 ) / 2f / ((float)Screen.width * root.pixelSizeAdjustment);
+		float heightMove = ((float)Screen.height * root.pixelSizeAdjustment -480) / 2f / ((float)Screen.height * root.pixelSizeAdjustment);
 		
 		
 		anchorLeft.relativeOffset.x = widthMove;
