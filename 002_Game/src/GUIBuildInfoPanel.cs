@@ -452,7 +452,7 @@ public class GUIBuildInfoPanel : GUIBase
                     case (int) GAME_DEFINE.RESOURCES_MONEY:
                         msg = "[c88383]铜钱[-]不足，升级或建造【[c88383]钱庄[-]】可以提高[c88383]铜钱[-]收入数量!";
                         break;
-                    case (int) 0:
+                    case 0:
                         msg = "资源充足，可以建造!";
                         break;
                     default:
