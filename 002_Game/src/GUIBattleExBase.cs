@@ -686,7 +686,7 @@ public class GUIBattleExBase : GUIBase
 			}
 			if( heroTable.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER )
 			{
-				GameGUIUtility.GUISetHeroIconBattle( sprite , armyEx.m_strHeroIcon.ToString() , true , battleType );
+				GameGUIUtility.GUISetHeroIconBattle( sprite , armyEx.m_strHeroIcon , true , battleType );
 			}
 			else
 			{

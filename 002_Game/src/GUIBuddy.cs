@@ -379,7 +379,7 @@ public class GUIBuddy : GUIBase
 		{
 		case GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK:
 			{
-				string name = m_cInputName.text as string;
+				string name = m_cInputName.text;
 				// An empty name shows message 1412 and sends no search request.
 				if (name.Equals(string.Empty))
 				{
