@@ -43,7 +43,7 @@ public class GUILogo : GUIBase
         if (this.m_cGUIObject == null)
         {
             GameObject cParent = GameObject.Find("ROOT/Anchor_Center");
-            this.m_cCamera = (GameObject.Find(GUI_CAMERA).GetComponent<Camera>() as Camera);
+            this.m_cCamera = GameObject.Find(GUI_CAMERA).GetComponent<Camera>();
 
             this.m_cGUIObject = new GameObject("logo");
             this.m_cAtlasSp =( Resources.Load(RES_SP_ATLAS, typeof(UIAtlas))as UIAtlas);

@@ -103,7 +103,7 @@ public class GUISearchHero : GUIBase
 		if(m_cGUIObject != null)
 			return;
 		
-		GameObject cResParent = GameObject.Find(GUI_ANCHOR) as GameObject;
+		GameObject cResParent = GameObject.Find(GUI_ANCHOR);
 		GameObject cResGUI = Resources.Load(RES_MAIN) as GameObject;
 		GameObject cResHeroInfo = Resources.Load(RES_HERO_INFO) as GameObject;
 		m_cResHeroInfo = cResHeroInfo;

@@ -94,7 +94,7 @@ public class GUIStrongPointList : GUIBase
 
         m_cRoot = GameObject.Find(GUI_ROOT).GetComponent<UIRoot>();
         GameObject pObj = Resources.Load(RES_MAIN) as GameObject;
-        m_cGUIObject = GameObject.Instantiate((Object)pObj) as GameObject;
+        m_cGUIObject = GameObject.Instantiate(pObj) as GameObject;
 
         SetParent(m_cParent.transform);
 

@@ -110,9 +110,9 @@ public class GUITrainSoldier : GUIBase
         m_cLabelSpeed   = m_cGUIObject.transform.Find(GUI_LABEL_SPEED).GetComponent<UILabel>();
         m_cLabelRange   = m_cGUIObject.transform.Find(GUI_LABEL_RANGE).GetComponent<UILabel>();
         m_cLabelHp      = m_cGUIObject.transform.Find(GUI_LABEL_HP).GetComponent<UILabel>();
-        GUIComponentEvent onOK = m_cBtnOK.AddComponent<GUIComponentEvent>() as GUIComponentEvent;
+        GUIComponentEvent onOK = m_cBtnOK.AddComponent<GUIComponentEvent>();
         onOK.AddIntputDelegate(OnOK, new object[0]);
-        GUIComponentEvent onCancel = m_cBtnCancel.AddComponent<GUIComponentEvent>() as GUIComponentEvent;
+        GUIComponentEvent onCancel = m_cBtnCancel.AddComponent<GUIComponentEvent>();
         onCancel.AddIntputDelegate(OnCancel, new object[0]);
         // The slider drives the count and the totals from here on.
         m_cSliderSoldierNum.onValueChange =  OnSliderSoldierNum;

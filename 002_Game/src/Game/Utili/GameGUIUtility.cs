@@ -99,7 +99,7 @@ namespace Game.Utili
         /// </summary>
         public static void GUISetHeroIconBig(UISprite sprite, string icon, bool isPlayer)
         {
-            (sprite as UISprite).enabled = true;
+            sprite.enabled = true;
             UIAtlas ua;
             // For players, icon is a number used as an index into the atlas spriteList and then
             // replaced by that sprite's name. For heroes, icon is already a sprite name.
@@ -123,7 +123,7 @@ namespace Game.Utili
         /// </summary>
         public static void GUISetHeroIconPeak(UISprite sprite, string icon, bool isPlayer, bool isGrey)
         {
-            (sprite as UISprite).enabled = true;
+            sprite.enabled = true;
             UIAtlas ua;
             if (isPlayer == true)
             {
@@ -157,7 +157,7 @@ namespace Game.Utili
         /// </summary>
         public static void GUISetHeroIconBattle(UISprite sprite, string icon, bool isPlayer, int battleType)
         {
-            (sprite as UISprite).enabled = true;
+            sprite.enabled = true;
             UIAtlas ua;
             if (isPlayer == true)
             {
@@ -180,7 +180,7 @@ namespace Game.Utili
         /// </summary>
         public static void GUISetHeroIconMiddle(UISprite sprite, string icon, bool isPlayer)
         {
-            (sprite as UISprite).enabled = true;
+            sprite.enabled = true;
             UIAtlas ua = null;
             if (isPlayer == true)
             {
@@ -202,7 +202,7 @@ namespace Game.Utili
         /// </summary>
         public static void GUISetHeroIconSmall(UISprite sprite, string icon, bool isPlayer)
         {
-            (sprite as UISprite).enabled = true;
+            sprite.enabled = true;
             UIAtlas ua = null;
             if (isPlayer == true)
             {
