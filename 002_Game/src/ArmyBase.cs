@@ -96,8 +96,7 @@ public  abstract class ArmyBase
 
     virtual public string DebugArmy()
     {
-        string str = "Army :  id " + id + " soldierNum " + soldierNum + " soldierType " + soldierType;
-        return str;
+        return "Army :  id " + id + " soldierNum " + soldierNum + " soldierType " + soldierType;
     }
 
 }

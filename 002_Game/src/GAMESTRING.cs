@@ -13,7 +13,6 @@ public class GAMESTRING
     public static string STRING(int id, params object[] args)
     {
         string src = Singleton<StringTableManager>.GetInstance().GetString(id);
-        string dest = string.Format(src, args);
-        return dest;
+        return string.Format(src, args);
     }
 }

@@ -549,8 +549,7 @@ public class GameLogicManager
 	public static int CalcSpeedUpNeedItemNum(long time)
 	{
 		// time is in milliseconds; 90000 ms at 60 seconds per item needs ceil(1.5) = 2 items.
-		int num = Mathf.CeilToInt(time / 1000f / ConfigTableManager.GetInstance().ISecondPerItem);
-		return num;
+		return Mathf.CeilToInt(time / 1000f / ConfigTableManager.GetInstance().ISecondPerItem);
 	}
 	/// <summary>
 	/// 检查聊天的过滤字符串

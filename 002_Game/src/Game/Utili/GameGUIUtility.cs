@@ -282,8 +282,7 @@ namespace Game.Utili
             // Milliseconds since 1970-01-01 times 10000 ticks per millisecond. No time zone is
             // applied: 86400000 gives 1970-01-02 00:00.
             long unixTime = time * 10000 + new DateTime(1970, 1, 1, 0, 0, 0).Ticks;
-            DateTime dt = new DateTime(unixTime);
-            return dt;
+            return new DateTime(unixTime);
         }
 
         /// <summary>
@@ -292,8 +291,7 @@ namespace Game.Utili
         public static string UNIXTimeToDateString(long time)
         {
             DateTime dt = UNIXTimeToCDateTime(time);
-            string str = dt.Year + "年" + dt.Month + "月" + dt.Day + "日" + " ";
-            return str;
+            return dt.Year + "年" + dt.Month + "月" + dt.Day + "日" + " ";
         }
 
 
@@ -346,8 +344,7 @@ namespace Game.Utili
         {
             // DateTime ticks are 100 ns, so dividing by 1e7 gives seconds. TIME_START_GAME must
             // hold a tick count.
-            float time = (DateTime.Now.Ticks - GameGlobal.TIME_START_GAME) / 10000000.0f;
-            return time;
+            return (DateTime.Now.Ticks - GameGlobal.TIME_START_GAME) / 10000000.0f;
         }
 
         /// <summary>
