@@ -37,8 +37,8 @@ using Game.Base;
         List<GuideTable> tables = Singleton<GuideTableManager>.GetInstance().GetGuideTable_GUIID(guiID);
 
         int curScene = Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID;
-        // No guides in scenes 0, 1 and 6.
-        if (curScene == 0 || curScene == 1 || curScene == 6)
+        // No guides in the title, login and create-role scenes.
+        if (curScene == GUI_DEFINE.GAME_SCENE_TITLE || curScene == GUI_DEFINE.GAME_SCENE_LOGIN || curScene == GUI_DEFINE.GAME_SCENE_CREATE_ROLE)
             return false;
 
 

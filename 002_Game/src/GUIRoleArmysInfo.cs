@@ -479,8 +479,8 @@ public class GUIRoleArmysInfo : GUIBase
 		RefreshAllCitys();
 		
 		// All armies are shown when no city is chosen, when the chosen city no longer has a tab,
-		// or in scene 3. Any of these forces the mode back to -1.
-		if (m_iCurCityID == -1 || !m_mapCityTags.ContainsKey(m_iCurCityID) || Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == 3)
+		// or in the area scene. Any of these forces the mode back to -1.
+		if (m_iCurCityID == -1 || !m_mapCityTags.ContainsKey(m_iCurCityID) || Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_AREA)
 		{
 			m_iCurCityID = -1;
 			//刷新军队

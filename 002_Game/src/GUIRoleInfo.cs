@@ -153,7 +153,7 @@ public class GUIRoleInfo : GUIBase {
         m_fMoney = baseProperty.MoneyNum;
         // 获取当前城市的信息
 
-        if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == 4)
+        if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_FIELD)
         {
             // 获取该采地的城市信息
             Field field = Role.ROLE.GetFieldProperty().GetField(GameGlobal.CurrentFief);
@@ -170,7 +170,7 @@ public class GUIRoleInfo : GUIBase {
         }
         else
         {
-            if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == 3)
+            if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_AREA)
             {
                 AreaTable areaTable = Singleton<AreaTableManager>.GetInstance().GetArea(GameGlobal.CurrentArea);
                 m_strAreaCityName = areaTable.Name;
@@ -375,7 +375,7 @@ public class GUIRoleInfo : GUIBase {
         m_fMoney = baseProperty.MoneyNum;
         // 获取当前城市的信息
 
-        if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == 4)
+        if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_FIELD)
         {
             // 获取该采地的城市信息
             Field field = Role.ROLE.GetFieldProperty().GetField(GameGlobal.CurrentFief);
@@ -386,7 +386,7 @@ public class GUIRoleInfo : GUIBase {
         }
         else
         {
-            if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == 3)
+            if (Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_AREA)
             {
                 AreaTable areaTable = Singleton<AreaTableManager>.GetInstance().GetArea(GameGlobal.CurrentArea);
                 m_strAreaCityName = areaTable.Name;

@@ -115,8 +115,8 @@ public class HeroChangeHandle : HandleBase
 		{
 			bag.RefreshHeroContain();
 		}
-		// The queued level-up popup is shown only in scene 4; elsewhere it stays queued.
-		if (GameManager.GetInstance().GetSceneMgr().CurSceneID == 4 && heroLevelUp.Check()) 
+		// The queued level-up popup is shown only in the field scene; elsewhere it stays queued.
+		if (GameManager.GetInstance().GetSceneMgr().CurSceneID == GUI_DEFINE.GAME_SCENE_FIELD && heroLevelUp.Check()) 
 		{		
 			heroLevelUp.Show();
 		}

@@ -105,14 +105,14 @@ public class RoleBasePropertyHandle : HandleBase
         pro.EquipNum = roleBaseProperty.m_iEquipNum;
 
         int sceneID = Singleton<GameManager>.GetInstance().GetSceneMgr().CurSceneID;
-        // Scene loading only happens when the current scene ID is 1 or lower, or 6; otherwise only
-        // the data is refreshed.
-        if (sceneID <= 1 || sceneID == 6)
+        // Scene loading only happens at or before the login scene, or in the create-role scene;
+        // otherwise only the data is refreshed.
+        if (sceneID <= GUI_DEFINE.GAME_SCENE_LOGIN || sceneID == GUI_DEFINE.GAME_SCENE_CREATE_ROLE)
         {
             GameGlobal.LoadGUI();
             switch (GameGlobal.CurrentScene)
             {
-                case 3:
+                case GUI_DEFINE.GAME_SCENE_AREA:
                     // With no area chosen, the first map area belonging to the role's country is
                     // used, and there must be at least one.
                     if (GameGlobal.CurrentArea == -1)
@@ -134,14 +134,14 @@ public class RoleBasePropertyHandle : HandleBase
                         Singleton<GameManager>.GetInstance().GetSceneMgr().ChangeArea();
                     }
                     break;
-                case 4:
+                case GUI_DEFINE.GAME_SCENE_FIELD:
                     // The field scene shows the loader and asks the server for the current fief's
                     // info.
                     Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUILoading().Show();
                     Singleton<GameManager>.GetInstance().GetSceneMgr().ChangeField();
                     Singleton<SendAgent>.GetInstance().ReqFieldInfo(GameGlobal.CurrentFief);
                     break;
-                case 2:
+                case GUI_DEFINE.GAME_SCENE_WORLD:
                     Singleton<GameManager>.GetInstance().GetSceneMgr().ChangeWorld();
                     break;
                 default:
