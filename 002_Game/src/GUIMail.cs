@@ -313,9 +313,9 @@ public class GUIMail : GUIBase
                 cMailSeleced.isChecked = false;
                 cMailFrom.text = mailList[i].GetMailFromName();
                 cMailTime.text = mailList[i].GetMailTime();
-                // Mail types 2 and 3 get a different sender colour; the read window hides Reply
-                // for the same types.
-                if (mailList[i].GetMailType() == 2 || mailList[i].GetMailType() == 3)
+                // System and system-buddy mails get a different sender colour; the read window hides
+                // Reply for the same types.
+                if (mailList[i].GetMailType() == GAME_DEFINE.MAIL_TYPE_SYSTEM || mailList[i].GetMailType() == GAME_DEFINE.MAIL_TYPE_SYSTEM_BUDDY)
                 {
                     cMailFrom.color = new Color32(192, 129, 129, 255);
                     cMailFrom.effectColor = new Color32(94, 52, 42, 255);
@@ -679,7 +679,7 @@ public class GUIRead : GUIBase
         {
             return;
         }
-        if (m.GetMailType() == 2 || m.GetMailType() == 3)
+        if (m.GetMailType() == GAME_DEFINE.MAIL_TYPE_SYSTEM || m.GetMailType() == GAME_DEFINE.MAIL_TYPE_SYSTEM_BUDDY)
         {
             this.m_cBtnReply.SetActiveRecursively(false);
         }
