@@ -439,8 +439,8 @@ public class GUILegionMobilize : GUIBase
     }
 
     /// <summary>
-    /// Rebuilds the army list; armies in state 1 or 5 are shown unless they belong to another
-    /// mobilization.
+    /// Rebuilds the army list; armies in the camp or PvP state are shown unless they belong to
+    /// another mobilization.
     /// </summary>
     private void RefreshArmyContain()
     {
@@ -455,7 +455,7 @@ public class GUILegionMobilize : GUIBase
         List<PlayerArmy> armys = Role.ROLE.GetBattleProperty().GetArmys();
         foreach (PlayerArmy ply in armys)
         {
-            if (ply.ArmyState == 1 || ply.ArmyState == 5)
+            if (ply.ArmyState == GAME_DEFINE.ARMY_STATE_CAMP || ply.ArmyState == GAME_DEFINE.ARMY_STATE_PVP)
             {
                 // An army in a different mobilization is hidden; free armies (ID 0) and those in
                 // the selected one are listed.

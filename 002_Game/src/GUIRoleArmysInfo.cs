@@ -691,8 +691,8 @@ public class GUIRoleArmysInfo : GUIBase
 	}
 	
 	/// <summary>
-	/// Asks for confirmation first. Only armies in state 1 or 5 are dismissed, and one request is
-	/// sent per army.
+	/// Asks for confirmation first. Only armies in the camp or PvP state are dismissed, and one
+	/// request is sent per army.
 	/// </summary>
 	private void OnDismissAll(GUI_INPUT_INFO info, object[] arg)
 	{
@@ -711,7 +711,7 @@ public class GUIRoleArmysInfo : GUIBase
 			
 			foreach (PlayerArmy army in armys)
 			{
-				if (army.ArmyState == 1 || army.ArmyState == 5)
+				if (army.ArmyState == GAME_DEFINE.ARMY_STATE_CAMP || army.ArmyState == GAME_DEFINE.ARMY_STATE_PVP)
 				{
 					Singleton<SendAgent>.GetInstance().DismissArmy(army.ID);
 				}
@@ -730,7 +730,7 @@ public class GUIRoleArmysInfo : GUIBase
 			//找出当前城市可以补充的army
 			foreach (PlayerArmy army in armys)
 			{
-				if (army.ArmyState == 1 || army.ArmyState == 5)
+				if (army.ArmyState == GAME_DEFINE.ARMY_STATE_CAMP || army.ArmyState == GAME_DEFINE.ARMY_STATE_PVP)
 				{
 					if (m_mapCityTags.ContainsKey(army.CampCityID))
 					{
@@ -809,8 +809,8 @@ public class GUIRoleArmysInfo : GUIBase
 		if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
 		{
 			// Army details are always requested from the server. In normal mode the detail panel
-			// opens; in march mode only armies in state 1 or 5 that are camped outside the target
-			// city are sent to march.
+			// opens; in march mode only armies in the camp or PvP state that are camped outside the
+			// target city are sent to march.
 			long armyID = (long)arg[0];
 			
 			//发现在列表点到一个军队，则加载军队信息
@@ -829,7 +829,7 @@ public class GUIRoleArmysInfo : GUIBase
 			{
 				PlayerArmy army = Role.ROLE.GetBattleProperty().GetArmy(armyID);
 				//军队可以出征
-				if(army.ArmyState == 1 || army.ArmyState == 5)
+				if(army.ArmyState == GAME_DEFINE.ARMY_STATE_CAMP || army.ArmyState == GAME_DEFINE.ARMY_STATE_PVP)
 				{
 					//选择的军队和将要进攻的城市处于同一城市
 					if(army.CampCityID == m_iTargetCityID)
