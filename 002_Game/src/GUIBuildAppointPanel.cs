@@ -560,9 +560,9 @@ public class GUIBuildAppointPanel : GUIBase
 
         if (hero != null)
         {
-            bool isGod = (hero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER) ? true : false;
+            bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
 
-            Game.Utili.GameGUIUtility.GUISetHeroIconBig(pIcon, hero.Icon, isGod);
+            Game.Utili.GameGUIUtility.GUISetHeroIconBig(pIcon, hero.Icon, isPlayer);
             pLevel.text = hero.Level.ToString();
             pName.text = hero.GetHeroQualityColor() + hero.Name;
             pName.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);

@@ -588,8 +588,8 @@ public class GUIBuildInfoPanel : GUIBase
             Hero hero = Role.ROLE.GetHeroProperty().GetHero(field.ManagerHeroID);
             heroName.text = hero.GetHeroQualityColor() + hero.Name;
             heroName.effectColor = Hero.GetHeroQualityOutLineColor((int)hero.Quality);
-            bool qualityIsPurple = hero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
-            GameGUIUtility.GUISetHeroIconMiddle(heroIconse, hero.Icon, qualityIsPurple);
+            bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+            GameGUIUtility.GUISetHeroIconMiddle(heroIconse, hero.Icon, isPlayer);
             // Only the hero's first skill is shown. Its name, description and effect rate appear
             // only for a manual-use skill, and any other kind shows the SKILL_NONE_ACTIVE_SKILL
             // message instead.
@@ -740,8 +740,8 @@ public class GUIBuildInfoPanel : GUIBase
             Hero firstHero = hp.GetHero(firstHeroID);
             heroName1.text = firstHero.GetHeroQualityColor() + firstHero.Name;
             heroName1.effectColor = Hero.GetHeroQualityOutLineColor((int)firstHero.Quality );
-            bool firstHeroQualityIsPurple = firstHero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
-            GameGUIUtility.GUISetHeroIconMiddle(heroIcon1, firstHero.Icon, firstHeroQualityIsPurple);
+            bool firstHeroIsPlayer = firstHero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+            GameGUIUtility.GUISetHeroIconMiddle(heroIcon1, firstHero.Icon, firstHeroIsPlayer);
         }
         else
         {
@@ -754,8 +754,8 @@ public class GUIBuildInfoPanel : GUIBase
             Hero secondHero = hp.GetHero(secondHeroID);
             heroName2.text = secondHero.GetHeroQualityColor() + secondHero.Name;
             heroName2.effectColor = Hero.GetHeroQualityOutLineColor((int)secondHero.Quality);
-            bool secondHeroQualityIsPurple = secondHero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
-            GameGUIUtility.GUISetHeroIconMiddle(heroIcon2, secondHero.Icon, secondHeroQualityIsPurple);
+            bool secondHeroIsPlayer = secondHero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+            GameGUIUtility.GUISetHeroIconMiddle(heroIcon2, secondHero.Icon, secondHeroIsPlayer);
         }
         else
         {
@@ -768,8 +768,8 @@ public class GUIBuildInfoPanel : GUIBase
             Hero thirdHero = hp.GetHero(thirdHeroID);
             heroName3.text = thirdHero.GetHeroQualityColor() + thirdHero.Name;
             heroName3.effectColor = Hero.GetHeroQualityOutLineColor((int)thirdHero.Quality);
-            bool thirdHeroQualityIsPurple = thirdHero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
-            GameGUIUtility.GUISetHeroIconMiddle(heroIcon3, thirdHero.Icon, thirdHeroQualityIsPurple);
+            bool thirdHeroIsPlayer = thirdHero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
+            GameGUIUtility.GUISetHeroIconMiddle(heroIcon3, thirdHero.Icon, thirdHeroIsPlayer);
         }
         else
         {

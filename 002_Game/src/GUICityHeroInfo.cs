@@ -254,10 +254,10 @@ public class GUICityHeroInfo : GUIBase
             return;
 
         // Only player-quality (4) heroes get the special big-icon treatment.
-        bool bSole = hero.Quality == (int)GAME_DEFINE.HERO_QUALITY_PLAYER ? true : false;
+        bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
 
         //hero icon
-        GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, hero.Icon, bSole);
+        GameGUIUtility.GUISetHeroIconBig(m_cSpriteIcon, hero.Icon, isPlayer);
 
         // 名字
         m_cLabelName.text = hero.GetHeroQualityColor() + hero.Name;

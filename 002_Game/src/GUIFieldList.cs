@@ -254,9 +254,9 @@ public class GUIFieldList : GUIBase
                 heroName.enabled = true;
                 Hero hero = Role.ROLE.GetHeroProperty().GetHero(heroID);
                 // The flag is true only for the player quality value (4).
-                bool isGold8 = (hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER ) ? true : false ;
+                bool isPlayer = hero.Quality == GAME_DEFINE.HERO_QUALITY_PLAYER;
                 
-                GameGUIUtility.GUISetHeroIconMiddle(heroIcon, hero.Icon, isGold8);
+                GameGUIUtility.GUISetHeroIconMiddle(heroIcon, hero.Icon, isPlayer);
                 heroName.text = hero.GetHeroQualityColor() + hero.Name;
                 heroName.effectColor = Hero.GetHeroQualityOutLineColor(hero.Quality);
                 appointBtnSprite.spriteName = GUI_SPRITE_NAME_DISMISS;
