@@ -22,7 +22,7 @@ public class AbyssMonsterBattleData : BattlePacketBase
 
 	public AbyssMonsterBattleData()
 	{
-		m_strPacketCmd = "" + 754;
+		m_strPacketCmd = "" + (int)PACKET_ACK.ABYSS_MONSTER_BATTLE_DATA;
 	}
 
 };
@@ -35,7 +35,7 @@ public class AbyssMonsterBattleDataFactory : BattlePacketFactory
 {
 	public override string GetPacketCmd()
 	{
-		return "" + 754;
+		return "" + (int)PACKET_ACK.ABYSS_MONSTER_BATTLE_DATA;
 	}
 
 	public override PacketBase Create(SFSObject data)

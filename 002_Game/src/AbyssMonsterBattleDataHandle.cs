@@ -12,7 +12,7 @@ class AbyssMonsterBattleDataHandle : BattleHandleBase
 
     public override string GetCmd()
     {
-        return string.Empty + 754;
+        return string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_BATTLE_DATA;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -9,7 +9,7 @@ public class AbyssMonsterMapChange : Game.Network.PacketBase
 	public AbyssMonsterMapChange()
 	{
 		// Command "755"; must match the factory's GetPacketCmd below.
-		m_strPacketCmd = string.Empty + 755;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_MAP_CHANGE;
 	}
 }
 public class AbyssMonsterMapChangeFactory : Game.Network.PacketFactory
@@ -20,7 +20,7 @@ public class AbyssMonsterMapChangeFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 755;
+		return string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_MAP_CHANGE;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -7,7 +7,7 @@ public class AbyssMonsterMapData : Game.Network.PacketBase
 	public AbyssMonsterMapData()
 	{
 		// Command "752"; must match the factory's GetPacketCmd below.
-		m_strPacketCmd = string.Empty + 752;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_MAP_DATA;
 	}
 }
 
@@ -19,7 +19,7 @@ public class AbyssMonsterMapDataFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 752;
+		return string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_MAP_DATA;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -11,7 +11,7 @@ public class AbyssMonsterSceneList : Game.Network.PacketBase
 
 	public AbyssMonsterSceneList()
 	{
-		m_strPacketCmd = string.Empty + 750;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_SCENE_LIST;
 	}
 }
 
@@ -23,7 +23,7 @@ public class AbyssMonsterSceneListFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 750;
+		return string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_SCENE_LIST;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -12,7 +12,7 @@ class AckAbyssMonsterDeployBossHandle : BattleHandleBase
 
     public override string GetCmd()
     {
-        return string.Empty + 757;
+        return string.Empty + (int)PACKET_ACK.ABYSS_MONSTER_DEPLOY_BOSS;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

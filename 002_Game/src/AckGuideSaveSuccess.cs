@@ -10,7 +10,7 @@ public class AckGuideSaveSuccess : PacketBase
 	public AckGuideSaveSuccess()
 	{
 		// Must equal the factory id, "244".
-		m_strPacketCmd = string.Empty + 244;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.GUIDE_SAVE_SUCCESS;
 	}
 };
 
@@ -22,7 +22,7 @@ public class AckGuideSaveSuccessFactory : PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 244;
+		return string.Empty + (int)PACKET_ACK.GUIDE_SAVE_SUCCESS;
 	}
 	
 	public override PacketBase Create (SFSObject data)

@@ -11,7 +11,7 @@ public class AckLegionGetLegionList : PacketBase
 	public AckLegionGetLegionList()
 	{
 		// Must equal the factory id, "321".
-		m_strPacketCmd = string.Empty + 321;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_GET_LEGIOIN_JOIN_LIST;
 	}
 };
 
@@ -23,7 +23,7 @@ public class AckLegionGetLegionListFactory : PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 321;
+		return string.Empty + (int)PACKET_ACK.LEGION_GET_LEGIOIN_JOIN_LIST;
 	}
 	
 	public override PacketBase Create (SFSObject data)

@@ -11,7 +11,7 @@ public class AckLegionGetRankingLegionList : PacketBase
 	public AckLegionGetRankingLegionList()
 	{
 		// Must equal the factory id, "343".
-		m_strPacketCmd = string.Empty + 343;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_GET_LEGION_RANKING_LIST;
 	}
 };
 
@@ -23,7 +23,7 @@ public class AckLegionGetRankingLegionListFactory : PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 343;
+		return string.Empty + (int)PACKET_ACK.LEGION_GET_LEGION_RANKING_LIST;
 	}
 	
 	public override PacketBase Create (SFSObject data)

@@ -18,7 +18,7 @@ class AckPeakBattleDeployHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "826".
-        string strCmd = string.Empty + 826;
+        string strCmd = string.Empty + (int)PACKET_ACK.PEAK_BATTLE_DEPLOY;
         return strCmd;
     }
 

@@ -19,7 +19,7 @@ class AckRankingFightHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "431".
-        string strCmd = string.Empty + 431;
+        string strCmd = string.Empty + (int)PACKET_ACK.RANKING_FIGHT;
         return strCmd;
     }
 

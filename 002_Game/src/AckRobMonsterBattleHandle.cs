@@ -19,7 +19,7 @@ class AckRobMonsterBattleHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "703".
-        string strCmd = string.Empty + 703;
+        string strCmd = string.Empty + (int)PACKET_ACK.ROB_MONSTER_BATTLE;
         return strCmd;
     }
 

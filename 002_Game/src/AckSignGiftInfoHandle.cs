@@ -12,7 +12,7 @@ internal class AckSignGiftInfoHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 680;
+        return "" + (int)PACKET_ACK.SIGN_GIFT_INFO;
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ public class AckSneakAttackArmyDeployChangeSuccessFactory : PacketFactory
 	{
 		// The command id is a decimal string, here "406", and must match the id the reply is
 		// routed by.
-		return string.Empty + 406;
+		return string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_ARMY_DEPLOY_CHANGE_SUCCESS;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

@@ -22,7 +22,7 @@ class AckSneakAttackRevengeBattleInfoHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "407".
-        string strCmd = string.Empty + 407;
+        string strCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_REVENGE_BATTLE_INFO;
         return strCmd;
     }
 

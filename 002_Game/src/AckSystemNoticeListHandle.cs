@@ -12,7 +12,7 @@ public class AckSystemNoticeListHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 500;
+        return "" + (int)PACKET_ACK.SYSTEM_NOTICE_LIST;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

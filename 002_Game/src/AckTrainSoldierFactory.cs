@@ -6,7 +6,7 @@ public class AckTrainSoldierFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 109;
+		return string.Empty + (int)PACKET_ACK.TRAIN_SOLDIERS;
 	}
 
 	/// <summary>

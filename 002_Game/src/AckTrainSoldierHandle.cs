@@ -14,7 +14,7 @@ public class AckTrainSoldierHandle : Game.Network.HandleBase
     public override string GetCmd()
     {
         // Matched to packet "109".
-        string strCmd = string.Empty + 109;
+        string strCmd = string.Empty + (int)PACKET_ACK.TRAIN_SOLDIERS;
         return strCmd;
     }
 

@@ -11,7 +11,7 @@ public class AckVersionUpdate : PacketBase
 	public AckVersionUpdate()
 	{
 		// Must equal the factory id, "451".
-		m_strPacketCmd = string.Empty + 451;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.GAME_VERSION_UPDATE;
 	}
 }
 
@@ -22,7 +22,7 @@ public class AckVersionUpdateFactory: PacketFactory
 	}
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 451;
+		return string.Empty + (int)PACKET_ACK.GAME_VERSION_UPDATE;
 	}
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)
 	{

@@ -16,7 +16,7 @@ public class AckAppointFieldManagerInBuildInfoFactory:PacketFactory//指定内�
 
     public override string GetPacketCmd()
     {
-        return "118";
+        return ((int)PACKET_ACK.APPOINT_FIELD_MANAGER_IN_BUILDING_INFO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -37,7 +37,7 @@ public class AckAppointFieldManagerInBuildInfo : PacketBase   //增加田地内�
 
     public AckAppointFieldManagerInBuildInfo()
     {
-        m_strPacketCmd = "118";
+        m_strPacketCmd = ((int)PACKET_ACK.APPOINT_FIELD_MANAGER_IN_BUILDING_INFO).ToString();
     }
 }
 /// <summary>
@@ -49,7 +49,7 @@ public class AckRemoveFieldManagerInBuildingInfo:PacketBase//移除建筑内政�
 
     public AckRemoveFieldManagerInBuildingInfo()
     {
-        m_strPacketCmd = "119";
+        m_strPacketCmd = ((int)PACKET_ACK.REMOVE_FIELD_MANAGER_IN_BUILDING_INFO).ToString();
     }
 }
 public class AckRemoveFieldManagerInBuildingInfoFactory : PacketFactory//移除内政官
@@ -60,7 +60,7 @@ public class AckRemoveFieldManagerInBuildingInfoFactory : PacketFactory//移除�
 
     public override string GetPacketCmd()
     {
-        return "119";
+        return ((int)PACKET_ACK.REMOVE_FIELD_MANAGER_IN_BUILDING_INFO).ToString();
     }
     /// <summary>
     /// Only "fieldID" is read here; it is all the reply carries.
@@ -83,7 +83,7 @@ public class AckAbyssMonsterEnterScene : PacketBase
 {
     public AckAbyssMonsterEnterScene()
     {
-        m_strPacketCmd = "751";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_ENTER_SCENE).ToString();
     }
     public int m_iSceneID; //关卡ID
     public List<DeployPlayerArmyInfo> m_lstArmy;
@@ -95,7 +95,7 @@ public class AckAbyssMonsterEnterSceneFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "751";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_ENTER_SCENE).ToString();
     }
     /// <summary>
     /// When "armyList" is absent, m_lstArmy stays null. When the server sends an empty array, the
@@ -135,7 +135,7 @@ public class AckAbyssMonsterBattleDeploy : PacketBase
 {
     public AckAbyssMonsterBattleDeploy()
     {
-        m_strPacketCmd = "753";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_BATTLE_DEPLOY).ToString();
     }
 
     public int m_iSceneID; //关卡ID
@@ -153,7 +153,7 @@ public class AckAbyssMonsterBattleDeployFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "753";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_BATTLE_DEPLOY).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -195,7 +195,7 @@ public class AckAbyssMonsterDeployBoss : BattlePacketBase
 {
     public AckAbyssMonsterDeployBoss()
     {
-        m_strPacketCmd = "757";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_DEPLOY_BOSS).ToString();
     }
     public int m_iWinType;//输赢类型
     public int m_iMonsterType;//妖怪类型
@@ -214,7 +214,7 @@ public class AckAbyssMonsterDeployBossFactory : BattlePacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "757";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_DEPLOY_BOSS).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -245,7 +245,7 @@ public class AckAbyssMonsterAttBoss : PacketBase
 {
     public AckAbyssMonsterAttBoss()
     {
-        m_strPacketCmd = "756";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_ATT_BOSS).ToString();
     }
 
     public int m_iSceneID; //关卡ID
@@ -262,7 +262,7 @@ public class AckAbyssMonsterAttBossFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "756";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_ATT_BOSS).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -301,7 +301,7 @@ public class AckAbyssMonsterStartAutoBattle : PacketBase
 {
     public AckAbyssMonsterStartAutoBattle()
     {
-        m_strPacketCmd = "760";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_START_AUTO_BATTLE).ToString();
     }
 
     public int m_iMaxAutoNum;
@@ -319,7 +319,7 @@ public class AckAbyssMonsterStartAutoBattleFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "760";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_START_AUTO_BATTLE).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -340,7 +340,7 @@ public class AckAbyssMonsterAutoBattleAttack : PacketBase
 {
     public AckAbyssMonsterAutoBattleAttack()
     {
-        m_strPacketCmd = "761";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_ATTACK).ToString();
     }
 
     public int m_iLeftNum;
@@ -355,7 +355,7 @@ public class AckAbyssMonsterAutoBattleAttackFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "761";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_ATTACK).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -377,7 +377,7 @@ public class AckAbyssMonsterAutoBattleEnter : PacketBase
 {
     public AckAbyssMonsterAutoBattleEnter()
     {
-        m_strPacketCmd = "759";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_ENTER).ToString();
     }
 
     public int m_iLeftNum;
@@ -389,7 +389,7 @@ public class AckAbyssMonsterAutoBattleEnterFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "759";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_ENTER).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -407,7 +407,7 @@ public class AckAbyssMonsterAutoBattleCancel : PacketBase
 {
     public AckAbyssMonsterAutoBattleCancel()
     {
-        m_strPacketCmd = "762";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_CANCEL).ToString();
     }
 
     public int m_errCode;
@@ -419,7 +419,7 @@ public class AckAbyssMonsterAutoBattleCancelFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "762";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_AUTO_BATTLE_CANCEL).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -437,7 +437,7 @@ public class AckAbyssMonsterBossBron : PacketBase
 {
     public AckAbyssMonsterBossBron()
     {
-        m_strPacketCmd = "758";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_BOSS_BORN).ToString();
     }
 }
 public class AckAbyssMonsterBossBronFactory : PacketFactory
@@ -447,7 +447,7 @@ public class AckAbyssMonsterBossBronFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "758";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_BOSS_BORN).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -465,7 +465,7 @@ public class AckAbyssMonsterUsePassItem : PacketBase
 {
     public AckAbyssMonsterUsePassItem()
     {
-        m_strPacketCmd = "770";
+        m_strPacketCmd = ((int)PACKET_ACK.ABYSS_MONSTER_USE_PASS_ITEM).ToString();
     }
 
     public long m_lExp;
@@ -477,7 +477,7 @@ public class AckAbyssMonsterUsePassItemFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "770";
+        return ((int)PACKET_ACK.ABYSS_MONSTER_USE_PASS_ITEM).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -494,7 +494,7 @@ internal class AckPeakEnter : PacketBase
 {
     public AckPeakEnter()
     {
-        m_strPacketCmd = "820";
+        m_strPacketCmd = ((int)PACKET_ACK.PEAK_ENTER).ToString();
     }
     public List<PeakPlayer> m_lstPlayers;
     public bool m_bAutoSupple;
@@ -519,7 +519,7 @@ public class AckPeakEnterFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "820";
+        return ((int)PACKET_ACK.PEAK_ENTER).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -573,7 +573,7 @@ internal class AckPeakInfo : PacketBase
 {
     public AckPeakInfo()
     {
-        m_strPacketCmd = "824";
+        m_strPacketCmd = ((int)PACKET_ACK.PEAK_GET_INFO).ToString();
     }
 
     public int m_iLevelID;
@@ -601,7 +601,7 @@ public class AckPeakInfoFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "824";
+        return ((int)PACKET_ACK.PEAK_GET_INFO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -668,7 +668,7 @@ internal class AckPeakChange : PacketBase
 {
     public AckPeakChange()
     {
-        m_strPacketCmd = "829";
+        m_strPacketCmd = ((int)PACKET_ACK.PEAK_CHANGE).ToString();
     }
 
     public PeakPlayer m_cPlayer;
@@ -690,7 +690,7 @@ public class AckPeakChangeFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "829";
+        return ((int)PACKET_ACK.PEAK_CHANGE).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -737,7 +737,7 @@ internal class AckPeakJoinQueue : PacketBase
 {
     public AckPeakJoinQueue()
     {
-        m_strPacketCmd = "825";
+        m_strPacketCmd = ((int)PACKET_ACK.PEAK_JOIN_QUEUE).ToString();
     }
 
     public int m_iLevel;
@@ -754,7 +754,7 @@ public class AckPeakJoinQueueFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "825";
+        return ((int)PACKET_ACK.PEAK_JOIN_QUEUE).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -791,7 +791,7 @@ internal class AckPeakAuto : PacketBase
 {
     public AckPeakAuto()
     {
-        m_strPacketCmd = "822";
+        m_strPacketCmd = ((int)PACKET_ACK.PEAK_AUTO).ToString();
     }
 
     public bool m_bAutoSupple;
@@ -803,7 +803,7 @@ public class AckPeakAutoFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "822";
+        return ((int)PACKET_ACK.PEAK_AUTO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -821,7 +821,7 @@ internal class AckSignGiftInfo : PacketBase   //签到礼包反馈信息
 {
     public AckSignGiftInfo()
     {
-        m_strPacketCmd = "680";
+        m_strPacketCmd = ((int)PACKET_ACK.SIGN_GIFT_INFO).ToString();
     }
 
     public int m_iSignTotalNum;//累计签到天数
@@ -838,7 +838,7 @@ public class AckSignGiftInfoFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "680";
+        return ((int)PACKET_ACK.SIGN_GIFT_INFO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -890,7 +890,7 @@ internal class AckSignGiftInfoChange : PacketBase   //签到礼包反馈信息
 {
     public AckSignGiftInfoChange()
     {
-        m_strPacketCmd = "681";
+        m_strPacketCmd = ((int)PACKET_ACK.SIGN_GIFT_INFO_CHANGE).ToString();
     }
 
     public int m_iSignTotalNum;//累计签到天数
@@ -908,7 +908,7 @@ public class AckSignGiftInfoChangeFactory : PacketFactory
     }
     public override string GetPacketCmd()
     {
-        return "681";
+        return ((int)PACKET_ACK.SIGN_GIFT_INFO_CHANGE).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -935,7 +935,7 @@ internal class AckLevelRankingInfo : PacketBase
 	public List<RoleLevelRankData> m_LevelList;
     public AckLevelRankingInfo()
     {
-        m_strPacketCmd = "470";
+        m_strPacketCmd = ((int)PACKET_ACK.RANKING_NEW_LEVELRANK).ToString();
     }
 }
 public class AckLevelRankingInfoFactory : PacketFactory  // 角色等级排行
@@ -946,7 +946,7 @@ public class AckLevelRankingInfoFactory : PacketFactory  // 角色等级排行
 
     public override string GetPacketCmd()
     {
-        return "470";
+        return ((int)PACKET_ACK.RANKING_NEW_LEVELRANK).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -988,7 +988,7 @@ internal class AckWarRankingInfo : PacketBase
     public List<RoleWarRankData> m_WarList;
     public AckWarRankingInfo()
     {
-        m_strPacketCmd = "471";
+        m_strPacketCmd = ((int)PACKET_ACK.RANKING_NEW_WARLEVEL).ToString();
     }
 }
 public class AckWarRankingInfoFactory : PacketFactory  // 角色战功排行
@@ -999,7 +999,7 @@ public class AckWarRankingInfoFactory : PacketFactory  // 角色战功排行
 
     public override string GetPacketCmd()
     {
-        return "471";
+        return ((int)PACKET_ACK.RANKING_NEW_WARLEVEL).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -1052,7 +1052,7 @@ public class AckRankingRewardSuccess : PacketBase
 {
     public AckRankingRewardSuccess()
     {
-        m_strPacketCmd = "437";
+        m_strPacketCmd = ((int)PACKET_ACK.RANKING_REWARD_SUCCESS).ToString();
     }
 }
 public class AckRankingRewardSuccessFactory : PacketFactory
@@ -1063,7 +1063,7 @@ public class AckRankingRewardSuccessFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "437";
+        return ((int)PACKET_ACK.RANKING_REWARD_SUCCESS).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -1077,7 +1077,7 @@ internal class AckSneakArmyDeploy : PacketBase   //遣送武将出战返回
 {
     public AckSneakArmyDeploy()
     {
-        m_strPacketCmd = "405";
+        m_strPacketCmd = ((int)PACKET_ACK.SNEAK_ATTACK_ARMY_DEPLOY).ToString();
     }
 
     public long[] m_lstArmyDeploy;
@@ -1120,6 +1120,6 @@ public class AckSneakAttackArmyDeployChangeSuccess : PacketBase   //遣送武将
 {
     public AckSneakAttackArmyDeployChangeSuccess()
     {
-        m_strPacketCmd = "406";
+        m_strPacketCmd = ((int)PACKET_ACK.SNEAK_ATTACK_ARMY_DEPLOY_CHANGE_SUCCESS).ToString();
     }
 }

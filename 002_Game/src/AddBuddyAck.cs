@@ -9,7 +9,7 @@ public class AddBuddyPktAck : PacketBase
 
     public AddBuddyPktAck()
     {
-        m_strPacketCmd = "" + 201;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ADD_BUDDY;
     }
 };
 
@@ -20,7 +20,7 @@ public class AddBuddyPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 201;
+        return "" + (int)PACKET_ACK.ADD_BUDDY;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -10,7 +10,7 @@ public class AreaCityPktReq : PacketBase
 
     public AreaCityPktReq()
     {
-        m_strPacketCmd = "" + 113;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_AREA_CITY;
     }
 
     public override ExtensionRequest GetRequire()

@@ -12,7 +12,7 @@ public class ArmyListHandle : HandleBase
     /// </summary>
     public override string GetCmd()
     {
-        return string.Empty + 262;
+        return string.Empty + (int)PACKET_ACK.PLAYER_ARMY_ALL;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

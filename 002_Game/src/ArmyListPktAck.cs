@@ -42,6 +42,6 @@ public class ArmyListPktAck : PacketBase
     {
         m_lstArmys = new List<ArmyDat>();
         m_lstFieldsSoldier = new List<FieldSoldier>();
-        m_strPacketCmd = "" + 262;
+        m_strPacketCmd = "" + (int)PACKET_ACK.PLAYER_ARMY_ALL;
     }
 }

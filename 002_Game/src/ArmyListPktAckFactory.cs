@@ -8,7 +8,7 @@ public class ArmyListPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 262;
+        return "" + (int)PACKET_ACK.PLAYER_ARMY_ALL;
     }
 
     public override PacketBase Create(SFSObject data)

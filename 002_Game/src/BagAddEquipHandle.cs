@@ -13,7 +13,7 @@ public class BagAddEquipHandle : HandleBase
     }
     public override string GetCmd()
     {
-        return string.Empty + 164;
+        return string.Empty + (int)PACKET_ACK.ITEM_EQUIP_ADD;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

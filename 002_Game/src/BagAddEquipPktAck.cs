@@ -8,7 +8,7 @@ public class BagAddEquipPktAck : PacketBase
     public long m_iHeroSqlId = 0;//装备被镶上的英雄实例的唯一ID
     public BagAddEquipPktAck()
     {
-        m_strPacketCmd = "" + 164;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ITEM_EQUIP_ADD;
     }
 };
 
@@ -20,7 +20,7 @@ public class BagAddEquipPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 164;
+        return "" + (int)PACKET_ACK.ITEM_EQUIP_ADD;
     }
 
     public override PacketBase Create(SFSObject data)

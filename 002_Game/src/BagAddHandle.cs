@@ -9,7 +9,7 @@ public class BagAddHandle : HandleBase
     { }
     public override string GetCmd()
     {
-        return string.Empty + 160;
+        return string.Empty + (int)PACKET_ACK.ITEM_ADD;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

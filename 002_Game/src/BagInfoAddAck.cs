@@ -11,7 +11,7 @@ public class BagInfoAddAck : PacketBase
     public int m_iIndex = 0;
     public BagInfoAddAck()
     {
-        m_strPacketCmd = "" + 160;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ITEM_ADD;
     }
 };
 
@@ -23,7 +23,7 @@ public class BagInfoAddAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 160;
+        return "" + (int)PACKET_ACK.ITEM_ADD;
     }
 
     public override PacketBase Create(SFSObject data)

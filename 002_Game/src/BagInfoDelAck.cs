@@ -7,7 +7,7 @@ public class BagInfoDelAck : PacketBase
     public long m_nItemID = 0;
     public BagInfoDelAck()
     {
-        m_strPacketCmd = "" + 166;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ITEM_DEL;
     }
 };
 
@@ -19,7 +19,7 @@ public class BagInfoDelAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 166;
+        return "" + (int)PACKET_ACK.ITEM_DEL;
     }
 
     public override PacketBase Create(SFSObject data)

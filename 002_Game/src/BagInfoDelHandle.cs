@@ -11,7 +11,7 @@ public class BagInfoDelHandle : HandleBase
     { }
     public override string GetCmd()
     {
-        return string.Empty + 166;
+        return string.Empty + (int)PACKET_ACK.ITEM_DEL;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

@@ -12,7 +12,7 @@ public class BagInfoGetHandle : HandleBase
     { }
     public override string GetCmd()
     {
-        return string.Empty + 162;
+        return string.Empty + (int)PACKET_ACK.ITEM_LIST_INFO;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

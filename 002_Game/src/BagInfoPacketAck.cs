@@ -21,7 +21,7 @@ public class BagInfoPacketAck : PacketBase
     public List<BagPack> m_listBags;
     public BagInfoPacketAck()
     {
-        m_strPacketCmd = "" + 162;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ITEM_LIST_INFO;
         // The list is created here, so it is empty rather than null when the server sends no
         // items.
         m_listBags = new List<BagPack>();
@@ -36,7 +36,7 @@ public class BagInfoPacketAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 162;
+        return "" + (int)PACKET_ACK.ITEM_LIST_INFO;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -12,7 +12,7 @@ public class BagInfoUnEquipAck : PacketBase
     public int m_iBagIndex = 0;
     public BagInfoUnEquipAck()
     {
-        m_strPacketCmd = "" + 169;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ITEM_UNEQUIP;
     }
 };
 
@@ -24,7 +24,7 @@ public class BagInfoUnEquipAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 169;
+        return "" + (int)PACKET_ACK.ITEM_UNEQUIP;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -14,7 +14,7 @@ public class BagInfoUnEquipHandle : HandleBase
     }
     public override string GetCmd()
     {
-        return string.Empty + 169;
+        return string.Empty + (int)PACKET_ACK.ITEM_UNEQUIP;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

@@ -13,7 +13,7 @@ public class BagInfoUpdateHandle : HandleBase
     }
     public override string GetCmd()
     {
-        return string.Empty + 167;
+        return string.Empty + (int)PACKET_ACK.ITEM_UPDATE;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

@@ -12,7 +12,7 @@ public class BagInfoUpdatePktAck : PacketBase
     public int m_iStartLevel;  	//装备专用，装备可以强化级别
     public BagInfoUpdatePktAck()
     {
-        m_strPacketCmd = "" + 167;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ITEM_UPDATE;
     }
 };
 
@@ -24,7 +24,7 @@ public class BagInfoUpdatePktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 167;
+        return "" + (int)PACKET_ACK.ITEM_UPDATE;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -12,7 +12,7 @@ public class BagSwapEquipHandle : HandleBase
     { }
     public override string GetCmd()
     {
-        return string.Empty + 165;
+        return string.Empty + (int)PACKET_ACK.ITEM_EQUIP_SWAP;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

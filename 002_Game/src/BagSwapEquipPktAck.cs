@@ -9,7 +9,7 @@ public class BagSwapEquipPktAck : PacketBase
     public long m_lHeroSqlId = 0;
     public BagSwapEquipPktAck()
     {
-        m_strPacketCmd = "" + 165;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ITEM_EQUIP_SWAP;
     }
 };
 
@@ -21,7 +21,7 @@ public class BagSwapEquipPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 165;
+        return "" + (int)PACKET_ACK.ITEM_EQUIP_SWAP;
     }
 
     public override PacketBase Create(SFSObject data)

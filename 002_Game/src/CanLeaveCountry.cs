@@ -12,7 +12,7 @@ class CanLeaveCountry : Game.Network.PacketBase
     public CanLeaveCountry()
     {
         // Must match the factory and handler key "122".
-        m_strPacketCmd = string.Empty + 122;
+        m_strPacketCmd = string.Empty + (int)PACKET_ACK.CAN_SELECT_LEAVE_COUNTRY;
     }
 };
 
@@ -25,7 +25,7 @@ public class CanLeaveCountryFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        string strCmd = string.Empty + 122;
+        string strCmd = string.Empty + (int)PACKET_ACK.CAN_SELECT_LEAVE_COUNTRY;
         return strCmd;
     }
     /// <summary>

@@ -19,7 +19,7 @@ internal class CanLeaveCountryHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "122".
-        string strCmd = string.Empty + 122;
+        string strCmd = string.Empty + (int)PACKET_ACK.CAN_SELECT_LEAVE_COUNTRY;
         return strCmd;
     }
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

@@ -8,7 +8,7 @@ public class CancelLegionPktAck : PacketBase
 	public CancelLegionPktAck()
 	{
 		// Must equal the factory id, "333".
-		m_strPacketCmd = string.Empty + 333;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_QUIT;
 	}
 }
 
@@ -20,7 +20,7 @@ public class CancelLegionPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 333;
+		return string.Empty + (int)PACKET_ACK.LEGION_QUIT;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

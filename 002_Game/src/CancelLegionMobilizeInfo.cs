@@ -9,7 +9,7 @@ public class CancelLegionMobilizePktAck : PacketBase
 	public CancelLegionMobilizePktAck()
 	{
 		// Must equal the factory id, "341".
-		m_strPacketCmd = string.Empty + 341;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_ARMY_MOBILIZE_CANCEL;
 	}
 }
 
@@ -21,7 +21,7 @@ public class CancelLegionMobilizePktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 341;
+		return string.Empty + (int)PACKET_ACK.LEGION_ARMY_MOBILIZE_CANCEL;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

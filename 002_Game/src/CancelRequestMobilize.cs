@@ -11,7 +11,7 @@ public class CancelRequestMobilizePktAck : PacketBase
 	public CancelRequestMobilizePktAck()
 	{
 		// Must equal the factory id, "342".
-		m_strPacketCmd = string.Empty + 342;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_MOBILIZE_CANCEL;
 	}
 }
 
@@ -23,7 +23,7 @@ public class CancelRequestMobilizePktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 342;
+		return string.Empty + (int)PACKET_ACK.LEGION_MOBILIZE_CANCEL;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

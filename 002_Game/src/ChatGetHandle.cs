@@ -19,7 +19,7 @@ public class ChatGetHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "140".
-        string strCmd = string.Empty + 140;
+        string strCmd = string.Empty + (int)PACKET_ACK.CHAT_INFO;
         return strCmd;
     }
 

@@ -19,6 +19,6 @@ public class ChatPackAck : Game.Network.PacketBase
 	public ChatPackAck()
 	{
 		// Command "140"; must match CreateChatPack.GetPacketCmd.
-		m_strPacketCmd = string.Empty + 140;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.CHAT_INFO;
 	}
 }

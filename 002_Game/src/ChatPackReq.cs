@@ -25,7 +25,7 @@ public class ChatPackReq : PacketBase
     
     public ChatPackReq()
     {
-        m_strPacketCmd = "" + 180;
+        m_strPacketCmd = "" + (int)PACKET_REQ.CHAT;
     }
 
     public override ExtensionRequest GetRequire()

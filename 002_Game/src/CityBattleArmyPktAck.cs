@@ -8,6 +8,6 @@ public class CityBattleArmyPktAck : Game.Network.PacketBase
 
 	public CityBattleArmyPktAck()
 	{
-		m_strPacketCmd = string.Empty + 263;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.CITY_BATTLE_ARMY;
 	}
 }

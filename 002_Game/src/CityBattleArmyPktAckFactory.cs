@@ -40,6 +40,6 @@ public class CityBattleArmyPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 263;
+		return string.Empty + (int)PACKET_ACK.CITY_BATTLE_ARMY;
 	}
 }

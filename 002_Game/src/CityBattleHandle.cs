@@ -9,7 +9,7 @@ class CityBattleHandle : BattleHandleBase
     { }
     public override string GetCmd()
     {
-        return string.Empty + 264;
+        return string.Empty + (int)PACKET_ACK.CITY_BATTLE;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

@@ -21,7 +21,7 @@ class CityBattlePktAck : BattlePacketBase
 
     public CityBattlePktAck()
     {
-        m_strPacketCmd = "" + 264;
+        m_strPacketCmd = "" + (int)PACKET_ACK.CITY_BATTLE;
     }
 };
 
@@ -33,7 +33,7 @@ public class CityBattlePktAckFactory : BattlePacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 264;
+        return "" + (int)PACKET_ACK.CITY_BATTLE;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -16,7 +16,7 @@ internal class CityBattleReq : PacketBase
     /// </summary>
     public CityBattleReq()
     {
-        m_strPacketCmd = "" + 288;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_CITY_BATTLE;
     }
     public override ExtensionRequest GetRequire()
     {

@@ -18,7 +18,7 @@ public class CityInfoHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "101".
-        string strCmd = string.Empty + 101;
+        string strCmd = string.Empty + (int)PACKET_ACK.CITY_INFO;
         return strCmd;
     }
 

@@ -28,6 +28,6 @@ public class CityInfoPktAck : Game.Network.PacketBase
 
 	public CityInfoPktAck()
 	{
-		m_strPacketCmd = string.Empty + 101;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.CITY_INFO;
 	}
 }

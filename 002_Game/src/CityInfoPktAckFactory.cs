@@ -6,7 +6,7 @@ public class CityInfoPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 101;
+		return string.Empty + (int)PACKET_ACK.CITY_INFO;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -8,7 +8,7 @@ public class CityInfoPktReq : PacketBase
     public CityInfoPktReq()
     {
         // Asks for the details of one city.
-        m_strPacketCmd = "" + 102;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_CITY;
     }
 
     public override ExtensionRequest GetRequire()

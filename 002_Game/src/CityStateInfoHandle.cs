@@ -19,7 +19,7 @@ public class CityStateInfoHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "117".
-        string strCmd = string.Empty + 117;
+        string strCmd = string.Empty + (int)PACKET_ACK.CITY_STATE_INFO;
         return strCmd;
     }
 

@@ -13,6 +13,6 @@ public class CityStateInfoPktAck : Game.Network.PacketBase
 	public CityStateInfoPktAck()
 	{
 		// Command "117"; must match the factory's GetPacketCmd.
-		m_strPacketCmd = string.Empty + 117;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.CITY_STATE_INFO;
 	}
 }

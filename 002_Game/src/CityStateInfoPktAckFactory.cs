@@ -6,7 +6,7 @@ public class CityStateInfoPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 117;
+		return string.Empty + (int)PACKET_ACK.CITY_STATE_INFO;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -12,7 +12,7 @@ public class CountryAppointPktReq : PacketBase
     /// </summary>
     public CountryAppointPktReq()
     {
-        m_strPacketCmd = "" + 408;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_APPOINT;
     }
 
     public override ExtensionRequest GetRequire()

@@ -14,6 +14,6 @@ public class CountryBasePktAck : Game.Network.PacketBase
 
 	public CountryBasePktAck()
 	{
-		m_strPacketCmd = string.Empty + 380;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_BASE;
 	}
 }

@@ -17,6 +17,6 @@ public class CountryBasePktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 380;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_BASE;
 	}
 }

@@ -11,7 +11,7 @@ public class CountryCityCallPktReq : PacketBase
     /// </summary>
     public CountryCityCallPktReq()
     {
-        m_strPacketCmd = "" + 411;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_CITY_CALL;
     }
 
     public override ExtensionRequest GetRequire()

@@ -12,7 +12,7 @@ public class CountryCityFieldPktReq : PacketBase
     /// </summary>
     public CountryCityFieldPktReq()
     {
-        m_strPacketCmd = "" + 410;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_CITY_FIELD;
     }
     /// <summary>
     /// 排兵布阵请求

@@ -14,7 +14,7 @@ public class CountryCityOrderPktReq : PacketBase
     /// </summary>
     public CountryCityOrderPktReq()
     {
-        m_strPacketCmd = "" + 409;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_CITY_BATTLE_VALUE;
     }
 
     public override ExtensionRequest GetRequire()

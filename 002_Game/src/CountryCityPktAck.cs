@@ -11,6 +11,6 @@ internal class CountryCityPktAck : Game.Network.PacketBase
 	public CountryCityPktAck()
 	{
 		// Command "386"; must match the factory's GetPacketCmd.
-		m_strPacketCmd = string.Empty + 386;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_CITY;
 	}
 }

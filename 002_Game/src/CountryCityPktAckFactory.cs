@@ -6,7 +6,7 @@ public class CountryCityPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 386;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_CITY;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -8,7 +8,7 @@ public class CountryCodItem : PacketBase
     /// </summary>
     public CountryCodItem()
     {
-        m_strPacketCmd = "" + 413;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_GOD_ITEM;
     }
 
     public override ExtensionRequest GetRequire()

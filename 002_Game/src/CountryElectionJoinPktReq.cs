@@ -8,7 +8,7 @@ public class CountryElectionJoinPktReq : PacketBase
     /// </summary>
     public CountryElectionJoinPktReq()
     {
-        m_strPacketCmd = "" + 407;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_ELECTION_JOIN;
     }
 
     public override ExtensionRequest GetRequire()

@@ -13,6 +13,6 @@ public class CountryElectionPktAck : Game.Network.PacketBase
 	public CountryElectionPktAck()
 	{
 		// m_lstRoleDat stays null unless the reply contains "candidateList".
-		m_strPacketCmd = string.Empty + 382;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_ELECTION;
 	}
 }

@@ -41,6 +41,6 @@ public class CountryElectionPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 382;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_ELECTION;
 	}
 }

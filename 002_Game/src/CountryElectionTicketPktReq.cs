@@ -10,7 +10,7 @@ public class CountryElectionTicketPktReq : PacketBase
     /// </summary>
     public CountryElectionTicketPktReq()
     {
-        m_strPacketCmd = "" + 406;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_ELECTION_TICKET;
     }
 
     public override ExtensionRequest GetRequire()

@@ -4,6 +4,6 @@ internal class CountryElectionTimePktAck : Game.Network.PacketBase
 
 	public CountryElectionTimePktAck()
 	{
-		m_strPacketCmd = string.Empty + 381;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_ELECTION_TIME;
 	}
 }

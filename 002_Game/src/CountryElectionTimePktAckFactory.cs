@@ -14,6 +14,6 @@ public class CountryElectionTimePktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 381;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_ELECTION_TIME;
 	}
 }

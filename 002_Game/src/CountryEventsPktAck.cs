@@ -10,6 +10,6 @@ internal class CountryEventsPktAck : Game.Network.PacketBase
 	{
 		// Times and event texts are parallel arrays paired by index; both stay null when no event
 		// list is sent.
-		m_strPacketCmd = string.Empty + 388;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_EVENTS;
 	}
 }

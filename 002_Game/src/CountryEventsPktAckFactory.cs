@@ -6,7 +6,7 @@ public class CountryEventsPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 388;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_EVENTS;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -13,6 +13,6 @@ internal class CountryGodItemPktAck : Game.Network.PacketBase
 
 	public CountryGodItemPktAck()
 	{
-		m_strPacketCmd = string.Empty + 387;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_GOD_ITEMS;
 	}
 }

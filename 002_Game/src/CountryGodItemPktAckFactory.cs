@@ -6,7 +6,7 @@ public class CountryGodItemPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 387;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_GOD_ITEMS;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -17,6 +17,6 @@ public class CountryMilitaryPktAck : Game.Network.PacketBase
 
 	public CountryMilitaryPktAck()
 	{
-		m_strPacketCmd = string.Empty + 384;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_MILITARY;
 	}
 }

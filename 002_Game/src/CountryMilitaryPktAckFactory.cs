@@ -26,6 +26,6 @@ public class CountryMilitaryPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 384;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_MILITARY;
 	}
 }

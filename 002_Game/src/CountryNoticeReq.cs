@@ -9,7 +9,7 @@ internal class CountryNoticeReq : PacketBase
     /// </summary>
     public CountryNoticeReq()
     {
-        m_strPacketCmd = "" + 414;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_NOTICE;
     }
     public override ExtensionRequest GetRequire()
     {

@@ -13,6 +13,6 @@ public class CountryPoliticsPktAck : Game.Network.PacketBase
 
 	public CountryPoliticsPktAck()
 	{
-		m_strPacketCmd = string.Empty + 383;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_POLITICS;
 	}
 }

@@ -33,6 +33,6 @@ public class CountryPoliticsPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 383;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_POLITICS;
 	}
 }

@@ -8,6 +8,6 @@ public class CountryRewardPktAck : Game.Network.PacketBase
 
 	public CountryRewardPktAck()
 	{
-		m_strPacketCmd = string.Empty + 385;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.COUNTRY_REWARD;
 	}
 }

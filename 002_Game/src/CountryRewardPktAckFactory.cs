@@ -17,6 +17,6 @@ public class CountryRewardPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 385;
+		return string.Empty + (int)PACKET_ACK.COUNTRY_REWARD;
 	}
 }

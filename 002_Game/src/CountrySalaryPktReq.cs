@@ -10,7 +10,7 @@ public class CountrySalaryPktReq : PacketBase
     /// </summary>
     public CountrySalaryPktReq()
     {
-        m_strPacketCmd = "" + 412;
+        m_strPacketCmd = "" + (int)PACKET_REQ.COUNTRY_SALARY;
     }
     /// <summary>
     /// 获得请求

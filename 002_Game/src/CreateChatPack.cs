@@ -6,7 +6,7 @@ public class CreateChatPack : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 140;
+		return string.Empty + (int)PACKET_ACK.CHAT_INFO;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -8,7 +8,7 @@ public class CreateFieldPktReq : PacketBase
     public CreateFieldPktReq()
     {
         // Creates a field in a city, using the city id.
-        m_strPacketCmd = "" + 103;
+        m_strPacketCmd = "" + (int)PACKET_REQ.CREATE_FIELD;
     }
 
     public override ExtensionRequest GetRequire()

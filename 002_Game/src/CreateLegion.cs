@@ -8,7 +8,7 @@ public class CreateLegionPktAck : PacketBase
 	public CreateLegionPktAck()
 	{
 		// Must equal the factory id, "320".
-		m_strPacketCmd = string.Empty + 320;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_CREATE;
 	}
 }
 
@@ -20,7 +20,7 @@ public class CreateLegionPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 320;
+		return string.Empty + (int)PACKET_ACK.LEGION_CREATE;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

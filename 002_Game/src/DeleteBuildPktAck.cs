@@ -7,6 +7,6 @@ public class DeleteBuildPktAck : Game.Network.PacketBase
 	public DeleteBuildPktAck()
 	{
 		// Command "108"; must match the factory's GetPacketCmd.
-		m_strPacketCmd = string.Empty + 108;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.BUILDING_REMOVE;
 	}
 }

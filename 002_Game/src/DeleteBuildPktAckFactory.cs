@@ -6,7 +6,7 @@ public class DeleteBuildPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 108;
+		return string.Empty + (int)PACKET_ACK.BUILDING_REMOVE;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -15,7 +15,7 @@ public class DeleteBuildPktReq : PacketBase
     /// </summary>
     public DeleteBuildPktReq()
     {
-        m_strPacketCmd = "" + 111;
+        m_strPacketCmd = "" + (int)PACKET_REQ.REMOVE_BUILDING;
     }
 
     public override ExtensionRequest GetRequire()

@@ -5,6 +5,6 @@ public class DeleteFiefPktAck : Game.Network.PacketBase
 	public DeleteFiefPktAck()
 	{
 		// Command "112"; must match the factory's GetPacketCmd.
-		m_strPacketCmd = string.Empty + 112;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.REMOVE_FIELD;
 	}
 }

@@ -6,7 +6,7 @@ public class DeleteFiefPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 112;
+		return string.Empty + (int)PACKET_ACK.REMOVE_FIELD;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

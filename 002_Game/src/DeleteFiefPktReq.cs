@@ -8,7 +8,7 @@ public class DeleteFiefPktReq : PacketBase
     public DeleteFiefPktReq()
     {
         // Uses command 104, the same as RemoveFiefPktReq, with the same "cityID" payload.
-        m_strPacketCmd = "" + 104;
+        m_strPacketCmd = "" + (int)PACKET_REQ.REMOVE_FIELD;
     }
 
     public override ExtensionRequest GetRequire()

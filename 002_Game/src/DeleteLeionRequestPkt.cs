@@ -11,7 +11,7 @@ public class DeleteLeionRequestPktAck : PacketBase
 	public DeleteLeionRequestPktAck()
 	{
 		// Must equal the factory id, "326".
-		m_strPacketCmd = string.Empty + 326;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_MANAGER_ROLE_CHANGE;
 	}
 }
 
@@ -23,7 +23,7 @@ public class DeleteLeionRequestPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 326;
+		return string.Empty + (int)PACKET_ACK.LEGION_MANAGER_ROLE_CHANGE;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

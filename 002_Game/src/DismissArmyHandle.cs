@@ -8,7 +8,7 @@ public class DismissArmyHandle : HandleBase
     { }
     public override string GetCmd()
     {
-        return string.Empty + 261;
+        return string.Empty + (int)PACKET_ACK.DISMISS_ARMY;
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

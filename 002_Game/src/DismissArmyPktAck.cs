@@ -7,7 +7,7 @@ public class DismissArmyPktAck : PacketBase
     public long m_iArmyId;
     public DismissArmyPktAck()
     {
-        m_strPacketCmd = "" + 261;
+        m_strPacketCmd = "" + (int)PACKET_ACK.DISMISS_ARMY;
     }
 };
 
@@ -18,7 +18,7 @@ public class DismissArmyPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 261;
+        return "" + (int)PACKET_ACK.DISMISS_ARMY;
     }
 
     public override PacketBase Create(SFSObject data)

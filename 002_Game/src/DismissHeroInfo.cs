@@ -10,7 +10,7 @@ public class DismissHeroPktAck : PacketBase
 	public DismissHeroPktAck()
 	{
 		// Must equal the factory id, "183".
-		m_strPacketCmd = string.Empty + 183;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.DISMISS_HERO;
 	}
 }
 
@@ -23,7 +23,7 @@ public class DismissHeroPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 183;
+		return string.Empty + (int)PACKET_ACK.DISMISS_HERO;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

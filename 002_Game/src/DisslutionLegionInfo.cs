@@ -8,7 +8,7 @@ public class DisslutionLegionPktAck : PacketBase
 	public DisslutionLegionPktAck()
 	{
 		// Must equal the factory id, "334".
-		m_strPacketCmd = string.Empty + 334;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_DISSOLUTION;
 	}
 }
 
@@ -20,7 +20,7 @@ public class DisslutionLegionPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 334;
+		return string.Empty + (int)PACKET_ACK.LEGION_DISSOLUTION;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

@@ -13,7 +13,7 @@ public class DownLegionMemberPosPktAck : PacketBase
 	public DownLegionMemberPosPktAck()
 	{
 		// The message's own id, "332", matches the factory.
-		m_strPacketCmd = string.Empty + 332;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_MEMBER_POS_DOWN;
 	}
 }
 
@@ -25,7 +25,7 @@ public class DownLegionMemberPosPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty+ 332;
+		return string.Empty+ (int)PACKET_ACK.LEGION_MEMBER_POS_DOWN;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

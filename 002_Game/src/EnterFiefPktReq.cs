@@ -13,7 +13,7 @@ public class EnterFiefPktReq : PacketBase
     /// </summary>
     public EnterFiefPktReq()
     {
-        m_strPacketCmd = "" + 114;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ENTER_FIEF;
     }
 
     public override ExtensionRequest GetRequire()

@@ -20,6 +20,6 @@ public class FiefBuildPktAck : Game.Network.PacketBase
 
 	public FiefBuildPktAck()
 	{
-		m_strPacketCmd = string.Empty + 104;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.BUILDING_INFO;
 	}
 }

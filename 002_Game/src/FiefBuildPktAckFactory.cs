@@ -6,7 +6,7 @@ public class FiefBuildPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 104;
+		return string.Empty + (int)PACKET_ACK.BUILDING_INFO;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -6,7 +6,7 @@ public class FiefListPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 107;
+		return string.Empty + (int)PACKET_ACK.ROLE_FIELD_LIST;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

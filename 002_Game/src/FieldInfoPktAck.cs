@@ -23,6 +23,6 @@ public class FieldInfoPktAck : Game.Network.PacketBase
 
 	public FieldInfoPktAck()
 	{
-		m_strPacketCmd = string.Empty + 102;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.FIELD_INFO;
 	}
 }

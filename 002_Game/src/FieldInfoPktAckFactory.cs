@@ -6,7 +6,7 @@ public class FieldInfoPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 102;
+		return string.Empty + (int)PACKET_ACK.FIELD_INFO;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -17,7 +17,7 @@ class GUISneakAttackBattleLookHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "408".
-        string strCmd = string.Empty + 408;
+        string strCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_LOOK;
         return strCmd;
     }
 

@@ -11,7 +11,7 @@ public class GameUpdateVersionInfo : PacketBase
 
      public GameUpdateVersionInfo()
      {
-        m_strPacketCmd = 452.ToString();
+        m_strPacketCmd = ((int)PACKET_ACK.GAME_VERSION_UPDATE_INFO).ToString();
      }
 }
 #region 工厂
@@ -24,7 +24,7 @@ public class GameUpdateVersionInfoFactory : PacketFactory
 
      public override string GetPacketCmd()
      {
-          return 452.ToString();
+          return ((int)PACKET_ACK.GAME_VERSION_UPDATE_INFO).ToString();
      }
 
      /// <summary>
@@ -49,7 +49,7 @@ class GameUpdateVersionInfoHandle : HandleBase
 
      public override string GetCmd()
      {
-          return 452.ToString();
+          return ((int)PACKET_ACK.GAME_VERSION_UPDATE_INFO).ToString();
      }
 
      /// <summary>

@@ -12,7 +12,7 @@ public class GetCityBattleArmy : PacketBase
     public GetCityBattleArmy()
     {
         // The flag is sent as an int, not as a bool.
-        m_strPacketCmd = "" + 287;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_CITY_BATTLE_ARMY;
     }
     public override ExtensionRequest GetRequire()
     {

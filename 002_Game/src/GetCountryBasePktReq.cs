@@ -9,7 +9,7 @@ public class GetCountryBasePktReq : PacketBase
     /// </summary>
     public GetCountryBasePktReq()
     {
-        m_strPacketCmd = "" + 400;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_COUNTRY_BASE;
     }
 
     public override ExtensionRequest GetRequire()

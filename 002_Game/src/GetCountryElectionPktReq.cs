@@ -9,7 +9,7 @@ public class GetCountryElectionPktReq : PacketBase
     /// </summary>
     public GetCountryElectionPktReq()
     {
-        m_strPacketCmd = "" + 401;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_COUNTRY_ELECTION;
     }
 
     public override ExtensionRequest GetRequire()

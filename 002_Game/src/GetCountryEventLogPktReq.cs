@@ -17,7 +17,7 @@ public class GetCountryEventLogPktReq : PacketBase
     /// </summary>
     public GetCountryEventLogPktReq()
     {
-        m_strPacketCmd = "" + 405;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_COUNTRY_EVENT_LOG;
     }
     /// <summary>
     /// 得到国家事件

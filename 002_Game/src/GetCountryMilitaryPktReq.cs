@@ -9,7 +9,7 @@ public class GetCountryMilitaryPktReq : PacketBase
     /// </summary>
     public GetCountryMilitaryPktReq()
     {
-        m_strPacketCmd = "" + 403;
+        m_strPacketCmd = "" + (int)PACKET_REQ.GET_COUNTRY_MILITARY;
     }
 
     public override ExtensionRequest GetRequire()

@@ -28,7 +28,7 @@ public class GetLegionInfoPktAck : PacketBase
 	public GetLegionInfoPktAck()
 	{
 		// Must equal the factory id, "335".
-		m_strPacketCmd = string.Empty + 335;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.LEGION_GET_INFO;
 	}
 }
 
@@ -40,7 +40,7 @@ public class GetLegionInfoPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 335;
+		return string.Empty + (int)PACKET_ACK.LEGION_GET_INFO;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

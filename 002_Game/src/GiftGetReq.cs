@@ -12,7 +12,7 @@ public class GiftGetReq : PacketBase
     /// </summary>
     public GiftGetReq()
     {
-        m_strPacketCmd = string.Empty + 491;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.GIFT_GET;
     }
     public override ExtensionRequest GetRequire()
     {

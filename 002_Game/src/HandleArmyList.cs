@@ -14,7 +14,7 @@ class ArmyListAck : PacketBase
 
     public ArmyListAck()
     {
-        m_strPacketCmd = "605";
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRYWAR_MAP_ARMYS).ToString();
         m_lstArmy = new List<ArmyInfo>();
     }
 }
@@ -23,7 +23,7 @@ public class ArmyListAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "605";
+        return ((int)PACKET_ACK.COUNTRYWAR_MAP_ARMYS).ToString();
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ class ArmyListAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "605";
+        return ((int)PACKET_ACK.COUNTRYWAR_MAP_ARMYS).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -9,7 +9,7 @@ public class CountryWarMapInfoAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "600";
+        return ((int)PACKET_ACK.COUNTRYWAR_MAP_INFO).ToString();
     }
     public override PacketBase Create(SFSObject data)
     {
@@ -25,7 +25,7 @@ class CountryWarMapInfoAck : PacketBase
 
     public CountryWarMapInfoAck()
     {
-        m_strPacketCmd = "600";
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRYWAR_MAP_INFO).ToString();
     }
 }
 
@@ -35,7 +35,7 @@ class CountryWarMapInfoHandle : HandleBase
    
     public override string GetCmd()
     {
-        return "600";
+        return ((int)PACKET_ACK.COUNTRYWAR_MAP_INFO).ToString();
     }
 	
     /// 执行

@@ -11,7 +11,7 @@ public class EnterSelfCitySPAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "603";
+        return ((int)PACKET_ACK.COUNTRYWAR_CITY_OWN_POINTS).ToString();
     }
 
     public override PacketBase Create(SFSObject data)
@@ -30,7 +30,7 @@ class EnterSelfCitySPAck : PacketBase
 
     public EnterSelfCitySPAck()
     {
-        m_strPacketCmd = "603";
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRYWAR_CITY_OWN_POINTS).ToString();
     }
 }
 
@@ -41,7 +41,7 @@ class EnterSelfCitySPAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "603";
+        return ((int)PACKET_ACK.COUNTRYWAR_CITY_OWN_POINTS).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

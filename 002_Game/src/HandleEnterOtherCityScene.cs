@@ -10,7 +10,7 @@ public class EnterOtherCitySPAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "604";
+        return ((int)PACKET_ACK.COUNTRYWAR_CITY_OTHER_POINTS).ToString();
     }
 
     public override PacketBase Create(SFSObject data)
@@ -29,7 +29,7 @@ class EnterOtherCitySPAck : PacketBase
 
     public EnterOtherCitySPAck()
     {
-        m_strPacketCmd = "604";
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRYWAR_CITY_OTHER_POINTS).ToString();
     }
 }
 
@@ -41,7 +41,7 @@ class EnterOtherCitySPAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "604";
+        return ((int)PACKET_ACK.COUNTRYWAR_CITY_OTHER_POINTS).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

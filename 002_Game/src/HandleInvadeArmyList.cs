@@ -14,7 +14,7 @@ class InvadeArmyListAck : PacketBase
 
     public InvadeArmyListAck()
     {
-        m_strPacketCmd = "611";
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRYWAR_INVADE_MYARMYLIST).ToString();
     }
 }
 
@@ -22,7 +22,7 @@ public class InvadeArmyListAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "611";
+        return ((int)PACKET_ACK.COUNTRYWAR_INVADE_MYARMYLIST).ToString();
     }
 
     public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)
@@ -83,7 +83,7 @@ class InvadeArmyListAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "611";
+        return ((int)PACKET_ACK.COUNTRYWAR_INVADE_MYARMYLIST).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -12,7 +12,7 @@ class InvadeListAck : PacketBase
 
     public InvadeListAck()
     {
-        m_strPacketCmd = "610";
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRYWAR_INVADELIST).ToString();
         m_InvadeList = new List<InvadeList>();
     }
 }
@@ -21,7 +21,7 @@ public class InvadeListAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "610";
+        return ((int)PACKET_ACK.COUNTRYWAR_INVADELIST).ToString();
     }
 
     public override PacketBase Create(Sfs2X.Entities.Data.SFSObject data)
@@ -53,7 +53,7 @@ class InvadeListAckHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "610";
+        return ((int)PACKET_ACK.COUNTRYWAR_INVADELIST).ToString();
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

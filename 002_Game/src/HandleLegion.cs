@@ -10,7 +10,7 @@ public class GetLegionInfoHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "335";
+        return ((int)PACKET_ACK.LEGION_GET_INFO).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -52,7 +52,7 @@ public class GetLegionMemberHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "325";
+        return ((int)PACKET_ACK.LEGION_GET_MEMBER).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -90,7 +90,7 @@ public class RequestJionLegionHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "322";
+        return ((int)PACKET_ACK.LEGION_REQUEST_JOIN).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -116,7 +116,7 @@ public class LegionNeedCreateHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "336";
+        return ((int)PACKET_ACK.LEGION_NEED_CREATE).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -139,7 +139,7 @@ public class CreateLegionHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "320";
+        return ((int)PACKET_ACK.LEGION_CREATE).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -182,7 +182,7 @@ public class DissolutionLegionHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "334";
+        return ((int)PACKET_ACK.LEGION_DISSOLUTION).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -199,7 +199,7 @@ public class GetRequestListHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "324";
+        return ((int)PACKET_ACK.LEGION_GET_REQUEST_LIST).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -226,7 +226,7 @@ public class RemoveLegionMemberHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "327";
+        return ((int)PACKET_ACK.LEGION_DELETE_MEMBER).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -251,7 +251,7 @@ public class DeleteLegionRequestHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "326";
+        return ((int)PACKET_ACK.LEGION_MANAGER_ROLE_CHANGE).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -273,7 +273,7 @@ public class UpLegionMemberPosHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "331";
+        return ((int)PACKET_ACK.LEGION_MEMBER_POS_UP).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -296,7 +296,7 @@ public class DownLegionMemberPosHancle : HandleBase
 {
     public override string GetCmd()
     {
-        return "332";
+        return ((int)PACKET_ACK.LEGION_MEMBER_POS_DOWN).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -322,7 +322,7 @@ public class GetLegionMobilizeHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "339";
+        return ((int)PACKET_ACK.LEGION_MOBILIZE_LIST).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {
@@ -373,7 +373,7 @@ public class JionLegionMobilizeHandle : HandleBase
 {
     public override string GetCmd()
     {
-        return "340";
+        return ((int)PACKET_ACK.LEGION_JOIN_MOBILIZE).ToString();
     }
     public override bool Excute(Dispatch dispatch, PacketBase packet)
     {

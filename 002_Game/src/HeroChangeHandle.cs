@@ -11,7 +11,7 @@ public class HeroChangeHandle : HandleBase
 
     public override string GetCmd()
     { 
-        return 184.ToString();     
+        return ((int)PACKET_ACK.HERO_CHANGE).ToString();     
     }
 
     /// <summary>

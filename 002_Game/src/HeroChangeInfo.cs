@@ -32,7 +32,7 @@ public class HeroChangePktAck : PacketBase
 	public HeroChangePktAck()
 	{
 		// Must equal the factory id, "184".
-		m_strPacketCmd = string.Empty + 184;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.HERO_CHANGE;
 	}
 }
 public class HeroChangePktAckFactory: PacketFactory
@@ -62,6 +62,6 @@ public class HeroChangePktAckFactory: PacketFactory
 	}
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 184;
+		return string.Empty + (int)PACKET_ACK.HERO_CHANGE;
 	}
 }

@@ -11,7 +11,7 @@ public class HeroInfoPktAckHandle : HandleBase
 
     public override string GetCmd()
     {
-        return 180.ToString();
+        return ((int)PACKET_ACK.HERO_INFO).ToString();
     }
 
     /// <summary>

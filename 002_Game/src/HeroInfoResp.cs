@@ -25,7 +25,7 @@ public class HeroInfoPktAck : PacketBase
 	public int 			m_iTransfer;
 	public HeroInfoPktAck()
 	{
-		m_strPacketCmd = string.Empty + 180;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.HERO_INFO;
 		// This two-slot default is replaced in Create by whatever "skill" holds, which may differ
 		// in length.
 		m_lstSkills = new int[2];
@@ -61,6 +61,6 @@ public class HeroInfoPktAckFactory : PacketFactory
 	}
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 180;
+		return string.Empty + (int)PACKET_ACK.HERO_INFO;
 	}
 }

@@ -10,7 +10,7 @@ public class AckHeroThreatenDeploy : PacketBase
 	public List<DeployPlayerArmyInfo> m_lstSneakArmyInfos;
 	public AckHeroThreatenDeploy()
 	{
-		m_strPacketCmd = string.Empty + 186;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.HERO_THREATEN_DEPLOY;
 	}
 }
 
@@ -23,7 +23,7 @@ public class AckHeroThreatenDeployFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 186;
+		return string.Empty + (int)PACKET_ACK.HERO_THREATEN_DEPLOY;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

@@ -11,7 +11,7 @@ public class HeroThreatenDeployHandle : HandleBase
 	
 	public override string GetCmd() 
 	{ 
-		return 186.ToString();	   		
+		return ((int)PACKET_ACK.HERO_THREATEN_DEPLOY).ToString();	   		
 	}
 	
     /// <summary>

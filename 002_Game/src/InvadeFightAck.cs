@@ -10,7 +10,7 @@ public class InvadeFightAck : BattlePacketBase
 	
 	public InvadeFightAck()
 	{
-		m_strPacketCmd = "" + 612;
+		m_strPacketCmd = "" + (int)PACKET_ACK.COUNTRYWAR_INVADE_FIGHT;
 	}
 };
 
@@ -22,7 +22,7 @@ public class InvadeFightAckFactory : BattlePacketFactory
 {
 	public override string GetPacketCmd()
 	{
-		return "" + 612;
+		return "" + (int)PACKET_ACK.COUNTRYWAR_INVADE_FIGHT;
 	}
 	
 	public override PacketBase Create(SFSObject data)

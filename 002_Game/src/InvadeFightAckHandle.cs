@@ -11,7 +11,7 @@ public class InvadeFightAckHandle : BattleHandleBase
 
     public override string GetCmd()
     {
-        return string.Empty + 612;
+        return string.Empty + (int)PACKET_ACK.COUNTRYWAR_INVADE_FIGHT;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -7,6 +7,6 @@ class LeaveInvadeList : PacketBase
 {
     public LeaveInvadeList()
     {
-        m_strPacketCmd = "613";
+        m_strPacketCmd = ((int)PACKET_ACK.COUNTRYWAR_INVADE_LEAVE).ToString();
     }
 }

@@ -12,7 +12,7 @@ public class LoginSuccessAckHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 99;
+        return "" + (int)PACKET_LOGIN_ACK.LOGIN_SUCCESS;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

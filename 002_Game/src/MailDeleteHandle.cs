@@ -11,7 +11,7 @@ public class MailDeleteHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 282.ToString();	   		
+		return ((int)PACKET_ACK.MAIL_DELETE).ToString();	   		
 	}
 	
 	/// <summary>

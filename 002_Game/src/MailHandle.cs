@@ -14,7 +14,7 @@ public class MailHandle : HandleBase
 
 	public override string GetCmd()
 	{ 
-		return 280.ToString();	   		
+		return ((int)PACKET_ACK.MAIL_GET).ToString();	   		
 	}
 	
     /// <summary>

@@ -11,7 +11,7 @@ public class MailNewHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 281.ToString();	   		
+		return ((int)PACKET_ACK.MAIL_HAVE_NEW).ToString();	   		
 	}
 	
 	/// <summary>

@@ -1013,8 +1013,7 @@ public class AckRobMonsterEnterBattle : PacketBase
     public List<RobMonster> m_lstMonster;
     public AckRobMonsterEnterBattle()
     {
-        // The command is written as the literal "702" rather than through PACKET_ACK. It must match
-        // the server's enter-battle command.
-        m_strPacketCmd = "702";
+        // The command must match the server's enter-battle command.
+        m_strPacketCmd = ((int)PACKET_ACK.ROB_MONSTER_ENTER_BATTLE).ToString();
     }
 }

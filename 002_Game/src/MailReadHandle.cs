@@ -12,7 +12,7 @@ public class MailReadHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 283.ToString();	   		
+		return ((int)PACKET_ACK.MAIL_READ).ToString();	   		
 	}
 	
 	/// <summary>

@@ -11,7 +11,7 @@ public class CountryWarMapInfoReq : Game.Network.PacketBase
 {
     public CountryWarMapInfoReq()
     {
-        m_strPacketCmd = string.Empty + 600;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_MAP_INFO;
     }
 
     public override ExtensionRequest GetRequire()
@@ -32,7 +32,7 @@ public class EnterOtherCitySPReq : Game.Network.PacketBase
 
     public EnterOtherCitySPReq()
     {
-        m_strPacketCmd = string.Empty + 604;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVP_POINTS;
     }
 
     public override ExtensionRequest GetRequire()
@@ -54,7 +54,7 @@ public class EnterSelfCityStrongPoint : Game.Network.PacketBase
 
     public EnterSelfCityStrongPoint()
     {
-        m_strPacketCmd = string.Empty + 603;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVE_POINTS;
     }
 
     public override ExtensionRequest GetRequire()
@@ -69,7 +69,7 @@ public class GetArmyList : Game.Network.PacketBase
 {
     public GetArmyList()
     {
-        m_strPacketCmd = string.Empty + 605;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_MAP_ARMYS;
     }
 
     public override ExtensionRequest GetRequire()
@@ -84,7 +84,7 @@ public class InvadeListReq : Game.Network.PacketBase
 
     public InvadeListReq()
     {
-        m_strPacketCmd = string.Empty + 611;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVP_INVADELIST;
     }
 
     public override ExtensionRequest GetRequire()
@@ -100,7 +100,7 @@ public class Invade_ArmyListReq : Game.Network.PacketBase
     public long nRoleID;
     public Invade_ArmyListReq()
     {
-        m_strPacketCmd = string.Empty + 612;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_INVADE_MYARMYLIST;
     }
 
     public override ExtensionRequest GetRequire()
@@ -123,7 +123,7 @@ public class Invade_FightReq : Game.Network.PacketBase
 
     public Invade_FightReq()
     {
-        m_strPacketCmd = string.Empty + 613;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_INVADE_FIGHT;
         // The array is sized only here, so changing MAX_ARMYNUM later does not resize it. Slots
         // left unset are sent as 0.
         m_iArmyList = new long[MAX_ARMYNUM];
@@ -148,7 +148,7 @@ public class OtherCountryMapReq : Game.Network.PacketBase
     public int m_iCountry;
     public OtherCountryMapReq()
     {
-        m_strPacketCmd = string.Empty + 602;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVP_CITIES;
     }
 
     public override ExtensionRequest GetRequire()
@@ -171,7 +171,7 @@ public class OtherCountryWarReq : Game.Network.PacketBase
 
     public OtherCountryWarReq()
     {
-        m_strPacketCmd = string.Empty + 606;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVP_CITY_POINT;
     }
 
     public override ExtensionRequest GetRequire()
@@ -193,7 +193,7 @@ public class Pve_FightReq : Game.Network.PacketBase
 
     public Pve_FightReq()
     {
-        m_strPacketCmd = string.Empty + 607;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVE_FIGHT;
     }
 
     public override ExtensionRequest GetRequire()
@@ -219,7 +219,7 @@ public class Pve_CancelReq : Game.Network.PacketBase
 
     public Pve_CancelReq()
     {
-        m_strPacketCmd = string.Empty + 610;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVP_CANCEL;
     }
 
     public override ExtensionRequest GetRequire()
@@ -239,7 +239,7 @@ public class Pve_ConfirmReq : Game.Network.PacketBase
 {
     public Pve_ConfirmReq()
     {
-        m_strPacketCmd = string.Empty + 609;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVP_CONFIRM;
     }
 
     public override ExtensionRequest GetRequire()
@@ -258,7 +258,7 @@ public class Pvp_FightReq : Game.Network.PacketBase
 
     public Pvp_FightReq()
     {
-        m_strPacketCmd = string.Empty + 608;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVP_FIGHT;
     }
 
     public override ExtensionRequest GetRequire()
@@ -276,7 +276,7 @@ public class SelfCountryMapReq : Game.Network.PacketBase
 {
     public SelfCountryMapReq()
     {
-        m_strPacketCmd = string.Empty + 601;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.COUNTRYWAR_PVE_CITIES;
     }
 
     public override ExtensionRequest GetRequire()

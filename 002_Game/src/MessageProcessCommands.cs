@@ -13,7 +13,7 @@ public class ReqRankingReward : PacketBase
 {
     public ReqRankingReward()
     {
-        m_strPacketCmd = "453";
+        m_strPacketCmd = ((int)PACKET_REQ.RANKING_REWARD).ToString();
     }
 
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -32,7 +32,7 @@ public class ReqRankingTotalInfo : PacketBase //获取总表信息
 
     public ReqRankingTotalInfo()
     {
-        m_strPacketCmd = "450";
+        m_strPacketCmd = ((int)PACKET_REQ.RANKING_TOTAL_INFO).ToString();
     }
     /// <summary>
     /// Both bounds are sent exactly as set, with no check on the client. The server decides whether
@@ -54,7 +54,7 @@ public class ReqWarRanking : PacketBase
 {
     public ReqWarRanking()
     {
-        m_strPacketCmd = "471";
+        m_strPacketCmd = ((int)PACKET_REQ.RANKING_NEW_WARLEVEL).ToString();
     }
 
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -82,7 +82,7 @@ public class ReadOtherPlayerInfoPktReq : PacketBase
     public long m_nPlayerID;
     public ReadOtherPlayerInfoPktReq()
     {
-        m_strPacketCmd = "143";
+        m_strPacketCmd = ((int)PACKET_REQ.READ_PLAYERINFO).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -102,7 +102,7 @@ public class SignaturePkrReq : PacketBase      // 修改玩家的签名
 {
     public SignaturePkrReq()
     {
-        m_strPacketCmd = "142";
+        m_strPacketCmd = ((int)PACKET_REQ.SIGNATURE).ToString();
     }
     public string m_strText;
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -122,7 +122,7 @@ class GetLastSearchHeroReq : PacketBase//获取搜到的寻访英雄信息
 {
     public GetLastSearchHeroReq()
     {
-        m_strPacketCmd = "245";
+        m_strPacketCmd = ((int)PACKET_REQ.SEARCH_HERO_GET_LAST).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -141,7 +141,7 @@ class GiveSearchHeroFight : PacketBase//将部队给寻访的英雄
 {
     public GiveSearchHeroFight()
     {
-        m_strPacketCmd = "247";
+        m_strPacketCmd = ((int)PACKET_REQ.SEARCH_HERO_GIVE_FIGHT).ToString();
     }
     public int m_iHeroTableID;
     public long[] m_lstArmyIDs;
@@ -159,7 +159,7 @@ class GiveSearchHeroGold : PacketBase//将元宝给寻访
 {
     public GiveSearchHeroGold()
     {
-        m_strPacketCmd = "246";
+        m_strPacketCmd = ((int)PACKET_REQ.SEARCH_HERO_GIVE_GOLD).ToString();
     }
     public int m_iHeroTableID;      //value英雄的表格ID
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -177,7 +177,7 @@ public class HireSearchHeroPktReq : PacketBase//提取英雄
 {
     public HireSearchHeroPktReq()
     {
-        m_strPacketCmd = "241";
+        m_strPacketCmd = ((int)PACKET_REQ.SEARCH_HERO_HIRE).ToString();
     }
     /// <summary>
     /// A table (template) ID, sent as an int under the key "tableID".
@@ -200,7 +200,7 @@ public class SearchHeroPktReq : PacketBase  // 外域查找英雄
 {
     public SearchHeroPktReq()
     {
-        m_strPacketCmd = "240";
+        m_strPacketCmd = ((int)PACKET_REQ.SEARCH_HERO_RANDOM).ToString();
     }
     /// <summary>
     /// This field is a long despite its "m_i" prefix, and it is written with PutLong.
@@ -227,7 +227,7 @@ public class BuyPoint : PacketBase // 购买内政点数
 {
     public BuyPoint()
     {
-        m_strPacketCmd = "274";
+        m_strPacketCmd = ((int)PACKET_REQ.BUY_POINT).ToString();
     }
     public long m_nMapID;       // 地图的ID
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -246,7 +246,7 @@ public class ItemReq : PacketBase           // 市场购买物品
 {
     public ItemReq()
     {
-        m_strPacketCmd = "322";
+        m_strPacketCmd = ((int)PACKET_REQ.GET_SINGLE_ITEM).ToString();
     }
 
     public int m_nItemID;       // 要购买的物品ID
@@ -267,7 +267,7 @@ public class ReqBuyPoint : PacketBase //预购买内政点
 {
     public ReqBuyPoint()
     {
-        m_strPacketCmd = "273";
+        m_strPacketCmd = ((int)PACKET_REQ.REQ_BUY_POINT).ToString();
     }
     public long m_nMapID;       // 地图的ID
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -291,7 +291,7 @@ public class ShopBuyReq : PacketBase
 {
     public ShopBuyReq()
     {
-        m_strPacketCmd = "321";
+        m_strPacketCmd = ((int)PACKET_REQ.SHOP_BUY).ToString();
     }
     public int m_nItemID;       // 商店中物品的ID ,对应商店数据表
     public int m_nCount;        // 要购买的物品个数
@@ -315,7 +315,7 @@ public class ShopReq : PacketBase
 {
     public ShopReq()
     {
-        m_strPacketCmd = "320";
+        m_strPacketCmd = ((int)PACKET_REQ.GET_ALL_SHOP_ITEM).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -337,7 +337,7 @@ class ReqSignGiftGetCountGift : PacketBase //领取累计签到的礼物
 {
     public ReqSignGiftGetCountGift()
     {
-        m_strPacketCmd = "682";
+        m_strPacketCmd = ((int)PACKET_REQ.SIGN_GIFT_GET_COUNT_GIFT).ToString();
     }
     public int m_iSignID;    //value签到ID
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -352,7 +352,7 @@ class ReqSignGiftGetLoginGift : PacketBase //每日登录奖励
 {
     public ReqSignGiftGetLoginGift()
     {
-        m_strPacketCmd = "681";
+        m_strPacketCmd = ((int)PACKET_REQ.SIGN_GIFT_GET_LOGIN_GIFT).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -365,7 +365,7 @@ class ReqSignGiftInfo : PacketBase //请求签到礼包
 {
     public ReqSignGiftInfo()
     {
-        m_strPacketCmd = "680";
+        m_strPacketCmd = ((int)PACKET_REQ.SIGN_GIFT_INFO).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -378,7 +378,7 @@ class ReqSignGiftSign : PacketBase //签到
 {
     public ReqSignGiftSign()
     {
-        m_strPacketCmd = "683";
+        m_strPacketCmd = ((int)PACKET_REQ.SIGN_GIFT_SIGN).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -395,7 +395,7 @@ class ReqSneakGetAllCountryCityState : PacketBase//请求进入探国城的状�
 {
     public ReqSneakGetAllCountryCityState()
     {
-        m_strPacketCmd = "426";
+        m_strPacketCmd = ((int)PACKET_REQ.SNEAK_GET_COUNTRY_CITY_STATE).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -411,7 +411,7 @@ class SneakAttackCanRevengeRolesReq : PacketBase//请求可报复玩家
 {
     public SneakAttackCanRevengeRolesReq()
     {
-        m_strPacketCmd = "425";
+        m_strPacketCmd = ((int)PACKET_REQ.SNEAK_ATTACK_CAN_REVENGE_ROLES).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -427,7 +427,7 @@ class SneakAttackCityReq : PacketBase//请求探访城池
 {
     public SneakAttackCityReq()
     {
-        m_strPacketCmd = "420";
+        m_strPacketCmd = ((int)PACKET_REQ.SNEAK_ATTACK_COUNTRY).ToString();
     }
     public int m_iCountryID;    //value国家ID
 
@@ -447,7 +447,7 @@ class SneakAttackRevengeAttack : PacketBase//攻打被探访的目标玩家
 {
     public SneakAttackRevengeAttack()
     {
-        m_strPacketCmd = "422";
+        m_strPacketCmd = ((int)PACKET_REQ.SNEAK_ATTACK_REVENGE_ATTACK).ToString();
     }
     public long m_lTargetRoleID;    //value目标玩家的ID
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -466,7 +466,7 @@ class SneakAttackRevengeReq : PacketBase//请求报复
 {
     public SneakAttackRevengeReq()
     {
-        m_strPacketCmd = "425";
+        m_strPacketCmd = ((int)PACKET_REQ.SNEAK_ATTACK_CAN_REVENGE_ROLES).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -482,7 +482,7 @@ class SneakAttackRevengeRoleLookReq : PacketBase//查看目标玩家的战力
 {
     public SneakAttackRevengeRoleLookReq()
     {
-        m_strPacketCmd = "423";
+        m_strPacketCmd = ((int)PACKET_REQ.SNEAK_ATTACK_REVENGE_ROLE_LOOK).ToString();
     }
     public long m_lPvpID;   //value攻打玩家的ID
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -497,7 +497,7 @@ class SneakAttackRoleFieldReq : PacketBase //请求探访野地玩家
 {
     public SneakAttackRoleFieldReq()
     {
-        m_strPacketCmd = "421";
+        m_strPacketCmd = ((int)PACKET_REQ.SNEAK_ATTACK_ROLE_FIELD).ToString();
     }
     public long m_lTargetRoleID;    //value目标玩家的ID
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -518,7 +518,7 @@ class VIPGetGoldReturn : PacketBase	//处理元宝收益返还
 {
     public VIPGetGoldReturn()
     {
-        m_strPacketCmd = "721";
+        m_strPacketCmd = ((int)PACKET_REQ.VIP_GET_GOLD_RETURN).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -532,7 +532,7 @@ class VIPRoleCurInfo : PacketBase	//请求VIP充值信息
 {
     public VIPRoleCurInfo()
     {
-        m_strPacketCmd = "720";
+        m_strPacketCmd = ((int)PACKET_REQ.VIP_ROLE_CUR_INFO).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -578,7 +578,7 @@ public class ReqGuideSave : PacketBase
 {
     public ReqGuideSave()
     {
-        m_strPacketCmd = "145";
+        m_strPacketCmd = ((int)PACKET_REQ.GUIDE_SAVE).ToString();
     }
     public int m_iGuideID;
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -601,7 +601,7 @@ class HeroGrowItemUse : PacketBase//提升内力
 {
     public HeroGrowItemUse()
     {
-        m_strPacketCmd = "256";
+        m_strPacketCmd = ((int)PACKET_REQ.HERO_GROW_ITEM_USE).ToString();
     }
     public long m_lItemID;  //value物品对应的唯一ID
     public long m_lHeroID;  //value英雄对应的ID
@@ -697,7 +697,7 @@ public class ReqRobMonsterAttackMonster : PacketBase
 {
     public ReqRobMonsterAttackMonster()
     {
-        m_strPacketCmd = "703";
+        m_strPacketCmd = ((int)PACKET_REQ.ROB_MONSTER_ATTACK_MONSTER).ToString();
     }
 
     public int sceneID;
@@ -718,7 +718,7 @@ internal class ReqRobMonsterDeployArmy : PacketBase
 {
     public ReqRobMonsterDeployArmy()
     {
-        m_strPacketCmd = "702";
+        m_strPacketCmd = ((int)PACKET_REQ.ROB_MONSTER_DEPLOY_ARMY).ToString();
     }
 
     public int sceneID;
@@ -741,7 +741,7 @@ internal class ReqRobMonsterEnterScene : PacketBase
 {
     public ReqRobMonsterEnterScene()
     {
-        m_strPacketCmd = "701";
+        m_strPacketCmd = ((int)PACKET_REQ.ROB_MONSTER_ENTER_SCENE).ToString();
     }
 
     /// <summary>
@@ -762,7 +762,7 @@ internal class ReqRobMonsterGetScene : PacketBase
 {
     public ReqRobMonsterGetScene()
     {
-        m_strPacketCmd = "700";
+        m_strPacketCmd = ((int)PACKET_REQ.ROB_MONSTER_GET_SCENE).ToString();
     }
 
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -776,7 +776,7 @@ internal class ReqRobMonsterLeaveScene : PacketBase
 {
     public ReqRobMonsterLeaveScene()
     {
-        m_strPacketCmd = "705";
+        m_strPacketCmd = ((int)PACKET_REQ.ROB_MONSTER_LEAVE_SCENE).ToString();
     }
 
     public int id;
@@ -793,7 +793,7 @@ public class RobMonsterGetState : PacketBase
 {
     public RobMonsterGetState()
     {
-        m_strPacketCmd = "704";
+        m_strPacketCmd = ((int)PACKET_REQ.ROB_MONSTER_GET_STATE).ToString();
     }
 
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -807,7 +807,7 @@ public class RobMonsterRefreshMonster : PacketBase
 {
     public RobMonsterRefreshMonster()
     {
-        m_strPacketCmd = "707";
+        m_strPacketCmd = ((int)PACKET_REQ.ROB_MONSTER_REFRESH_MONSTER).ToString();
     }
 
     public int sceneID;
@@ -832,7 +832,7 @@ public class GetRolePktReq : PacketBase
 {
     public GetRolePktReq()
     {
-        m_strPacketCmd = "140";
+        m_strPacketCmd = ((int)PACKET_REQ.GET_ROLE).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -857,7 +857,7 @@ public class GetRoleSoldierReq : PacketBase         // 获取兵的改变信息�
 {
     public GetRoleSoldierReq()
     {
-        m_strPacketCmd = "144";
+        m_strPacketCmd = ((int)PACKET_REQ.GET_ROLE_SOLDIER).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -873,7 +873,7 @@ class ReqSMSShareGetInfo : PacketBase	//获取短信分享信息
 {
     public ReqSMSShareGetInfo()
     {
-        m_strPacketCmd = "730";
+        m_strPacketCmd = ((int)PACKET_REQ.SMS_SHARE_GET_INFO).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -890,7 +890,7 @@ class ReqSMSShareSendSuccess : PacketBase	//短信发送成功
 {
     public ReqSMSShareSendSuccess()
     {
-        m_strPacketCmd = "731";
+        m_strPacketCmd = ((int)PACKET_REQ.SMS_SHARE_SEND_SUCCESS).ToString();
     }
     public string m_strPhoneNum;	//value电话
 
@@ -908,7 +908,7 @@ public class ReqSystemNoticeList : PacketBase	//请求最新公告
 {
     public ReqSystemNoticeList()
     {
-        m_strPacketCmd = "500";
+        m_strPacketCmd = ((int)PACKET_REQ.SYSTEM_NOTICE_LIST).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -928,7 +928,7 @@ public class TigerEnterReq : PacketBase
 {
     public TigerEnterReq()
     {
-        m_strPacketCmd = "800";
+        m_strPacketCmd = ((int)PACKET_REQ.TIGER_ENTER).ToString();
     }
     public string m_strContent;
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
@@ -942,7 +942,7 @@ public class TigerSelectArmyReq : PacketBase
 {
     public TigerSelectArmyReq()
     {
-        m_strPacketCmd = "801";
+        m_strPacketCmd = ((int)PACKET_REQ.TIGER_SELECT_ARMY).ToString();
     }
     public int m_iArmyNum;  //value兵个数
     /// <summary>
@@ -967,7 +967,7 @@ public class TigerStartReq : PacketBase
 {
     public TigerStartReq()
     {
-        m_strPacketCmd = "803";
+        m_strPacketCmd = ((int)PACKET_REQ.TIGER_START).ToString();
     }
     /// <summary>
     /// Each entry is a troop type from the set used by TigerSelectArmyReq, where 1, 2 and 3 are the
@@ -998,7 +998,7 @@ public class TrainBasePktReq : PacketBase
     public long m_lHeroID;
     public TrainBasePktReq()
     {
-        m_strPacketCmd = "250";
+        m_strPacketCmd = ((int)PACKET_REQ.TRAIN_BASE_HERO_REQ).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -1013,7 +1013,7 @@ public class TrainHeroInfoPktReq : PacketBase
     public long m_lHeroID;
     public TrainHeroInfoPktReq()
     {
-        m_strPacketCmd = "249";
+        m_strPacketCmd = ((int)PACKET_REQ.TRAIN_HERO_INFO_REQ).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -1028,7 +1028,7 @@ public class TrainProPktReq : PacketBase
     public long m_lHeroID;
     public TrainProPktReq()
     {
-        m_strPacketCmd = "251";
+        m_strPacketCmd = ((int)PACKET_REQ.TRAIN_PRO_HERO_REQ).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
@@ -1041,7 +1041,7 @@ public class TrainProPktReq : PacketBase
 public class TrainStopPktReq : PacketBase
 {
     public long m_lHeroID;
-    public TrainStopPktReq() { m_strPacketCmd = "252"; }
+    public TrainStopPktReq() { m_strPacketCmd = ((int)PACKET_REQ.TRAIN_STOP_HERO_REQ).ToString(); }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
@@ -1057,7 +1057,7 @@ public class TrainSpeedupTufeiPktReq : PacketBase
 {
     public TrainSpeedupTufeiPktReq()
     {
-        m_strPacketCmd = "254";
+        m_strPacketCmd = ((int)PACKET_REQ.TRAIN_SPEED_UP_TUFEI_REQ).ToString();
     }
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {

@@ -9,7 +9,7 @@ class MissionAddHandle:HandleBase{
 		
 	}
 	public override string GetCmd(){
-		return 224.ToString();	
+		return ((int)PACKET_ACK.MISSION_ADD).ToString();	
 	}
 	/// <summary>
 	/// Adds the task, resets the task badge and starts any guide tied to this mission.

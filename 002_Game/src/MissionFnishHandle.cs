@@ -11,7 +11,7 @@ public class MissionFnishHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 222.ToString();	   		
+		return ((int)PACKET_ACK.MISSION_FINISHED).ToString();	   		
 	}
 	
 	/// <summary>

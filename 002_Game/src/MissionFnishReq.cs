@@ -13,7 +13,7 @@ public class MissionFnishReq : Game.Network.PacketBase
 	
 	public MissionFnishReq()
 	{
-		m_strPacketCmd = string.Empty + 221;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MISSION_FINISHED;
 	}
 	
 	public override ExtensionRequest GetRequire()

@@ -12,7 +12,7 @@ class MonsterFightAckHandler : BattleHandleBase
 
     public override string GetCmd()
     {
-        return string.Empty + 129;
+        return string.Empty + (int)PACKET_ACK.MONSTER_FIGHT_ACK;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

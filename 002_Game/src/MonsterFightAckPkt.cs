@@ -22,7 +22,7 @@ class MonsterFightAckPkt : BattlePacketBase
 
 	public MonsterFightAckPkt()
 	{
-		m_strPacketCmd = "" + 129;
+		m_strPacketCmd = "" + (int)PACKET_ACK.MONSTER_FIGHT_ACK;
 	}
 };
 
@@ -34,7 +34,7 @@ public class MonsterFightAckPktFactory : BattlePacketFactory
 {
 	public override string GetPacketCmd()
 	{
-		return "" + 129;
+		return "" + (int)PACKET_ACK.MONSTER_FIGHT_ACK;
 	}
 
 	public override PacketBase Create(SFSObject data)

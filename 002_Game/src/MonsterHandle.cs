@@ -13,7 +13,7 @@ class MonsterAddAllArmyReq : Game.Network.PacketBase
 	
 	public MonsterAddAllArmyReq()
 	{
-		m_strPacketCmd = string.Empty + 271;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MONSTER_ADD_ALLARMY;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -29,7 +29,7 @@ class MonsterArmyPktReq : Game.Network.PacketBase
 {
 	public MonsterArmyPktReq()
 	{
-		m_strPacketCmd = string.Empty + 269;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MONSTER_ARMY_LIST;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -45,7 +45,7 @@ class MonsterEnterPktReq : Game.Network.PacketBase
 	
 	public MonsterEnterPktReq()
 	{
-		m_strPacketCmd = string.Empty + 266;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MONSTER_ENTER;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -69,7 +69,7 @@ class MonsterFightExPktReq : Game.Network.PacketBase
 	
 	public MonsterFightExPktReq()
 	{
-		m_strPacketCmd = string.Empty + 270;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MONSTER_FIGHT_EX;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -89,7 +89,7 @@ class MonsterLastTimeReq : Game.Network.PacketBase
 {
 	public MonsterLastTimeReq()
 	{
-		m_strPacketCmd = string.Empty + 272;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MONSTER_LAST_TIME;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -109,7 +109,7 @@ class MonsterResetPktReq : Game.Network.PacketBase
 	
 	public MonsterResetPktReq()
 	{
-		m_strPacketCmd = string.Empty + 267;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MONSTER_RESET;
 	}
 	
 	public override ExtensionRequest GetRequire()

@@ -12,7 +12,7 @@ public class NotificationHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 40;
+        return "" + (int)PACKET_ACK.NOTIFICATION;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -12,9 +12,8 @@ public class GetCountryPolitics : PacketBase
     /// </summary>
     public GetCountryPolitics()
     {
-        // Concatenating with string.Empty turns the number into the command string, so 402 becomes
-        // "402".
-        m_strPacketCmd = string.Empty + 402;
+        // Concatenating with string.Empty turns the number into the command string "402".
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.GET_COUNTRY_POLITICS;
         
     }
 
@@ -42,7 +41,7 @@ public class GetCountryPoliticsPktReq : PacketBase
     /// </summary>
     public GetCountryPoliticsPktReq()
     {
-        m_strPacketCmd = string.Empty + 402;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.GET_COUNTRY_POLITICS;
 
     }
 
@@ -73,7 +72,7 @@ public class GetCountryRewardPktReq : PacketBase
     /// </summary>
     public GetCountryRewardPktReq()
     {
-        m_strPacketCmd = string.Empty + 404;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.GET_COUNTRY_REWARD;
     }
     
     public override ExtensionRequest GetRequire()
@@ -97,7 +96,7 @@ public class ReqLeaveCountry : PacketBase
     /// </summary>
     public ReqLeaveCountry()
     {
-        m_strPacketCmd = string.Empty + 127;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.REQ_LEAVE_COUNTRY;
     }
 
     public override ExtensionRequest GetRequire()
@@ -123,7 +122,7 @@ public class ReqSelectLeaveCountry : PacketBase
     /// </summary>
     public ReqSelectLeaveCountry()
     {
-        m_strPacketCmd = string.Empty + 128;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.REQ_CAN_SELECT_LEAVE_COUNTRY;
     }
 
     public override ExtensionRequest GetRequire()

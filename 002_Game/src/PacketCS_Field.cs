@@ -15,7 +15,7 @@ public class CreateBuildPktReq : PacketBase
     public long[] m_lstHeros;
     public CreateBuildPktReq()
     {
-        m_strPacketCmd = string.Empty + 107;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.CREATE_BULDING;
     }
 
     public override ExtensionRequest GetRequire()
@@ -46,7 +46,7 @@ public class CreateRolePktReq : PacketBase
     public int m_i_country;
     public CreateRolePktReq()
     {
-        m_strPacketCmd = string.Empty + 141;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.CREATE_ROLE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -85,7 +85,7 @@ class AppointFieldManagerInFieldListReq : PacketBase
     /// </summary>
     public AppointFieldManagerInFieldListReq()
     {
-        m_strPacketCmd = string.Empty + 116;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.APPOINT_FIELD_MANAGER_IN_FIELD_LIST;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -104,7 +104,7 @@ public class GetFieldListReq : PacketBase
     /// </summary>
     public GetFieldListReq()
     {
-        m_strPacketCmd = string.Empty + 105;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.GET_FIELD_LIST;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -124,7 +124,7 @@ class MoveFieldReq : PacketBase
     /// </summary>
     public MoveFieldReq()
     {
-        m_strPacketCmd = string.Empty + 118;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.MOVE_FIELD;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -145,7 +145,7 @@ class RebuildFieldReq : PacketBase
     /// </summary>
     public RebuildFieldReq()
     {
-        m_strPacketCmd = string.Empty + 119;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.REBUILD_FIELD;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -164,7 +164,7 @@ class RemoveFieldManagerReq : PacketBase
     /// </summary>
     public RemoveFieldManagerReq()
     {
-        m_strPacketCmd = string.Empty + 117;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.REMOVE_FIELD_MANAGER;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -185,7 +185,7 @@ public class ReqBuildingFinished : PacketBase
     /// </summary>
     public ReqBuildingFinished()
     {
-        m_strPacketCmd = string.Empty + 108;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.BUILDING_FINISHED;
     }
 
     public override ExtensionRequest GetRequire()

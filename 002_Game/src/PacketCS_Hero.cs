@@ -12,7 +12,7 @@ public class DismissHeroPktReq : PacketBase
     /// </summary>
     public DismissHeroPktReq()
     {
-        m_strPacketCmd = string.Empty + 243;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.HERO_DISMISS;
     }
 
     public override ExtensionRequest GetRequire()
@@ -31,7 +31,7 @@ public class HeroTransfer : PacketBase
     /// </summary>
     public HeroTransfer()
     {
-        m_strPacketCmd = string.Empty + 257;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.HERO_TRANSFER;
     }
 
     public override ExtensionRequest GetRequire()

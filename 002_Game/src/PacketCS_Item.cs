@@ -14,7 +14,7 @@ class ReqItemCompose : PacketBase
     /// </summary>
     public ReqItemCompose()
     {
-        m_strPacketCmd = string.Empty + 168;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.ITEM_COMPOSE;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -57,7 +57,7 @@ public class ItemLevelUpPktReq : PacketBase
     /// </summary>
     public ItemLevelUpPktReq()
     {
-        m_strPacketCmd = string.Empty + 169;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.ITEM_LEVEL_UP_REQ;
 
     }
 
@@ -81,7 +81,7 @@ public class ReqItemDiscard : PacketBase
     /// </summary>
     public ReqItemDiscard()
     {
-        m_strPacketCmd = string.Empty + 163;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.ITEM_SELL;
     }
 
     public override ExtensionRequest GetRequire()
@@ -125,7 +125,7 @@ public class ReqItemSort : PacketBase
     /// </summary>
     public ReqItemSort()
     {
-        m_strPacketCmd = string.Empty + 164;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.ITEM_SORT;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -148,7 +148,7 @@ public class ReqItemUnEquip : PacketBase
     /// </summary>
     public ReqItemUnEquip()
     {
-        m_strPacketCmd = string.Empty + 167;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.ITEM_UNEQUIP;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -176,7 +176,7 @@ public class ReqItemUse : PacketBase
     /// </summary>
     public ReqItemUse()
     {
-        m_strPacketCmd = string.Empty + 165;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.ITEM_USE;
     }
 
     //function

@@ -14,7 +14,7 @@ public class AddLegionAskMemberPktReq : PacketBase
     /// </summary>
     public AddLegionAskMemberPktReq()
     {
-        m_strPacketCmd = string.Empty + 347;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.LEGION_ADD_JOIN_MEMBER;
     }
 
     public override ExtensionRequest GetRequire()
@@ -35,7 +35,7 @@ public class CancelLegionMobilizePktReq : PacketBase
     /// </summary>
     public CancelLegionMobilizePktReq()
     {
-        m_strPacketCmd = string.Empty + 361;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.LEGION_CANCEL_JOIN_MOBILIZE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -56,7 +56,7 @@ public class CancelLegionPktReq : PacketBase
     /// </summary>
     public CancelLegionPktReq()
     {
-        m_strPacketCmd = string.Empty + 356;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.CANCEL_LEGION;
     }
 
     public override ExtensionRequest GetRequire()
@@ -76,7 +76,7 @@ public class CancelRequestLegion : PacketBase
     /// </summary>
     public CancelRequestLegion()
     {
-        m_strPacketCmd = string.Empty + 355;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.CANCEL_REQUEST;
     }
 
     public override ExtensionRequest GetRequire()
@@ -100,7 +100,7 @@ public class CancelRequestLegionPktReq : PacketBase
     /// </summary>
     public CancelRequestLegionPktReq()
     {
-        m_strPacketCmd = string.Empty + 355;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.CANCEL_REQUEST;
     }
 
     public override ExtensionRequest GetRequire()
@@ -123,7 +123,7 @@ public class ChangeLegionNamePktReq:PacketBase
     /// </summary>
     public ChangeLegionNamePktReq()
     {
-        m_strPacketCmd =string.Empty+ 342;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_RENAME;
     }
 
     public override ExtensionRequest GetRequire()
@@ -147,7 +147,7 @@ public class ChangeNoticePktReq:PacketBase
     /// </summary>
     public ChangeNoticePktReq()
     {
-        m_strPacketCmd =string.Empty+ 358;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_CHANGE_NOTICE;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -168,7 +168,7 @@ public class CnacelRequestMobilizePktReq:PacketBase
     /// </summary>
     public CnacelRequestMobilizePktReq()
     {
-        m_strPacketCmd =string.Empty+ 362;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_CANCEL_MOBILIZE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -190,7 +190,7 @@ public class CreateLegionPktReq : PacketBase
     /// </summary>
     public CreateLegionPktReq()
     {
-        m_strPacketCmd = string.Empty + 340;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.LEGION_CREATE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -212,7 +212,7 @@ public class DissolutionLegionPktReq : PacketBase
     /// </summary>
     public DissolutionLegionPktReq()
     {
-        m_strPacketCmd = string.Empty + 357;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.LEGION_DISSOLUTION;
     }
 
     public override ExtensionRequest GetRequire()
@@ -234,7 +234,7 @@ public class DownLegionMemberPositionPktReq:PacketBase
     /// </summary>
     public DownLegionMemberPositionPktReq()
     {
-        m_strPacketCmd =string.Empty+ 349;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_MEMBER_POSITION_OFFICE_DOWN;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -254,7 +254,7 @@ public class GetJoinLegionListPktReq:PacketBase
     /// </summary>
     public GetJoinLegionListPktReq()
     {
-        m_strPacketCmd =string.Empty+ 353;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_GET_JOIN_LEGION_LIST;
     }
 
     public override ExtensionRequest GetRequire()
@@ -273,7 +273,7 @@ public class GetLegionAskMemberPktReq:PacketBase
     /// </summary>
     public GetLegionAskMemberPktReq()
     {
-        m_strPacketCmd =string.Empty+ 344;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_JOIN_MEMBER_LIST;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -292,7 +292,7 @@ public class GetLegionMemberPktReq:PacketBase
     /// </summary>
     public GetLegionMemberPktReq()
     {
-        m_strPacketCmd =string.Empty+ 345;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_GET_MEMBERS;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -310,7 +310,7 @@ public class GetLegionMobilizePktReq:PacketBase
     /// </summary>
     public GetLegionMobilizePktReq()
     {
-        m_strPacketCmd =string.Empty+ 359;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_GET_MOBILIZE;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -328,7 +328,7 @@ public class GetLegionPropertyPktReq:PacketBase
     /// </summary>
     public GetLegionPropertyPktReq()
     {
-        m_strPacketCmd =string.Empty+ 343;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_GET_PROPERTY;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -346,7 +346,7 @@ public class JoinLegionPktReq : PacketBase
     /// </summary>
     public JoinLegionPktReq()
     {
-        m_strPacketCmd = string.Empty + 341;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.LEGION_JOIN;
 
     }
 
@@ -368,7 +368,7 @@ public class JoinMobilizePktReq:PacketBase
     /// </summary>
     public JoinMobilizePktReq()
     {
-        m_strPacketCmd =string.Empty+ 360;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_JOIN_MOBILIZE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -394,7 +394,7 @@ public class LegionGetRankingListReq : PacketBase
     /// </summary>
     public LegionGetRankingListReq()
     {
-        m_strPacketCmd = string.Empty + 354;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.LEGION_GET_RANKING_LEGION_LIST;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -414,7 +414,7 @@ public class LegionTimeOverPktReq:PacketBase
     /// </summary>
     public LegionTimeOverPktReq()
     {
-        m_strPacketCmd =string.Empty+ 363;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_TIME_OVERREQ;
     }
     public override ExtensionRequest GetRequire()
     {
@@ -434,7 +434,7 @@ public class MobilizeLegionMemberPktReq:PacketBase
     /// </summary>
     public MobilizeLegionMemberPktReq()
     {
-        m_strPacketCmd =string.Empty+ 352;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_CREATE_MOBILIZE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -457,7 +457,7 @@ public class RemoveLegionAskMemberPktReq:PacketBase
     /// </summary>
     public RemoveLegionAskMemberPktReq()
     {
-        m_strPacketCmd =string.Empty+ 346;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_REMOVE_JOIN_MEMBER;
     }
 
     public override ExtensionRequest GetRequire()
@@ -478,7 +478,7 @@ public class RemoveLegionMemberPktReq:PacketBase
     /// </summary>
     public RemoveLegionMemberPktReq()
     {
-        m_strPacketCmd =string.Empty+ 351;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_REMOVE_MEMBER;
     }
 
     public override ExtensionRequest GetRequire()
@@ -499,7 +499,7 @@ public class RenameLegionPktReq:PacketBase
     /// </summary>
     public RenameLegionPktReq()
     {
-        m_strPacketCmd =string.Empty+ 342;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_RENAME;
     }
 
     public override ExtensionRequest GetRequire()
@@ -520,7 +520,7 @@ public class ShiftLegionLeaderPktReq:PacketBase
     /// </summary>
     public ShiftLegionLeaderPktReq()
     {
-        m_strPacketCmd =string.Empty+ 350;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_CHANGE_LEADER;
     }
 
     public override ExtensionRequest GetRequire()
@@ -543,7 +543,7 @@ public class UpLegionMemberPositionPktReq:PacketBase
     /// </summary>
     public UpLegionMemberPositionPktReq()
     {
-        m_strPacketCmd =string.Empty+ 348;
+        m_strPacketCmd =string.Empty+ (int)PACKET_REQ.LEGION_MEMBER_POSITION_OFFICE_UP;
     }
 
     public override ExtensionRequest GetRequire()

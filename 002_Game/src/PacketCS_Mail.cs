@@ -15,7 +15,7 @@ class MailAddBuddy : Game.Network.PacketBase
     {
         // Concatenating with string.Empty turns the number into the command text "207". Every
         // request here builds its command this way.
-        m_strPacketCmd = string.Empty + 207;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.MAIL_ADD_BUDDY;
     }
 
     public override ExtensionRequest GetRequire()
@@ -34,7 +34,7 @@ public class MailReq : Game.Network.PacketBase
 {
     public MailReq()
     {
-        m_strPacketCmd = string.Empty + 300;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.MAIL_GET;
     }
 
     public override ExtensionRequest GetRequire()
@@ -57,7 +57,7 @@ public class MailSendReq : Game.Network.PacketBase
 
     public MailSendReq()
     {
-        m_strPacketCmd = string.Empty + 301;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.MAIL_SEND;
     }
 
     public override ExtensionRequest GetRequire()
@@ -80,7 +80,7 @@ public class MailDeleteReq : Game.Network.PacketBase
 
     public MailDeleteReq()
     {
-        m_strPacketCmd = string.Empty + 302;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.MAIL_DELETE;
     }
 
     public override ExtensionRequest GetRequire()
@@ -98,7 +98,7 @@ public class MailReadReq : Game.Network.PacketBase
 
     public MailReadReq()
     {
-        m_strPacketCmd = string.Empty + 303;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.MAIL_READ;
     }
 
     public override ExtensionRequest GetRequire()

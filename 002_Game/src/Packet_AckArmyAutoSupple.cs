@@ -12,7 +12,7 @@ public class AckArmyAutoSupple : PacketBase
 
     public AckArmyAutoSupple()
     {
-        m_strPacketCmd = "" + 120;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ARMY_AUTO_SUPPLE;
     }
 }
 
@@ -26,7 +26,7 @@ public class AckArmyAutoSuppleFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 120;
+        return "" + (int)PACKET_ACK.ARMY_AUTO_SUPPLE;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -30,7 +30,7 @@ public class ActiveQuestListPktAck : PacketBase
     
     public ActiveQuestListPktAck()
     {
-        m_strPacketCmd = "" + 640;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ACK_ACTIVE_QUEST_LIST;
     }
 }
 public class ActiveQuestListPktAckFactory : PacketFactory
@@ -43,7 +43,7 @@ public class ActiveQuestListPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 640;
+        return "" + (int)PACKET_ACK.ACK_ACTIVE_QUEST_LIST;
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public class ActiveQuestUpdatePktAck : PacketBase
 
     public ActiveQuestUpdatePktAck()
     {
-        m_strPacketCmd = "" + 641;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ACK_ACTIVE_QUEST_UPDATE;
     }
 }
 public class ActiveQuestUpdatePktAckFactory : PacketFactory
@@ -22,7 +22,7 @@ public class ActiveQuestUpdatePktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 641;
+        return "" + (int)PACKET_ACK.ACK_ACTIVE_QUEST_UPDATE;
     }
 
     /// <summary>

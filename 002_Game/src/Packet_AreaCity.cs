@@ -21,7 +21,7 @@ public class AreaCityPktAck : PacketBase
 
     public AreaCityPktAck()
     {
-        m_strPacketCmd = "" + 106;
+        m_strPacketCmd = "" + (int)PACKET_ACK.CITY_LIST;
     }
 }
 public class AreaCityPktAckFactory : PacketFactory
@@ -34,7 +34,7 @@ public class AreaCityPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 106;
+        return "" + (int)PACKET_ACK.CITY_LIST;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -21,7 +21,7 @@ public class ArmyInfoPktAck : PacketBase
     public int m_iMarchGold;
     public ArmyInfoPktAck()
     {
-        m_strPacketCmd = "" + 260;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ARMY_INFO;
     }
 }
 
@@ -35,7 +35,7 @@ public class ArmyInfoPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 260;
+        return "" + (int)PACKET_ACK.ARMY_INFO;
     }
 
     /// <summary>

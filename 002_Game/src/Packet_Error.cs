@@ -9,7 +9,7 @@ public class ErrorPktAck : PacketBase
 
     public ErrorPktAck()
     {
-        m_strPacketCmd = "" + 10;
+        m_strPacketCmd = "" + (int)PACKET_ERROR_ACK.ERROR;
     }
 }
 
@@ -21,7 +21,7 @@ public class ErrorPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 10;
+        return "" + (int)PACKET_ERROR_ACK.ERROR;
     }
 
     /// <summary>

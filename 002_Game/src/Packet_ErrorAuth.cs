@@ -9,7 +9,7 @@ public class ErrorAuthPktAck : PacketBase
 
     public ErrorAuthPktAck()
     {
-        m_strPacketCmd = "" + 10;
+        m_strPacketCmd = "" + (int)PACKET_ERROR_ACK.ERROR;
     }
 }
 
@@ -25,7 +25,7 @@ public class ErrorAuthPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 10;
+        return "" + (int)PACKET_ERROR_ACK.ERROR;
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public class ErrorMsgPktAck : PacketBase
     public string msg;
     public ErrorMsgPktAck()
     {
-        m_strPacketCmd = "" + 12;
+        m_strPacketCmd = "" + (int)PACKET_ERROR_ACK.ERRORMSG;
     }
 }
 
@@ -21,7 +21,7 @@ public class ErrorMsgPktAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 12;
+        return "" + (int)PACKET_ERROR_ACK.ERRORMSG;
     }
 
     /// <summary>

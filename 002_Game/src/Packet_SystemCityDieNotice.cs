@@ -8,7 +8,7 @@ public class SystemCityDieNoticeAck : PacketBase
 
     public SystemCityDieNoticeAck()
     {
-        m_strPacketCmd = "" + 13;
+        m_strPacketCmd = "" + (int)PACKET_ACK.SYSTEM_CITY_DIE_NOTICE;
     }
 }
 
@@ -22,7 +22,7 @@ public class SystemCityDieNoticeAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 13;
+        return "" + (int)PACKET_ACK.SYSTEM_CITY_DIE_NOTICE;
     }
 
     public override PacketBase Create(SFSObject data)

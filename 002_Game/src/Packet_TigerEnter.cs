@@ -14,7 +14,7 @@ internal class TigerEnterAck : PacketBase
 
     public TigerEnterAck()
     {
-        m_strPacketCmd = "" + 800;
+        m_strPacketCmd = "" + (int)PACKET_ACK.TIGER_ENTER;
     }
 }
 
@@ -28,7 +28,7 @@ public class TigerEnterAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 800;
+        return "" + (int)PACKET_ACK.TIGER_ENTER;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -10,7 +10,7 @@ internal class TigerSelectArmyAck : PacketBase
 
     public TigerSelectArmyAck()
     {
-        m_strPacketCmd = "" + 801;
+        m_strPacketCmd = "" + (int)PACKET_ACK.TIGER_SELECT_ARMY;
     }
 }
 
@@ -24,7 +24,7 @@ public class TigerSelectArmyAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 801;
+        return "" + (int)PACKET_ACK.TIGER_SELECT_ARMY;
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ internal class TigerStartAck : PacketBase
 
     public TigerStartAck()
     {
-        m_strPacketCmd = "" + 803;
+        m_strPacketCmd = "" + (int)PACKET_ACK.TIGER_START;
     }
 }
 
@@ -33,7 +33,7 @@ public class TigerStartAckFactory : PacketFactory
 
     public override string GetPacketCmd()
     {
-        return "" + 803;
+        return "" + (int)PACKET_ACK.TIGER_START;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -10,7 +10,7 @@ public class ReqPeakArmyExit : Game.Network.PacketBase
 {
     public ReqPeakArmyExit()
 	{
-        m_strPacketCmd = string.Empty + 823;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.PEAK_ARMY_EXIT;
 	}
 
 	public override ExtensionRequest GetRequire()
@@ -29,7 +29,7 @@ public class ReqPeakAuto : Game.Network.PacketBase
 {
     public ReqPeakAuto()
 	{
-        m_strPacketCmd = string.Empty + 822;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.PEAK_AUTO;
 	}
 
 	public override ExtensionRequest GetRequire()
@@ -50,7 +50,7 @@ class ReqPeakBattleDeploy : Game.Network.PacketBase
     public long[] m_lstDeployArmys;
     public ReqPeakBattleDeploy()
     {
-        m_strPacketCmd = string.Empty + 826;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.PEAK_BATTLE_DEPLOY;
     }
 
     public override ExtensionRequest GetRequire()
@@ -70,7 +70,7 @@ class ReqPeakEnter : Game.Network.PacketBase
 {
 	public ReqPeakEnter()
 	{
-        m_strPacketCmd = string.Empty + 820;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.PEAK_ENTER;
 	}
 
 	public override ExtensionRequest GetRequire()
@@ -85,7 +85,7 @@ class ReqPeakExit : Game.Network.PacketBase
 {
 	public ReqPeakExit()
 	{
-        m_strPacketCmd = string.Empty + 821;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.PEAK_EXIT;
 	}
 
 	public override ExtensionRequest GetRequire()
@@ -106,7 +106,7 @@ class ReqPeakInfo : Game.Network.PacketBase
     public int m_iIndex;
     public ReqPeakInfo()
     {
-        m_strPacketCmd = string.Empty + 824;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.PEAK_GET_INFO;
     }
 
     public override ExtensionRequest GetRequire()
@@ -125,7 +125,7 @@ class ReqPeakJoinQueue : Game.Network.PacketBase
     public int m_iIndex;
     public ReqPeakJoinQueue()
     {
-        m_strPacketCmd = string.Empty + 825;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.PEAK_JOIN_QUEUE;
     }
 
     public override ExtensionRequest GetRequire()

@@ -26,7 +26,7 @@ class ArmyLookBattleReq : Game.Network.PacketBase
 	
 	public ArmyLookBattleReq()
 	{
-		m_strPacketCmd = string.Empty + 289;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.ARMY_LOOK_BATTLE;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -49,7 +49,7 @@ public class CreateArmyPktReq : Game.Network.PacketBase
 	
 	public CreateArmyPktReq()
 	{
-		m_strPacketCmd = string.Empty + 280;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.CREATE_ARMY;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -68,7 +68,7 @@ public class DismissArmyPktReq : Game.Network.PacketBase
 	
 	public DismissArmyPktReq()
 	{
-		m_strPacketCmd = string.Empty + 281;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.DISMISS_ARMY;
 	}
 		
 	public override ExtensionRequest GetRequire()
@@ -85,7 +85,7 @@ public class FallBackArmyPktReq : Game.Network.PacketBase
 	
 	public FallBackArmyPktReq()
 	{
-		m_strPacketCmd = string.Empty + 283;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.FALL_BACK_ARMY;
 	}
 		
 	public override ExtensionRequest GetRequire()
@@ -103,7 +103,7 @@ public class GetAllArmysPktReq : Game.Network.PacketBase
 	
 	public GetAllArmysPktReq()
 	{
-		m_strPacketCmd = string.Empty + 284;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.GET_ALL_ARMYS;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -119,7 +119,7 @@ public class GetArmyPktReq : Game.Network.PacketBase
 	
 	public GetArmyPktReq()
 	{
-		m_strPacketCmd = string.Empty + 286;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.GET_ARMY;
 	}
 		
 	public override ExtensionRequest GetRequire()
@@ -136,7 +136,7 @@ public class MarchArmyAddSpeedReq : Game.Network.PacketBase
 	
 	public MarchArmyAddSpeedReq()
 	{
-		m_strPacketCmd = string.Empty + 291;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MARCH_ARMY_ADDSPEED;
 	}
 		
 	public override ExtensionRequest GetRequire()
@@ -159,7 +159,7 @@ public class MarchArmyPktReq : Game.Network.PacketBase
 	
 	public MarchArmyPktReq()
 	{
-		m_strPacketCmd = string.Empty + 282;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.MARCH_ARMY;
 	}
 		
 	public override ExtensionRequest GetRequire()
@@ -193,7 +193,7 @@ public class MarchArmyTimeHandle : Game.Network.HandleBase
     public override string GetCmd()
     {
         // Must match MarchArmyTimePktAck and its factory, which both use 267.
-        return string.Empty + 267;
+        return string.Empty + (int)PACKET_ACK.MARCH_ARMY_TIME;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)
@@ -229,7 +229,7 @@ public class MarchArmyTimePktAck : Game.Network.PacketBase
 
     public MarchArmyTimePktAck()
     {
-        m_strPacketCmd = string.Empty + 267;
+        m_strPacketCmd = string.Empty + (int)PACKET_ACK.MARCH_ARMY_TIME;
     }
 }
 
@@ -241,7 +241,7 @@ public class MarchArmyTimePktAckFactory : Game.Network.PacketFactory
 
     public override string GetPacketCmd()
     {
-        return string.Empty + 267;
+        return string.Empty + (int)PACKET_ACK.MARCH_ARMY_TIME;
     }
 
     /// <summary>
@@ -272,7 +272,7 @@ public class MarchArmyTimePktReq : Game.Network.PacketBase
 
     public MarchArmyTimePktReq()
     {
-        m_strPacketCmd = string.Empty + 290;
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.MARCH_ARMY_TIME;
     }
 
     public override ExtensionRequest GetRequire()
@@ -296,7 +296,7 @@ public class ReqPlayerArmyChange : Game.Network.PacketBase
 	
 	public ReqPlayerArmyChange()
 	{
-		m_strPacketCmd = string.Empty + 285;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.PLAYER_ARMY_CHANGE;
 	}
 	
 	public override ExtensionRequest GetRequire()

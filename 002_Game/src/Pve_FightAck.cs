@@ -14,7 +14,7 @@ public class Pve_FightAck : BattlePacketBase
 
     public Pve_FightAck()
     {
-        m_strPacketCmd = "" + 607;
+        m_strPacketCmd = "" + (int)PACKET_ACK.COUNTRYWAR_PVE_FIGHT_INFO;
     }
 };
 
@@ -26,7 +26,7 @@ public class Pve_FightAckFactory : BattlePacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 607;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_PVE_FIGHT_INFO;
     }
 
     public override PacketBase Create(SFSObject data)

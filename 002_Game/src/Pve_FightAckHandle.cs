@@ -10,7 +10,7 @@ public class Pve_FightAckHandle : BattleHandleBase
     { }
     public override string GetCmd()
     {
-        return string.Empty + 607;
+        return string.Empty + (int)PACKET_ACK.COUNTRYWAR_PVE_FIGHT_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

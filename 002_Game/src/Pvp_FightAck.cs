@@ -16,7 +16,7 @@ public class Pvp_FightAck : BattlePacketBase
 
     public Pvp_FightAck()
     {
-        m_strPacketCmd = "" + 608;
+        m_strPacketCmd = "" + (int)PACKET_ACK.COUNTRYWAR_PVP_FIGHT_INFO;
     }
 };
 
@@ -28,7 +28,7 @@ public class Pvp_FightAckFactory : BattlePacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 608;
+        return "" + (int)PACKET_ACK.COUNTRYWAR_PVP_FIGHT_INFO;
     }
 
     public override PacketBase Create(SFSObject data)

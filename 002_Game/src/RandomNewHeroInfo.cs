@@ -14,7 +14,7 @@ public class SearchHeroPktAck : PacketBase
 	public SearchHeroPktAck()
 	{
 		// Must equal the factory id, "181".
-		m_strPacketCmd = string.Empty + 181;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.SEARCH_HERO;
 	}
 }
 
@@ -27,7 +27,7 @@ public class RandomNewHeroPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 181;
+		return string.Empty + (int)PACKET_ACK.SEARCH_HERO;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

@@ -11,7 +11,7 @@ class AckRankingFight : BattlePacketBase
 
     public AckRankingFight()
     {
-        m_strPacketCmd = "" + 431;
+        m_strPacketCmd = "" + (int)PACKET_ACK.RANKING_FIGHT;
     }
 };
 
@@ -23,7 +23,7 @@ public class AckRankingFightFactory : BattlePacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 431;
+        return "" + (int)PACKET_ACK.RANKING_FIGHT;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -7,7 +7,7 @@ public class ReqLevelRanking : Game.Network.PacketBase
 {
 	public ReqLevelRanking()
 	{
-		m_strPacketCmd = string.Empty + 470;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.RANKING_NEW_LEVELRANK;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -28,7 +28,7 @@ public class ReqRankingMatch : Game.Network.PacketBase
 	
 	public ReqRankingMatch()
 	{
-		m_strPacketCmd = string.Empty + 452;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.RANKING_MATCH;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -50,7 +50,7 @@ class ReqRankingMatchArmyDeploy : Game.Network.PacketBase
 	
 	public ReqRankingMatchArmyDeploy()
 	{
-		m_strPacketCmd = string.Empty + 454;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.RANKING_MATCH_ARMY_DEPLOY;
 	}
 	
 	public override ExtensionRequest GetRequire()
@@ -69,7 +69,7 @@ public class ReqRankingMatchRoleInfo : Game.Network.PacketBase
 {
 	public ReqRankingMatchRoleInfo()
 	{
-		m_strPacketCmd = string.Empty + 451;
+		m_strPacketCmd = string.Empty + (int)PACKET_REQ.RANKING_MATH_ROLES;
 	}
 	
 	public override ExtensionRequest GetRequire()

@@ -9,7 +9,7 @@ public class RemoveBuddyPktAck : PacketBase
 
     public RemoveBuddyPktAck()
     {
-        m_strPacketCmd = "" + 203;
+        m_strPacketCmd = "" + (int)PACKET_ACK.REMOVE_BUDDY;
     }
 };
 
@@ -20,7 +20,7 @@ public class RemoveBuddyPktAckFactory : PacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 203;
+        return "" + (int)PACKET_ACK.REMOVE_BUDDY;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -14,7 +14,7 @@ public class RemoveBuildPktReq : PacketBase
     /// </summary>
     public RemoveBuildPktReq()
     {
-        m_strPacketCmd = "" + 111;
+        m_strPacketCmd = "" + (int)PACKET_REQ.REMOVE_BUILDING;
     }
 
     public override ExtensionRequest GetRequire()

@@ -8,7 +8,7 @@ public class RemoveFiefPktReq : PacketBase
     public RemoveFiefPktReq()
     {
         // Uses command 104, the same as DeleteFiefPktReq, with the same payload.
-        m_strPacketCmd = "" + 104;
+        m_strPacketCmd = "" + (int)PACKET_REQ.REMOVE_FIELD;
     }
 
     public override ExtensionRequest GetRequire()

@@ -11,7 +11,7 @@ public class ReqAbyssMonsterAttBoss : PacketBase
 
     public ReqAbyssMonsterAttBoss()
     {
-        m_strPacketCmd = "" + 756;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_ATT_BOSS;
     }
 
     public override ExtensionRequest GetRequire()

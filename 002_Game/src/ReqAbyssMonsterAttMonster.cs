@@ -16,7 +16,7 @@ public class ReqAbyssMonsterAttMonster : PacketBase
 
     public ReqAbyssMonsterAttMonster()
     {
-        m_strPacketCmd = "" + 754;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_ATT_MONSTER;
     }
 
     public override ExtensionRequest GetRequire()

@@ -10,7 +10,7 @@ public class ReqAbyssMonsterAutoBattleCancel : PacketBase
 
     public ReqAbyssMonsterAutoBattleCancel()
     {
-        m_strPacketCmd = "" + 762;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_AUTO_BATTLE_CANCEL;
     }
 
     public override ExtensionRequest GetRequire()

@@ -11,7 +11,7 @@ public class ReqAbyssMonsterDeployArmy : PacketBase
 
     public ReqAbyssMonsterDeployArmy()
     {
-        m_strPacketCmd = "" + 752;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_DEPLOY_ARMY;
     }
 
     public override ExtensionRequest GetRequire()

@@ -12,7 +12,7 @@ public class ReqAbyssMonsterDeployBoss : PacketBase
 
     public ReqAbyssMonsterDeployBoss()
     {
-        m_strPacketCmd = "" + 757;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_DEPLOY_BOSS;
     }
 
     public override ExtensionRequest GetRequire()

@@ -11,7 +11,7 @@ public class ReqAbyssMonsterEnterScene : PacketBase
 
     public ReqAbyssMonsterEnterScene()
     {
-        m_strPacketCmd = "" + 751;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_ENTER_SCENE;
     }
 
     public override ExtensionRequest GetRequire()

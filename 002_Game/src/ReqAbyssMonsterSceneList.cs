@@ -8,7 +8,7 @@ public class ReqAbyssMonsterSceneList : PacketBase
 {
     public ReqAbyssMonsterSceneList()
     {
-        m_strPacketCmd = "" + 750;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_SCENE_LIST;
     }
 
     public override ExtensionRequest GetRequire()

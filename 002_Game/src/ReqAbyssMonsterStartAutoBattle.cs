@@ -16,7 +16,7 @@ public class ReqAbyssMonsterStartAutoBattle : PacketBase
 
     public ReqAbyssMonsterStartAutoBattle()
     {
-        m_strPacketCmd = "" + 760;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_START_AUTO_BATTLE;
     }
 
     public override ExtensionRequest GetRequire()

@@ -12,7 +12,7 @@ public class ReqAbyssMonsterUseItem : PacketBase
 
     public ReqAbyssMonsterUseItem()
     {
-        m_strPacketCmd = "" + 755;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_USE_ITEM;
     }
 
     public override ExtensionRequest GetRequire()

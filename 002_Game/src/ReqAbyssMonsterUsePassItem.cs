@@ -8,7 +8,7 @@ public class ReqAbyssMonsterUsePassItem : PacketBase
 {
     public ReqAbyssMonsterUsePassItem()
     {
-        m_strPacketCmd = "" + 770;
+        m_strPacketCmd = "" + (int)PACKET_REQ.ABYSS_MONSTER_USE_PASS_ITEM;
     }
 
     public override ExtensionRequest GetRequire()

@@ -13,7 +13,7 @@ public class ReqBuildingLevelUpCancel : PacketBase
     /// </summary>
     public ReqBuildingLevelUpCancel()
     {
-        m_strPacketCmd = "" + 110;
+        m_strPacketCmd = "" + (int)PACKET_REQ.BUILDING_LEVELUP_CANCEL;
     }
 
     public override ExtensionRequest GetRequire()

@@ -10,7 +10,7 @@ public class ReqSearchHeroGetArmy : PacketBase
     /// </summary>
     public ReqSearchHeroGetArmy()
     {
-        m_strPacketCmd = "" + 248;
+        m_strPacketCmd = "" + (int)PACKET_REQ.SEARCH_HERO_GET_ARMYS;
     }
     public override ExtensionRequest GetRequire()
     {

@@ -17,7 +17,7 @@ internal class SneakAttackAllRevengePktAck : PacketBase
 	public SneakAttackAllRevengePktAck()
 	{
 		// Must equal the id the factory returns, "401", so the message and its factory agree.
-		m_strPacketCmd = string.Empty + 401;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_ALL_REVENGES;
 	}
 }
 
@@ -31,7 +31,7 @@ public class SneakAttackAllRevengePktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 401;
+		return string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_ALL_REVENGES;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

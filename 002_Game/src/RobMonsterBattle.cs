@@ -25,7 +25,7 @@ public class AckRobMonsterBattle : BattlePacketBase
 
     public AckRobMonsterBattle()
     {
-        m_strPacketCmd = "" + 703;
+        m_strPacketCmd = "" + (int)PACKET_ACK.ROB_MONSTER_BATTLE;
     }
 };
 
@@ -37,7 +37,7 @@ public class AckRobMonsterBattleFactory : BattlePacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 703;
+        return "" + (int)PACKET_ACK.ROB_MONSTER_BATTLE;
     }
 
     public override PacketBase Create(SFSObject data)

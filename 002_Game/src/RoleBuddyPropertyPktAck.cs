@@ -13,6 +13,6 @@ public class RoleBuddyPropertyPktAck : Game.Network.PacketBase
 		m_Lstlack = new System.Collections.Generic.List<BuddyRole>();
 		// The command string is "208"; it must match the factory's GetPacketCmd so the decoded
 		// packet and its factory agree.
-		m_strPacketCmd = string.Empty + 208;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.ROLE_BUDDY_PROPERTY;
 	}
 }

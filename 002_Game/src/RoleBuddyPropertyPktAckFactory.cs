@@ -62,6 +62,6 @@ public class RoleBuddyPropertyPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 208;
+		return string.Empty + (int)PACKET_ACK.ROLE_BUDDY_PROPERTY;
 	}
 }

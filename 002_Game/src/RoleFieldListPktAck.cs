@@ -14,6 +14,6 @@ public class RoleFieldListPktAck : Game.Network.PacketBase
 	{
 		// Created in the constructor so the list is empty, not null, when no field list arrives.
 		m_lstFields = new System.Collections.Generic.List<RoleFieldListPktAck.Field_Struct>();
-		m_strPacketCmd = string.Empty + 107;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.ROLE_FIELD_LIST;
 	}
 }

@@ -10,7 +10,7 @@ public class RoleHeroPropertyHandle : HandleBase
 
     public override string GetCmd()
     {
-        return 185.ToString();      
+        return ((int)PACKET_ACK.ROLE_HERO_PROPERTY).ToString();      
     }
 
     /// <summary>

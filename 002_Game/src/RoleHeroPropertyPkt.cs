@@ -41,7 +41,7 @@ public class RoleHeroPropertyPktAck : PacketBase
 	public List<HeroInfo>	m_lst_heros = new	List<HeroInfo>();
 	public RoleHeroPropertyPktAck()
 	{
-		m_strPacketCmd = string.Empty + 185;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.ROLE_HERO_PROPERTY;
 	}
 };
 
@@ -54,7 +54,7 @@ public class RoleHeroPropertyPktAckFactory : PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 185;
+		return string.Empty + (int)PACKET_ACK.ROLE_HERO_PROPERTY;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

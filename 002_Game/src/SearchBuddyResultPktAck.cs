@@ -6,6 +6,6 @@ public class SearchBuddyResultPktAck : Game.Network.PacketBase
 	{
 		// Unlike the buddy-list packet, m_lstBuddy is not created here and stays null until the
 		// factory sees a result array.
-		m_strPacketCmd = string.Empty + 207;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.SEARCH_BUDDY_RESULT;
 	}
 }

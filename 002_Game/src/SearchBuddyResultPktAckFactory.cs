@@ -6,7 +6,7 @@ public class SearchBuddyResultPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 207;
+		return string.Empty + (int)PACKET_ACK.SEARCH_BUDDY_RESULT;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -11,7 +11,7 @@ public class SearchHeroHandle : HandleBase
 
     public override string GetCmd()
     {
-        return 181.ToString();      
+        return ((int)PACKET_ACK.SEARCH_HERO).ToString();      
     }
 
     /// <summary>

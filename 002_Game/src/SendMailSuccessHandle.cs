@@ -7,7 +7,7 @@ class SendMailSuccessHandle:HandleBase{
 		
 	}
 	public override string GetCmd(){
-		return 284.ToString();
+		return ((int)PACKET_ACK.MAIL_SEND_SUCCESS).ToString();
 	}
 	/// <summary>
 	/// Clears the write form so the same mail is not sent again.

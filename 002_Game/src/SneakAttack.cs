@@ -20,7 +20,7 @@ class AckGUISneakAttackBattleLook : BattlePacketBase
 
     public AckGUISneakAttackBattleLook()
     {
-        m_strPacketCmd = "" + 408;
+        m_strPacketCmd = "" + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_LOOK;
     }
 };
 
@@ -32,7 +32,7 @@ public class AckGUISneakAttackBattleLookFactory : BattlePacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 408;
+        return "" + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_LOOK;
     }
 
     public override PacketBase Create(SFSObject data)

@@ -17,7 +17,7 @@ class SneakAttackBattleInfoHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "403".
-        string strCmd = string.Empty + 403;
+        string strCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_INFO;
         return strCmd;
     }
 

@@ -16,7 +16,7 @@ internal class SneakAttackCountryPktAck : PacketBase
 	public SneakAttackCountryPktAck()
 	{
 		// Must equal the factory id, "402".
-		m_strPacketCmd = string.Empty + 402;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_COUNTRY;
 	}
 };
 
@@ -30,7 +30,7 @@ public class SneakAttackCountryPktAckFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 402;
+		return string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_COUNTRY;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

@@ -23,7 +23,7 @@ class AckSneakAttackRevengeBattleInfo : BattlePacketBase
 	
 	public AckSneakAttackRevengeBattleInfo()
 	{
-		m_strPacketCmd = "" + 407;
+		m_strPacketCmd = "" + (int)PACKET_ACK.SNEAK_ATTACK_REVENGE_BATTLE_INFO;
 	}
 };
 
@@ -35,7 +35,7 @@ public class AckSneakAttackRevengeBattleInfoFactory : BattlePacketFactory
 {
 	public override string GetPacketCmd()
 	{
-		return "" + 407;
+		return "" + (int)PACKET_ACK.SNEAK_ATTACK_REVENGE_BATTLE_INFO;
 	}
 	
 	public override PacketBase Create(SFSObject data)

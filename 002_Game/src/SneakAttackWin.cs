@@ -30,7 +30,7 @@ class SneakAttackBattleInfo : BattlePacketBase
 	
 	public SneakAttackBattleInfo()
 	{
-        m_strPacketCmd = "" + 403;
+        m_strPacketCmd = "" + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_INFO;
 	}
 };
 
@@ -41,7 +41,7 @@ public class SneakAttackBattleInfoFactory : BattlePacketFactory
 {
 	public override string GetPacketCmd()
 	{
-        return "" + 403;
+        return "" + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_INFO;
 	}
 	
 	public override PacketBase Create(SFSObject data)

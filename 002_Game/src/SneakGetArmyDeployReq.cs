@@ -11,7 +11,7 @@ internal class SneakGetArmyDeployReq : PacketBase
     /// </summary>
     public SneakGetArmyDeployReq()
     {
-        m_strPacketCmd = "" + 427;
+        m_strPacketCmd = "" + (int)PACKET_REQ.SNEAK_GET_ARMY_DEPLOY;
     }
     public override ExtensionRequest GetRequire()
     {

@@ -13,7 +13,7 @@ internal class SneakSaveArmyDeployChange : PacketBase
     public long[] m_lstArmyDeploy;
     public SneakSaveArmyDeployChange()
     {
-        m_strPacketCmd = "" + 428;
+        m_strPacketCmd = "" + (int)PACKET_REQ.SNEAK_SAVE_ARMY_DEPLOY_CHANGE;
     }
     public override ExtensionRequest GetRequire()
     {

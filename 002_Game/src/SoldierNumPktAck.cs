@@ -10,6 +10,6 @@ public class SoldierNumPktAck : Game.Network.PacketBase
 
 	public SoldierNumPktAck()
 	{
-		m_strPacketCmd = string.Empty + 105;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.FIELD_SOLDIER;
 	}
 }

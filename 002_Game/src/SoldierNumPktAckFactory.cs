@@ -6,7 +6,7 @@ public class SoldierNumPktAckFactory : Game.Network.PacketFactory
 
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 105;
+		return string.Empty + (int)PACKET_ACK.FIELD_SOLDIER;
 	}
 
 	public override Game.Network.PacketBase Create(Sfs2X.Entities.Data.SFSObject data)

@@ -12,7 +12,7 @@ public class SystemCityDieNoticeHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 13;
+        return "" + (int)PACKET_ACK.SYSTEM_CITY_DIE_NOTICE;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

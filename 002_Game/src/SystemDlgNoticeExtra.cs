@@ -11,7 +11,7 @@ public class SystemDlgNotice : PacketBase
 	
 	public SystemDlgNotice()
 	{
-		m_strPacketCmd= 481.ToString();
+		m_strPacketCmd= ((int)PACKET_ACK.SYSTEM_DLG_NOTICE).ToString();
 	}
 }
 #region 工厂
@@ -24,7 +24,7 @@ public class SystemDlgNoticeFactory : PacketFactory
 	
 	public override string GetPacketCmd()
 	{ 
-		return 481.ToString();	 		
+		return ((int)PACKET_ACK.SYSTEM_DLG_NOTICE).ToString();	 		
 	}
 		
 	/// <summary>
@@ -51,7 +51,7 @@ public class SystemDlgNoticeHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 481.ToString();	   		
+		return ((int)PACKET_ACK.SYSTEM_DLG_NOTICE).ToString();	   		
 	}
 	
 	/// <summary>

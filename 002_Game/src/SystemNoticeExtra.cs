@@ -15,7 +15,7 @@ public class SystemNotice : PacketBase
 	
 	public SystemNotice()
 	{
-		m_strPacketCmd = 480.ToString();
+		m_strPacketCmd = ((int)PACKET_ACK.SYSTEM_NOTICE).ToString();
 	}
 }
 
@@ -29,7 +29,7 @@ public class SystemNoticeFactory : PacketFactory
 	
 	public override string GetPacketCmd()
 	{ 
-		return 480.ToString();	 		
+		return ((int)PACKET_ACK.SYSTEM_NOTICE).ToString();	 		
 	}
 		
 	/// <summary>
@@ -57,7 +57,7 @@ public class SystemNoticeHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 480.ToString();	   		
+		return ((int)PACKET_ACK.SYSTEM_NOTICE).ToString();	   		
 	}
 	
 	public override bool Excute(Dispatch dispatch,PacketBase packet)

@@ -11,7 +11,7 @@ public class AckThreatenHeroBattleInfo : BattlePacketBase
 	
 	public AckThreatenHeroBattleInfo()
 	{
-		m_strPacketCmd = "" + 187;
+		m_strPacketCmd = "" + (int)PACKET_ACK.THREATEN_HERO_BATTLE_INFO;
 	}
 };
 
@@ -23,7 +23,7 @@ public class AckThreatenHeroBattleInfoFactory : BattlePacketFactory
 {
 	public override string GetPacketCmd()
 	{
-		return "" + 187;
+		return "" + (int)PACKET_ACK.THREATEN_HERO_BATTLE_INFO;
 	}
 	
 	public override PacketBase Create(SFSObject data)

@@ -12,7 +12,7 @@ internal class TigerEnterAckHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 800;
+        return "" + (int)PACKET_ACK.TIGER_ENTER;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

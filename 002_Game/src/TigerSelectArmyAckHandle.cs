@@ -13,7 +13,7 @@ internal class TigerSelectArmyAckHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 801;
+        return "" + (int)PACKET_ACK.TIGER_SELECT_ARMY;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -13,7 +13,7 @@ internal class TigerStartAckHandle : HandleBase
 
     public override string GetCmd()
     {
-        return "" + 803;
+        return "" + (int)PACKET_ACK.TIGER_START;
     }
 
     public override bool Excute(Dispatch dispatch, PacketBase packet)

@@ -16,7 +16,7 @@ public class TrainHeroInfoPktAck : PacketBase
 	public TrainHeroInfoPktAck()
 	{
 		// Must equal the factory id, "188".
-		m_strPacketCmd = string.Empty + 188;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.TRAIN_HERO_INFO_ACK;
 	}
 }
 
@@ -29,7 +29,7 @@ public class TrainHeroInfoPktFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 188;
+		return string.Empty + (int)PACKET_ACK.TRAIN_HERO_INFO_ACK;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

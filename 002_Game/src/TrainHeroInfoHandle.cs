@@ -10,7 +10,7 @@ public class TrainHeroInfoHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 188.ToString();	   		
+		return ((int)PACKET_ACK.TRAIN_HERO_INFO_ACK).ToString();	   		
 	}
 	
 	/// <summary>

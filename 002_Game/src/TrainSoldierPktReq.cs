@@ -15,7 +15,7 @@ public class TrainSoldierPktReq : PacketBase
     /// </summary>
     public TrainSoldierPktReq()
     {
-        m_strPacketCmd = "" + 112;
+        m_strPacketCmd = "" + (int)PACKET_REQ.TRAIN_SOLDIERS;
     }
 
     public override ExtensionRequest GetRequire()

@@ -9,7 +9,7 @@ public class TrainTufeiInfoPktAck : PacketBase
 	public TrainTufeiInfoPktAck()
 	{
 		// Must equal the factory id, "189".
-		m_strPacketCmd = string.Empty + 189;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.TRAIN_TUFEI_INFO_ACK;
 	}
 }
 
@@ -22,7 +22,7 @@ public class TrainTufeiInfoPktFactory: PacketFactory
 	
 	public override string GetPacketCmd ()
 	{
-		return string.Empty + 189;
+		return string.Empty + (int)PACKET_ACK.TRAIN_TUFEI_INFO_ACK;
 	}
 	
 	public override PacketBase Create (Sfs2X.Entities.Data.SFSObject data)

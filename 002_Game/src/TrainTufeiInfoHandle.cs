@@ -11,7 +11,7 @@ public class TrainTufeiInfoHandle : HandleBase
 	
 	public override string GetCmd()
 	{ 
-		return 189.ToString();	   		
+		return ((int)PACKET_ACK.TRAIN_TUFEI_INFO_ACK).ToString();	   		
 	}
 	
 	/// <summary>

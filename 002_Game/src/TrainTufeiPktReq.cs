@@ -12,7 +12,7 @@ public class TrainTufeiPktReq : Game.Network.PacketBase
     {
         // The command id goes as the decimal string "253". It is the extension name that routes
         // this request on the server.
-        m_strPacketCmd = "" + 253;
+        m_strPacketCmd = "" + (int)PACKET_REQ.TRAIN_TUFEI_HERO_REQ;
     }
 
     override public Sfs2X.Requests.ExtensionRequest GetRequire()

@@ -14,7 +14,7 @@ public class UpLevelBuildPktReq : PacketBase
     /// </summary>
     public UpLevelBuildPktReq()
     {
-        m_strPacketCmd = "" + 109;
+        m_strPacketCmd = "" + (int)PACKET_REQ.LEVELUP_BUILDING;
     }
 
     public override ExtensionRequest GetRequire()

@@ -8,7 +8,7 @@ internal class AckVipGetGoldReturn : PacketBase
 	public AckVipGetGoldReturn()
 	{
 		// Must equal the factory id, "721".
-		m_strPacketCmd = string.Empty + 721;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.VIP_GET_GOLD_RETURN;
 	}
 }
 
@@ -18,7 +18,7 @@ public class AckVipGetGoldReturnFactory: PacketFactory
 	
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 721;	
+		return string.Empty + (int)PACKET_ACK.VIP_GET_GOLD_RETURN;	
 	}
 
 	public override PacketBase Create(SFSObject data)

@@ -14,7 +14,7 @@ internal class AckVIPRoleCurInfo : PacketBase
 	public AckVIPRoleCurInfo()
 	{
 		// Must equal the factory id, "720".
-		m_strPacketCmd = string.Empty + 720;
+		m_strPacketCmd = string.Empty + (int)PACKET_ACK.VIP_ROLE_CUR_INFO;
 	}
 }
 
@@ -26,7 +26,7 @@ public class AckVIPRoleCurInfoFactory: PacketFactory
 	
 	public override string GetPacketCmd()
 	{
-		return string.Empty + 720;
+		return string.Empty + (int)PACKET_ACK.VIP_ROLE_CUR_INFO;
 	}
 	
 	public override PacketBase Create(SFSObject data)

@@ -11,7 +11,7 @@ class AckPeakBattleDeploy : BattlePacketBase
 
     public AckPeakBattleDeploy()
     {
-        m_strPacketCmd = "" + 826;
+        m_strPacketCmd = "" + (int)PACKET_ACK.PEAK_BATTLE_DEPLOY;
     }
 };
 
@@ -23,7 +23,7 @@ public class AckPeakBattleDeployFactory : BattlePacketFactory
 {
     public override string GetPacketCmd()
     {
-        return "" + 826;
+        return "" + (int)PACKET_ACK.PEAK_BATTLE_DEPLOY;
     }
 
     public override PacketBase Create(SFSObject data)
