@@ -18,8 +18,7 @@ class AckPeakBattleDeployHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "826".
-        string strCmd = string.Empty + (int)PACKET_ACK.PEAK_BATTLE_DEPLOY;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.PEAK_BATTLE_DEPLOY;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)

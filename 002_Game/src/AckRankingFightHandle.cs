@@ -19,8 +19,7 @@ class AckRankingFightHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "431".
-        string strCmd = string.Empty + (int)PACKET_ACK.RANKING_FIGHT;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.RANKING_FIGHT;
     }
 
 	public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

@@ -19,8 +19,7 @@ class AckRobMonsterBattleHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "703".
-        string strCmd = string.Empty + (int)PACKET_ACK.ROB_MONSTER_BATTLE;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.ROB_MONSTER_BATTLE;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)

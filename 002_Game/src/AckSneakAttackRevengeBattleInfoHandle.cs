@@ -22,8 +22,7 @@ class AckSneakAttackRevengeBattleInfoHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "407".
-        string strCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_REVENGE_BATTLE_INFO;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_REVENGE_BATTLE_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

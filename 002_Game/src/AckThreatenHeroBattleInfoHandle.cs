@@ -23,8 +23,7 @@ public class AckThreatenHeroBattleInfoHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "187".
-        string strCmd = string.Empty + (int)PACKET_ACK.THREATEN_HERO_BATTLE_INFO;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.THREATEN_HERO_BATTLE_INFO;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)

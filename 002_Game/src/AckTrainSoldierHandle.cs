@@ -14,8 +14,7 @@ public class AckTrainSoldierHandle : Game.Network.HandleBase
     public override string GetCmd()
     {
         // Matched to packet "109".
-        string strCmd = string.Empty + (int)PACKET_ACK.TRAIN_SOLDIERS;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.TRAIN_SOLDIERS;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)

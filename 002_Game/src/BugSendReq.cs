@@ -22,7 +22,6 @@ public class BugSendReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutUtfString("bug", m_strContent);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }

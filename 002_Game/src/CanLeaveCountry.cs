@@ -25,8 +25,7 @@ public class CanLeaveCountryFactory : Game.Network.PacketFactory
     }
     public override string GetPacketCmd()
     {
-        string strCmd = string.Empty + (int)PACKET_ACK.CAN_SELECT_LEAVE_COUNTRY;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.CAN_SELECT_LEAVE_COUNTRY;
     }
     /// <summary>
     /// Both arrays are read by key; the two are expected to line up by index.

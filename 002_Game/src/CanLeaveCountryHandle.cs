@@ -19,8 +19,7 @@ internal class CanLeaveCountryHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "122".
-        string strCmd = string.Empty + (int)PACKET_ACK.CAN_SELECT_LEAVE_COUNTRY;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.CAN_SELECT_LEAVE_COUNTRY;
     }
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)
     {

@@ -19,8 +19,7 @@ public class ChatGetHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "140".
-        string strCmd = string.Empty + (int)PACKET_ACK.CHAT_INFO;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.CHAT_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

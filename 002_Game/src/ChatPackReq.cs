@@ -40,7 +40,6 @@ public class ChatPackReq : PacketBase
         msgBuff.WriteUTF(m_strText);
         sfsObject.PutByteArray("message", msgBuff);
         sfsObject.PutUtfString("toRoleName", m_strTargetName);
-        ExtensionRequest req = new ExtensionRequest(m_strPacketCmd, sfsObject);
-        return req;
+        return new ExtensionRequest(m_strPacketCmd, sfsObject);
     }
 }

@@ -18,8 +18,7 @@ public class CityBattleArmyHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "263".
-        string strCmd = string.Empty + (int)PACKET_ACK.CITY_BATTLE_ARMY;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.CITY_BATTLE_ARMY;
     }
 
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

@@ -18,8 +18,7 @@ public class CityInfoHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "101".
-        string strCmd = string.Empty + (int)PACKET_ACK.CITY_INFO;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.CITY_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

@@ -19,8 +19,7 @@ public class CityStateInfoHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "117".
-        string strCmd = string.Empty + (int)PACKET_ACK.CITY_STATE_INFO;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.CITY_STATE_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

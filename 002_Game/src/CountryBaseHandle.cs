@@ -13,8 +13,7 @@ internal class CountryBaseHandle : HandleBase
     public override string GetCmd()
     {
         // Matched to packet "380".
-        string strCmd = string.Empty + (int)PACKET_ACK.COUNTRY_BASE;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.COUNTRY_BASE;
     }
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)
     {

@@ -17,8 +17,7 @@ class GUISneakAttackBattleLookHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "408".
-        string strCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_LOOK;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_LOOK;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)

@@ -19,8 +19,7 @@ public class ReqRankingReward : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -45,8 +44,7 @@ public class ReqRankingTotalInfo : PacketBase //获取总表信息
         SFSObject data = new SFSObject();
         data.PutInt("startIndex", m_iStartIndex);
         data.PutInt("endIndex", m_iEndIndex);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 
 }
@@ -62,8 +60,7 @@ public class ReqWarRanking : PacketBase
 
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 
 
@@ -89,8 +86,7 @@ public class ReadOtherPlayerInfoPktReq : PacketBase
         SFSObject data = new SFSObject();
 
         data.PutLong("roleID", m_nPlayerID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -111,8 +107,7 @@ public class SignaturePkrReq : PacketBase      // 修改玩家的签名
         // constructor used here takes the concrete type.
         ISFSObject data = new SFSObject();
         data.PutUtfString("signature", m_strText);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, (SFSObject)data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, (SFSObject)data);
     }
 }
 #endregion
@@ -128,8 +123,7 @@ class GetLastSearchHeroReq : PacketBase//获取搜到的寻访英雄信息
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -150,8 +144,7 @@ class GiveSearchHeroFight : PacketBase//将部队给寻访的英雄
         SFSObject data = new SFSObject();
         data.PutInt("tableID", m_iHeroTableID);
         data.PutLongArray("armyID", m_lstArmyIDs);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -166,8 +159,7 @@ class GiveSearchHeroGold : PacketBase//将元宝给寻访
     {
         SFSObject data = new SFSObject();
         data.PutInt("tableID", m_iHeroTableID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -187,8 +179,7 @@ public class HireSearchHeroPktReq : PacketBase//提取英雄
     {
         SFSObject data = new SFSObject();
         data.PutInt("tableID", m_iTableID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -212,8 +203,7 @@ public class SearchHeroPktReq : PacketBase  // 外域查找英雄
         SFSObject data = new SFSObject();
         data.PutLong("appointHeroID", m_iAppointHeroID);
         data.PutInt("search", m_iSearchType);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -234,8 +224,7 @@ public class BuyPoint : PacketBase // 购买内政点数
     {
         SFSObject data = new SFSObject();
         data.PutLong("ID", m_nMapID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -254,8 +243,7 @@ public class ItemReq : PacketBase           // 市场购买物品
     {
         SFSObject data = new SFSObject();
         data.PutInt("itemID", m_nItemID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -274,8 +262,7 @@ public class ReqBuyPoint : PacketBase //预购买内政点
     {
         SFSObject data = new SFSObject();
         data.PutLong("ID", m_nMapID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -305,8 +292,7 @@ public class ShopBuyReq : PacketBase
         data.PutInt("itemID", m_nItemID);
         data.PutInt("count", m_nCount);
         data.PutBool("res", m_bRes);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -320,8 +306,7 @@ public class ShopReq : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -344,8 +329,7 @@ class ReqSignGiftGetCountGift : PacketBase //领取累计签到的礼物
     {
         SFSObject data = new SFSObject();
         data.PutInt("signID", m_iSignID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 class ReqSignGiftGetLoginGift : PacketBase //每日登录奖励
@@ -357,8 +341,7 @@ class ReqSignGiftGetLoginGift : PacketBase //每日登录奖励
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 class ReqSignGiftInfo : PacketBase //请求签到礼包
@@ -370,8 +353,7 @@ class ReqSignGiftInfo : PacketBase //请求签到礼包
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 class ReqSignGiftSign : PacketBase //签到
@@ -383,8 +365,7 @@ class ReqSignGiftSign : PacketBase //签到
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -400,8 +381,7 @@ class ReqSneakGetAllCountryCityState : PacketBase//请求进入探国城的状�
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 /// <summary>
@@ -416,8 +396,7 @@ class SneakAttackCanRevengeRolesReq : PacketBase//请求可报复玩家
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 /// <summary>
@@ -435,8 +414,7 @@ class SneakAttackCityReq : PacketBase//请求探访城池
     {
         SFSObject data = new SFSObject();
         data.PutInt("countryID", m_iCountryID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 /// <summary>
@@ -454,8 +432,7 @@ class SneakAttackRevengeAttack : PacketBase//攻打被探访的目标玩家
     {
         SFSObject data = new SFSObject();
         data.PutLong("targetRoleID", m_lTargetRoleID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 /// <summary>
@@ -471,8 +448,7 @@ class SneakAttackRevengeReq : PacketBase//请求报复
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 /// <summary>
@@ -489,8 +465,7 @@ class SneakAttackRevengeRoleLookReq : PacketBase//查看目标玩家的战力
     {
         SFSObject data = new SFSObject();
         data.PutLong("pvpInfoID", m_lPvpID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 class SneakAttackRoleFieldReq : PacketBase //请求探访野地玩家
@@ -504,8 +479,7 @@ class SneakAttackRoleFieldReq : PacketBase //请求探访野地玩家
     {
         SFSObject data = new SFSObject();
         data.PutLong("targetRoleID", m_lTargetRoleID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -524,8 +498,7 @@ class VIPGetGoldReturn : PacketBase	//处理元宝收益返还
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 class VIPRoleCurInfo : PacketBase	//请求VIP充值信息
@@ -538,8 +511,7 @@ class VIPRoleCurInfo : PacketBase	//请求VIP充值信息
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -560,8 +532,7 @@ public class GetAreaListPktReq : PacketBase//获取区域聊天列表
     {
         SFSObject data = new SFSObject();
 
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -585,8 +556,7 @@ public class ReqGuideSave : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutInt("guideIndex", m_iGuideID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -617,8 +587,7 @@ class HeroGrowItemUse : PacketBase//提升内力
         data.PutLong("itemID", m_lItemID);
         data.PutLong("heroID", m_lHeroID);
         data.PutInt("type", m_iType);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -845,8 +814,7 @@ public class GetRolePktReq : PacketBase
         // renaming the globals.
         data.PutUtfString("phoneType", GameGlobal.PHONE);
         data.PutUtfString("phoneVersion", GameGlobal.PHONEMODEL);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -862,8 +830,7 @@ public class GetRoleSoldierReq : PacketBase         // 获取兵的改变信息�
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -913,8 +880,7 @@ public class ReqSystemNoticeList : PacketBase	//请求最新公告
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion
@@ -934,8 +900,7 @@ public class TigerEnterReq : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 public class TigerSelectArmyReq : PacketBase
@@ -955,8 +920,7 @@ public class TigerSelectArmyReq : PacketBase
         SFSObject data = new SFSObject();
         data.PutInt("armyNum", m_iArmyNum);
         data.PutInt("armyType", m_iArmyType);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 /// <summary>
@@ -980,8 +944,7 @@ public class TigerStartReq : PacketBase
         SFSObject data = new SFSObject();
         data.PutIntArray("posList", m_vecPos);
         data.PutIntArray("numList", m_vecNum);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 
@@ -1004,8 +967,7 @@ public class TrainBasePktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 public class TrainHeroInfoPktReq : PacketBase
@@ -1019,8 +981,7 @@ public class TrainHeroInfoPktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 public class TrainProPktReq : PacketBase
@@ -1034,8 +995,7 @@ public class TrainProPktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 public class TrainStopPktReq : PacketBase
@@ -1046,8 +1006,7 @@ public class TrainStopPktReq : PacketBase
     {
         SFSObject data = new SFSObject();
         data.PutLong("heroID", m_lHeroID);
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 /// <summary>
@@ -1062,8 +1021,7 @@ public class TrainSpeedupTufeiPktReq : PacketBase
     public override Sfs2X.Requests.ExtensionRequest GetRequire()
     {
         SFSObject data = new SFSObject();
-        ExtensionRequest request = new ExtensionRequest(m_strPacketCmd, data);
-        return request;
+        return new ExtensionRequest(m_strPacketCmd, data);
     }
 }
 #endregion

@@ -20,8 +20,7 @@ public class MissionFnishReq : Game.Network.PacketBase
 	{
 		SFSObject sfso = new SFSObject();
 		sfso.PutInt("missionID", m_nMissionID);
-		ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-		return exte;
+		return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 #endregion

@@ -43,8 +43,7 @@ public class ItemLevelExtendPktReq : PacketBase
         ISFSObject _data = new SFSObject();
         _data.PutLong("itemID", m_lItemID);
         _data.PutLong("targetItemID", m_lTargetItemID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 

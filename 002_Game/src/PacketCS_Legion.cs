@@ -43,8 +43,7 @@ public class CancelLegionMobilizePktReq : PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutLong("armyID", m_nArmyID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -63,8 +62,7 @@ public class CancelLegionPktReq : PacketBase
     {
         ISFSObject _data = new SFSObject();
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 /*取消加入军团请求*/
@@ -154,8 +152,7 @@ public class ChangeNoticePktReq:PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutUtfString("notice", m_strNotice);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -198,8 +195,7 @@ public class CreateLegionPktReq : PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutUtfString("name", m_strLegionName);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -220,8 +216,7 @@ public class DissolutionLegionPktReq : PacketBase
         ISFSObject _data = new SFSObject();
         
         _data.PutLong("legionID", m_nLegionID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -241,8 +236,7 @@ public class DownLegionMemberPositionPktReq:PacketBase
         ISFSObject _data = new SFSObject();
         
         _data.PutLong("roleID", m_iRoleID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -260,8 +254,7 @@ public class GetJoinLegionListPktReq:PacketBase
     public override ExtensionRequest GetRequire()
     {
         ISFSObject _data = new SFSObject();
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -297,8 +290,7 @@ public class GetLegionMemberPktReq:PacketBase
     public override ExtensionRequest GetRequire()
     {
         ISFSObject _data = new SFSObject();
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -315,8 +307,7 @@ public class GetLegionMobilizePktReq:PacketBase
     public override ExtensionRequest GetRequire()
     {
         ISFSObject _data = new SFSObject();
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -333,8 +324,7 @@ public class GetLegionPropertyPktReq:PacketBase
     public override ExtensionRequest GetRequire()
     {
         ISFSObject _data = new SFSObject();
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -354,8 +344,7 @@ public class JoinLegionPktReq : PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutLong("legionID", m_iLegionID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 /*加入军团出征军队请求*/
@@ -401,8 +390,7 @@ public class LegionGetRankingListReq : PacketBase
        
         ISFSObject _data = new SFSObject();
        
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -419,8 +407,7 @@ public class LegionTimeOverPktReq:PacketBase
     public override ExtensionRequest GetRequire()
     {
         ISFSObject _data = new SFSObject();
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 /*军团成员请求出征*/
@@ -443,8 +430,7 @@ public class MobilizeLegionMemberPktReq:PacketBase
         _data.PutInt("cityID", m_iCityID);
         _data.PutInt("warTime", m_iTime);
 
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 
 }
@@ -465,8 +451,7 @@ public class RemoveLegionAskMemberPktReq:PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutLong("roleID", m_iRoleID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -486,8 +471,7 @@ public class RemoveLegionMemberPktReq:PacketBase
         ISFSObject _data = new SFSObject();
 
         _data.PutLong("roleID", m_iRoleID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 public class RenameLegionPktReq:PacketBase
@@ -506,8 +490,7 @@ public class RenameLegionPktReq:PacketBase
     {
         ISFSObject _data = new SFSObject();
         _data.PutUtfString("name", m_strName);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -528,8 +511,7 @@ public class ShiftLegionLeaderPktReq:PacketBase
         ISFSObject _data = new SFSObject();
         
         _data.PutLong("roleID", m_iRoleID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }
 
@@ -551,7 +533,6 @@ public class UpLegionMemberPositionPktReq:PacketBase
         ISFSObject _data = new SFSObject();
         
         _data.PutLong("roleID", m_iRoleID);
-        ExtensionRequest exRequire = new ExtensionRequest(m_strPacketCmd, _data);
-        return exRequire;
+        return new ExtensionRequest(m_strPacketCmd, _data);
     }
 }

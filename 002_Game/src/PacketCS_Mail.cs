@@ -22,8 +22,7 @@ class MailAddBuddy : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutLong("roleID", m_lRoleID);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -40,8 +39,7 @@ public class MailReq : Game.Network.PacketBase
     public override ExtensionRequest GetRequire()
     {
         SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -69,8 +67,7 @@ public class MailSendReq : Game.Network.PacketBase
         sfso.PutUtfString("message", m_strContent);
         sfso.PutUtfString("roleName", m_strToRoleName);
 
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -87,8 +84,7 @@ public class MailDeleteReq : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutLong("id", m_nMailID);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -105,8 +101,7 @@ public class MailReadReq : Game.Network.PacketBase
     {
         SFSObject sfso = new SFSObject();
         sfso.PutLong("id", m_nMailID);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 

@@ -16,8 +16,7 @@ public class ReqPeakArmyExit : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-		return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
 	}  
 }
 
@@ -35,8 +34,7 @@ public class ReqPeakAuto : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-		return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
 	} 
 }
 
@@ -61,8 +59,7 @@ class ReqPeakBattleDeploy : Game.Network.PacketBase
         // m_lstDeployArmys has no default here, so the caller sets it before this runs.
         sfso.PutLongArray("armyIDs", m_lstDeployArmys);
 
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }   
 }
 
@@ -76,8 +73,7 @@ class ReqPeakEnter : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-		return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
 	}
 }
 
@@ -91,8 +87,7 @@ class ReqPeakExit : Game.Network.PacketBase
 	public override ExtensionRequest GetRequire()
 	{
 		SFSObject sfso = new SFSObject();
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-		return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }
 }
 
@@ -114,8 +109,7 @@ class ReqPeakInfo : Game.Network.PacketBase
         SFSObject sfso = new SFSObject();
         sfso.PutInt("levelID", m_iLevel);
         sfso.PutInt("tableID", m_iIndex);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }    
 }
 
@@ -133,8 +127,7 @@ class ReqPeakJoinQueue : Game.Network.PacketBase
         SFSObject sfso = new SFSObject();
         sfso.PutInt("levelID", m_iLevel);
         sfso.PutInt("tableID", m_iIndex);
-        ExtensionRequest exte = new ExtensionRequest(m_strPacketCmd, sfso);
-        return exte;
+        return new ExtensionRequest(m_strPacketCmd, sfso);
     }    
 }
 #endregion

@@ -20,8 +20,7 @@ public class Pvp_FightAckHandle : BattleHandleBase
     public override string GetCmd()
     {
         // The command key is the number as text, so this handler is matched to packet "608".
-        string strCmd = string.Empty + (int)PACKET_ACK.COUNTRYWAR_PVP_FIGHT_INFO;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.COUNTRYWAR_PVP_FIGHT_INFO;
     }
 
     public override bool Excute(Dispatch dispatch, Game.Network.PacketBase packet)

@@ -17,8 +17,7 @@ class SneakAttackBattleInfoHandle : BattleHandleBase
     public override string GetCmd()
     {
         // Matched to packet "403".
-        string strCmd = string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_INFO;
-        return strCmd;
+        return string.Empty + (int)PACKET_ACK.SNEAK_ATTACK_SNEAK_BATTLE_INFO;
     }
 
     public override bool Excute(Game.Network.Dispatch dispatch, Game.Network.PacketBase packet)
