@@ -95,7 +95,7 @@ namespace Game.Tests
                 OpenCity("City1");
                 m_cRun.Click(CITY_INFO + "All_Button/Enter_Button");
                 m_cRun.Until(() => m_cRun.Shows("Field(Clone)/BuildParent/Building0/Info/Name  \"官府\""), "the fief's map");
-                Assert.True(m_cRun.Received("ext 114 {\"fieldID\":40001}"));
+                m_cRun.Until(() => m_cRun.Received("ext 114 {\"fieldID\":40001}"), "the fief asked for");
             }
             finally
             {
