@@ -294,7 +294,6 @@ public class BattleLogic
 				if(m_lstFightGroupArmyActive[per] == -1)
 				{
 					// 之前该行没有发起过进攻
-					m_lstBattleRound[per] = 1;
 					// Index 0 is the attack camp and index 1 is the defence camp, matching armyEx,
 					// so XOR with 1 gives the opponent.
 					m_lstFightGroupArmyActive[per] = armyEx[0].m_iINT >= armyEx[1].m_iINT ? (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK : (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_DEFENCE;
@@ -317,6 +316,8 @@ public class BattleLogic
 						if (m_vecBattleArmyse[per,iTryLoop] != null)
 						{
 							battleArmyInfo = m_vecBattleArmyse[per,iTryLoop];
+							cSoldierInfo = SoldierTableManager.GetInstance().GetSoldier(battleArmyInfo.m_iTypeID);
+							fDistance = Mathf.Abs(battleArmyInfo.m_cPos.y - cTargetInfo.m_cPos.y);
 							m_lstBattleRound[per] = 1;
 							break;
 						}
@@ -808,7 +809,7 @@ public class BattleLogic
 							//符合条件 将该行兵换出来压入队列  用最简单的压栈
 							System.Collections.Generic.List<BattleArmyEx> lstFlightArmy = new System.Collections.Generic.List<BattleArmyEx>();
 							//需要功能判断是否都被选中去位移
-							if(iCampType == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK)
+							if(iTryToFind == (int)BATTLE_DEFINE.BATTLE_POSITION_TYPE_ATTACK)
 							{//进攻方
 								// Attackers are collected from slot 11 downwards, defenders from
 								// slot 0 upwards, so each side is taken front first.

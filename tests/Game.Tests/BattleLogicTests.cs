@@ -62,5 +62,65 @@ namespace Game.Tests
             Assert.Equal(1, die.m_iCampType);
             Assert.True(record.isEmpty());
         }
+
+        [Fact]
+        public void ADeadFrontsReplacementStrikesFromItsOwnSlot()
+        {
+            BattleRoundRecord record = new BattleRoundRecord();
+            BattleLogic logic = new BattleLogic(record);
+            logic.LSeed = 20131108L;
+            // The attacker kills the defender in slot 5; the one behind it, in slot 6, is 3 away and
+            // reaches 2, so it steps forward before it strikes.
+            BattleArmyEx[] armies = { Army(1, 0, 3, 100, 5000, 50, 0, 0), Army(2, 1, 5, 10, 1, 0, 0, 0), Army(3, 1, 6, 10, 1, 0, 0, 0) };
+            foreach (BattleArmyEx army in armies)
+            {
+                army.m_fRange = 2;
+                logic.AddBattleArmys(army);
+            }
+            logic.RunStartWar();
+            logic.RunARound();
+
+            Assert.Equal(BattleRoundRecord.RECORD_ACTION_ATTACK, record.TakeRecord(2).m_iState);
+            Assert.Equal(BattleRoundRecord.RECORD_ACTION_DIE, record.TakeRecord(2).m_iState);
+            BattleRecordDat next = record.TakeRecord(2);
+            Assert.Equal(BattleRoundRecord.RECORD_ACTION_MOVE, next.m_iState);
+            Assert.Equal(3, next.m_lID);
+        }
+
+        [Fact]
+        public void SurvivorsJoinAnotherLineFrontFirstAndAStalledLineEndsAfterThirtyRounds()
+        {
+            BattleRoundRecord record = new BattleRoundRecord();
+            BattleLogic logic = new BattleLogic(record);
+            logic.LSeed = 20131108L;
+            // Line 0 holds two attackers, line 2 one defender; none moves or reaches the other.
+            BattleArmyEx front = Army(1, 0, 3, 10, 1, 0, 0, 0);
+            BattleArmyEx rear = Army(2, 0, 1, 10, 1, 0, 0, 0);
+            front.m_cPos = new UnityEngine.Vector2(0, 3);
+            rear.m_cPos = new UnityEngine.Vector2(0, 1);
+            foreach (BattleArmyEx army in new[] { front, rear, Army(3, 1, 8, 10, 1, 0, 0, 0) })
+            {
+                army.m_fSpeed = 0;
+                army.m_fRange = 0;
+                logic.AddBattleArmys(army);
+            }
+            logic.RunStartWar();
+
+            logic.RunARound();
+            Assert.Equal(new UnityEngine.Vector2(2, 3), front.m_cPos);
+            Assert.Equal(new UnityEngine.Vector2(2, 2), rear.m_cPos);
+
+            int rounds = 1;
+            while (!logic.IsBattleEnd() && rounds < 100)
+            {
+                logic.RunARound();
+                rounds++;
+            }
+            // Both fronts are taken off in the thirtieth round; the rear attacker holds the field.
+            Assert.Equal(30, rounds);
+            Assert.Null(logic.GetBattleArmyEx(1));
+            Assert.Null(logic.GetBattleArmyEx(3));
+            Assert.NotNull(logic.GetBattleArmyEx(2));
+        }
     }
 }
