@@ -2,7 +2,8 @@ using Game.Network;
 using Game.Base;
 
 /// <summary>
-/// A map item was taken: removes it and sets its tile to type 0, but only while the map is shown.
+/// A map item was used: removes it and sets its tile to type 0, but only while the map is shown
+/// and the server reports no error.
 /// </summary>
 internal class AbyssMonsterMapChangeHandle : Game.Network.HandleBase
 {
@@ -16,7 +17,7 @@ internal class AbyssMonsterMapChangeHandle : Game.Network.HandleBase
         AbyssMonsterMapChange packetAck = (AbyssMonsterMapChange)packet;
 
         GUIAbyssMap cGUIAbyssMap = Singleton<GameManager>.GetInstance().GetGUIMgr().GetGUIAbyssMap();
-        if (cGUIAbyssMap.IsShow())
+        if (cGUIAbyssMap.IsShow() && !packetAck.m_bError)
         {
             cGUIAbyssMap.RemoveItem(packetAck.m_iItemID);
             cGUIAbyssMap.SetMapTileType(packetAck.m_iMapPos, 0);

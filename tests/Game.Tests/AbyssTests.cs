@@ -46,6 +46,11 @@ namespace Game.Tests
             m_cRun.AssertShows(TILE + "#2/Icon  [m1008]");
             // A tile out of the lord's sight stays under the fog.
             m_cRun.AssertShows(TILE + "#6/Icon  [cover2]");
+            // The pass clears the stone it was used on; a use the server refuses changes nothing.
+            m_cRun.Reply("push/item", "[{\"cmd\": \"755\", \"params\": {\"error\": true, \"pos\": 2, \"itemID\": 50248}}, " +
+                "{\"cmd\": \"755\", \"params\": {\"error\": false, \"pos\": 5, \"itemID\": 50248}}]");
+            m_cRun.Until(() => m_cRun.Shows(TILE + "#6/Icon  [AbyssTile2]"), "the stone cleared");
+            m_cRun.AssertShows(TILE + "#3/Icon  [Abyss_Box]");
             Fight(TILE + "#2");
             m_cRun.AssertShows(RESULT + "Dats/Result  [ShengLi]");
             m_cRun.AssertShows(RESULT + "Dats/PlayerArmy0/Lost  \"38\"");
