@@ -30,6 +30,7 @@ public class CityStateInfoHandle : HandleBase
         city.IsRuin = ackPkt.m_bRemained;
         city.Status = ackPkt.m_iCityState;
         city.StatusTime = ackPkt.m_iLeftTime;
+        city.StartStatusTime = GameGUIUtility.GameRunTime();
         city.RuinLeftTime = ackPkt.m_iRuinLeftTime;
         // 地图
         GUIAreaMap gui2 = GameManager.GetInstance().GetGUIMgr().GetGUIAreaMap();
