@@ -163,8 +163,8 @@ public class GUIGuide : GUIBase
         SetGuideTxt(t.GuideTxt);
 
 
-        // With a delay the control lookup runs later from Update, so a missing control is not
-        // caught and the step is not ended here.
+        // With a delay the control lookup runs later from Update, which ends the step the same way
+        // when no control is found.
         if (t.DelayTime > 0)
         {
             m_fControlObjDelayTime = t.DelayTime;
@@ -397,7 +397,17 @@ public class GUIGuide : GUIBase
                 {
                     m_bStartControlDelay = false;
                     m_fControlObjDelayTime = 0.0f;
-                    CheckGUIGameObject();
+                    if (!CheckGUIGameObject())
+                    {
+                        GameLog.Log("没有找到控制物体！");
+                        Singleton<GUIGuideManager>.GetInstance().SaveEndGuide(m_iCurGuideID, 1);
+                        m_iCurGuideID = -1;
+                        m_cCurGuideTable = null;
+                        DeleteEffectAnimation();
+                        RemoveShowGameObject();
+                        RemoveControlGameObject();
+                        Hiden();
+                    }
                 }
             }
         }
