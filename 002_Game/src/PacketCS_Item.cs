@@ -98,12 +98,9 @@ public class ReqItemDiscard : PacketBase
 public class ReqItemEquip : PacketBase
 {
     public long m_iItemID;
-    /// <summary>
-    /// The command string is set directly as text rather than built from a number.
-    /// </summary>
     public ReqItemEquip()
     {
-        m_strPacketCmd = "0";
+        m_strPacketCmd = string.Empty + (int)PACKET_REQ.ITEM_EQUIP;
     }
 
     public override ExtensionRequest GetRequire()
