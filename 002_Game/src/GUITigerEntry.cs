@@ -168,8 +168,8 @@ public class GUITigerEntry : GUIBase
     {
         if (info.m_eType == GUI_INPUT_INFO.GUI_INPUT_TYPE.CLICK)
         {
-            // The loading indicator is shown before the check, so on the refusal branch it also
-            // stays shown alongside the message.
+            // The loading indicator is shown before the check; on the refusal branch the message
+            // box hides it again.
             m_cGUIMgr.GetGUILoading().Show();
             // Zero here also covers a slider below one full thousand, since the value is rounded
             // down.
